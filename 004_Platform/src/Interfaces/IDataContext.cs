@@ -1,0 +1,30 @@
+using System.Windows;
+using BIM.PlatformAccessLayer.NorvaRoPlatform;
+using BIM.PlatformAccessLayer.Helpers;
+using BIM.PlatformAccessLayer.PlatformLoginUIService;
+using Platform.Utils;
+using Platform.Views;
+using Platform.Views.Dialogs;
+
+namespace Platform.Interfaces
+{
+    /// <summary>
+    /// Identifies dialog buttons for SetButtonVisibility; a selected project passes Open with
+    /// false.
+    /// </summary>
+    enum Buttons
+    {
+        Other,
+        Open,
+        Save,
+        Cancel
+    }
+
+    interface IDataContext 
+    {
+        void SetButtonVisibility(Buttons buttonId, bool visibility);
+
+        void ShowNorvaRoMessageBox(string caption, string message,
+                MessageBoxButton messageButtons, MessageBoxImage icon);
+    }
+}

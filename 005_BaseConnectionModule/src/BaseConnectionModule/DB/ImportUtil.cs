@@ -1,0 +1,324 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Linq;
+using System.Linq;
+using DALite;
+using DBUpdater;
+
+namespace BaseConnectionModule.DB
+{
+    public partial class ImportUtil : Storage
+    {
+        /// <summary>
+        /// Each requested data type is imported by its own method, in this order, and types not
+        /// listed in the argument are skipped.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void Import(List<DataTypes> types, ExportImportPackage package)
+        {
+            if (types.Contains(DataTypes.Nails))
+            {
+                ImportNails(package.Nails);
+            }
+            if (types.Contains(DataTypes.Screws))
+            {
+                ImportScrews(package.Screws);
+            }
+            if (types.Contains(DataTypes.Bolts))
+            {
+                ImportBolts(package.Bolts);
+            }
+            if (types.Contains(DataTypes.WoodProfiles))
+            {
+                ImportProfiles(package.WoodProfiles);
+            }
+            if (types.Contains(DataTypes.Materials))
+            {
+                ImportMaterials(package.Materials);
+            }
+            if (types.Contains(DataTypes.TimberPlateMaterials))
+            {
+                ImportTimberPlateMaterials(package.TimberPlateMaterials);
+            }
+
+
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ImportNails(DataSet d)
+        {
+            var entities = GetEntities();
+            // The package stores tables and columns under the enum member names, so these lookups
+            // depend on the ToString names.
+            DataTable categoriesDt = d.Tables[((TableNames)(TableNames.NailsCategories)).ToString()],
+                    nailsDt = d.Tables[((TableNames)(TableNames.Nails)).ToString()];
+            // Both tables are needed, because nails are linked to categories only through the
+            // package category id.
+            if (categoriesDt == null || nailsDt == null)
+            {
+                return;
+            }
+            // This maps each saved category to its category id in the package, so nail rows can be
+            // matched to categories by NA_NG_ID.
+            var dictionary = new Dictionary<NailCategoryies, int>();
+            DataBase database = GetUserDatabase(DBTypesEnum.NailsUserDatabase);
+            foreach (DataRow dataRow in categoriesDt.Rows)
+            {
+                // The (int) and (double) casts below unbox the cell values, so an empty (DBNull)
+                // cell or a different numeric type throws InvalidCastException.
+                int nailCategoryId = (int)dataRow[((NailsTableColumns)(NailsTableColumns.NG_ID)).ToString()];
+                string nailCategoriesUid = dataRow[((NailsTableColumns)(NailsTableColumns.NG_UID)).ToString()].ToString();
+                NailCategoryies nailCategory;
+                var existingNailCategories =
+                    database.NailCategoryies.Where(nk => nk.NG_UID == nailCategoriesUid);
+                // A category with the same UID is updated in place, and its UID is kept.
+                if (existingNailCategories.Count() > 0)
+                {
+                    nailCategory = existingNailCategories.First();
+                    nailCategory.NG_NAME = dataRow[((NailsTableColumns)(NailsTableColumns.NG_NAME)).ToString()].ToString();
+                    nailCategory.NG_DESCRIPTION = dataRow[((NailsTableColumns)(NailsTableColumns.NG_DESCRIPTION)).ToString()].ToString();
+                }
+                else
+                {
+                    nailCategory = new NailCategoryies();
+                    nailCategory.NG_NAME = dataRow[((NailsTableColumns)(NailsTableColumns.NG_NAME)).ToString()].ToString();
+                    nailCategory.NG_DESCRIPTION = dataRow[((NailsTableColumns)(NailsTableColumns.NG_DESCRIPTION)).ToString()].ToString();
+                    // A new record gets a fresh UID, not the one from the package, so importing
+                    // the same row again will not find this record by UID.
+                    nailCategory.NG_UID = Guid.NewGuid().ToString();
+                    database.NailCategoryies.Add(nailCategory);
+                }
+                dictionary.Add(nailCategory, nailCategoryId);
+            }
+            // Categories are submitted before nails are attached to them.
+            entities.SubmitChanges();
+            foreach (var onn in dictionary.Keys)
+            {
+                // Every nail row is scanned once per category. For example, 5 categories and 200
+                // nails make 1000 row checks. A nail whose NA_NG_ID matches no category row is
+                // never imported.
+                foreach (DataRow dataRow in nailsDt.Rows)
+                {
+                    var catId = (int)dataRow[((NailsTableColumns)(NailsTableColumns.NA_NG_ID)).ToString()];
+                    if (dictionary[onn] != catId) continue;
+                    onn.Nails.Load();
+                    string uid = dataRow[((NailsTableColumns)NailsTableColumns.NA_UID).ToString()].ToString();
+                    // Nails are matched by UID only among the nails of this category. The same UID
+                    // under another category does not match, so that nail is added here as a new
+                    // one.
+                    var existingNails = onn.Nails.Where(na => na.NA_UID.ToString() == uid);
+                    Nail nail;
+                    if (existingNails.Count() > 0)
+                    {
+                        nail = existingNails.First();
+                        // Every imported nail is marked as user defined, whether it was updated or
+                        // added.
+                        nail.USER_DEFINED = true;
+                        nail.NA_OZNACZENIE = (string)dataRow[((NailsTableColumns)(NailsTableColumns.NA_OZNACZENIE)).ToString()];
+                        nail.NA_DLUGOSC = (double)dataRow[((NailsTableColumns)(NailsTableColumns.NA_DLUGOSC)).ToString()];
+                        nail.NA_SREDNICA = (double)dataRow[((NailsTableColumns)(NailsTableColumns.NA_SREDNICA)).ToString()];
+                        nail.NA_SRED_GLOWKI = (double)dataRow[((NailsTableColumns)(NailsTableColumns.NA_SRED_GLOWKI)).ToString()];
+                    }
+                    else
+                    {
+                        nail = new Nail();
+                        nail.USER_DEFINED = true;
+                        nail.NA_OZNACZENIE = (string)dataRow[((NailsTableColumns)(NailsTableColumns.NA_OZNACZENIE)).ToString()];
+                        nail.NA_DLUGOSC = (double)dataRow[((NailsTableColumns)(NailsTableColumns.NA_DLUGOSC)).ToString()];
+                        nail.NA_SREDNICA = (double)dataRow[((NailsTableColumns)(NailsTableColumns.NA_SREDNICA)).ToString()];
+                        nail.NA_SRED_GLOWKI = (double)dataRow[((NailsTableColumns)(NailsTableColumns.NA_SRED_GLOWKI)).ToString()];
+                        nail.NA_UID = Guid.NewGuid().ToString();
+                        onn.Nails.Add(nail);
+                    }
+                }
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ImportBolts(DataSet d)
+        {
+            var entities = GetEntities();
+            DataTable classesDt = d.Tables[((TableNames)(TableNames.BoltsClasses)).ToString()],
+                    boltsDt = d.Tables[((TableNames)(TableNames.Bolts)).ToString()],
+                    typesDt = d.Tables[((TableNames)(TableNames.BoltsTypes)).ToString()],
+                    padsDt = d.Tables[((TableNames)(TableNames.BoltsPads)).ToString()];
+
+            // The classes table is optional. Without it, type rows can refer only to classes
+            // already in the database, by their CL_ID.
+            if (boltsDt == null || typesDt == null || padsDt == null)
+            {
+                return;
+            }
+
+            var boltClassesFormerBd = new Dictionary<int, BoltClass>();
+            var bolts = new Dictionary<int, Bolt>();
+            var boltStorage = new BoltStorage();
+            IQueryable<BoltClass> existingClasses = boltStorage.GetBoltsClasses();
+            // Next ids are read once and then incremented locally, so records inserted before one
+            // submit get consecutive ids. For example, if the next id is 40, three new bolts get
+            // 40, 41 and 42.
+            long boltId = ContextProvider.GetNextId(entities.Bolts);
+            long klasaId = ContextProvider.GetNextId(entities.BoltClasses);
+            long boltTypeId = ContextProvider.GetNextId(entities.BoltTypes);
+            if (classesDt != null)
+            {
+                foreach (DataRow dataRow in classesDt.Rows)
+                {
+                    int klasaOryginId = (int)dataRow[((BoltsTableColumns)(BoltsTableColumns.BL_KLASAID)).ToString()];
+                    string symbol = dataRow[((BoltsTableColumns)(BoltsTableColumns.BL_KLASASYMBOL)).ToString()].ToString();
+                    var classesWithSymbol = existingClasses.Where(kl => kl.CL_SYMBOL == symbol);
+
+                    // An existing class is reused only when exactly one class has this symbol.
+                    // With no match or several matches, a new class is created.
+                    if (classesWithSymbol.Count() == 1)
+                    {
+                        // Keys are the class ids from the package, which is how type rows refer to
+                        // classes.
+                        boltClassesFormerBd.Add(klasaOryginId, ContextProvider.First(classesWithSymbol));
+                    }
+                    else
+                    {
+                        var bklass = new BoltClass();
+                        bklass.USER_DEFINED = true;
+                        bklass.CL_SYMBOL = symbol;
+                        bklass.CL_UID = Guid.NewGuid().ToString();
+                        bklass.CL_ID = klasaId++;
+                        bklass.CL_RM = (double)dataRow[((BoltsTableColumns)(BoltsTableColumns.BL_RM)).ToString()];
+                        entities.BoltClasses.InsertOnSubmit(bklass);
+                        boltClassesFormerBd.Add(klasaOryginId, bklass);
+                    }
+                }
+            }
+
+            // Database classes are added under their own CL_ID, so type rows can refer to them
+            // directly.
+            foreach (BoltClass boltClass in entities.BoltClasses)
+            {
+                boltClassesFormerBd.Add((int)boltClass.CL_ID, boltClass);
+            }
+
+            DataBase bd = GetUserDatabase(DBTypesEnum.DALiteUserDatabase);
+            foreach (DataRow dataRow in boltsDt.Rows)
+            {
+                Bolt existing;
+                string uid = dataRow[((BoltsTableColumns)(BoltsTableColumns.BL_UID)).ToString()].ToString();
+                // Bolts are matched by UID in the user database. The BL_ID from the package is
+                // used only as a key in the bolts dictionary.
+                var existingBolts =
+                    bd.Bolts.Where(bl => bl.BL_UID == uid);
+                if (existingBolts.Count() > 0)
+                {
+                    existing = existingBolts.First();
+                    existing.BL_SYMBOL = dataRow[((BoltsTableColumns)(BoltsTableColumns.BL_SYMBOL)).ToString()].ToString();
+                    existing.BL_DIAMETER = (double)dataRow[((BoltsTableColumns)(BoltsTableColumns.BL_DIAMETER)).ToString()];
+                    existing.BL_SECTION_EFF = (double)dataRow[((BoltsTableColumns)(BoltsTableColumns.BL_SECTION_EFF)).ToString()];
+                    existing.USER_DEFINED = true;
+                }
+                else
+                {
+                    existing = new Bolt();
+                    existing.BL_SYMBOL = dataRow[((BoltsTableColumns)(BoltsTableColumns.BL_SYMBOL)).ToString()].ToString();
+                    existing.BL_DIAMETER = (double)dataRow[((BoltsTableColumns)(BoltsTableColumns.BL_DIAMETER)).ToString()];
+                    existing.BL_SECTION_EFF = (double)dataRow[((BoltsTableColumns)(BoltsTableColumns.BL_SECTION_EFF)).ToString()];
+                    existing.BL_ID = boltId++;
+                    existing.USER_DEFINED = true;
+                    existing.BL_UID = Guid.NewGuid().ToString();
+                    bd.Bolts.Add(existing);
+                }
+                // The bolt is keyed by its BL_ID in the package, so type rows and pad rows can
+                // find it.
+                bolts.Add((int)dataRow[((BoltsTableColumns)(BoltsTableColumns.BL_ID)).ToString()], existing);
+
+                // All types of this bolt are deleted and then rebuilt from the type rows. A new
+                // bolt has none yet, because its id was just assigned.
+                var existingBoltTypes = entities.BoltTypes.Where(bt => bt.BT_BL_ID == existing.BL_ID);
+                if (existingBoltTypes.Count() > 0)
+                {
+                    // The deletion happens at the next submit, which runs before the new types are
+                    // inserted.
+                    entities.BoltTypes.DeleteAllOnSubmit(existingBoltTypes);
+                }
+            }
+            ((DataContext)entities).SubmitChanges();
+
+            foreach (DataRow dataRow in typesDt.Rows)
+            {
+                int oryginBoltId = (int)dataRow[((BoltsTableColumns)(BoltsTableColumns.BT_BL_ID)).ToString()];
+                int oryginClassId = (int)dataRow[((BoltsTableColumns)(BoltsTableColumns.BT_KLASA_ID)).ToString()];
+                Bolt addedBolt = bolts.ContainsKey(oryginBoltId) ? bolts[oryginBoltId] : null;
+                BoltClass @class = boltClassesFormerBd.ContainsKey(oryginClassId) ? boltClassesFormerBd[oryginClassId] : null;
+                // A type row that refers to a bolt not in this package, or to an unknown class, is
+                // skipped.
+                if (addedBolt == null || @class == null)
+                {
+                    continue;
+                }
+
+                var typeOfBolt = new BoltType();
+                typeOfBolt.Bolt = addedBolt;
+                typeOfBolt.BoltClass = @class;
+                typeOfBolt.USER_DEFINED = true;
+                typeOfBolt.BT_UID = Guid.NewGuid().ToString();
+                typeOfBolt.BT_ID = boltTypeId++;
+                entities.BoltTypes.InsertOnSubmit(typeOfBolt);
+            }
+            // Types are submitted before pads are read.
+            entities.SubmitChanges();
+
+            // The next pad id is read after the type submit, so it reflects the data saved by that
+            // submit.
+            long boltPadId = ContextProvider.GetNextId(entities.BoltPads);
+            // Every pad row is scanned once per imported bolt. Pads whose BP_BL_ID matches no
+            // imported bolt are ignored.
+            foreach (KeyValuePair<int, Bolt> importedBolt in bolts)
+            {
+                Bolt addedBolt = importedBolt.Value;
+                foreach (DataRow dataRow in padsDt.Rows)
+                {
+                    int oryginBoltId = (int)dataRow[((BoltsTableColumns)(BoltsTableColumns.BP_BL_ID)).ToString()];
+                    if (oryginBoltId != importedBolt.Key) continue;
+                    string uid = dataRow[((BoltsTableColumns)(BoltsTableColumns.BP_UID)).ToString()].ToString();
+                    // A pad matches only when both its UID and its bolt match. The same UID on
+                    // another bolt gives a new pad.
+                    var existingPads = entities.BoltPads.Where(
+                        bp => bp.BP_UID.ToString() == uid &&
+                            bp.BP_BL_ID == addedBolt.BL_ID);
+                    BoltPad pad;
+                    if (existingPads.Count() > 0)
+                    {
+                        pad = existingPads.First();
+                        pad.USER_DEFINED = true;
+                        pad.BP_TYP = (string)dataRow[((BoltsTableColumns)(BoltsTableColumns.BP_TYP)).ToString()];
+                        pad.BP_OPIS = (string)dataRow[((BoltsTableColumns)(BoltsTableColumns.BP_OPIS)).ToString()];
+                        pad.BP_POLE = (double)dataRow[((BoltsTableColumns)(BoltsTableColumns.BP_POLE)).ToString()];
+                    }
+                    else
+                    {
+                        pad = new BoltPad();
+                        pad.USER_DEFINED = true;
+                        pad.BP_TYP = (string)dataRow[((BoltsTableColumns)(BoltsTableColumns.BP_TYP)).ToString()];
+                        pad.BP_OPIS = (string)dataRow[((BoltsTableColumns)(BoltsTableColumns.BP_OPIS)).ToString()];
+                        pad.BP_POLE = (double)dataRow[((BoltsTableColumns)(BoltsTableColumns.BP_POLE)).ToString()];
+                        pad.BP_UID = Guid.NewGuid().ToString();
+                        pad.BP_ID = boltPadId++;
+                        entities.BoltPads.InsertOnSubmit(pad);
+                    }
+                }
+            }
+            entities.SubmitChanges();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ImportProfiles(DataSet d)
+        { }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ImportMaterials(DataSet d)
+        { }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ImportTimberPlateMaterials(DataSet d)
+        { }
+    }
+}

@@ -1,0 +1,24 @@
+internal partial class ILLicenseModule
+{
+  public ILLicenseModule()
+  {
+    // The static check runs first, then the instance-level check.
+    ILLicenseModule.ErrorINIT();
+    ErrorINIT(this);
+  }
+
+  internal static void ErrorINIT()
+  {
+    PDPHLLHNKJMIDMCAEKLBNDDOBDBNNAPHNCKH.OOLGACIPNHKMMHEGJDGFLKCBAHHMBKHANPGO.SLV0fFIsptsZtjvFft17();
+  }
+
+  internal static bool PrecastRunOnStart()
+  {
+    return true;
+  }
+
+  internal static bool ErrorValidate()
+  {
+    return false;
+  }
+}

@@ -1,0 +1,6 @@
+using System.Windows;
+
+namespace WoodConnections
+{
+    public partial class App : Application { }
+}

@@ -1,0 +1,75 @@
+using System.Collections.Generic;
+using WoodConnections.Resources;
+using WoodConnections.Splash;
+using Strings = WoodConnections.Resources.Strings;
+using BaseConnectionModule.Resources;
+using WoodConnections.BusinessObjects;
+using BaseConnectionModule;
+using BaseConnectionModule.BusinessObjects;
+using BoltedConnectionModule;
+
+namespace WoodConnections.Catalog
+{
+    class ComponentCatalog
+    {
+        private List<ComponentGroup> componentGroups;
+        private Norm currentNorm;
+
+        public List<ComponentGroup> Groups
+        {
+            get { return componentGroups; }
+            set { componentGroups = value; }
+        }
+
+        public Norm CurrentNorm
+        {
+            get { return currentNorm; }
+        }
+
+        /// <summary>
+        /// Fills the catalogue for the given norm and advances the caller's splash progress. When
+        /// the licence check fails the constructor returns early, so Groups stays null and
+        /// CurrentNorm keeps its default.
+        /// </summary>
+        public ComponentCatalog(Norm norm, ref int progress)
+        {
+            // The argument 52 is passed as shown; its meaning is not given here.
+            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(52))
+            {
+                return;
+            }
+
+            componentGroups = new List<ComponentGroup>();
+            currentNorm = norm;
+            // Each group added raises progress by this amount, e.g. 40 becomes 50 after the bolt
+            // group.
+            int step = 10;
+
+            // Only EC5 and NPD get the bolt group; any other norm leaves Groups as an empty list,
+            // and progress is not advanced.
+            if (norm == Norm.EC5 || norm == Norm.NPD)
+            {
+                ComponentGroup group = new ComponentGroup(Strings.GroupBoltConnection, GAKFHEJHLOFBGCIEELCPHBLIGGDIAFPCNPDG.HJOJJJBHKNLOLJANENCCIBLDLDPEEKKHIFAH.BHKDDEPHLBGFMFEALIKBGHJMEKPNPHCELFIK(), true);
+                ComponentShape shape = new ComponentShape(Strings.TimberTimber, CommonImagesSources.TimberTimberComponentLogo, true);
+
+                // The timber-timber bolted connection is the only entry marked as the default.
+                shape.Add(new ComponentDefinition(new BoltedTimberTimberConnection(norm), true, true));
+                shape.Add(new ComponentDefinition(new BoltedSteelTimberConnection(norm), true));
+                shape.Add(new ComponentDefinition(new BoltedDeckTimberConnection(norm), true));
+                shape.Add(new ComponentDefinition(new BoltedAngledTimberTimberConnection(norm), true));
+                shape.Add(new ComponentDefinition(new BoltedAngledContinousTimberTimberConnection(norm), true));
+                shape.Add(new ComponentDefinition(new BoltedAngledCircledTTConnection(norm), true));
+                shape.Add(new ComponentDefinition(new Bolted3ElementsTrussTTConnection(norm), true));
+                shape.Add(new ComponentDefinition(new Bolted4ElementsTrussTTConnection(norm), true));
+
+                group.GroupShapes.Add(shape);
+                componentGroups.Add(group);
+
+                // Progress is passed by ref so the caller's running total carries across
+                // catalogues built one after another.
+                progress = progress + step;
+                WoodConnections.Splash.MessageListener.Instance.ReceiveMessage(string.Format(Strings.Progress, progress));
+            }
+        }
+    }
+}

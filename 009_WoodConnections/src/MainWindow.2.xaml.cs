@@ -1,0 +1,228 @@
+using System;
+using System.Reflection;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using System.Xml.Linq;
+using BaseConnectionModule;
+using BaseConnectionModule.BusinessObjects;
+using BaseConnectionModule.BusinessObjects.FileUtil;
+using BaseConnectionModule.DB;
+using BaseConnectionModule.Enums;
+using BaseConnectionModule.PropertyBar;
+using WoodConnections.BusinessObjects;
+using WoodConnections.Resources;
+using NORM = BaseConnectionModule.Enums.NORM;
+using Controls = WoodConnections.Controls;
+using PropertyItemType = BaseConnectionModule.PropertyBar.PropertyItemType;
+
+namespace WoodConnections
+{
+	public partial class MainWindow
+	{
+		#region Data-bound methods
+
+		private void SelectComboBox(string e, int id)
+		{
+			var bb = TryFindResource(e) as ObjectDataProvider;
+			if (bb.MethodParameters.Count > 0)
+				bb.MethodParameters[0] = id;
+		}
+
+		private void SelectMenuItem(string element, ItemCollection collection)
+		{
+			var found = false;
+			foreach (MenuItem childItem in collection)
+			{
+				if (Equals(childItem.Header, element))
+				{
+					childItem.IsChecked = true;
+					found = true;
+					break;
+				}
+			}
+			if (found)
+				return;
+			foreach (MenuItem childItem in collection)
+			{
+				if (Equals(childItem.Header, Strings.DefaultLanguage))
+				{
+					childItem.IsChecked = true;
+					break;
+				}
+			}
+		}
+
+		#endregion
+
+		private int GetId(long? dbId)
+		{
+			return dbId.HasValue ? (int)dbId.Value : -1;
+		}
+
+		XElement LoadOptions(string which)
+		{
+			XElement document = null;
+			try
+			{
+				var xml = Properties.Settings.Default[which].ToString();
+				if (!xml.Equals(string.Empty))
+					document = XElement.Parse(xml);
+			}
+			catch (System.Configuration.SettingsPropertyNotFoundException)
+			{
+			}
+			catch (System.Windows.Markup.XamlParseException)
+			{
+			}
+			return document;
+		}
+
+		private void ApplyOptions(Settings settings)
+		{
+			foreach (var elem in settings.Dictionary.Keys)
+			{
+				try
+				{
+					Properties.Settings.Default[elem] = settings.Dictionary[elem].ToString();
+				}
+				catch (System.Configuration.SettingsPropertyNotFoundException)
+				{
+				}
+			}
+			Properties.Settings.Default.SelectedNorm = settings.SelectedNorm.ToString();
+			Properties.Settings.Default.BoltsDB = GetId(settings.BoltsDb);
+			Properties.Settings.Default.WoodMaterialDB = GetId(settings.WoodMaterialDb);
+			Properties.Settings.Default.WoodProfileDB = GetId(settings.WoodProfileDb);
+			Properties.Settings.Default.TimberPlateMaterialDB = GetId(settings.TimberPlateMaterialDb);
+			Properties.Settings.Default.SteelMaterialDB = GetId(settings.SteelMaterialDb);
+			Properties.Settings.Default.Save();
+		}
+
+		/// <summary>
+		///     Copies the bundled database into the user data folder when it is missing or outdated
+		///     and initializes the default database entries.
+		/// </summary>
+		private void InitBusinessModule()
+		{
+			var userDatabase = System.IO.Path.Combine(Constants.UserDataFolder, Constants.UserDatabaseFileName);
+			var copyDatabase = !System.IO.File.Exists(userDatabase);
+			var sourceName = Constants.DefaultDatabaseFileName;
+			var sourceDatabase = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetLoadedModules()[0].FullyQualifiedName), sourceName);
+			if (!copyDatabase)
+			{
+				var di = new Storage();
+				if (!di.IsSameVersion(sourceDatabase, userDatabase))
+					copyDatabase = true;
+			}
+			if (!copyDatabase)
+				return;
+			if (!System.IO.Directory.Exists(Constants.UserDataFolder))
+				System.IO.Directory.CreateDirectory(Constants.UserDataFolder);
+			System.IO.File.Copy(sourceDatabase, userDatabase, true);
+			InitializeDataBase(Constants.SelectedDatabaseFile);
+			Properties.Settings.Default.Save();
+		}
+
+		/// <summary>
+		///      Initializes the data base.
+		/// </summary>
+		/// <param name="connectionString">The connection string.</param>
+		private void InitializeDataBase(string connectionString)
+		{
+			var mdbF = new DataBaseStorage();
+			Properties.Settings.Default.WoodProfileDB = mdbF.ReadConfigToXml(connectionString, WoodConstants.PROFILE_TYPE, MyUtils.DbTypeNormalConstraint);
+			Properties.Settings.Default.BoltsDB = mdbF.ReadConfigToXml(connectionString, WoodConstants.BOLT_TYPE, MyUtils.DbTypeNormalConstraint);
+			Properties.Settings.Default.WoodMaterialDB = mdbF.ReadConfigToXml(connectionString, WoodConstants.MAT_TYPE, MyUtils.DbTypeNormalConstraint);
+			Properties.Settings.Default.SteelMaterialDB = mdbF.ReadConfigToXml(connectionString, WoodConstants.STEEL_MAT_TYPE, MyUtils.DbTypeNormalConstraint);
+			Properties.Settings.Default.TimberPlateMaterialDB = mdbF.ReadConfigToXml(connectionString, WoodConstants.TIMBER_PLATE_MAT_TYPE, MyUtils.DbTypeNormalConstraint);
+		}
+
+		/// <summary>
+		///     Resolves an assembly from the DLL file named after it.
+		/// </summary>
+		private System.Reflection.Assembly OnResolveAssembly(object sender, ResolveEventArgs args)
+		{
+			try
+			{
+				var xyz = "";
+				xyz = args.Name.Substring(0, args.Name.IndexOf(',')) + ".dll";
+				if (System.IO.File.Exists(xyz))
+					return System.Reflection.Assembly.LoadFrom(xyz);
+			}
+			catch (System.Exception)
+			{
+			}
+			return null;
+		}
+
+		/// <summary>
+		///     Shows the path of the given file in the window title.
+		/// </summary>
+		/// <param name="e">The file path.</param>
+		private void LoadFileToSchema(string e)
+		{
+			var info = new System.Text.StringBuilder(Strings.MAIN_WINDOW_SERIALIZATION_TITLE);
+			if (!string.IsNullOrEmpty(e))
+			{
+				var tempFileInfo = new System.IO.FileInfo(e);
+
+				/** tempFileInfo.FullName adding to see file path  **/
+				info.Append(" \r\n\r\n").Append(tempFileInfo.FullName);
+			}
+			Title = info.ToString();
+		}
+
+        private void MenuItemOnClick(object sender, RoutedEventArgs e)
+		{
+			System.IO.FileStream fs = null;
+			try
+			{
+				var fileName = FileHelper.GetOpenFileName(ContentEnum.Connection);
+				if (!string.IsNullOrEmpty(fileName))
+				{
+					CIBDBGGECILHBMJBHKHGHMDFKCBMBKDPBFJL = (fileName);
+					LoadFileToSchema(fileName);
+					fs = new System.IO.FileStream(fileName, System.IO.FileMode.Open);
+					var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+					var newBC = formatter.Deserialize(fs) as BaseConnection;
+	                if (LJPALKFLNAHBABPEOFNGCHHGLNDDCHOODNEH.Contains(newBC))
+		                LJPALKFLNAHBABPEOFNGCHHGLNDDCHOODNEH[LJPALKFLNAHBABPEOFNGCHHGLNDDCHOODNEH.IndexOf(newBC)] = (newBC);
+		            else	                
+                        LJPALKFLNAHBABPEOFNGCHHGLNDDCHOODNEH.Add(newBC);
+	                new SelectedDashboardItemEventArgs(newBC);
+					ALKOCGPJCMGLCHIHLEHMNLHHOKALMFJGMFLD.SelectItem(newBC);
+					PropertyId.ReSetPropertyBarId(newBC);
+					BIMCommonUtils.SideMenu.SideMenu.SelectItem(newBC.ConnectionType.ToString());
+					var newSelectedMenuItem = new SelectedMenuItemEventArgs(SelectionTypes.DragAndDrop);
+					sideMenu1_SelectedMenuItem(sideMenu1, newSelectedMenuItem);
+				}
+			}
+			catch (Exception)
+			{
+				MessageBox.Show(Strings.ERROR_LOAD_FILE, Strings.MAIN_WINDOW_SERIALIZATION_TITLE, MessageBoxButton.OK, MessageBoxImage.Hand);
+			}
+			finally
+			{
+                if (fs != null)
+					fs.Close();
+			}
+		}
+
+		private void SaveMenuItem(object sender, RoutedEventArgs e)
+		{
+			System.IO.FileStream fs = null;
+			var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+
+			if (string.IsNullOrEmpty(CIBDBGGECILHBMJBHKHGHMDFKCBMBKDPBFJL))
+			{
+				SaveAsMenuItem(null, null);
+				return;
+			}
+			fs = new System.IO.FileStream(CIBDBGGECILHBMJBHKHGHMDFKCBMBKDPBFJL, System.IO.FileMode.Create);
+			formatter.Serialize(fs, CurrentSelectedConnection);
+			fs.Close();
+		}
+    }
+}

@@ -1,0 +1,12 @@
+namespace AngledTimberTimberConnectionModule.Enums
+{
+    /// <summary>
+    /// The joint variant stored in AngledElementGeneral.AngledType.
+    /// </summary>
+    public enum AngledTypeEnum
+    {
+        SIMPLE,
+        CONTINUOUS,
+        CIRCLED
+    }
+}

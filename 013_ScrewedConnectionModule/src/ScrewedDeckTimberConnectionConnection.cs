@@ -1,0 +1,22 @@
+using BaseConnectionModule;
+using ScrewedConnectionModule.Resources;
+
+namespace ScrewedConnectionModule
+{
+    /// <summary>
+    /// The main connection class of the connection
+    /// </summary>
+    public class ScrewedDeckTimberConnectionConnection : DeckTimberConnection
+    {
+        /// <summary>
+        /// The method that should set the image of the connection
+        /// </summary>
+        /// <param name="enabled">Is the image enabled  or disabled?</param>
+        public override void SetImage(bool enabled)
+        {
+            // The logo stored here is the picture the host shows for the deck to timber joint in
+            // its connection menu.
+            _connectionLogo = ImagesSources.DisabledStraightPT;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System.Windows.Media;
+using BaseConnectionModule;
+
+namespace ScrewedConnectionModule
+{
+    public class ScrewedSteelTimberConnectionConnection : SteelTimberConnection
+    {
+        /// <summary>
+        /// Stores the steel to timber menu picture in _connectionLogo; the as cast leaves null if
+        /// the resource isn't an ImageSource.
+        /// </summary>
+        public override void SetImage(bool enabled)
+        {
+            if (!enabled)
+                _connectionLogo = Resources.ImagesSources.DisabledStraightST as ImageSource;
+            else
+                _connectionLogo = Resources.ImagesSources.DisabledStraightST as ImageSource;
+        }
+    }
+}

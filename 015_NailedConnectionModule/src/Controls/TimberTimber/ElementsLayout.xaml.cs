@@ -1,0 +1,15 @@
+using System.Windows;
+using System.Windows.Controls;
+using NailedConnectionModule.Controls;
+using NailedConnectionModule.EH.Events;
+using NailedConnectionModule.Model;
+
+namespace NailedConnectionModule.Controls.TimberTimber
+{
+    /// <summary>
+    /// Interaction logic for ElementsLayout.xaml
+    /// </summary>
+    public partial class ElementsLayout : UserControl
+    {
+    }
+}

@@ -1,0 +1,46 @@
+using System.Windows;
+using System.Windows.Interop;
+using System.Windows.Media.Media3D;
+using System.Windows.Controls;
+using System.Windows.Markup;
+
+using BaseConnectionModule;
+using BaseConnectionModule.Enums;
+using BaseConnectionModule.Events;
+using BaseConnectionModule.View;
+using BaseConnectionModule.ViewModel;
+using BaseConnectionModule.BusinessObjects.Components;
+using BaseConnectionModule.BusinessObjects.Components.Plates;
+using BaseConnectionModule.BusinessObjects.Components.Nuts;
+using BaseConnectionModule.BusinessObjects.Components.Holes;
+using BaseConnectionModule.BusinessObjects.Components.Holes.Templates;
+using BaseConnectionModule.BusinessObjects.Components.Plates.Templates.ValueTypes;
+using BaseConnectionModule.BusinessObjects.Components.Plates.Templates.Points;
+
+using BaseConnectionModule.BusinessObjects.Components.Screws;
+
+using BaseConnectionModule.BusinessObjects;
+using BaseConnectionModule.BusinessObjects.Components.Plates.Templates.Lines;
+using BaseConnectionModule.Utils;
+using BaseConnectionModule.BusinessObjects.SGObjectFactories;
+using Point = System.Windows.Point;
+using Line = System.Windows.Media.Media3D.LineGeometry3D;
+
+namespace PinnedConnectionModule
+{
+    /// <summary>
+    /// Pinned joint between a deck and a timber member. It adds no members of its own, so geometry,
+    /// components and checks all come from DeckTimberConnection.
+    /// </summary>
+    public class PinnedDeckTimberConnectionConnection : DeckTimberConnection
+    {
+
+        /// <summary>
+        /// The design code is passed straight to the base class, and the group is always
+        /// ConnectionGroup.Undefined. Only the norm varies between instances of this type.
+        /// </summary>
+        public PinnedDeckTimberConnectionConnection(BaseConnectionModule.BusinessObjects.Norm norm) : base(ConnectionGroup.Undefined, norm)
+        {
+        }
+    }
+}
