@@ -97,9 +97,8 @@ namespace CommonControls
             string componentResourceKey = GetType().FullName.Replace(assemblyName.Name, null).Replace('.', '/');
             // Loads the XAML by a relative pack URI built from the assembly name, version and the
             // type's path. For a type whose full name begins with the assembly name, the remainder
-            // has its dots turned into slashes, so the URI ends in that path with no file
-            // extension.
-            System.Windows.Application.LoadComponent(this, new Uri($"/{assemblyName.Name};v{assemblyName.Version};component{componentResourceKey}", UriKind.Relative));
+            // has its dots turned into slashes, so the URI ends in that path plus ".xaml".
+            System.Windows.Application.LoadComponent(this, new Uri($"/{assemblyName.Name};v{assemblyName.Version};component{componentResourceKey}.xaml", UriKind.Relative));
             InitializeComponent();
 
             contextMenu.Name = "InnerGridContextMenu";

@@ -22,6 +22,11 @@ namespace CommunicationComponents
         private ICommonAppSettings _settings;
 
         /// <summary>
+        /// Gives the address to open instead of the configured one, or null to keep it.
+        /// </summary>
+        public delegate string GetAddressDelegate();
+
+        /// <summary>
         /// Event to obtain the address from the launching application.
         /// </summary>
         private GetAddressDelegate GetAddressEvent;
@@ -40,11 +45,11 @@ namespace CommunicationComponents
 
             AssemblyName name = this.GetType().Assembly.GetName();
 
-            string initializeUri = @"CommunicationComponents;Component;" + this.GetType().Name;
+            string initializeUri = this.GetType().Name;
 
             // The resource URI includes the assembly version, so the XAML is loaded from this
             // exact version of the assembly when several are loaded side by side.
-            Application.LoadComponent(this, new Uri(string.Format("{0};v{1};component/{2}.xaml", name.Name, name.Version, initializeUri), UriKind.Relative));
+            Application.LoadComponent(this, new Uri(string.Format("/{0};v{1};component/{2}.xaml", name.Name, name.Version, initializeUri), UriKind.Relative));
 
             InitializeComponent();
         }

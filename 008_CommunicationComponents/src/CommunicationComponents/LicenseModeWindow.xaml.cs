@@ -26,7 +26,7 @@ namespace CommunicationComponents
             string uriStr = "Logging/LicenseProvider/" + this.GetType( ).Name;
             // The pack URI names the assembly and its version, so the XAML resource comes from
             // this assembly even when several versions of it are loaded side by side.
-            Uri uri = new Uri( string.Format( "/{0},Version={1};component/{2}.xaml", assemblyName.Name, assemblyName.Version, uriStr ), UriKind.Relative );
+            Uri uri = new Uri( string.Format( "/{0};v{1};component/{2}.xaml", assemblyName.Name, assemblyName.Version, uriStr ), UriKind.Relative );
             System.Windows.Application.LoadComponent( this, uri );
 
             InitializeComponent( );
@@ -47,7 +47,7 @@ namespace CommunicationComponents
 
             AssemblyName assemblyName = this.GetType( ).Assembly.GetName( );
             string uriStr = "Logging/LicenseProvider/" + this.GetType( ).Name;
-            Uri uri = new Uri( string.Format( "/{0},Version={1};component/{2}.xaml", assemblyName.Name, assemblyName.Version, uriStr ), UriKind.Relative );
+            Uri uri = new Uri( string.Format( "/{0};v{1};component/{2}.xaml", assemblyName.Name, assemblyName.Version, uriStr ), UriKind.Relative );
             System.Windows.Application.LoadComponent( this, uri );
 
             InitializeComponent( );

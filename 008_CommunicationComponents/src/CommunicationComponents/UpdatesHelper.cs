@@ -18,7 +18,9 @@ namespace CommunicationComponents
     /// </summary>
     public class UpdatesHelper
     {
-        private static WPFHost<ContactControl> formToShow;
+        // Typed as the plain form, so that the updates check can run without loading the WPF
+        // types of the window.
+        private static Form formToShow;
         /// <summary>
         /// Shows form with updates information.
         /// </summary>
@@ -56,8 +58,9 @@ namespace CommunicationComponents
             {
                 ICommonAppSettings dettings=settings;
                ContactControl cc=new ContactControl(dettings);
-                formToShow = new WPFHost<ContactControl>(cc, CommunicationComponents.Properties.Resources.UpdatesFormTitle, ico);
-                if (formToShow.HostedControl != null)
+                WPFHost<ContactControl> host = new WPFHost<ContactControl>(cc, CommunicationComponents.Properties.Resources.UpdatesFormTitle, ico);
+                formToShow = host;
+                if (host.HostedControl != null)
                 {
                     // The address is read lazily, each time the control asks, and is null when the
                     // settings don't carry communication settings.
@@ -66,7 +69,7 @@ namespace CommunicationComponents
                             if(dettings!=null && dettings is ICommonCommunicationSettings) return ((ICommonCommunicationSettings)dettings).UpdatesAddress;
                             return null;
                         };
-                    formToShow.HostedControl.GetAddress += myFunc;
+                    host.HostedControl.GetAddress += myFunc;
                 }
                 formToShow.Width = 690;
                 formToShow.Height = 250;

@@ -97,13 +97,13 @@ namespace CommonControls.CollectionHelpers
         {
             // Only Add and Remove change which items are watched; other actions leave the handlers
             // as they are.
-            if (e.Action == GardaRix.Add)
+            if (e.Action == NotifyCollectionChangedAction.Add)
             {
                 UpdateForItemChanges(
                 e.NewItems,
                 false);
             }
-            else if (e.Action == GardaRix.Remove)
+            else if (e.Action == NotifyCollectionChangedAction.Remove)
             {
                 UpdateForItemChanges(
                 e.OldItems,

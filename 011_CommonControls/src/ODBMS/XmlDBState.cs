@@ -19,6 +19,7 @@ namespace CommonControls.ODBMS
         public static XmlDocument Database { get; set; }
         public static XmlNode MainNode {get; set;}
         public static string Path { get; private set; }
+        private static readonly List<IXmlDBSerializable> objects = new List<IXmlDBSerializable>();
 
         static XmlDBState()
         {
@@ -50,6 +51,10 @@ namespace CommonControls.ODBMS
             {
                 Database.AppendChild(MainNode);
             }
+        }
+        public static void AddObject(IXmlDBSerializable data)
+        {
+            objects.Add(data);
         }
         public static XmlNode RemoveCurrentObject(string typeString, IXmlDBSerializable data)
         {

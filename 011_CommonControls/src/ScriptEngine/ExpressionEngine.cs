@@ -44,10 +44,9 @@ namespace CommonControls.ScriptEngine
                 AssemblyCache.Add(loAssembly, lcCacheKey);
             }
 
-            // The generated class is declared inside the EvalCode namespace, so a lookup by the
-            // bare name "_EvalCode" depends on how Assembly.GetType resolves names; the
-            // namespace-qualified name is "EvalCode._EvalCode".
-            var type = loAssembly.GetType("_EvalCode");
+            // The generated class is declared inside the EvalCode namespace, so it is looked up
+            // by its namespace-qualified name.
+            var type = loAssembly.GetType("EvalCode._EvalCode");
             // A new instance is created on every call, so instance state never carries over
             // between evaluations, while the static _Value field is shared by every call to this
             // cached assembly.

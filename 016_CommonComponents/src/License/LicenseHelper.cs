@@ -65,6 +65,14 @@ namespace CommonComponents.License
         }
 
         /// <summary>
+        /// The application settings, shown and changed by the dialog.
+        /// </summary>
+        protected override CommunicationComponents.Configuration.CommonLicenseSettings.ICommonLicenseSettings LicenseSettings
+        {
+            get { return Settings.Instance(); }
+        }
+
+        /// <summary>
         /// The nested class delays creating the object until Instance is first called, and the
         /// runtime runs its static constructor only once, even with several threads.
         /// </summary>
