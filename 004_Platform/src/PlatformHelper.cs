@@ -857,7 +857,7 @@ namespace Platform
 			try
 			{
 				using (var stream = new MemoryStream(Encoding.UTF8.GetBytes(xml)))
-				using (var reader = XmlReader.Create(stream, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }))
+				using (var reader = XmlReader.Create(stream, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null, IgnoreWhitespace = true }))
 				{
 					metadata = serializer.Deserialize(reader) as Metadata;
 				}

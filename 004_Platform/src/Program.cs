@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using Platform.Xmls;
 
 namespace Platform
 {

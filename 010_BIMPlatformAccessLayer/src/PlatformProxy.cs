@@ -17,7 +17,7 @@ namespace BIM.PlatformAccessLayer
         private NorvaRoPlatformServiceClient _client;
         private OperationContextScope _scope;
 
-        private string _address = "http://platform.example/soap";
+        private string _address = Properties.Settings.Default.PlatformAddress;
         private IsolatedStorage _storage = new IsolatedStorage();
 
         public PlatformProxy()

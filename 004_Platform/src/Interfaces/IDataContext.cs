@@ -1,8 +1,5 @@
 using System.Windows;
 using BIM.PlatformAccessLayer.NorvaRoPlatform;
-using BIM.PlatformAccessLayer.Helpers;
-using BIM.PlatformAccessLayer.PlatformLoginUIService;
-using Platform.Utils;
 using Platform.Views;
 using Platform.Views.Dialogs;
 

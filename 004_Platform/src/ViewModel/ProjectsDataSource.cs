@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using BIM.PlatformAccessLayer;
-using BIM.PlatformAccessLayer.Helpers;
 using BIM.PlatformAccessLayer.NorvaRoPlatform;
 
 namespace Platform.ViewModel

@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Input;
 using BIM.PlatformAccessLayer;
 using BIM.PlatformAccessLayer.NorvaRoPlatform;
-using BIM.PlatformAccessLayer.Helpers;
 using Platform.Assets.Resources;
 using Platform.Helpers;
 using Platform.Interfaces;

@@ -1,0 +1,106 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using BIM.PlatformAccessLayer;
+using BIM.PlatformAccessLayer.NorvaRoPlatform;
+using Platform;
+using PlatformServer;
+using Xunit;
+
+namespace WoodConnections.Tests
+{
+    /// <summary>
+    /// The platform client (PlatformProxy) against the platform stand-in on 127.0.0.1; the
+    /// setting PlatformProxy reads points at a free port of this machine.
+    /// </summary>
+    public class PlatformTests : IDisposable
+    {
+        private readonly PlatformHost _host;
+
+        public PlatformTests()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            BIM.PlatformAccessLayer.Properties.Settings.Default["PlatformAddress"] = "http://127.0.0.1:" + port + "/soap";
+            _host = new PlatformHost(BIM.PlatformAccessLayer.Properties.Settings.Default.PlatformAddress, "Bridge");
+        }
+
+        public void Dispose()
+        {
+            _host.Dispose();
+        }
+
+        [Fact]
+        public void DocumentAddedToAProjectIsReadBackWithItsCommentAndIsRemoved()
+        {
+            using var proxy = new PlatformProxy();
+            Assert.True(proxy.Login("anna", "secret"));
+
+            var project = proxy.GetProjects().Single();
+            var added = proxy.AddDocument(project, new Document { Info = new DocumentInfo { Title = "Joint 1", Tags = new[] { "bolts" } }, Description = "first" });
+            proxy.AddComment(added, new Comment { Title = "check", Text = "ok" });
+
+            var info = proxy.GetProjects().Single().Documents.Single();
+            Assert.Equal("Joint 1", info.Title);
+            var doc = proxy.GetDocument(info);
+            Assert.Equal("first", doc.Description);
+            Assert.Equal("ok", doc.Comments.Single().Text);
+            Assert.Equal("anna", doc.Comments.Single().Author);
+
+            Assert.True(proxy.RemoveDocument(info));
+            Assert.Empty(proxy.GetProjects().Single().Documents);
+        }
+
+        [Fact]
+        public void CalculationSavedInAPlatformDocumentIsLoadedBackWithItsMetadata()
+        {
+            using var proxy = new PlatformProxy();
+            Assert.True(proxy.Login("anna", "secret"));
+            var doc = proxy.AddDocument(proxy.GetProjects().Single(), new Document
+            {
+                Info = new DocumentInfo { Title = "Joint 1", Tags = new[] { "WC" } },
+                Attachments = new Attachment[0], Comments = new Comment[0], Metadata = string.Empty
+            });
+            var program = new Program("WC", "Bolted");
+            program.Add(new Parameter { Name = "PARAMETER_05", Value = "Bridge deck" });
+            var element = new PlatformElement("Joint 1", "WC", "joint", "native", new Platform.Metadata { program });
+            element.ContentStream.Write(new byte[] { 1, 2, 3 }, 0, 3);
+
+            int error = 0;
+            Assert.True(PlatformHelper.SaveNativeElementToPlatform(proxy, element, doc.Info, ref error));
+
+            var info = proxy.GetProjects("WC").Single().Documents.Single();
+            var loaded = new PlatformElement { CalculationUnitId = "WC" };
+            Assert.True(PlatformHelper.LoadNativeElementToPlatform(proxy, loaded, info));
+            Assert.Equal(new byte[] { 1, 2, 3 }, loaded.ContentStream.ToArray());
+            Assert.Equal("Bridge deck", (string)loaded.Metadata.GetProgram("WC", "Bolted").GetParameter("PARAMETER_05"));
+        }
+
+        [Fact]
+        public void SavingNothingIntoAnEmptyDocumentRemovesTheDocument()
+        {
+            using var proxy = new PlatformProxy();
+            Assert.True(proxy.Login("anna", "secret"));
+            var doc = proxy.AddDocument(proxy.GetProjects().Single(), new Document { Info = new DocumentInfo { Title = "Empty", Tags = new string[0] } });
+
+            int error = 0;
+            Assert.False(PlatformHelper.SaveNativeElementToPlatform(proxy, new PlatformElement("Empty", "WC", "", ""), doc.Info, ref error));
+            Assert.Equal(5, error);
+            Assert.Empty(proxy.GetProjects().Single().Documents);
+        }
+
+        [Fact]
+        public void CallsWithoutASessionAreRefused()
+        {
+            using var proxy = new PlatformProxy();
+
+            Assert.Null(proxy.GetStatus());
+            Assert.ThrowsAny<FaultException>(() => proxy.GetProjects());
+            Assert.False(proxy.Login("anna", ""));
+        }
+    }
+}
