@@ -1,5 +1,4 @@
 using System.Data;
-using DBHandlerCommon;
 using System.Data.SQLite;
 namespace DBUpdater
 {

@@ -1,7 +1,6 @@
 using System.Data;
 using System.Data.SQLite;
 
-using DBHandlerCommon;
 namespace DBUpdater
 {
     public partial class Updater

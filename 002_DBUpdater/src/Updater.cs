@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
 using System.IO;
-using DBHandlerCommon;
 
 namespace DBUpdater
 {
