@@ -29,8 +29,10 @@ namespace OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK
             return string.Empty;
         }
 
+        /// <summary>Tamper response: the check failed, so the caller is stopped here.</summary>
         public static void ce4DmfsmSrOT856tDgfrkMb()
         {
+            throw new System.Security.SecurityException("Tamper check failed.");
         }
     }
 }

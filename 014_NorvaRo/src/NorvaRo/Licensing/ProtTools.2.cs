@@ -16,7 +16,7 @@ namespace NorvaRo.Licensing
             // returns true with no check.
             switch (ProtStruct.PROD_PROTTYP_VAL)
             {
-                case ProtStruct.PROT_TYP.PROT_TYP_FLOAT:
+                case ProtStruct.PROT_TYP.PROT_TYP_FLOAT_ACTIVE:
                 case ProtStruct.PROT_TYP.PROT_TYP_FLOAT_INACTIVE:
                     break;
                 case ProtStruct.PROT_TYP.PROT_TYP_DONGLE:
@@ -66,7 +66,7 @@ namespace NorvaRo.Licensing
 
                 // On a refused licence the channel is closed here and the method returns, so the
                 // shared close and success log below are skipped.
-                if (err != WCFServiceWebRole1.ErrorsCodes.Ok)
+                if (err != WCFServiceWebRole1.ErrorsCodes.NoError)
                 {
                     ((ICommunicationObject)client).Close();
                     EndLogError(LogInfo, err.ToString());

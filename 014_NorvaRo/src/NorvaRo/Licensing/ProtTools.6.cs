@@ -7,7 +7,6 @@ using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.ServiceModel;
 using System.Windows.Forms;
-using WCFServiceLib;
 using WCFServiceWebRole1;
 
 namespace NorvaRo.Licensing
@@ -17,8 +16,8 @@ namespace NorvaRo.Licensing
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int TrialProt(string email, string emailOrg)
     {
-        ChannelFactory<WCFServiceLib.IService1> channelFactory = default(ChannelFactory<WCFServiceLib.IService1>);
-        WCFServiceLib.IService1 channel = default(WCFServiceLib.IService1);
+        ChannelFactory<IService1> channelFactory = default(ChannelFactory<IService1>);
+        IService1 channel = default(IService1);
         BasicHttpBinding binding = default(BasicHttpBinding);
         EndpointAddress endpointAddress = default(EndpointAddress);
 
@@ -35,7 +34,7 @@ namespace NorvaRo.Licensing
             binding = new BasicHttpBinding();
             endpointAddress = new EndpointAddress(serviceUrl);
 
-            channelFactory = new ChannelFactory<WCFServiceLib.IService1>(binding, endpointAddress);
+            channelFactory = new ChannelFactory<IService1>(binding, endpointAddress);
             channel = channelFactory.CreateChannel();
 
             string compCode = "";
@@ -49,7 +48,7 @@ namespace NorvaRo.Licensing
 
             // The same empty compCode is passed for both company-code arguments.
             ErrorsCodes errCode = StartTrialLicense(channel, NorvaRo.Licensing.ProdValues.ProtStructVProd.PROD_CODE, compCode, email, id, compCode, idRegValue);
-            if (errCode != ErrorsCodes.SERVICE_OK)
+            if (errCode != ErrorsCodes.NoError)
             {
                 CloseCommunication(channel);
                 EndLogError(LogInfo, errCode.ToString());

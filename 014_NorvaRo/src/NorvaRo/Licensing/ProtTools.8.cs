@@ -14,7 +14,7 @@ namespace NorvaRo.Licensing {
             SetCurrentCursor(GetDefaultCursor());
             // The caption puts the caller's details between two fixed text pieces, after the
             // common error header.
-            caption = (string)ConcatFourStrings(GetErrorHeaderMessage(), (object)StringResources.StringLookup.DecryptText(4548), (object)details, (object)StringResources.StringLookup.DecryptText(4556));
+            caption = (string)ConcatFourStrings(GetErrorHeaderMessage(), (object)Checks.MemoryPatcher.DecryptText(4548), (object)details, (object)Checks.MemoryPatcher.DecryptText(4556));
 
             // An existing trial gets its own modal form and returns early, so no message box
             // follows it.
@@ -81,7 +81,7 @@ namespace NorvaRo.Licensing {
             string caption;
 
             SetCurrentCursor(GetDefaultCursor());
-            caption = (string)ConcatFourStrings(GetErrorHeaderMessage(), (object)StringResources.StringLookup.DecryptText(4562), (object)id, (object)StringResources.StringLookup.DecryptText(4570));
+            caption = (string)ConcatFourStrings(GetErrorHeaderMessage(), (object)Checks.MemoryPatcher.DecryptText(4562), (object)id, (object)Checks.MemoryPatcher.DecryptText(4570));
 
             switch (nr) {
             case ProtTools.ErrId.ERR_NoInternet:
@@ -99,7 +99,7 @@ namespace NorvaRo.Licensing {
             }
 
             if (AreStringsDifferent((object)Dscr, (object)"")) {
-                message = (string)ConcatThreeStrings((object)message, (object)StringResources.StringLookup.DecryptText(4576), (object)Dscr);
+                message = (string)ConcatThreeStrings((object)message, (object)Checks.MemoryPatcher.DecryptText(4576), (object)Dscr);
             }
 
             ShowMessageBox((object)message, (object)caption);
@@ -112,11 +112,11 @@ namespace NorvaRo.Licensing {
             // The protection-type flag, as a string, is an input to the encoding. It must be
             // derived here exactly as in SaveLicenseData, or saved keys stop matching.
             isDongle = (string)BoxBoolean(ProtStruct.PROD_PROTTYP_VAL == ProtStruct.PROT_TYP.PROT_TYP_DONGLE);
-            registryKey = StringResources.StringLookup.DecryptText(4582);
-            storedValue = (string)ReadRegistryValue((object)registryKey, ConcatStrings((object)NorvaRo.Licensing.ProdValues.ProtStructVProd.PROD_CODE, (object)prodVal.PROD_VER_CUR_VAL), (object)StringResources.StringLookup.DecryptText(4654));
+            registryKey = Checks.MemoryPatcher.DecryptText(4582);
+            storedValue = (string)ReadRegistryValue((object)registryKey, ConcatStrings((object)NorvaRo.Licensing.ProdValues.ProtStructVProd.PROD_CODE, (object)prodVal.PROD_VER_CUR_VAL), (object)Checks.MemoryPatcher.DecryptText(4654));
 
             // A stored value equal to this fixed text is rejected before any comparison.
-            if (AreStringsEqual((object)storedValue, (object)StringResources.StringLookup.DecryptText(4664))) {
+            if (AreStringsEqual((object)storedValue, (object)Checks.MemoryPatcher.DecryptText(4664))) {
                 return false;
             }
             if (AreStringsDifferent((object)storedValue, (object)EncodeWithKey(productKey, isDongle))) {
@@ -130,7 +130,7 @@ namespace NorvaRo.Licensing {
             string encodedValue, isDongle, registryKey;
 
             isDongle = (string)BoxBoolean(ProtStruct.PROD_PROTTYP_VAL == ProtStruct.PROT_TYP.PROT_TYP_DONGLE);
-            registryKey = StringResources.StringLookup.DecryptText(4674);
+            registryKey = Checks.MemoryPatcher.DecryptText(4674);
             encodedValue = EncodeWithKey(productKey, isDongle);
             WriteRegistryValue((object)registryKey, ConcatStrings((object)NorvaRo.Licensing.ProdValues.ProtStructVProd.PROD_CODE, (object)prodVal.PROD_VER_CUR_VAL), (object)encodedValue);
             return true;

@@ -12,7 +12,7 @@ namespace NorvaRo.Licensing {
 
         public static LogService LogInfo;
 
-        private static string serviceUrl;
+        private static string serviceUrl = Properties.Settings.Default.LicenseServiceUrl;
 
         private static byte[][] KeyTable;
 
@@ -86,7 +86,7 @@ namespace NorvaRo.Licensing {
             IsActive = true;
             string errMessage = "";
             CheckState state = CheckState.GOOD;
-            WCFServiceWebRole1.ErrorsCodes errorCode = WCFServiceWebRole1.ErrorsCodes.NoErrors;
+            WCFServiceWebRole1.ErrorsCodes errorCode = WCFServiceWebRole1.ErrorsCodes.NoError;
             int attempt = 0;
             // There are up to three tries, and a success stops the loop. Otherwise the state from
             // the last try decides the outcome, but errMessage keeps the text of the most recent
@@ -111,7 +111,7 @@ namespace NorvaRo.Licensing {
                         currentProdCode,
                         BoxBoolean(false),
                         licenseVariant);
-                    if (result == WCFServiceWebRole1.ErrorsCodes.NoErrors) {
+                    if (result == WCFServiceWebRole1.ErrorsCodes.NoError) {
                         CloseCommunication((IClientChannel)channel);
                         EndLogOk(LogInfo);
                         SetCurrentCursor(GetDefaultCursor());
