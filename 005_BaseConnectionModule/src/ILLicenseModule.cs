@@ -12,6 +12,11 @@ internal partial class ILLicenseModule
     PDPHLLHNKJMIDMCAEKLBNDDOBDBNNAPHNCKH.OOLGACIPNHKMMHEGJDGFLKCBAHHMBKHANPGO.SLV0fFIsptsZtjvFft17();
   }
 
+  // Per-instance hook of the obfuscator runtime, which is not here: nothing to set up.
+  internal static void ErrorINIT(object instance)
+  {
+  }
+
   internal static bool PrecastRunOnStart()
   {
     return true;

@@ -1,6 +1,5 @@
 using BaseConnectionModule;
 using BaseConnectionModule.BusinessObjects;
-using BaseConnectionModule.BusinessObjects.CalculationObjects;
 using BaseConnectionModule.Enums;
 using BaseConnectionModule.BusinessObjects.Connectors;
 using System.Collections.Generic;

@@ -18,8 +18,6 @@ using BaseConnectionModule.BusinessObjects.Calculations;
 using BaseConnectionModule.CommonControls;
 using BaseConnectionModule.Enums;
 using BaseConnectionModule.Resources;
-using BaseConnectionModule.Utilities;
-using BIMCommonUtils.Configuration.ServerSettings;
 using System.ServiceModel;
 
 
@@ -59,6 +57,38 @@ namespace BaseConnectionModule
         /// </summary>
         /// <returns></returns>
         protected abstract BaseCalculations CreateCalculationObject();
+
+        #region Constructors
+
+        /// <summary>
+        /// A connection of the given type, fastener group and norm.
+        /// </summary>
+        protected BaseConnection(ConnectionTypeEnum type, ConnectionGroup group, Norm norm)
+        {
+            _type = type;
+            Group = group;
+            ConnectionNorm = norm;
+            ConnectionName = GetConnectionName();
+            ConnectionMenuName = GetConnectionMenuName();
+            _reportControls = new Dictionary<string, FrameworkElement>();
+        }
+
+        /// <summary>
+        /// A connection read from a file, under the keys that GetObjectData writes.
+        /// </summary>
+        protected BaseConnection(SerializationInfo info, StreamingContext context)
+        {
+            _type = (ConnectionTypeEnum)info.GetValue(CommonStrings.ConnectionTypeXmlName, typeof(ConnectionTypeEnum));
+            Group = (ConnectionGroup)info.GetValue(CommonStrings.ConnectionGroupXmlName, typeof(ConnectionGroup));
+            ConnectionName = info.GetString(CommonStrings.ConnectionNameXmlName);
+            ConnectionDescription = info.GetString(CommonStrings.ConnectionDescriptionXmlName);
+            Data = (ConnectionData)info.GetValue(CommonStrings.ConnectionDataXmlName, typeof(ConnectionData));
+            ConnectionMenuName = info.GetString(CommonStrings.ConnectionMenuNameXmlName);
+            ConnectionNorm = (Norm)info.GetValue(CommonStrings.ConnectionNormXmlName, typeof(Norm));
+            _reportControls = new Dictionary<string, FrameworkElement>();
+        }
+
+        #endregion //Constructors
 
         #region Static methods
 
@@ -369,7 +399,7 @@ namespace BaseConnectionModule
         protected void InitlializeStartGroup()
         {
             SideMenuElement mel = new SideMenuElement(false);
-            mel.MenuElementImageSource = CommonImagesSources.StartIcon;
+            mel.MenuElementImageSource = CommonImagesSources.ConnectionTypesIcon();
             mel.MenuElementClick += new MouseButtonEventHandler(StartElement_Click);
             mel.MenuElementText = BaseConnectionModule.Resources.CommonStrings.ConnectionTypeTab;
             // The start element is the only one created already selected, so it is the item
@@ -399,7 +429,7 @@ namespace BaseConnectionModule
             SideMenuElement mel = null;
 
             mel = new SideMenuElement(false);
-            mel.MenuElementImageSource = CommonImagesSources.ElementsGroup;
+            mel.MenuElementImageSource = CommonImagesSources.ProjectElementsIcon();
             mel.MenuElementClick += new MouseButtonEventHandler(ElementsElement_Click);
             mel.MenuElementText = CommonStrings.ElementsTab;
             mel.IsSelected = false;
@@ -408,7 +438,7 @@ namespace BaseConnectionModule
             ConnectionParametersGroup.InsertMenuElement(mel);
 
             mel = new SideMenuElement(false);
-            mel.MenuElementImageSource = CommonImagesSources.ForcesGroup;
+            mel.MenuElementImageSource = CommonImagesSources.LoadsIcon();
             mel.MenuElementClick += new MouseButtonEventHandler(ForcesElement_Click);
             mel.MenuElementText = CommonStrings.ForcesTab;
             mel.IsSelected = false;
@@ -417,7 +447,7 @@ namespace BaseConnectionModule
             ConnectionParametersGroup.InsertMenuElement(mel);
 
             mel = new SideMenuElement(false);
-            mel.MenuElementImageSource = CommonImagesSources.ConnectorsGroup;
+            mel.MenuElementImageSource = CommonImagesSources.ConnectorsIcon();
             mel.MenuElementClick += new MouseButtonEventHandler(ConnectorsElement_Click);
             mel.MenuElementText = CommonStrings.ConnectorsTab;
             mel.IsSelected = false;
@@ -434,7 +464,7 @@ namespace BaseConnectionModule
             SideMenuElement mel = null;
 
             mel = new SideMenuElement(false);
-            mel.MenuElementImageSource = CommonImagesSources.ResultsGroup;
+            mel.MenuElementImageSource = CommonImagesSources.ConnectionVerificationIcon();
             mel.MenuElementClick += new MouseButtonEventHandler(VerificationElement_Click);
             mel.MenuElementText = CommonStrings.VerificationTab;
             mel.IsSelected = false;
@@ -443,7 +473,7 @@ namespace BaseConnectionModule
             _ResultsGroup.InsertMenuElement(mel);
 
             mel = new SideMenuElement(false);
-            mel.MenuElementImageSource = CommonImagesSources.MemoGroup;
+            mel.MenuElementImageSource = CommonImagesSources.CalculationNoteIcon();
             mel.MenuElementClick += new MouseButtonEventHandler(MemoElement_Click);
             mel.MenuElementText = CommonStrings.MemoTab;
             mel.IsSelected = false;
@@ -460,7 +490,7 @@ namespace BaseConnectionModule
             SideMenuElement mel = null;
 
             mel = new SideMenuElement(false);
-            mel.MenuElementImageSource = CommonImagesSources.DatabaseGroup;
+            mel.MenuElementImageSource = CommonImagesSources.DatabaseIcon();
             mel.MenuElementClick += new MouseButtonEventHandler(DatabasesElement_Click);
             mel.MenuElementText = CommonStrings.DatabasesTab;
             mel.IsSelected = false;
@@ -469,7 +499,7 @@ namespace BaseConnectionModule
             _SettingsGroup.InsertMenuElement(mel);
 
             mel = new SideMenuElement(false);
-            mel.MenuElementImageSource = CommonImagesSources.SettingsGroup;
+            mel.MenuElementImageSource = CommonImagesSources.ConfigurationIcon();
             mel.MenuElementClick += new MouseButtonEventHandler(SettingsElement_Click);
             mel.MenuElementText = CommonStrings.SettingsTab;
             mel.IsSelected = false;
@@ -669,7 +699,7 @@ namespace BaseConnectionModule
             ForcesControl = new CommonControl();
             ConnectorsControl = new CommonControl();
             VerificationControl = new CommonControl();
-            MemoControl = new ReportForm();
+            MemoControl = new CommonControls.ReportForm();
         }
 
         /// <summary>

@@ -1,7 +1,5 @@
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.BusinessObjects.Calculations;
-using BaseConnectionModule.BusinessObjects.Commands;
-using BaseConnectionModule.BusinessObjects.Interfaces;
 using BaseConnectionModule.Resources;
 using System;
 using System.Windows;
@@ -15,6 +13,16 @@ namespace BaseConnectionModule
     [Serializable]
     public class DeckTimberConnection : BaseConnection
     {
+        public DeckTimberConnection(Enums.ConnectionGroup group, Norm norm)
+            : base(Enums.ConnectionTypeEnum.DeckTimber, group, norm)
+        {
+        }
+
+        public DeckTimberConnection(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         public override string GetConnectionName()
         {
             return CommonStrings.DeckWoodType;

@@ -11,6 +11,16 @@ namespace BaseConnectionModule
   [Serializable()]
   public class SteelTimberConnection : BaseConnection
   {
+    public SteelTimberConnection(Enums.ConnectionGroup group, Norm norm)
+      : base(Enums.ConnectionTypeEnum.SteelTimber, group, norm)
+    {
+    }
+
+    public SteelTimberConnection(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+      : base(info, context)
+    {
+    }
+
     /// <summary>
     /// Method to control enable disable look of connection dialog
     /// </summary>

@@ -1,7 +1,6 @@
 using System.Windows.Controls;
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.BusinessObjects.Calculations;
-using BIMCommonUtils.Interfaces;
 
 namespace BaseConnectionModule
 {
@@ -10,6 +9,16 @@ namespace BaseConnectionModule
   /// </summary>
   public class TimberTimberConnection : BaseConnection
   {
+    public TimberTimberConnection(Enums.ConnectionGroup group, Norm norm)
+      : base(Enums.ConnectionTypeEnum.TimberTimber, group, norm)
+    {
+    }
+
+    public TimberTimberConnection(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+      : base(info, context)
+    {
+    }
+
     /// <summary>
     /// Method to control enable disable look of connection dialog
     /// </summary>

@@ -1,15 +1,8 @@
 using BaseConnectionModule;
-using BIMCommonUtils.Interfaces;
-using BIMCommonUtils.Renderers.String;
 using System.Windows;
 using System.Windows.Controls.Primitives;
 using System.Windows.Controls;
-using BaseConnectionModule.Serializer;
 using BIMCommonUtils.Converters.Units;
-using BIMCommonUtils.Interfaces.File;
-using BIMCommonUtils.Objects.Unit;
-using BIMCommonUtils.Serialization;
-using BIMCommonUtils.Serialization.Units;
 using BIMCommonUtils.Validators;
 
 namespace BaseConnectionModule

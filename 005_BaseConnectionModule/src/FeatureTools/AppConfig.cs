@@ -11,6 +11,15 @@ namespace FeatureTools
     {
         private List<object> xmlItems;
 
+        /// <summary>
+        /// The base constructor starts the worker thread; the list starts empty.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public AppConfig(ref int? value)
+        {
+            xmlItems = new List<object>();
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public object GetXmlFromIndex(int index)
         {

@@ -30,7 +30,6 @@ namespace FeatureTools {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Enumerable() {
             InitializeRuntime();
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this);
             // Created signaled, so the worker's first wait returns at once.
             wakeEvent = new AutoResetEvent(true);
             workerThread = new Thread(RunWorker);

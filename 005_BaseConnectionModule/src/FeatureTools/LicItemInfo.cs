@@ -11,9 +11,15 @@ namespace FeatureTools
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LicItemInfo() {
-            // Runtime setup runs before the instance is passed on, as in Enumerable's constructor.
+            // Runtime setup, as in Enumerable's constructor.
             InitializeRuntime();
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this);
+        }
+        /// <summary>
+        /// Wraps the given record; the conversion operator below builds each wrapper this way.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public LicItemInfo(LMX_FEATURE_INFO FeatureInfo) : this() {
+            featureInfo = FeatureInfo;
         }
         /// <summary>
         /// Функция позволяет получить служебную информацию

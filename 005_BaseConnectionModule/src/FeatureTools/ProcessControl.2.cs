@@ -1,10 +1,5 @@
-using BaseConnectionModule.Components;
 using BaseConnectionModule.Protection;
 using NorvaRo.Licensing;
-using NorvaRo.Licensing.ServiceReferenceKeyService;
-using NorvaRo.Licensing.ServiceReferenceLicenseService;
-using Communicator;
-using FeatureTools.CommonClasses.Logging;
 using PLogTools;
 using System;
 using System.Runtime.CompilerServices;
@@ -45,7 +40,7 @@ namespace FeatureTools
               PLoggerAppActivity plogistoolsglobal = new PLoggerAppActivity();
               plogistoolsglobal.StatusDescription = this.bcs((object)text) ? string.Empty : text;
               plogistoolsglobal.Title = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(39750);
-              this.bct((object)plogistoolsglobal);
+              bct((object)plogistoolsglobal);
               return OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(39798);
             }
           }
@@ -103,7 +98,7 @@ namespace FeatureTools
           PLoggerAppActivity plogistoolsglobal3 = new PLoggerAppActivity();
           plogistoolsglobal3.StatusDescription = this.bcs((object)text) ? string.Empty : text;
           plogistoolsglobal3.Title = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(39952);
-          this.bct((object)plogistoolsglobal3);
+          bct((object)plogistoolsglobal3);
           return text3;
         }
         // Reached only when SetData fails or the hash is null. It logs and falls through to return
@@ -111,7 +106,7 @@ namespace FeatureTools
         PLoggerAppActivity plogistoolsglobal4 = new PLoggerAppActivity();
         plogistoolsglobal4.StatusDescription = this.bcs((object)text) ? string.Empty : text;
         plogistoolsglobal4.Title = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(39986);
-        this.bct((object)plogistoolsglobal4);
+        bct((object)plogistoolsglobal4);
       }
       catch (Exception)
       {
@@ -120,7 +115,7 @@ namespace FeatureTools
         PLoggerAppActivity plogistoolsglobal2 = new PLoggerAppActivity();
         plogistoolsglobal2.StatusDescription = this.bcs((object)text) ? string.Empty : text;
         plogistoolsglobal2.Title = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40018);
-        this.bct((object)plogistoolsglobal2);
+        bct((object)plogistoolsglobal2);
       }
       return string.Empty;
     }

@@ -1,8 +1,6 @@
 using System;
 using System.ServiceModel.Channels;
 using PLogTools;
-using BIM.Common;
-using XFormation.Service;
 using System.ServiceModel;
 using S3 = XFormation.LMX;
 using static OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG;

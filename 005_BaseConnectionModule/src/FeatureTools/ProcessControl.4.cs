@@ -31,7 +31,7 @@ namespace FeatureTools
                 // Slot 5 of the license method list is invoked. If the result is not a uint, the
                 // cast throws and the default is returned.
                 uint rtnCode = (uint)InvokeLicenseMethod(BindLicenseMethod(GetLicenseMethods()[5], args), lmx, args);
-                x.SetKeyValue(rtnCode);
+                x.StoreError(rtnCode);
                 // The return code is also kept in a field for later use.
                 CKMLDIFNJMNEAGPOEOIGIFICHNNFFJHBONKO = rtnCode;
             }
@@ -64,10 +64,10 @@ namespace FeatureTools
                     {
                         // The session arrays are sized once from GetNumSessions and keep that
                         // length on every later setup.
-                        StateInfo = new int[pf.GetNumSessions()];
+                        StateInfo = new int[GetNumSessions()];
                         lock (StateInfo)
                         {
-                            LBDNPNALJDCOMGBNNFCFNHKALPLBDFJDIMHD = new pf[pf.GetNumSessions()];
+                            LBDNPNALJDCOMGBNNFCFNHKALPLBDFJDIMHD = new pf[GetNumSessions()];
                         }
                     }
                     // This array is rebuilt on every setup to the length of the per-session array.
@@ -80,12 +80,12 @@ namespace FeatureTools
                     {
                         // Each failed option clears the flag, but the remaining options are still
                         // applied. Nothing here sets the flag back to true.
-                        if (KLIDDIHMBJLFFKJLCIIAEOEEMGJBAMFMMHJG.SetOption(LMXDATA.LMX_OPT_HOSTID_COMPARE_FUNCTION, new LMX.HostidCompareCallBack(HostidCompareCallBack)) != LMXDATA.LMX_SUCCESS) { PHMAENOJBHGOLFFNEOHNBPFIFOBDKJHFHELD = false; }
-                        if (KLIDDIHMBJLFFKJLCIIAEOEEMGJBAMFMMHJG.SetOption(LMXDATA.LMX_HOSTID_CUSTOM, new LMX.CustomHostidCallBack(CustomHostIDRequest)) != LMXDATA.LMX_SUCCESS) { PHMAENOJBHGOLFFNEOHNBPFIFOBDKJHFHELD = false; }
+                        if (KLIDDIHMBJLFFKJLCIIAEOEEMGJBAMFMMHJG.SetOption(LMXDATA.LMX_OPT_HOSTID_COMPARE_FUNCTION, new LMX.HostidCompareCallBack(CompareHostIds)) != LMXDATA.LMX_SUCCESS) { PHMAENOJBHGOLFFNEOHNBPFIFOBDKJHFHELD = false; }
+                        if (KLIDDIHMBJLFFKJLCIIAEOEEMGJBAMFMMHJG.SetOption(LMXDATA.LMX_HOSTID_CUSTOM, new LMX.CustomHostidCallBack(GetIDInfo)) != LMXDATA.LMX_SUCCESS) { PHMAENOJBHGOLFFNEOHNBPFIFOBDKJHFHELD = false; }
                         if (KLIDDIHMBJLFFKJLCIIAEOEEMGJBAMFMMHJG.SetOption(LMXDATA.LMX_OPT_HEARTBEAT_CONNECTION_LOST_FUNCTION, new LMX.HeartbeatConnectionLostCallBack(LMWHeartbeatConnectionLost)) != LMXDATA.LMX_SUCCESS) { PHMAENOJBHGOLFFNEOHNBPFIFOBDKJHFHELD = false; }
-                        if (KLIDDIHMBJLFFKJLCIIAEOEEMGJBAMFMMHJG.SetOption(LMXDATA.LMX_OPT_HEARTBEAT_CHECKOUT_FAILURE_FUNCTION, new LMX.HeartbeatCheckoutFailureCallBack(LMWHeartbeatCheckoutFailure)) != LMXDATA.LMX_SUCCESS) { PHMAENOJBHGOLFFNEOHNBPFIFOBDKJHFHELD = false; }
-                        if (KLIDDIHMBJLFFKJLCIIAEOEEMGJBAMFMMHJG.SetOption(LMXDATA.LMX_OPT_HEARTBEAT_CHECKOUT_SUCCESS_FUNCTION, new LMX.HeartbeatCheckoutSuccessCallBack(LMWHeartbeatCheckoutSuccess)) != LMXDATA.LMX_SUCCESS) { PHMAENOJBHGOLFFNEOHNBPFIFOBDKJHFHELD = false; }
-                        if (KLIDDIHMBJLFFKJLCIIAEOEEMGJBAMFMMHJG.SetOption(LMXDATA.LMX_OPT_HEARTBEAT_EXIT_FUNCTION, new LMX.HeartbeatExitCallBack(LMWHeartbeatExit)) != LMXDATA.LMX_SUCCESS) { PHMAENOJBHGOLFFNEOHNBPFIFOBDKJHFHELD = false; }
+                        if (KLIDDIHMBJLFFKJLCIIAEOEEMGJBAMFMMHJG.SetOption(LMXDATA.LMX_OPT_HEARTBEAT_CHECKOUT_FAILURE_FUNCTION, new LMX.HeartbeatCheckoutFailureCallBack(RecheckoutFailureHandler)) != LMXDATA.LMX_SUCCESS) { PHMAENOJBHGOLFFNEOHNBPFIFOBDKJHFHELD = false; }
+                        if (KLIDDIHMBJLFFKJLCIIAEOEEMGJBAMFMMHJG.SetOption(LMXDATA.LMX_OPT_HEARTBEAT_CHECKOUT_SUCCESS_FUNCTION, new LMX.HeartbeatCheckoutSuccessCallBack(RecheckoutSucceededHandler)) != LMXDATA.LMX_SUCCESS) { PHMAENOJBHGOLFFNEOHNBPFIFOBDKJHFHELD = false; }
+                        if (KLIDDIHMBJLFFKJLCIIAEOEEMGJBAMFMMHJG.SetOption(LMXDATA.LMX_OPT_HEARTBEAT_EXIT_FUNCTION, new LMX.HeartbeatExitCallBack(StaticExitFunction)) != LMXDATA.LMX_SUCCESS) { PHMAENOJBHGOLFFNEOHNBPFIFOBDKJHFHELD = false; }
                         // Allows 3 automatic heartbeat attempts.
                         if (KLIDDIHMBJLFFKJLCIIAEOEEMGJBAMFMMHJG.SetOption(LMXDATA.LMX_OPT_AUTOMATIC_HEARTBEAT_ATTEMPTS, 3) != LMXDATA.LMX_SUCCESS) { PHMAENOJBHGOLFFNEOHNBPFIFOBDKJHFHELD = false; }
                         if (KLIDDIHMBJLFFKJLCIIAEOEEMGJBAMFMMHJG.SetOption(LMXDATA.LMX_OPT_EXACT_VERSION, 0) != LMXDATA.LMX_SUCCESS) { PHMAENOJBHGOLFFNEOHNBPFIFOBDKJHFHELD = false; }
@@ -164,7 +164,7 @@ namespace FeatureTools
             IFLKECGOKMCONFPEODIJKNGJDOBADNFCGPOC = false;
 
             ReturnObject ExpireLog = new ReturnObject();
-            ExpireLog.SetKeyValue(FT_LogEntry.FTL_ConnectionLostHandler);
+            ExpireLog.StoreError(FT_LogEntry.FTL_ConnectionLostHandler);
 
             PLoggerNetwork x = new PLoggerNetwork();
             x.Title = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42164);
@@ -188,7 +188,7 @@ namespace FeatureTools
                 return false;
             }
             ExCommon.MainDef.Status = GardaRix.TeleToken.TVTT_GetSerialNr(ExCommon.MainDef.TokenH, 10u, ref ExCommon.MainDef.SerialNr[0]);
-            ExCommon.MainDef.Status = OpenTokenSession(ExCommon.MainDef.TokenH, 1u);
+            ExCommon.MainDef.Status = GardaRix.TeleToken.TVTT_StartSession(ExCommon.MainDef.TokenH, 1u);
             // All four 16-byte exchange blocks are cleared so that ReadToken starts from zeroed
             // buffers after a new session.
             ExCommon.ZeroMem.ZeroMemory(ref ExCommon.MainDef.OutDataA, 16);
@@ -266,12 +266,12 @@ namespace FeatureTools
         {
             // The session must be ended before the token is closed. If ending fails, the close is
             // never attempted and false is returned.
-            ExCommon.MainDef.Status = EndTokenSession(ExCommon.MainDef.TokenH);
+            ExCommon.MainDef.Status = GardaRix.TeleToken.TVTT_EndSession(ExCommon.MainDef.TokenH);
             if (ExCommon.MainDef.Status != 0)
             {
                 return false;
             }
-            ExCommon.MainDef.Status = CloseToken(ExCommon.MainDef.TokenH);
+            ExCommon.MainDef.Status = GardaRix.TeleToken.TVTT_FreeToken(ExCommon.MainDef.TokenH);
             if (ExCommon.MainDef.Status == 0) { return true; } else { return false; }
         }
     }

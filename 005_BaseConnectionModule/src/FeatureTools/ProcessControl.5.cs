@@ -109,7 +109,7 @@ public partial class ProcessControl : IStorage
         // returned.
         if (ReturnVal != null && RetObj.ReturnCode > 19)
         {
-            ReturnVal.LogEntry = RetObj.LogEntry;
+            ReturnVal.LogEntryType = RetObj.LogEntryType;
             return ReturnVal;
         }
         return RetObj;
@@ -138,7 +138,7 @@ public partial class ProcessControl : IStorage
         {
             return true;
         }
-        temp = Element.ToArray();
+        temp = LogMethods.Pack(Element);
         // The key and IV both derive from OrderID, so the host must use the same order number to
         // decrypt.
         if (OrderID != null)

@@ -5,11 +5,8 @@ using System.Reflection.Emit;
 using System.Security.Cryptography;
 using System.Timers;
 using CommunicationComponents.Configuration;
-using LicenseWCFService;
 using PLogTools;
 using GardaRix;
-using WindsorEntities;
-using WindsorUtil;
 using XFormation;
 using ExCommon;
 

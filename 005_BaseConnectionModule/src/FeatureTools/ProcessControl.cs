@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using BRLib;
-using XCPlugins;
 using XFormation;
-using XCPlugins.Utils;
-using XCPlugins.Plugins;
 using lmxnet;
 using System.Management;
 using CommonControls;
@@ -165,7 +161,7 @@ namespace FeatureTools
         /// volatile covers only the array reference. Writes to elements get no extra ordering, so
         /// publish a new array instead of editing one in place.
         /// </summary>
-        public static volatile int[] StateInfo = { };
+        public static volatile int[] StateInfo;
         private static volatile pf[] mSchema = { };
         public static pf[] Schema
         {

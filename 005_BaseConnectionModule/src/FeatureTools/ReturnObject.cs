@@ -72,6 +72,18 @@ namespace FeatureTools
         }
         #endregion
 
+        #region Store
+        public void StoreError( FT_LogEntry LogEntry )
+        {
+            LogEntryType = LogEntry;
+        }
+
+        public void StoreError( uint RetCode )
+        {
+            FReturnCode = RetCode;
+        }
+        #endregion
+
         #region private
         private void Initialize_ReturnObject( FT_LogEntry LogEntry, string FId, int FCount, uint RetCode )
         {

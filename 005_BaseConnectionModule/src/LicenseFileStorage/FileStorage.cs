@@ -8,13 +8,13 @@ namespace LicenseFileStorage
         /// <summary>
         /// Rebuilt on every access, so it follows the current working folder.
         /// </summary>
-        static string LicenseFilePath =>BaseConnectionModule.BusinessObjects.DataHelper.WorkingFolderPath + "\\Lic.bin";
+        static string LicenseFilePath =>CommonComponents.Data.DataHelper.WorkingFolderPath + "\\Lic.bin";
 
         public static void Save(byte[] a)
         {
             try
             {
-                Directory.CreateDirectory(BaseConnectionModule.BusinessObjects.DataHelper.WorkingFolderPath);
+                Directory.CreateDirectory(CommonComponents.Data.DataHelper.WorkingFolderPath);
                 FileStream Fs = File.Open(LicenseFilePath, FileMode.OpenOrCreate, FileAccess.Write);  // Устанавливаем связанную с файлом поточную переменную
                 // Seeking to the end appends; each call adds a 4-byte length and then the bytes,
                 // so 10 bytes add 14.

@@ -57,12 +57,11 @@ namespace Markers
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MarkerAttribute()
         {
-            // Runs before the fields are set and before the instance is passed on.
+            // Runs before the fields are set.
             ModuleInitializer.Initialize();
             firstOption = true;
             secondOption = true;
             thirdOption = true;
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this);
         }
 
         internal static bool AlwaysTrue()

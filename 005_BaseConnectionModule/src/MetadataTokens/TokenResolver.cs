@@ -3,7 +3,6 @@ using System.IO.Compression;
 using System.Reflection;
 using ModuleRuntime;
 using BaseConnectionModule.BusinessObjects;
-using DALite.Framework.Comon;
 using BIMCommonUtils;
 
 namespace MetadataTokens
@@ -33,7 +32,6 @@ namespace MetadataTokens
         public TokenResolver()
         {
             EnsureInitialized();
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -21,13 +21,9 @@ namespace ModuleRuntime
         {
         }
 
-        /// <summary>
-        /// Each instance is passed to AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL as soon as it is built.
-        /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ModuleInitializer()
         {
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -86,5 +86,13 @@ namespace CommunicationComponents
         {
             System.Diagnostics.Trace.WriteLine(DateTime.Now.ToString("s") + " " + message, "CommunicationComponents");
         }
+
+        /// <summary>
+        /// A packed (encrypted) log record of the licence wrapper, written as Base64.
+        /// </summary>
+        public static void Log(byte[] message)
+        {
+            Log(Convert.ToBase64String(message));
+        }
     }
 }

@@ -6,7 +6,6 @@ using BaseConnectionModule.BusinessObjects.Connectors;
 using BaseConnectionModule.BusinessObjects.Forces;
 using BaseConnectionModule.Enums;
 using BaseConnectionModule.BusinessObjects.Calculations;
-using BaseConnectionModule.Containers;
 
 using System.ComponentModel;
 using System.Runtime.Serialization;
@@ -24,6 +23,19 @@ namespace BaseConnectionModule.BusinessObjects
         public SteelTimberData(SerializationInfo info, StreamingContext context)
             : base(info, context)
         { }
+
+        /// <summary>
+        /// A steel plate (element 1) fastened to a timber member (element 2).
+        /// </summary>
+        protected override void Initialize()
+        {
+            base.Initialize();
+            GeneralElementInformation = new SteelStraightElementGeneral();
+            Elements.Add(new SteelElement("1"));
+            Elements.Add(new TimberElement("2"));
+            ConnectionGeometry.Add(new SteelPlateConnectorGeometry("1") { MasterComponent = true });
+            Results = new Results.SteelGeneralResults();
+        }
 
 
         protected override void element_PropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -68,6 +80,18 @@ namespace BaseConnectionModule.BusinessObjects
             : base(info, context)
         { }
 
+        /// <summary>
+        /// Two timber members (elements 1 and 2) lapped along their length.
+        /// </summary>
+        protected override void Initialize()
+        {
+            base.Initialize();
+            GeneralElementInformation = new StraightElementGeneral();
+            Elements.Add(new TimberElement("1"));
+            Elements.Add(new TimberElement("2"));
+            ConnectionGeometry.Add(new CommonPlateConnectorGeometry("1") { MasterComponent = true });
+        }
+
         protected override void _forces_OnKmodElementChanged(int KlasaUzytkowaniaKonstrukcji, LoadClassEnum KlasaTrwaniaObciążenia)
         {
             base._forces_OnKmodElementChanged(KlasaUzytkowaniaKonstrukcji, KlasaTrwaniaObciążenia);
@@ -92,6 +116,26 @@ namespace BaseConnectionModule.BusinessObjects
     public class DeckTimberData : CommonPlateData
     {
         List<BaseConnectionModule.BusinessObjects.Forces.PlateKmodDefinition> PlateKmodDefinitions;
+
+        public DeckTimberData(BaseConnection connection)
+            : base(connection)
+        { }
+        public DeckTimberData(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        { }
+
+        /// <summary>
+        /// A wood-based panel (element 1) fastened to a timber member (element 2).
+        /// </summary>
+        protected override void Initialize()
+        {
+            base.Initialize();
+            GeneralElementInformation = new StraightElementGeneral();
+            Elements.Add(new PlateTimberElement("1"));
+            Elements.Add(new TimberElement("2"));
+            ConnectionGeometry.Add(new CommonPlateConnectorGeometry("1") { MasterComponent = true });
+        }
+
         /// <summary>
         /// Narrows the allowed kmod values using the first element's category and type; does
         /// nothing when that element is not a PlateTimberElement.
@@ -101,7 +145,7 @@ namespace BaseConnectionModule.BusinessObjects
             var plate = this.Elements[0] as PlateTimberElement;
             if (plate != null)
             {
-                this.Forces.FilterKValues(plate.MaterialCategory, plate.MaterialType);
+                this.Forces.FilterKValues(plate.MaterialCategory, plate.Material != null ? plate.Material.PM_CLASS : 3, plate.MaterialType);
             }
         }
         /// <summary>
@@ -117,7 +161,7 @@ namespace BaseConnectionModule.BusinessObjects
             string property ;
             switch (property = e.PropertyName)
             {
-                case nameof(InternalForces.IsProfileType):
+                case nameof(InternalForces.UserDefinedKmod):
                     // A kmod entered by the user is left as it is; filtering runs only when kmod
                     // is not user-defined.
                     if (!this.Forces.UserDefinedKmod)
@@ -134,7 +178,7 @@ namespace BaseConnectionModule.BusinessObjects
             base.element_PropertyChanged(sender, e);
             switch (e.PropertyName)
             {
-                case nameof(PlateTimberElement.Type):
+                case nameof(PlateTimberElement.MaterialType):
                     {
                         var element = sender as PlateTimberElement;
                         // Without a material, the filter uses mass class 3 and the Wood category.

@@ -4,11 +4,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Runtime.Serialization;
 using CommonControls;
-using CommonControls.Utilities;
 using BaseConnectionModule.BusinessObjects.Calculations;
-using BaseConnectionModule.BusinessObjects.Connectors.Beam;
-using BaseConnectionModule.BusinessObjects.Connectors.Plate;
-using BaseConnectionModule.BusinessObjects.Connectors.Profile;
 
 namespace BaseConnectionModule.BusinessObjects
 {

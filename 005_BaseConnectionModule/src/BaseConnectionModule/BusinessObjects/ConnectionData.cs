@@ -11,7 +11,6 @@ using BIMCommonUtils;
 using BaseConnectionModule.BusinessObjects.Calculations;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using BaseConnectionModule.BusinessObjects.Additional;
 using BIMCommonUtils.Logger;
 
 
@@ -376,6 +375,38 @@ namespace BaseConnectionModule.BusinessObjects
         #region Constructors
 
         /// <summary>
+        /// A new connection: its parts are created by Initialize and get their defaults and events,
+        /// and the calculation object set later applies its defaults (EnableCalculationsEvent).
+        /// </summary>
+        public ConnectionData(BaseConnection parentConnection)
+        {
+            ParentConnection = parentConnection;
+            Initialize();
+            InitializeCommonEvents();
+            EnableCalculationsEvent = true;
+        }
+
+        /// <summary>
+        /// A connection read from a file: the parts come from the stream under the keys that
+        /// GetObjectData writes.
+        /// </summary>
+        public ConnectionData(SerializationInfo info, StreamingContext context)
+        {
+            ConnectionIdentifier = info.GetInt32("ConnectionIdentifier");
+            Forces = (InternalForces)info.GetValue("Forces", typeof(InternalForces));
+            generalElementInformation = (ElementGeneral)info.GetValue("GeneralElementInformation", typeof(ElementGeneral));
+            Elements = (List<Element>)info.GetValue("Elements", typeof(List<Element>));
+            ConnectionGeneral = (ConnectorGeneral)info.GetValue("ConnectionGeneral", typeof(ConnectorGeneral));
+            _connectionType = (ConnectorType)info.GetValue("ConnectionType", typeof(ConnectorType));
+            ConnectionGeometry = (ConnectorsGeometryCollection)info.GetValue("ConnectionGeometry", typeof(ConnectorsGeometryCollection));
+            Results = (GeneralResults)info.GetValue("Results", typeof(GeneralResults));
+            Details = (ReportDetails)info.GetValue("Details", typeof(ReportDetails));
+            ConnectionResults = new ObsoleteResults();
+            calculations = new BaseCalculations();
+            OnCalculationsChanged += new CalculationsChanged(ConnectionData_OnCalculationsChanged);
+        }
+
+        /// <summary>
         /// Metoda inicjalizująca obiekt Connection definiująca typ połączenia i liczbę/rozmieszczenie elementów/połączeń mechanicznych
         /// </summary>
         protected virtual void Initialize()
@@ -516,7 +547,7 @@ namespace BaseConnectionModule.BusinessObjects
                     break;
                 case "EfInput":
                 case "ConnectionSetTypeEnum":
-                    calculations.CalculateConnectorParameters(this);
+                    calculations.CalculateA(this);
                     calculations.CalculateN(this);
                     break;
 
@@ -951,7 +982,7 @@ namespace BaseConnectionModule.BusinessObjects
 
                     // Kl applies only to sawn wood; for other materials it is marked unavailable.
                     // In both cases it is left non-editable.
-                    if (b1.MaterialCategory == TimberMaterialEnum.sawWood)
+                    if (b1.MaterialCategory == TimberMaterialEnum.Wood)
                     {
                         CalculateKl(b1);
                         b1.KlAvailable = true;
@@ -996,7 +1027,7 @@ namespace BaseConnectionModule.BusinessObjects
         /// <param name="KlasaTrwaniaObciazenia">Klasa trwania obciążenia</param>
         protected virtual void _forces_OnKmodElementChanged(int KlasaUzytkowaniaKonstrukcji, LoadClassEnum KlasaTrwaniaObciazenia)
         {
-            this.Forces.CalculateKmod();
+            this.Forces.UpdateKmodFactors();
         }
 
         /// <summary>

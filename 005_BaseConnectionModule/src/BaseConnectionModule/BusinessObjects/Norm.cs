@@ -1,5 +1,3 @@
-using DALite.Framework;
-using BIMCommonUtils.Libraries;
 using BIMCommonUtils;
 
 namespace BaseConnectionModule.BusinessObjects

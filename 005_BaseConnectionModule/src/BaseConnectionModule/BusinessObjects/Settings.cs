@@ -195,7 +195,7 @@ namespace BaseConnectionModule.BusinessObjects
 			get
 			{
 				Storage storage = new Storage();
-				return storage.VerifyDataBaseId(WoodMaterialId, DBTypesEnum.WoodMaterials);				
+				return storage.VerifyDataBaseId(WoodMaterialId, DBTypesEnum.WOOD_MATERIALS);				
 			}
 
 			set
@@ -210,7 +210,7 @@ namespace BaseConnectionModule.BusinessObjects
 			get
 			{
 				Storage storage = new Storage();
-				return storage.VerifyDataBaseId(SteelMaterialId, DBTypesEnum.SteelMaterials);
+				return storage.VerifyDataBaseId(SteelMaterialId, DBTypesEnum.STEEL_MATERIALS);
 				
 			}
 
@@ -226,7 +226,7 @@ namespace BaseConnectionModule.BusinessObjects
 			get
 			{
 				Storage storage = new Storage();
-				return storage.VerifyDataBaseId(BoltsId, DBTypesEnum.Bolts);
+				return storage.VerifyDataBaseId(BoltsId, DBTypesEnum.BOLTS);
 			}
 
 			set
@@ -241,7 +241,7 @@ namespace BaseConnectionModule.BusinessObjects
 			get
 			{
 				Storage storage = new Storage();
-				return storage.VerifyDataBaseId(WoodProfileId, DBTypesEnum.WoodProfiles);
+				return storage.VerifyDataBaseId(WoodProfileId, DBTypesEnum.WOOD_PROFILES);
 			}
 
 			set
@@ -256,7 +256,7 @@ namespace BaseConnectionModule.BusinessObjects
 			get
 			{
 				Storage storage = new Storage();
-				return storage.VerifyDataBaseId(TimberPlateMaterialId, DBTypesEnum.TimberPlateMaterials);
+				return storage.VerifyDataBaseId(TimberPlateMaterialId, DBTypesEnum.TIMBER_PLATES);
 			}
 
 			set

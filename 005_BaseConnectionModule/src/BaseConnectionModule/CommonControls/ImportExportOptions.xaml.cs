@@ -10,7 +10,6 @@ using System.Windows.Documents;
 using System.Windows.Shapes;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
-using BaseConnectionModule.Properties;
 
 namespace BaseConnectionModule.CommonControls
 {
@@ -124,7 +123,7 @@ namespace BaseConnectionModule.CommonControls
         if (string.IsNullOrEmpty(fname)) return;
 
         //Start Saving into that file.
-        string exportfilePath = System.IO.Path.Combine(FileUtil.GetApplicationDataBasesFolder(), Settings.Default.DBName);
+        string exportfilePath = System.IO.Path.Combine(FileUtil.GetApplicationDataBasesFolder(), Storage.DBName);
         ExportUtilFacade exportUtilFacade = new ExportUtilFacade(exportfilePath);
         FileStream file = null;
         try

@@ -1,4 +1,3 @@
-using DBConnection;
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.BusinessObjects.Forces;
 using BaseConnectionModule.Enums;

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Data.Odbc;
 using System.Data.SqlClient;
 using System.Data.Common;
-using BaseConnectionModule.Commands.Core;
 using System.Data.OleDb;
 using BIMCommonUtils;
 using BIMCommonUtils.Controls;

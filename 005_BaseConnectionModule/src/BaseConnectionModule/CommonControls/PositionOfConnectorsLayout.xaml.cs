@@ -91,7 +91,7 @@ namespace BaseConnectionModule.CommonControls
                 return;
             }
             _contentLoaded = true;
-            Application.LoadComponent(this, new System.Uri("/BaseConnectionModuleC#;component/common/commoncontrols/positionofconnectoroutline.xaml", System.UriKind.Relative));
+            Application.LoadComponent(this, new System.Uri("/BaseConnectionModule;component/src/baseconnectionmodule/commoncontrols/positionofconnectorslayout.xaml", System.UriKind.Relative));
 		}
 
 		/// <summary>

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Data.Odbc;
 using System.Data.SqlClient;
-using BaseConnectionModule.Commands.Core;
 using System.Data.OleDb;
 using BIMCommonUtils;
 

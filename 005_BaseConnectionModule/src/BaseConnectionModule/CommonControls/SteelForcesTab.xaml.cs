@@ -76,13 +76,13 @@ namespace BaseConnectionModule.CommonControls
       {
         userControl =  new KlasaTrwaniaObciazeniaPopup();
 
-        controlName = ForcesTab.KlasaTrwaniaObciazeniaWindowTitle;
+        controlName = BaseConnectionModule.Resources.ForcesTab.KlasaTrwaniaObciazeniaWindowTitle;
       }
 
       if (e.Uri.ToString() == "UsageTypePopUp")
       {
         userControl = new KlasaUzytkowaniaKonstrukcjiPopup(); 
-        controlName = ForcesTab.KlasaUzytkowaniaKonWindowTitle;
+        controlName = BaseConnectionModule.Resources.ForcesTab.KlasaUzytkowaniaKonWindowTitle;
       }
 
       userControl.DataContext = this.DataContext;
@@ -142,7 +142,7 @@ namespace BaseConnectionModule.CommonControls
         return;
       }
       _contentLoaded = true;
-      System.Uri resourceLocater = new System.Uri("/BaseConnectionModule.CommonControls;component/common/presenters/mview/s" +
+      System.Uri resourceLocater = new System.Uri("/BaseConnectionModule;component/src/baseconnectionmodule/commoncontrols/s" +
               "teelforcestab.xaml", System.UriKind.Relative);
       System.Windows.Application.LoadComponent(this, resourceLocater);
     }

@@ -4,7 +4,6 @@ using BaseConnectionModule.ReportEngine;
 
 using BIMCommonUtils;
 using System.Xml.Serialization;
-using BaseConnectionModule.ViewModels;
 using BaseConnectionModule.Resources;
 
 namespace BaseConnectionModule.CommonControls
@@ -15,6 +14,11 @@ namespace BaseConnectionModule.CommonControls
     /// </summary>
     public class TestReportParser : ReportParser
     {
+        public TestReportParser(string templateName)
+        {
+            TemplateName = templateName;
+        }
+
         public override void PrepareTable(Table table)
         {
         }

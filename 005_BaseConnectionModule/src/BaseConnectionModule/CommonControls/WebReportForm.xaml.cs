@@ -85,7 +85,7 @@ namespace BaseConnectionModule.CommonControls
                     }
                     catch
                     {
-                        MessageBox.Show(ReportForm.SaveErrorText, ReportForm.SaveErrorCaption, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                        MessageBox.Show(BaseConnectionModule.Resources.ReportForm.SaveErrorText, BaseConnectionModule.Resources.ReportForm.SaveErrorCaption, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                     }
                 }
             
@@ -108,7 +108,7 @@ namespace BaseConnectionModule.CommonControls
                 // which gets its own message rather than the generic export error.
                 RegistryKey regKey = Registry.ClassesRoot.OpenSubKey("Word.Application");
                 if (regKey == null)
-                    MessageBox.Show(ReportForm.MissingSoftware, ReportForm.ExportErrorCaption, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                    MessageBox.Show(BaseConnectionModule.Resources.ReportForm.MissingSoftware, BaseConnectionModule.Resources.ReportForm.ExportErrorCaption, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 else
                 {
                     Type appType = Type.GetTypeFromProgID("Word.Application");
@@ -121,7 +121,7 @@ namespace BaseConnectionModule.CommonControls
             }
             catch (Exception)
             {
-                MessageBox.Show(ReportForm.ExportErrorText, ReportForm.ExportErrorCaption, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                MessageBox.Show(BaseConnectionModule.Resources.ReportForm.ExportErrorText, BaseConnectionModule.Resources.ReportForm.ExportErrorCaption, MessageBoxButton.OK, MessageBoxImage.Exclamation);
             }
         }
 

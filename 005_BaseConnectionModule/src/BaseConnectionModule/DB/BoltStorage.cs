@@ -26,7 +26,7 @@ namespace BaseConnectionModule.DB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IQueryable<DataBase> GetBoltsDatabases(bool addUserDef)
         {
-            return GetDataBases(addUserDef, DBTypesEnum.Bolt);
+            return GetDataBases(addUserDef, DBTypesEnum.BOLTS);
         }
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace BaseConnectionModule.DB
             {
                 WoodConnectionsDataContext myBase = null;
                 myBase = GetEntities();
-                dbId = VerifyDataBaseId(dbId, DBTypesEnum.Bolt);
+                dbId = VerifyDataBaseId(dbId, DBTypesEnum.BOLTS);
                 return myBase.BoltClasses.OrderBy(p => p.CL_RE);
             }
             catch (Exception)
@@ -194,7 +194,7 @@ namespace BaseConnectionModule.DB
         {
             WoodConnectionsDataContext myBase;
             myBase = GetEntities();
-            databaseId = VerifyDataBaseId(databaseId, DBTypesEnum.Bolt);
+            databaseId = VerifyDataBaseId(databaseId, DBTypesEnum.BOLTS);
             var res =
                 myBase.Bolts.
                 Where(p => p.DataBase.DB_ID == databaseId && p.BL_DEFAULT == true || p.USER_DEFINED == true && p.BL_DEFAULT == true).

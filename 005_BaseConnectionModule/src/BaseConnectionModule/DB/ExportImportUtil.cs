@@ -84,7 +84,7 @@ namespace BaseConnectionModule.DB
             // Wood profiles are exported from the thicknesses table, not a separate profiles
             // table.
             if (types.Contains(DataTypes.WoodProfiles))
-                package.WoodProfiles = ExportUserDefinedRows(TableNames.WoodProfileThicknesses, dbPath);
+                package.WoodProfiles = ExportUserDefinedRows(TableNames.WoodProfile, dbPath);
             // SteelMaterials is never filled here, so that field of the package stays null
             // whatever types are requested.
             if (types.Contains(DataTypes.Materials))

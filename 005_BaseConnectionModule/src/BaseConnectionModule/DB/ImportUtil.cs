@@ -51,7 +51,7 @@ namespace BaseConnectionModule.DB
             var entities = GetEntities();
             // The package stores tables and columns under the enum member names, so these lookups
             // depend on the ToString names.
-            DataTable categoriesDt = d.Tables[((TableNames)(TableNames.NailsCategories)).ToString()],
+            DataTable categoriesDt = d.Tables[((TableNames)(TableNames.NailCategories)).ToString()],
                     nailsDt = d.Tables[((TableNames)(TableNames.Nails)).ToString()];
             // Both tables are needed, because nails are linked to categories only through the
             // package category id.
@@ -62,7 +62,7 @@ namespace BaseConnectionModule.DB
             // This maps each saved category to its category id in the package, so nail rows can be
             // matched to categories by NA_NG_ID.
             var dictionary = new Dictionary<NailCategoryies, int>();
-            DataBase database = GetUserDatabase(DBTypesEnum.NailsUserDatabase);
+            DataBase database = GetUserDatabase(DBTypesEnum.NAILS);
             foreach (DataRow dataRow in categoriesDt.Rows)
             {
                 // The (int) and (double) casts below unbox the cell values, so an empty (DBNull)
@@ -133,6 +133,67 @@ namespace BaseConnectionModule.DB
                     }
                 }
             }
+            entities.SubmitChanges();
+        }
+
+        /// <summary>
+        /// Screws come in with their categories, as nails do: categories are matched by UID in the
+        /// user screw catalogue, and screws by UID among the screws of their category.
+        /// </summary>
+        private void ImportScrews(DataSet d)
+        {
+            var entities = GetEntities();
+            DataTable categoriesDt = d.Tables[TableNames.ScrewCategories.ToString()],
+                    screwsDt = d.Tables[TableNames.Screws.ToString()];
+            if (categoriesDt == null || screwsDt == null)
+            {
+                return;
+            }
+            var dictionary = new Dictionary<ScrewCategories, int>();
+            DataBase database = GetUserDatabase(DBTypesEnum.SCREWS);
+            foreach (DataRow dataRow in categoriesDt.Rows)
+            {
+                int screwCategoryId = (int)dataRow[ScrewsTableColumns.SG_ID.ToString()];
+                string screwCategoryUid = dataRow[ScrewsTableColumns.SG_UID.ToString()].ToString();
+                ScrewCategories screwCategory = ContextProvider.First(
+                    entities.ScrewCategories.Where(sg => sg.SG_UID == screwCategoryUid && sg.SG_DB_ID == database.DB_ID));
+                if (screwCategory == null)
+                {
+                    screwCategory = new ScrewCategories();
+                    screwCategory.SG_UID = Guid.NewGuid().ToString();
+                    screwCategory.DataBase = database;
+                    entities.ScrewCategories.InsertOnSubmit(screwCategory);
+                }
+                screwCategory.USER_DEFINED = true;
+                screwCategory.SG_NAME = dataRow[ScrewsTableColumns.SG_NAME.ToString()].ToString();
+                screwCategory.SG_DESCRIPTION = dataRow[ScrewsTableColumns.SG_DESCRIPTION.ToString()].ToString();
+                screwCategory.SG_GWINT_NA_CALOSCI = (bool)dataRow[ScrewsTableColumns.SG_GWINT_NA_CALOSCI.ToString()];
+                dictionary.Add(screwCategory, screwCategoryId);
+            }
+            // Categories are submitted before screws are attached to them.
+            entities.SubmitChanges();
+            foreach (var category in dictionary.Keys)
+            {
+                foreach (DataRow dataRow in screwsDt.Rows)
+                {
+                    if (dictionary[category] != (int)dataRow[ScrewsTableColumns.SC_SG_ID.ToString()]) continue;
+                    string uid = dataRow[ScrewsTableColumns.SC_UID.ToString()].ToString();
+                    Screws screw = category.Screws.FirstOrDefault(sc => sc.SC_UID == uid);
+                    if (screw == null)
+                    {
+                        screw = new Screws();
+                        screw.SC_UID = Guid.NewGuid().ToString();
+                        category.Screws.Add(screw);
+                    }
+                    screw.USER_DEFINED = true;
+                    screw.SC_OZNACZENIE = (string)dataRow[ScrewsTableColumns.SC_OZNACZENIE.ToString()];
+                    screw.SC_SREDNICA = (double)dataRow[ScrewsTableColumns.SC_SREDNICA.ToString()];
+                    screw.SC_DLUGOSC = (double)dataRow[ScrewsTableColumns.SC_DLUGOSC.ToString()];
+                    screw.SC_SREDNICA_LBA = (double)dataRow[ScrewsTableColumns.SC_SREDNICA_LBA.ToString()];
+                    screw.SC_SREDNICA_RDZENIA = (double)dataRow[ScrewsTableColumns.SC_SREDNICA_RDZENIA.ToString()];
+                }
+            }
+            entities.SubmitChanges();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -165,8 +226,8 @@ namespace BaseConnectionModule.DB
             {
                 foreach (DataRow dataRow in classesDt.Rows)
                 {
-                    int klasaOryginId = (int)dataRow[((BoltsTableColumns)(BoltsTableColumns.BL_KLASAID)).ToString()];
-                    string symbol = dataRow[((BoltsTableColumns)(BoltsTableColumns.BL_KLASASYMBOL)).ToString()].ToString();
+                    int klasaOryginId = (int)dataRow[((BoltsTableColumns)(BoltsTableColumns.CL_ID)).ToString()];
+                    string symbol = dataRow[((BoltsTableColumns)(BoltsTableColumns.CL_SYMBOL)).ToString()].ToString();
                     var classesWithSymbol = existingClasses.Where(kl => kl.CL_SYMBOL == symbol);
 
                     // An existing class is reused only when exactly one class has this symbol.
@@ -184,7 +245,7 @@ namespace BaseConnectionModule.DB
                         bklass.CL_SYMBOL = symbol;
                         bklass.CL_UID = Guid.NewGuid().ToString();
                         bklass.CL_ID = klasaId++;
-                        bklass.CL_RM = (double)dataRow[((BoltsTableColumns)(BoltsTableColumns.BL_RM)).ToString()];
+                        bklass.CL_RM = (double)dataRow[((BoltsTableColumns)(BoltsTableColumns.CL_RM)).ToString()];
                         entities.BoltClasses.InsertOnSubmit(bklass);
                         boltClassesFormerBd.Add(klasaOryginId, bklass);
                     }
@@ -198,7 +259,7 @@ namespace BaseConnectionModule.DB
                 boltClassesFormerBd.Add((int)boltClass.CL_ID, boltClass);
             }
 
-            DataBase bd = GetUserDatabase(DBTypesEnum.DALiteUserDatabase);
+            DataBase bd = GetUserDatabase(DBTypesEnum.BOLTS);
             foreach (DataRow dataRow in boltsDt.Rows)
             {
                 Bolt existing;
@@ -245,7 +306,7 @@ namespace BaseConnectionModule.DB
             foreach (DataRow dataRow in typesDt.Rows)
             {
                 int oryginBoltId = (int)dataRow[((BoltsTableColumns)(BoltsTableColumns.BT_BL_ID)).ToString()];
-                int oryginClassId = (int)dataRow[((BoltsTableColumns)(BoltsTableColumns.BT_KLASA_ID)).ToString()];
+                int oryginClassId = (int)dataRow[((BoltsTableColumns)(BoltsTableColumns.BT_CL_ID)).ToString()];
                 Bolt addedBolt = bolts.ContainsKey(oryginBoltId) ? bolts[oryginBoltId] : null;
                 BoltClass @class = boltClassesFormerBd.ContainsKey(oryginClassId) ? boltClassesFormerBd[oryginClassId] : null;
                 // A type row that refers to a bolt not in this package, or to an unknown class, is

@@ -14,21 +14,21 @@ namespace BaseConnectionModule.DB
     public class MaterialStorage : Storage
     {
         /// <summary>
-        /// Lists the databases of the Materialy kind, optionally with user-defined ones.
+        /// Lists the databases of the WOOD_MATERIALS kind, optionally with user-defined ones.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IQueryable<DataBase> GetMaterialDatabases(bool addUserDef)
         {
-            return GetDataBases(addUserDef, DBTypesEnum.Materialy);
+            return GetDataBases(addUserDef, DBTypesEnum.WOOD_MATERIALS);
         }
 
         /// <summary>
-        /// Steel materials are read from databases of the Preusy kind.
+        /// Steel materials are read from databases of the STEEL_MATERIALS kind.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IQueryable<DataBase> GetSteelMaterialDatabases(bool addUserDef)
         {
-            return GetDataBases(addUserDef, DBTypesEnum.Preusy);
+            return GetDataBases(addUserDef, DBTypesEnum.STEEL_MATERIALS);
         }
 
         /// <summary>
@@ -111,11 +111,11 @@ namespace BaseConnectionModule.DB
                 switch (materialType)
                 {
                     case MaterialEnum.STAL:
-                        dbId = VerifyDataBaseId(dbId, DBTypesEnum.Preusy);
+                        dbId = VerifyDataBaseId(dbId, DBTypesEnum.STEEL_MATERIALS);
                         break;
 
                     case MaterialEnum.DREWNO:
-                        dbId = VerifyDataBaseId(dbId, DBTypesEnum.Materialy);
+                        dbId = VerifyDataBaseId(dbId, DBTypesEnum.WOOD_MATERIALS);
                         break;
                 }
 
@@ -158,11 +158,11 @@ namespace BaseConnectionModule.DB
                 switch (materialType)
                 {
                     case MaterialEnum.STAL:
-                        dbId = VerifyDataBaseId(dbId, DBTypesEnum.Preusy);
+                        dbId = VerifyDataBaseId(dbId, DBTypesEnum.STEEL_MATERIALS);
                         break;
 
                     case MaterialEnum.DREWNO:
-                        dbId = VerifyDataBaseId(dbId, DBTypesEnum.Materialy);
+                        dbId = VerifyDataBaseId(dbId, DBTypesEnum.WOOD_MATERIALS);
                         break;
                 }
 
@@ -220,11 +220,11 @@ namespace BaseConnectionModule.DB
             switch (materialType)
             {
                 case MaterialEnum.DREWNO:
-                    databaseId = VerifyDataBaseId(databaseId, DBTypesEnum.Materialy);
+                    databaseId = VerifyDataBaseId(databaseId, DBTypesEnum.WOOD_MATERIALS);
                     break;
 
                 case MaterialEnum.STAL:
-                    databaseId = VerifyDataBaseId(databaseId, DBTypesEnum.Preusy);
+                    databaseId = VerifyDataBaseId(databaseId, DBTypesEnum.STEEL_MATERIALS);
                     break;
             }
 

@@ -7,7 +7,7 @@ using DBUpdater;
 namespace BaseConnectionModule.DB
 {
     /// <summary>
-    /// Repository for the nail catalogue: databases of type DB_S_NAILS, their nail categories and
+    /// Repository for the nail catalogue: databases of type NAILS, their nail categories and
     /// the nails in each category.
     /// </summary>
     public class NailsStorage : Storage
@@ -19,7 +19,7 @@ namespace BaseConnectionModule.DB
         /// </summary>
         public IQueryable<DataBase> GetNailCategoriesDatabases(bool addUserDef)
         {
-            return GetDataBases(addUserDef, DBTypesEnum.DB_S_NAILS);
+            return GetDataBases(addUserDef, DBTypesEnum.NAILS);
         }
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace BaseConnectionModule.DB
 
             // The id is passed through VerifyDataBaseId before filtering, so the query may run
             // against a different id than the caller gave.
-            databaseId = VerifyDataBaseId(databaseId, DBTypesEnum.DB_S_NAILS);
+            databaseId = VerifyDataBaseId(databaseId, DBTypesEnum.NAILS);
 
             var dbQuery = from database in _entities.NailCategoryies
                           where database.DataBase.DB_ID == databaseId &&
@@ -55,7 +55,7 @@ namespace BaseConnectionModule.DB
 
             _entities = GetEntities();
 
-            databaseId = VerifyDataBaseId(databaseId, DBTypesEnum.DB_S_NAILS);
+            databaseId = VerifyDataBaseId(databaseId, DBTypesEnum.NAILS);
 
             var dbQuery = from database in _entities.NailCategoryies
                           where database.DataBase.DB_ID == databaseId
@@ -115,7 +115,7 @@ namespace BaseConnectionModule.DB
                     dataContext = GetEntities();
                 }
 
-                dbId = VerifyDataBaseId(dbId, DBTypesEnum.DB_S_NAILS);
+                dbId = VerifyDataBaseId(dbId, DBTypesEnum.NAILS);
 
                 if (addUserDef)
                 {

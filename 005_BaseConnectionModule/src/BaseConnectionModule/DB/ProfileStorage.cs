@@ -29,7 +29,7 @@ namespace BaseConnectionModule.DB
 		public IQueryable<DataBase> GetWoodProfilesDatabases(bool addUserDef)
 		{
 			return this.GetDataBases(addUserDef, 
-			                         DBTypesEnum.WoodProfiles);
+			                         DBTypesEnum.WOOD_PROFILES);
 		}
 
 		/// <summary>
@@ -46,7 +46,7 @@ namespace BaseConnectionModule.DB
 
 			// An id that matches no wood-profile catalog is replaced here, so an unknown or
 			// negative id such as -1 still yields a catalog.
-			databaseId = this.VerifyDataBaseId(databaseId, DBTypesEnum.WoodProfiles);
+			databaseId = this.VerifyDataBaseId(databaseId, DBTypesEnum.WOOD_PROFILES);
 
 			IOrderedQueryable<WoodProfile> profile = entities.WoodProfiles
 				.Where(p => ((p.DataBase.DB_ID == databaseId) 
@@ -126,7 +126,7 @@ namespace BaseConnectionModule.DB
 					entities = this.GetEntities();
 				}
 
-				dbId = this.VerifyDataBaseId(dbId, DBTypesEnum.WoodProfiles);
+				dbId = this.VerifyDataBaseId(dbId, DBTypesEnum.WOOD_PROFILES);
 
 				if (addUserDef)
 				{

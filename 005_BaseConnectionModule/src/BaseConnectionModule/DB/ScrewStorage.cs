@@ -13,7 +13,7 @@ namespace BaseConnectionModule.DB
         public IQueryable<DataBase> GetScrewDatabases(bool addUserDef)
         {
             // Returns both the screw databases and, when addUserDef is set, the user-defined ones.
-            return this.GetDataBases(addUserDef, DBTypesEnum.TT_SCREWS);
+            return this.GetDataBases(addUserDef, DBTypesEnum.SCREWS);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -22,7 +22,7 @@ namespace BaseConnectionModule.DB
             WoodConnectionsDataContext screwEntities = this.GetEntities();
             // The returned id replaces the caller's id, and it is the one used in the filter
             // below.
-            databaseId = this.VerifyDataBaseId(databaseId,DBTypesEnum.TT_SCREWS);
+            databaseId = this.VerifyDataBaseId(databaseId,DBTypesEnum.SCREWS);
 
             // Returns the single category marked default in the verified database.
             var result = ContextProvider.First(from c in screwEntities.ScrewCategories
@@ -36,7 +36,7 @@ namespace BaseConnectionModule.DB
         public void SetDefaultScrewCategories(long databaseId, ScrewCategories screwCategories)
         {
             WoodConnectionsDataContext screwEntities = this.GetEntities();
-            databaseId = this.VerifyDataBaseId(databaseId, DBTypesEnum.TT_SCREWS);
+            databaseId = this.VerifyDataBaseId(databaseId, DBTypesEnum.SCREWS);
 
             // Exactly one category of the database ends with SG_DEFAULT true: the one that is the
             // same instance as screwCategories. This holds only if that instance was loaded
@@ -77,7 +77,7 @@ namespace BaseConnectionModule.DB
                 {
                     screwEntities = this.GetEntities();
                 }
-                dbId = this.VerifyDataBaseId(dbId, DBTypesEnum.TT_SCREWS);
+                dbId = this.VerifyDataBaseId(dbId, DBTypesEnum.SCREWS);
 
                 if (addUserDef)
                 {

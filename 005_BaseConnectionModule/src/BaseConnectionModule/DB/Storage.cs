@@ -4,9 +4,6 @@ using System.Linq;
 using DALite;
 using BaseConnectionModule;
 using System.Windows.Controls;
-using BaseConnectionModule.Controls;
-using BaseConnectionModule.Controls.Misc;
-using BaseConnectionModule.Controls.ModuleEndControl;
 using System.Data.SqlClient;
 using DBUpdater;
 using BaseConnectionModule.BusinessObjects;
@@ -16,6 +13,11 @@ namespace BaseConnectionModule.DB
 {
     public class Storage
     {
+        /// <summary>
+        /// File name of the program database in the databases folder.
+        /// </summary>
+        public const string DBName = "WoodConnectionsDataBase.sdf";
+
         protected static WoodConnectionsDataContext entities;
         protected WoodConnectionsDataContext transactionEntities;
 
@@ -66,7 +68,7 @@ namespace BaseConnectionModule.DB
         /// </summary>
         protected WoodConnectionsDataContext GetEntities(bool forceNewEntitiesForTransaction)
         {
-            String entityPath = Path.Combine(FileUtil.GetApplicationDataBasesFolder(), "WoodConnectionsDataBase.sdf");
+            String entityPath = Path.Combine(FileUtil.GetApplicationDataBasesFolder(), DBName);
             WoodConnectionsDataContext entities = ContextProvider.GetInstance(entityPath, "") as WoodConnectionsDataContext;
             return entities;
         }
@@ -126,7 +128,7 @@ namespace BaseConnectionModule.DB
                 }
                 // The id is checked against the bolt catalogues before filtering, so an unknown id
                 // lists the standard bolt catalogue instead of an empty set.
-                dbId = VerifyDataBaseId(dbId, DBTypesEnum.Bolt);
+                dbId = VerifyDataBaseId(dbId, DBTypesEnum.BOLTS);
                 if (addUserDef)
                 {
                     // With user-defined entries included, every user-defined bolt appears whatever

@@ -12,7 +12,7 @@ namespace BaseConnectionModule.DB
 
         public IQueryable<DataBase> GetMaterialDatabases(bool addUserDef)
         {
-           return GetDataBases(addUserDef, DBUpdater.DBTypesEnum.TrussPlates);
+           return GetDataBases(addUserDef, DBUpdater.DBTypesEnum.TIMBER_PLATES);
         }
 
         public TimberPlateMaterial GetDefaultMaterial(long databaseId)
@@ -24,7 +24,7 @@ namespace BaseConnectionModule.DB
 
             // The incoming id is replaced by the verified one before filtering, so an invalid id
             // does not simply yield an empty set.
-            databaseId = VerifyDataBaseId(databaseId, DBUpdater.DBTypesEnum.TrussPlates);
+            databaseId = VerifyDataBaseId(databaseId, DBUpdater.DBTypesEnum.TIMBER_PLATES);
 
             // A material counts as a default candidate if it is flagged default in the verified
             // database or is user-defined and flagged default, wherever it lives.
@@ -117,7 +117,7 @@ namespace BaseConnectionModule.DB
                     entities = GetEntities();
                 }
 
-                dbId = VerifyDataBaseId(dbId, DBUpdater.DBTypesEnum.TrussPlates);
+                dbId = VerifyDataBaseId(dbId, DBUpdater.DBTypesEnum.TIMBER_PLATES);
 
                 if (addUserDef)
                 {

@@ -72,7 +72,6 @@ namespace BaseConnectionModule.MathT
         public RotationPoint()
         {
             EnsureRuntime();
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -29,7 +29,6 @@ namespace BaseConnectionModule.MathT
         public RotationSystem()
         {
             EnsureRuntime();
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

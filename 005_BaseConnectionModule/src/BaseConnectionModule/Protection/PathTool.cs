@@ -15,7 +15,7 @@ namespace BaseConnectionModule.Protection
         /// </summary>
         static PathTool()
         {
-            LicenseFolder = BusinessObjects.DataHelper.WorkingFolderPath;
+            LicenseFolder = CommonComponents.Data.DataHelper.WorkingFolderPath;
         }
     }
 }

@@ -9,7 +9,6 @@ using CommonComponents.License;
 using CommunicationComponents;
 using FeatureTools;
 using PLogTools;
-using XFormation;
 using MessageBox = System.Windows.MessageBox;
 using Settings = CommonComponents.Configuration.Settings;
 using ProtectionMode = CommunicationComponents.Configuration.CommonLicenseSettings.ProtectionMode;
@@ -221,7 +220,7 @@ namespace BaseConnectionModule.Protection
                                         int status = 0;
                                         if (statusText != null && int.TryParse(statusText, out status))
                                         {
-                                            updateStatus = (UpdateStatus)Enum.ToObject(typeof(UpdateStatus), status);
+                                            updateStatus = (UpdateStatus)System.Enum.ToObject(typeof(UpdateStatus), status);
                                             // Tested as a flag, so other bits may be set alongside
                                             // UpdateAvailable.
                                             if ((updateStatus & UpdateStatus.UpdateAvailable) == UpdateStatus.UpdateAvailable)

@@ -26,15 +26,15 @@ namespace BaseConnectionModule.ReportEngine
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ResetFixedEntries()
 		{
-			foreach (string text in this.DJNNPGJMONBNFIHEFHAKDHPOLMONIKDHBBCM.Keys)
+			foreach (string text in this.markerTags.Keys)
 			{
 				// Only keys starting with "FX" are treated as fixed rows; every entry under such a
 				// key is set to an empty string.
 				if (text.StartsWith("FX"))
 				{
-					foreach (ReportParser.MJDFDPKFBKGIBCPFGPANFMPPNEMGNKKBLNJA entry in this.DJNNPGJMONBNFIHEFHAKDHPOLMONIKDHBBCM[text])
+					foreach (Implementation.MarkedParagraph entry in this.markerTags[text])
 					{
-						entry.FNJILOOFHCANEPJAAOGGJAPEENHBEIOBOCCM(string.Empty);
+						entry.KeyText = string.Empty;
 					}
 				}
 			}

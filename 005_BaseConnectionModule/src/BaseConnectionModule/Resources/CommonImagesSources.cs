@@ -1,5 +1,4 @@
 using System.Windows.Media;
-using DALite.Framework.Setup;
 
 namespace BaseConnectionModule.Resources
 {

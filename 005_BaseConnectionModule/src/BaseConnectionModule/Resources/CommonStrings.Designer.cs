@@ -891,5 +891,77 @@ namespace BaseConnectionModule.Resources {
                 return ResourceManager.GetString("zIndex", resourceCulture);
             }
         }
+    
+        public static string ConnectionDataXmlName {
+            get {
+                return ResourceManager.GetString("ConnectionDataXmlName", resourceCulture);
+            }
+        }
+
+        public static string ConnectionDescription {
+            get {
+                return ResourceManager.GetString("ConnectionDescription", resourceCulture);
+            }
+        }
+
+        public static string ConnectionDescriptionXmlName {
+            get {
+                return ResourceManager.GetString("ConnectionDescriptionXmlName", resourceCulture);
+            }
+        }
+
+        public static string ConnectionGroupXmlName {
+            get {
+                return ResourceManager.GetString("ConnectionGroupXmlName", resourceCulture);
+            }
+        }
+
+        public static string ConnectionMenuName {
+            get {
+                return ResourceManager.GetString("ConnectionMenuName", resourceCulture);
+            }
+        }
+
+        public static string ConnectionMenuNameXmlName {
+            get {
+                return ResourceManager.GetString("ConnectionMenuNameXmlName", resourceCulture);
+            }
+        }
+
+        public static string ConnectionName {
+            get {
+                return ResourceManager.GetString("ConnectionName", resourceCulture);
+            }
+        }
+
+        public static string ConnectionNameXmlName {
+            get {
+                return ResourceManager.GetString("ConnectionNameXmlName", resourceCulture);
+            }
+        }
+
+        public static string ConnectionNormXmlName {
+            get {
+                return ResourceManager.GetString("ConnectionNormXmlName", resourceCulture);
+            }
+        }
+
+        public static string ConnectionTypeXmlName {
+            get {
+                return ResourceManager.GetString("ConnectionTypeXmlName", resourceCulture);
+            }
+        }
+
+        public static string ResultsTab2Header {
+            get {
+                return ResourceManager.GetString("ResultsTab2Header", resourceCulture);
+            }
+        }
+
+        public static string Symbol_SingleForceN {
+            get {
+                return ResourceManager.GetString("Symbol_SingleForceN", resourceCulture);
+            }
+        }
     }
 }

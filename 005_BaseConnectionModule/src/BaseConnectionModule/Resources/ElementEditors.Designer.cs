@@ -939,5 +939,191 @@ namespace BaseConnectionModule.Resources {
                 return ResourceManager.GetString("YmCommonLabIndex", resourceCulture);
             }
         }
+    
+        public static string FontFamily {
+            get {
+                return ResourceManager.GetString("FontFamily", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text1 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text1", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text10 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text10", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text11 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text11", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text12 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text12", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text13 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text13", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text14 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text14", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text15 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text15", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text16 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text16", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text17 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text17", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text18 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text18", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text19 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text19", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text2 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text2", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text20 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text20", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text21 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text21", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text22 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text22", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text23 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text23", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text24 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text24", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text25 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text25", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text26 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text26", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text27 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text27", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text3 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text3", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text4 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text4", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text5 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text5", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text6 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text6", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text7 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text7", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text8 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text8", resourceCulture);
+            }
+        }
+
+        public static string TimberTimberAmendingFactors_Text9 {
+            get {
+                return ResourceManager.GetString("TimberTimberAmendingFactors_Text9", resourceCulture);
+            }
+        }
+
+        public static string WindsorScriptFontFamily {
+            get {
+                return ResourceManager.GetString("WindsorScriptFontFamily", resourceCulture);
+            }
+        }
+
+        public static string YmCommonLab {
+            get {
+                return ResourceManager.GetString("YmCommonLab", resourceCulture);
+            }
+        }
+
+        public static string rm {
+            get {
+                return ResourceManager.GetString("rm", resourceCulture);
+            }
+        }
     }
 }

@@ -165,7 +165,7 @@ namespace BaseConnectionModule.ViewerElements
             Point e1End = new Point(scaledE1Height / 2, scaledE1Length - scaledE2Height / 2);
             e1End = Mathtom.RotationPoint(e1End, rotationInDegree, Mathtom.RotationMode.BothXY);
             string text = visibleDimensionAsSymbol
-                ? Resources.CommonStrings.h1Symbol
+                ? BaseConnectionModule.Resources.CommonStrings.h1Symbol
                 : IsDimensionUnitInMM
                     ? e1Height.ToString(PrecisionMM)
                     : UnitsHelper.GetDisplay(e1Height, set.ElementSectionUnit).ToString();
@@ -174,7 +174,7 @@ namespace BaseConnectionModule.ViewerElements
             Point e2Start = new Point(scaledE2Length - scaledE1Height / 2, scaledE2Height / 2);
             Point e2End = new Point(scaledE2Length - scaledE1Height / 2, -scaledE2Height / 2);
             text = visibleDimensionAsSymbol
-                ? Resources.CommonStrings.h2Symbol
+                ? BaseConnectionModule.Resources.CommonStrings.h2Symbol
                 : IsDimensionUnitInMM
                     ? e2Height.ToString(PrecisionMM)
                     : UnitsHelper.GetDisplay(e2Height, set.ElementSectionUnit).ToString();
@@ -190,12 +190,12 @@ namespace BaseConnectionModule.ViewerElements
             Visuals.Add(m.CreateDimensionArc(arcCenter, 60, 0, 90 + rotationInDegree, text));
 
             Point e2LabelPoint = new Point(scaledE2Length - scaledE1Height / 2 - 15, -scaledE2Height / 2 + 10);
-            Visuals.Add(m.CreateRefText(Resources.CommonStrings.E2Symbol, e2LabelPoint,
+            Visuals.Add(m.CreateRefText(BaseConnectionModule.Resources.CommonStrings.E2Symbol, e2LabelPoint,
                 new Point(e2LabelPoint.X + 10, e2LabelPoint.Y - 38), 25));
 
             Point e1LabelPoint = new Point(-scaledE1Height / 2 + 4, scaledE1Length - scaledE2Height / 2 - 10);
             e1LabelPoint = Mathtom.RotationPoint(e1LabelPoint, rotationInDegree, Mathtom.RotationMode.BothXY);
-            Visuals.Add(m.CreateRefText(Resources.CommonStrings.E1Symbol, e1LabelPoint, -60));
+            Visuals.Add(m.CreateRefText(BaseConnectionModule.Resources.CommonStrings.E1Symbol, e1LabelPoint, -60));
 
             // The caption is placed relative to the mirrored arc centre, and moved left by half
             // the E1 height when E2 continues past the joint.
@@ -204,7 +204,7 @@ namespace BaseConnectionModule.ViewerElements
             {
                 descriptionPoint.X -= scaledE1Height / 2;
             }
-            Visuals.Add(m.CreateDescriptionView(descriptionPoint, 100, Resources.ViewerString.Opis_A));
+            Visuals.Add(m.CreateDescriptionView(descriptionPoint, 100, BaseConnectionModule.Resources.ViewerString.Opis_A));
 
             if (visibleDimensionForConnectors && drawConnector != DrawConnectorEnum.None &&
                 connectorPoints != null && connectorPoints.Count > 0)
@@ -248,14 +248,14 @@ namespace BaseConnectionModule.ViewerElements
                 string a11Text, a21Text, a31Text, a41Text, a12Text, a22Text, a32Text, a42Text;
                 if (visibleDimensionAsSymbol)
                 {
-                    a11Text = Resources.ViewerString.Symbol_expression_na11;
-                    a21Text = Resources.ViewerString.Symbol_expression_na21;
-                    a31Text = Resources.ViewerString.Symbol_a31;
-                    a41Text = Resources.ViewerString.Symbol_a41;
-                    a12Text = Resources.ViewerString.Symbol_expression_na12;
-                    a22Text = Resources.ViewerString.Symbol_expression_na22;
-                    a32Text = Resources.ViewerString.Symbol_a32;
-                    a42Text = Resources.ViewerString.Symbol_a42;
+                    a11Text = BaseConnectionModule.Resources.ViewerString.Symbol_expression_na11;
+                    a21Text = BaseConnectionModule.Resources.ViewerString.Symbol_expression_na21;
+                    a31Text = BaseConnectionModule.Resources.ViewerString.Symbol_a31;
+                    a41Text = BaseConnectionModule.Resources.ViewerString.Symbol_a41;
+                    a12Text = BaseConnectionModule.Resources.ViewerString.Symbol_expression_na12;
+                    a22Text = BaseConnectionModule.Resources.ViewerString.Symbol_expression_na22;
+                    a32Text = BaseConnectionModule.Resources.ViewerString.Symbol_a32;
+                    a42Text = BaseConnectionModule.Resources.ViewerString.Symbol_a42;
                 }
                 else
                 {
@@ -381,14 +381,14 @@ namespace BaseConnectionModule.ViewerElements
             {
                 double arrowLength = 35;
                 Point e2LoadPoint = new Point(scaledE2Length - scaledE1Height / 2, 0);
-                Visuals.Add(m.CreateForceArrow(arrowLength, e2LoadPoint, 0, Resources.CommonStrings.ForceN2Symbol, false));
-                Visuals.Add(m.CreateForceArrow(arrowLength, e2LoadPoint, -90, Resources.CommonStrings.ForceVz2Symbol, false));
+                Visuals.Add(m.CreateForceArrow(arrowLength, e2LoadPoint, 0, BaseConnectionModule.Resources.CommonStrings.ForceN2Symbol, false));
+                Visuals.Add(m.CreateForceArrow(arrowLength, e2LoadPoint, -90, BaseConnectionModule.Resources.CommonStrings.ForceVz2Symbol, false));
 
                 Point e1LoadPoint = new Point(0, scaledE1Length - scaledE2Height / 2);
                 e1LoadPoint = Mathtom.RotationPoint(e1LoadPoint, rotationInDegree, Mathtom.RotationMode.BothXY);
-                Visuals.Add(m.CreateForceArrow(arrowLength, e1LoadPoint, 90 + rotationInDegree, Resources.CommonStrings.ForceN1Symbol, false));
-                Visuals.Add(m.CreateForceArrow(arrowLength, e1LoadPoint, rotationInDegree, Resources.CommonStrings.ForceVz1Symbol, false));
-                Visuals.Add(m.CreateMomentArrow(e1LoadPoint, 15, 240 + rotationInDegree, 180, false, Resources.CommonStrings.MomentMy1Symbol));
+                Visuals.Add(m.CreateForceArrow(arrowLength, e1LoadPoint, 90 + rotationInDegree, BaseConnectionModule.Resources.CommonStrings.ForceN1Symbol, false));
+                Visuals.Add(m.CreateForceArrow(arrowLength, e1LoadPoint, rotationInDegree, BaseConnectionModule.Resources.CommonStrings.ForceVz1Symbol, false));
+                Visuals.Add(m.CreateMomentArrow(e1LoadPoint, 15, 240 + rotationInDegree, 180, false, BaseConnectionModule.Resources.CommonStrings.MomentMy1Symbol));
 
                 if (isContinuousE2)
                 {
@@ -403,8 +403,8 @@ namespace BaseConnectionModule.ViewerElements
                     // do not overlap the bar outline.
                     e3X -= scaledE1Height / 2;
                     Point e3LoadPoint = new Point(e3X, 0);
-                    Visuals.Add(m.CreateForceArrow(arrowLength, e3LoadPoint, 180, Resources.CommonStrings.ForceN3Symbol, false));
-                    Visuals.Add(m.CreateForceArrow(arrowLength, e3LoadPoint, -90, Resources.CommonStrings.ForceVz3Symbol, false));
+                    Visuals.Add(m.CreateForceArrow(arrowLength, e3LoadPoint, 180, BaseConnectionModule.Resources.CommonStrings.ForceN3Symbol, false));
+                    Visuals.Add(m.CreateForceArrow(arrowLength, e3LoadPoint, -90, BaseConnectionModule.Resources.CommonStrings.ForceVz3Symbol, false));
                 }
             }
 

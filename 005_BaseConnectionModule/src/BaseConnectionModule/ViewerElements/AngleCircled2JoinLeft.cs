@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Media;
-using Communication.CommunicatorHelpers.ResourceStrings;
-using Utils.CustomTraceListener;
 using System.Runtime.CompilerServices;
 
 namespace BaseConnectionModule.ViewerElements
@@ -140,7 +138,7 @@ public void RePaint()
                     {
                         dimensionLeftText = Entity.IsDimensionUnitInMM ? this._e2Thickness.ToString(Entity.PrecisionMM) : UnitsHelper.GetDisplay(_e2Thickness, settings.ElementSectionUnit).ToString();
                     }
-                    Visuals.Add(model.CreateDimensionLine(new Point(insertPositionWidthLeft, posY), new Point(insertPositionWidthLeft + e2Thickness, posY), -20, dimensionLeftText));
+                    Visuals.Add(model.CreateDimensionLine(new Point(insertPositionWidthLeft, posY), new Point(insertPositionWidthLeft + e2Thickness, posY), -20, dimensionLeftText, null));
                     // Each drawn plate advances the insert position by its scaled thickness, so
                     // after the loop it equals the total width of the drawn stack.
                     insertPositionWidthLeft += e2Thickness;
@@ -158,7 +156,7 @@ public void RePaint()
                     {
                         dimensionG = Entity.IsDimensionUnitInMM ? this._e1Thickness.ToString(Entity.PrecisionMM) : UnitsHelper.GetDisplay(_e1Thickness, settings.ElementSectionUnit).ToString();
                     }
-                    Visuals.Add(model.CreateDimensionLine(new Point(insertPositionWidthLeft, posY), new Point(insertPositionWidthLeft + e1Thickness, posY), -20, dimensionG));
+                    Visuals.Add(model.CreateDimensionLine(new Point(insertPositionWidthLeft, posY), new Point(insertPositionWidthLeft + e1Thickness, posY), -20, dimensionG, null));
                     insertPositionWidthLeft += e1Thickness;
                 }
             }

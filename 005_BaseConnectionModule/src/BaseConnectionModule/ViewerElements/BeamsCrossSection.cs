@@ -107,7 +107,7 @@ namespace BaseConnectionModule.ViewerElements
             // stacking new shapes on the old ones.
             Visuals.Clear();
 
-            var models = new Models();
+            var models = new Models(1);
             // The single-letter locals are read once from the dependency properties, so every
             // shape below uses the same set of sizes even if a binding changes mid-draw.
             double c = ThicknessElementFix,
@@ -134,36 +134,36 @@ namespace BaseConnectionModule.ViewerElements
                 new Point(0, centerHeightElement),
                 new Point(0, -b + centerHeightElement),
                 -25,
-                ViewerStrings.verticalDimention,
-                ViewerStrings.verticalDimention));
+                BaseConnectionModule.Resources.ViewerString.verticalDimention,
+                BaseConnectionModule.Resources.ViewerString.verticalDimention));
 
             // горизонтальная размерная линия левого элемента
             Visuals.Add(models.CreateDimensionLine(
                 new Point(0, -b + centerHeightElement),
                 new Point(c, -b + centerHeightElement),
                 -25,
-                ViewerStrings.horizontalDimention,
-                ViewerStrings.horizontalDimention));
+                BaseConnectionModule.Resources.ViewerString.horizontalDimention,
+                BaseConnectionModule.Resources.ViewerString.horizontalDimention));
 
             // горизонтальная размерная линия среднего элемента
             Visuals.Add(models.CreateDimensionLine(
                 new Point(c, -b + centerHeightElement),
                 new Point(c + e, -b + centerHeightElement),
                 -25,
-                ViewerStrings.horizontalDimention,
-                ViewerStrings.horizontalDimention));
+                BaseConnectionModule.Resources.ViewerString.horizontalDimention,
+                BaseConnectionModule.Resources.ViewerString.horizontalDimention));
 
             // горизонтальная размерная линия правого элемента
             Visuals.Add(models.CreateDimensionLine(
                 new Point(c + e, -b + centerHeightElement),
                 new Point(2 * c + e, -b + centerHeightElement),
                 -25,
-                ViewerStrings.horizontalDimention,
-                ViewerStrings.horizontalDimention));
+                BaseConnectionModule.Resources.ViewerString.horizontalDimention,
+                BaseConnectionModule.Resources.ViewerString.horizontalDimention));
 
             // The settings object is created here because its pen, text size and offset are needed
             // only by the label drawn below.
-            var viewSetting = new ViewerSettings();
+            var viewSetting = new ViewerSettings(1);
 
             // горизонтальная размерная линия для ворачиваемого элемента
             DrawingVisual textVisualHorizontal = new DrawingVisual();
@@ -172,7 +172,7 @@ namespace BaseConnectionModule.ViewerElements
                 // Text size and brush come from the viewer settings, so the label follows the same
                 // style as the rest of the viewer.
                 var text = new FormattedText(
-                    ViewerStrings.horizontalDimention,
+                    BaseConnectionModule.Resources.ViewerString.horizontalDimention,
                     System.Globalization.CultureInfo.CurrentCulture,
                     FlowDirection.LeftToRight,
                     new Typeface("Calibri"),

@@ -1,5 +1,3 @@
-using BaseConnectionModule.ViewerElements.ExtendedObjects;
-using BaseConnectionModule.ViewerElements.GeometryObjects;
 using System;
 using System.Windows;
 using System.Windows.Media;

@@ -81,7 +81,7 @@ namespace BaseConnectionModule.ViewerElements
         }
 
         internal static object GetPenNormalPiotrekLine(object settings) {
-            return ((ViewerSettings)settings).PenNormalPiotrekLine;
+            return ((ViewerSettings)settings).PenNormalNorrivioLine;
         }
 
         #endregion
@@ -109,7 +109,8 @@ namespace BaseConnectionModule.ViewerElements
         {
             LeftLine, 
             RightLine, 
-            None
+            None,
+            AutomaticDetection
         }
 
         #endregion

@@ -1,4 +1,3 @@
-using BaseConnectionModule.Parameters;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -198,7 +197,7 @@ namespace BaseConnectionModule.ViewerElements
                      refText,
                      System.Globalization.CultureInfo.CurrentCulture,
                      FlowDirection.LeftToRight,
-                     new Typeface(UIResources.str(50262)),
+                     new Typeface(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(50262)),
                      OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextSize,
                      ViewerSettings.TextBrush);
 
@@ -254,7 +253,7 @@ namespace BaseConnectionModule.ViewerElements
                      refText,
                      System.Globalization.CultureInfo.CurrentCulture,
                      FlowDirection.LeftToRight,
-                     new Typeface(UIResources.str(50276)),
+                     new Typeface(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(50276)),
                      OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.HeadTextSize,
                      ViewerSettings.TextBrush);
 

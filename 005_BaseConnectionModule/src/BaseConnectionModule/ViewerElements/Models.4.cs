@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Media;
-using BaseConnectionModule.Bars;
 
 namespace BaseConnectionModule.ViewerElements
 {
@@ -31,7 +30,7 @@ namespace BaseConnectionModule.ViewerElements
 				insertPoint.Y *= ViewerSettings.convertRealToScreenDirection;
 
 				// создаем текст
-				var formText = CreateText(text);
+				var formText = OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextNormalFormatted(text);
 
 				// точка расположения текста
 				double xPointText = insertPoint.X - 4 - formText.Width;
@@ -88,7 +87,7 @@ namespace BaseConnectionModule.ViewerElements
 					text,
 					CultureInfo.CurrentCulture,
 					FlowDirection.LeftToRight,
-					new Typeface(TypeFace.GostRuclicrf.GetFontFamilyForElement(true).Source),
+					new Typeface(ViewerSettings.DimTypeface.FontFamily.Source),
 					OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.ElementSize,
 					ViewerSettings.TextBrush);
 
@@ -159,33 +158,33 @@ namespace BaseConnectionModule.ViewerElements
 
 				// левая нижняя точка стержня 1
 				lb1 = new Point(-e1Height / 2, -e2Height / 2);
-				lb1 = lb1.Rotation(radiusInDegree, Mathtom.RotationMode.OnlyX);
+				lb1 = lb1.RotationPoint(radiusInDegree, Mathtom.RotationMode.OnlyX);
 
 				// левая верхняя точка конца стержня 1
 				lt1end = new Point(-e1Height / 2, e1Length - e2Height / 2);
-				lt1end = lt1end.Rotation(radiusInDegree, radRotationMode);
+				lt1end = lt1end.RotationPoint(radiusInDegree, radRotationMode);
 
 				// правая нижняя точка стержня 1
 				rb1 = new Point(e1Height / 2, -e2Height / 2);
-				rb1 = rb1.Rotation(radiusInDegree, Mathtom.RotationMode.OnlyX);
+				rb1 = rb1.RotationPoint(radiusInDegree, Mathtom.RotationMode.OnlyX);
 
 				// правая верхняя точка конца стержня 1
 				rt1end = new Point(e1Height / 2, e1Length - e2Height / 2);
-				rt1end = rt1end.Rotation(radiusInDegree, radRotationMode);
+				rt1end = rt1end.RotationPoint(radiusInDegree, radRotationMode);
 
 				// ось стержня 1
 				axis1Start = new Point(0, -e2Height / 2);
-				axis1Start = axis1Start.Rotation(radiusInDegree, radRotationMode);
+				axis1Start = axis1Start.RotationPoint(radiusInDegree, radRotationMode);
 				axis1End = new Point(0, e1Length - e2Height / 2);
-				axis1End = axis1End.Rotation(radiusInDegree, radRotationMode);
+				axis1End = axis1End.RotationPoint(radiusInDegree, radRotationMode);
 
 				// правая верхняя точка стержня 1
 				rt1 = new Point(e1Height / 2, e2Height / 2);
-				rt1 = rt1.Rotation(radiusInDegree, Mathtom.RotationMode.OnlyX);
+				rt1 = rt1.RotationPoint(radiusInDegree, Mathtom.RotationMode.OnlyX);
 
 				// левая верхняя точка стержня 1
 				lt1 = new Point(-e1Height / 2, e2Height / 2);
-				lt1 = lt1.Rotation(radiusInDegree, Mathtom.RotationMode.OnlyX);
+				lt1 = lt1.RotationPoint(radiusInDegree, Mathtom.RotationMode.OnlyX);
 
 				// правая линяя стержня 2
 				rt2 = new Point(e2Length - e1Height / 2, e2Height / 2);
@@ -193,7 +192,7 @@ namespace BaseConnectionModule.ViewerElements
 
 				// ось стержня 2
 				axis2Start = new Point(-e1Height / 2, 0);
-				axis2Start = axis2Start.Rotation(radiusInDegree, Mathtom.RotationMode.OnlyX);
+				axis2Start = axis2Start.RotationPoint(radiusInDegree, Mathtom.RotationMode.OnlyX);
 				// The axis end is not rotated, matching rt2 and rb2.
 				axis2End = new Point(e2Length - e1Height / 2, 0);
 
@@ -205,14 +204,14 @@ namespace BaseConnectionModule.ViewerElements
 				{
 					// For a continuous bar 2, the left face of bar 1 is drawn only from the upper
 					// joint corner to its end.
-					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, lt1.AddRealCord(), Mathtom.SignY(lt1end));
+					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, lt1.SignY(), Mathtom.SignY(lt1end));
 
 					// When bar 2 is in front, the left face of bar 1 is drawn through the joint at
 					// lt1. Otherwise the SignY form of lb1 is used.
 					if (isInFront2)
-						drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, lb1.AddRealCord(), lt1.AddRealCord());
+						drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, lb1.SignY(), lt1.SignY());
 					else
-						drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, Mathtom.SignY(lb1), lt1.AddRealCord());
+						drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, Mathtom.SignY(lb1), lt1.SignY());
 
 					// продолжение стержня 2 за стержень 1
 					lb1x = Math.Min(lb1.X, lt1.X);
@@ -220,51 +219,51 @@ namespace BaseConnectionModule.ViewerElements
 
 					// The upper edge, lower edge and end cap of the continuation of bar 2 to the
 					// left of bar 1.
-					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, new Point(lb1x, lt1.Y).AddRealCord(), lt1.AddRealCord());
-					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, new Point(lb1x, lb1.Y).AddRealCord(), lb1.AddRealCord());
-					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, new Point(lb1x, lt1.Y).AddRealCord(), new Point(lb1x, lb1.Y).AddRealCord());
+					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, new Point(lb1x, lt1.Y).SignY(), lt1.SignY());
+					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, new Point(lb1x, lb1.Y).SignY(), lb1.SignY());
+					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, new Point(lb1x, lt1.Y).SignY(), new Point(lb1x, lb1.Y).SignY());
 
 					// удлиненная ось стержня 2
-					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, Mathtom.SignY(new Point(lb1x, axis2Start.Y)), axis2Start.AddRealCord());
+					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, Mathtom.SignY(new Point(lb1x, axis2Start.Y)), axis2Start.SignY());
 				}
 				else
-					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, lb1.AddRealCord(), lt1end.AddRealCord());
+					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, lb1.SignY(), lt1end.SignY());
 
 				// правая линяя стержня 1
-				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, rt1.AddRealCord(), rt1end.AddRealCord());
+				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, rt1.SignY(), rt1end.SignY());
 
 				// если второй на переднем плане, грань видна
 				if (isInFront2)
-					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, rt1.AddRealCord(), rb1.AddRealCord());
+					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, rt1.SignY(), rb1.SignY());
 				else
-					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, rt1.AddRealCord(), rb1.AddRealCord());
+					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, rt1.SignY(), rb1.SignY());
 
 				// нижняя линяя стержня 1
-				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, lb1.AddRealCord(), rb1.AddRealCord());
+				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, lb1.SignY(), rb1.SignY());
 
 				// ось стержня 1
-				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, axis1Start.AddRealCord(), axis1End.AddRealCord());
+				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, axis1Start.SignY(), axis1End.SignY());
 
 				// торец стержня 1
-				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, lt1end.AddRealCord(), rt1end.AddRealCord());
+				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, lt1end.SignY(), rt1end.SignY());
 
 				// верхняя линия стыка
 				if (isInFront2)
-					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, rt1.AddRealCord(), lt1.AddRealCord());
+					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, rt1.SignY(), lt1.SignY());
 				else
-					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, rt1.AddRealCord(), Mathtom.SignY(lt1));
+					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, rt1.SignY(), Mathtom.SignY(lt1));
 
 				// верхняя линяя стержня 2
-				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, rt2.AddRealCord(), rt1.AddRealCord());
+				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, rt2.SignY(), rt1.SignY());
 
 				// нижняя линяя стержня 2
-				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, rb1.AddRealCord(), rb2.AddRealCord());
+				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, rb1.SignY(), rb2.SignY());
 
 				// торец стержня 2
-				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, rb2.AddRealCord(), rt2.AddRealCord());
+				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, rb2.SignY(), rt2.SignY());
 
 				// ось стержня 2
-				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, axis2Start.AddRealCord(), axis2End.AddRealCord());
+				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, axis2Start.SignY(), axis2End.SignY());
 
 				// Pop removes the translation pushed above. It runs only if no drawing call
 				// throws. Close in the finally block still runs either way.

@@ -1,4 +1,3 @@
-using BIM;
 using System.Windows;
 using System.Windows.Media;
 

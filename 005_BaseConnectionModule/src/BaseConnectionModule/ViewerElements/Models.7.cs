@@ -1,21 +1,23 @@
 using System;
-using System.Data.Entity;
 using System.Linq;
 using System.Windows.Media;
-using Module.Compression;
-using BIM;
 using System.Xml.Linq;
-using BaseConnectionModule.EntityModel;
 using System.Windows;
 using System.Windows.Media.Imaging;
-using BaseConnectionModule.AssistModel;
-using DBMethod;
 
 
 namespace BaseConnectionModule.ViewerElements
 {
     public partial class Models
     {   
+        /// <summary>
+        /// Brings a point of the drawing into screen direction (the Y axis flips).
+        /// </summary>
+        private static Point MovePoint(Point point)
+        {
+            return Mathtom.SignY(point);
+        }
+
         #region CreateAngle3JoinFrontView
         public DrawingVisual CreateAngle3JoinFrontView(double e1Height, double e1Length, double e1RadiusInDegree,
                                                        double e2Height, double e2Length, double e2RadiusInDegree,

@@ -1,8 +1,5 @@
-using BIMCommonUtils.FemModel;
 
-using CommonControls.ModalControls;
 
-using CommunicationComponents.DataPackages;
 
 using System;
 using System.Runtime.CompilerServices;
@@ -85,7 +82,7 @@ namespace BaseConnectionModule.ViewerElements
             }
             finally
             {
-                drawingContext?.Dispose();
+                drawingContext?.Close();
             }
             return drawingVisual;
         }
@@ -228,7 +225,7 @@ namespace BaseConnectionModule.ViewerElements
             }
             finally
             {
-                drawingContext?.Dispose();
+                drawingContext?.Close();
             }
 
             return drawingVisual;
@@ -295,7 +292,7 @@ namespace BaseConnectionModule.ViewerElements
             }
             finally
             {
-                drawingContext?.Dispose();
+                drawingContext?.Close();
             }
 
 

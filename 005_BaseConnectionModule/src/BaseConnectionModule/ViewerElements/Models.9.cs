@@ -3,10 +3,10 @@ using System.Windows.Media;
 
 namespace BaseConnectionModule.ViewerElements
 {
-    public class Models
+    public partial class Models
     {
         #region -- Fields --
-        private ViewerSettings viewerSettings;
+        private ViewerSettings viewerSettings { get { return modelViewerDescription; } }
         #endregion
 
         #region -- Public methods --
@@ -278,10 +278,10 @@ namespace BaseConnectionModule.ViewerElements
             DrawingContext drawingContext = drawingVisual.RenderOpen();
             try
             {
-                FormattedText text = viewerSettings.CreateFormattedText(mainText);
+                FormattedText text = viewerSettings.TextNormalFormatted(mainText);
                 if (index != null)
                 {
-                    FormattedText superIndex = viewerSettings.CreateFormattedText(index);
+                    FormattedText superIndex = viewerSettings.TextNormalFormatted(index);
                     // An empty index is measured but not drawn, so the reported size is that of
                     // the main text alone, the same as for a null index.
                     if (index.Length > 0)
@@ -297,7 +297,7 @@ namespace BaseConnectionModule.ViewerElements
                         // a lowered index is covered as well; width grows by the full index width
                         // plus nothing for the 1-unit gap.
                         sizeText.Height += superIndex.Height * 0.4;
-                        drawingContext.DrawText(viewerSettings.CreateFormattedText(index),
+                        drawingContext.DrawText(viewerSettings.TextNormalFormatted(index),
                             new Point(text.Width + 1, offset));
                         sizeText.Width += superIndex.Width;
                     }

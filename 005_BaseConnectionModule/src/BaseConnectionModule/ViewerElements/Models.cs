@@ -14,6 +14,7 @@ namespace BaseConnectionModule.ViewerElements
 		/// Настройки просмотра модели.
 		/// </summary>
 		private ViewerSettings modelViewerDescription;
+		private ViewerSettings OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO { get { return modelViewerDescription; } }
 
 
 		/// <summary>
@@ -148,6 +149,8 @@ namespace BaseConnectionModule.ViewerElements
 				// placement.
 				if (isAutomaticAlignmentText && textSize.Width < length)
 					moveTextToSide = IndicationLine.None;
+				else if (moveTextToSide == IndicationLine.AutomaticDetection)
+					moveTextToSide = IndicationLine.RightLine;
 				double lineStart = 0;
 				double lineEnd = 0;
 				// When the label is moved out, the dimension line is lengthened on that side by

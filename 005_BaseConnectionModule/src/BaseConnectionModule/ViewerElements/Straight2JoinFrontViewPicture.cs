@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Media;
-using BIMCommonUtils.BusinessObjectExtenstion;
 using BIMCommonUtils.Converters.Units;
 using BaseConnectionModule.BusinessObjects;
 

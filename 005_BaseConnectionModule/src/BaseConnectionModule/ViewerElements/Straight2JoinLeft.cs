@@ -1,6 +1,5 @@
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.Resources;
-using BaseConnectionModule.ViewModels;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;

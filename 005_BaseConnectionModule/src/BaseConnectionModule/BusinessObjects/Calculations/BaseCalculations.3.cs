@@ -4,7 +4,6 @@ using BaseConnectionModule.BusinessObjects.Results;
 using BaseConnectionModule.BusinessObjects.Elements;
 using BaseConnectionModule.BusinessObjects.Forces;
 using BaseConnectionModule.Enums;
-using BaseConnectionModule.Logic.Calculations;
 using BaseConnectionModule.BusinessObjects.Connectors;
 using BaseConnectionModule.ViewerElements;
 using System.Windows;
@@ -21,7 +20,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
 
             BaseTimberElement timberElement = element as BaseTimberElement;
             TimberElement timberElementTimber = null;
-            TimberMaterialEnum timberElementType = TimberMaterialEnum.nonSpecified;
+            TimberMaterialEnum timberElementType = TimberMaterialEnum.Wood;
 
             // A non-timber element gets a result with every field left at its default.
             if (timberElement == null)
@@ -29,7 +28,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
                 return result;
             }
 
-            timberElementType = timberElement.GetTimberType();
+            timberElementType = timberElement.MaterialCategory;
 
             switch (timberElementType)
             {
@@ -67,11 +66,11 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             else
             {
                 timberElementTimber = timberElement as TimberElement;
-                if (timberElementTimber.ElementType == WoodMaterialThermEnum.D)
+                if (timberElementTimber.WoodType == WoodMaterialThermEnum.D)
                 {
                     result.ki90 = 0.9 + 0.015 * type.D;
                 }
-                else if (timberElementTimber.ElementType == WoodMaterialThermEnum.C)
+                else if (timberElementTimber.WoodType == WoodMaterialThermEnum.C)
                 {
                     result.ki90 = 1.35 + 0.015 * type.D;
                 }
@@ -83,7 +82,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
 
             // The element index alone decides whether rhoE1 or rhoE2 is used. Any value set for
             // rhoE in the switch is replaced here.
-            if (element.ElementIndex == global::Strings.db(618))
+            if (element.ElementIndex == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(618))
             {
                 rhoE = rhoE1;
             }
@@ -94,10 +93,10 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
 
             // Worked example: D = 12 and rhoE = 350 give 0.082 · 0.88 · 350 · 10^6 ≈ 25.26·10^6.
             result.fh0ik = 0.082 * (1 - 0.01 * type.D) * rhoE * Math.Pow(10, 6);
-            // Embedment strength at an angle: fh0ik / (ki90·cos²α + sin²α), with the angle in
-            // radians for Math.Cos and Math.Sin. At α = 0 this gives fh0ik / ki90; at α = π/2 it
-            // gives fh0ik.
-            result.fh_alpha_ik = result.fh0ik / (result.ki90 * Math.Pow(Math.Cos(angle), 2) + Math.Pow(Math.Sin(angle), 2));
+            // Embedment strength at an angle to the grain (EC5 8.31): fh0ik / (ki90·sin²α + cos²α),
+            // with the angle in radians for Math.Cos and Math.Sin. At α = 0 this gives fh0ik; at
+            // α = π/2 it gives fh0ik / ki90.
+            result.fh_alpha_ik = result.fh0ik / (result.ki90 * Math.Pow(Math.Sin(angle), 2) + Math.Pow(Math.Cos(angle), 2));
             result.fhik = result.fh_alpha_ik;
             return result;
         }
@@ -115,22 +114,22 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
                 return;
             }
 
-            ElementResults el2Results = data.ConnectionResult.El2Results;
+            ElementResults el2Results = data.Results.Element2;
 
-            if (!el2Results.IsANettoDefined)
+            if (!el2Results.UserDefinedAn)
             {
                 // The net section is computed only when no area was set beforehand, so a preset
                 // area is kept. Holes are taken as D + 1 wide. The angle is negated to turn the
                 // connector positions into this member's axis.
-                ANetto secondElementAnetto = GetANetto(data.ConnectionType.ConnectorLocations, data.ConnectionType.D + 1, secondTimberElement.GetDocokretnoscThickness(), secondTimberElement.GetWidth(), secondTimberElement.GetMembersCount(), -data.GetAngleWithCorrentSign());
-                el2Results.ANettoArea = secondElementAnetto.Area;
+                ANetto secondElementAnetto = CalculateANetto(data.ConnectionType.Locations, data.ConnectionType.D + 1, secondTimberElement.H, secondTimberElement.B, secondTimberElement.L, -data.GeneralElementInformation.ElementAngle);
+                el2Results.An = secondElementAnetto.Area;
             }
 
             // An axial force within 1e-7 of zero counts as none. The stress is then 0, and below
             // the result is marked NA.
             if (Math.Abs(GetSecondElementNForces(data)) > 0.0000001)
             {
-                el2Results.stretchCapacityResult.Sigmat0d = Math.Abs(data.ConnectionForces.MaxNForce) / el2Results.ANettoArea * Math.Pow(10, 6);
+                el2Results.stretchCapacityResult.Sigmat0d = Math.Abs(data.Forces.NForce) / el2Results.An * Math.Pow(10, 6);
             }
             else
             {
@@ -139,66 +138,66 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
 
             if (secondTimberElement.KlEnabled)
             {
-                factor = secondTimberElement.GetKl();
+                factor = secondTimberElement.Kl;
             }
 
             timberElement = secondTimberElement as TimberElement;
             if (timberElement != null && timberElement.KhEnabled)
             {
-                factor2 = timberElement.GetKh();
+                factor2 = timberElement.Kh;
             }
 
             // kl and kh stay at 1 unless they are enabled on the element. kh applies only to a
             // TimberElement.
-            el2Results.stretchCapacityResult.Ft0d = data.ConnectionForces.KmodFactor * factor * factor2 * secondTimberElement.Ft0k / secondTimberElement.GammaM;
+            el2Results.stretchCapacityResult.ft0d = data.Forces.KmodFactor * factor * factor2 * secondTimberElement.Ftk / secondTimberElement.Ym;
 
             if (!(Math.Abs(GetSecondElementNForces(data)) > 0.0000001))
             {
                 el2Results.stretchCapacityResult.Result = ConnectionResultEnum.NA;
             }
 
-            CalculateShearForces(data, el2Results, global::Strings.db(624));
+            CalculateMaxSilaScinajacaWzlaczu(data, el2Results, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(624));
 
             // Net shear stress is 1.5·V / (members · width · net height). Each connector in the
             // section takes D + 1 off the height.
-            el2Results.shearCapacityResult.Tcd = 3 * Math.Abs(el2Results.shearCapacityResult.Vd) * Math.Pow(10, 6) / (2 * secondTimberElement.GetMembersCount() * secondTimberElement.GetWidth() * (secondTimberElement.GetDocokretnoscThickness() - el2Results.shearCapacityResult.ConnectorsInSection * (data.ConnectionType.D + 1)));
-            el2Results.shearCapacityResult.TcdGross = 3 * Math.Abs(GetShearForce(data, global::Strings.db(630))) * Math.Pow(10, 6) / (2 * secondTimberElement.L * secondTimberElement.GetWidth() * secondTimberElement.GetDocokretnoscThickness());
+            el2Results.shearCapacityResult.Tcd = 3 * Math.Abs(el2Results.shearCapacityResult.F1vVdmax) * Math.Pow(10, 6) / (2 * secondTimberElement.L * secondTimberElement.B * (secondTimberElement.H - el2Results.shearCapacityResult.Nrmax * (data.ConnectionType.D + 1)));
+            el2Results.shearCapacityResult.Tbd = 3 * Math.Abs(GetAppropriateVzForce(data, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(630))) * Math.Pow(10, 6) / (2 * secondTimberElement.L * secondTimberElement.B * secondTimberElement.H);
 
             double[] shearStresses = new double[2];
             shearStresses[0] = el2Results.shearCapacityResult.Tcd;
-            shearStresses[1] = el2Results.shearCapacityResult.TcdGross;
+            shearStresses[1] = el2Results.shearCapacityResult.Tbd;
             // The larger of the net and gross shear stresses is the one carried forward for the
             // check.
-            el2Results.shearCapacityResult.TcdMax = shearStresses.Max();
+            el2Results.shearCapacityResult.Td = shearStresses.Max();
 
-            el2Results.shearCapacityResult.Fvd = data.ConnectionForces.KmodFactor * secondTimberElement.Fvk / secondTimberElement.GammaM;
+            el2Results.shearCapacityResult.Fvd = data.Forces.KmodFactor * secondTimberElement.Fvk / secondTimberElement.Ym;
         }
 
         protected virtual double GetSecondElementNForces(ConnectionData data)
         {
-            return data.ConnectionForces.MaxNForce;
+            return data.Forces.NForce;
         }
 
         protected virtual ConnectorLocationsCollection GetConnectorsInElementContext(ConnectionData data, ElementResults elementResult, string elementIdex)
         {
             ConnectorLocationsCollection result;
 
-            if (elementIdex == global::Strings.db(636))
+            if (elementIdex == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(636))
             {
                 // For this index the connection's own collection is returned rather than a new
                 // one, so callers share it.
-                return data.ConnectionType.ConnectorLocations;
+                return data.ConnectionType.Locations;
             }
 
-            if (elementIdex != global::Strings.db(642))
+            if (elementIdex != OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(642))
             {
                 // Any index other than the two handled ones throws.
-                throw new Exception(global::Strings.db(648));
+                throw new Exception(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(648));
             }
 
             result = new ConnectorLocationsCollection();
 
-            foreach (ConnectorLocation location in data.ConnectionType.ConnectorLocations)
+            foreach (ConnectorLocation location in data.ConnectionType.Locations)
             {
                 ConnectorLocation locationWithAddedX;
 
@@ -206,9 +205,9 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
                 // Rotated coordinates are written only to the new location. The loop never assigns
                 // to the source location.
                 locationWithAddedX.Clone(location);
-                Point rotatedPoint = Mathtom.RotateSystemConterClockwiseFromXWithoutCorrectSignY(new Point(locationWithAddedX.X, locationWithAddedX.Y), -data.GetAngleWithCorrentSign());
+                Point rotatedPoint = Mathtom.RotateSystemConterClockwiseFromXWithoutCorrectSignY(new Point(locationWithAddedX.X, locationWithAddedX.Z), -data.GeneralElementInformation.ElementAngle);
                 locationWithAddedX.X = rotatedPoint.X;
-                locationWithAddedX.Y = rotatedPoint.Y;
+                locationWithAddedX.Z = rotatedPoint.Y;
                 result.Add(locationWithAddedX);
             }
             return result;

@@ -5,22 +5,11 @@ using BaseConnectionModule.BusinessObjects.Connectors;
 using BaseConnectionModule.BusinessObjects.Elements;
 using BaseConnectionModule.BusinessObjects.Results;
 using BaseConnectionModule.Enums;
-using BaseConnectionModule.BusinessObjects.General;
-using BaseConnectionModule.BusinessObjects.EN;
 using System.Windows;
-using DALite.Framework.DataAccess;
-using BaseConnectionModule.BusinessObjects.PropertyChangeInfo;
 using BaseConnectionModule.BusinessObjects.Forces;
-using DALite.DataAccess;
-using BaseConnectionModule.BusinessObjects.NationalAnnexes;
-using BaseConnectionModule.BusinessObjects.Graphics;
 using System.Runtime.CompilerServices;
 using BIMCommonUtils;
 using CommunicationComponents;
-using CommunicationComponents.Authorisation;
-using BaseConnectionModule.Forces;
-using BaseConnectionModule.BusinessObjects.InterfaceModel;
-using BaseConnectionModule.Interfaces;
 
 namespace BaseConnectionModule.BusinessObjects.Calculations
 {
@@ -49,12 +38,12 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             int firstCount = discrete[0].Count;
             // A single fastener (one row and one column) has no lever arm to share moment over. It
             // takes its row's share of Vz directly, and k and the row counts are fixed at 1.
-            if (ValueConversionUtils.ComplexEq(data.ConnectionGeneral.NumberOfRows.Value, 1d) && ValueConversionUtils.ComplexEq(data.ConnectionGeneral.NumberOfColumns.Value, 1d))
+            if (ValueConversionUtils.ComplexEq(data.ConnectionGeneral.N1.Value, 1d) && ValueConversionUtils.ComplexEq(data.ConnectionGeneral.N2.Value, 1d))
             {
-                // Unlike the general path, this uses data.Forces.Vz directly rather than
+                // Unlike the general path, this uses data.Forces.VzForce directly rather than
                 // GetAppropriateVzForce, so overrides of that method have no effect here.
-                shearResult.F1vVd = firstCount * data.Forces.Vz / data.ConnectionGeneral.N.Value;
-                shearResult.X1 = discrete[0].X - data.ConnectionType.Ex;
+                shearResult.F1vVd = firstCount * data.Forces.VzForce / data.ConnectionGeneral.N.Value;
+                shearResult.xr1 = discrete[0].X - data.ConnectionType.Ex;
                 shearResult.kValue = 1;
                 shearResult.F1vVdmax = shearResult.F1vVd;
                 shearResult.Nr1 = 1;
@@ -64,7 +53,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             // Rows are scanned from the first discrete X (lowest, assuming GetDiscreteX sorts
             // ascending). Each fastener in a row carries the moment share nsp*Md*|x|/Ip minus an
             // equal 1/N share of Vz, and the row sum is that times the row count.
-            double firstForce = data.Results.Common.nsp * data.Results.Common.Md / locs.GetPolarMoment(data.ConnectionType.Ex, data.ConnectionType.Ez) * Math.Abs(discrete[0].X - data.ConnectionType.Ex);
+            double firstForce = data.Results.Common.nsp * (data.Forces.MyForce + data.Forces.Myad) / locs.SumSquaredLocations(data.ConnectionType.Ex, data.ConnectionType.Ez) * Math.Abs(discrete[0].X - data.ConnectionType.Ex);
             double shareOfShear = 1d / data.ConnectionGeneral.N.Value * GetAppropriateVzForce(data, elementIndex);
             double firstSum = firstCount * (firstForce - shareOfShear);
             List<double> Fs = new List<double>();
@@ -80,7 +69,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
                 if (discrete[k].X - data.ConnectionType.Ex > 0d)
                     break;
                 int count = discrete[k].Count;
-                double force = data.Results.Common.nsp * data.Results.Common.Md / locs.GetPolarMoment(data.ConnectionType.Ex, data.ConnectionType.Ez) * Math.Abs(discrete[k].X - data.ConnectionType.Ex);
+                double force = data.Results.Common.nsp * (data.Forces.MyForce + data.Forces.Myad) / locs.SumSquaredLocations(data.ConnectionType.Ex, data.ConnectionType.Ez) * Math.Abs(discrete[k].X - data.ConnectionType.Ex);
                 Fs.Add(Fs[k - 1] + count * (force - shareOfShear));
                 counts.Add(count);
                 lastIndex = k;
@@ -96,7 +85,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             if (ValueConversionUtils.ComplexEq(data.ConnectionType.Ex, 0d) && ValueConversionUtils.ComplexEq(data.ConnectionType.Ez, 0d))
             {
                 shearResult.F1vVd = firstSum;
-                shearResult.X1 = firstDistance;
+                shearResult.xr1 = firstDistance;
                 shearResult.kValue = rowsFromStart;
                 shearResult.F1vVdmax = maxSum;
                 shearResult.Nr1 = firstCount;
@@ -104,7 +93,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
                 return;
             }
             int lastCount = discrete[discrete.Count - 1].Count;
-            double lastForce = data.Results.Common.nsp * data.Results.Common.Md / locs.GetPolarMoment(data.ConnectionType.Ex, data.ConnectionType.Ez) * Math.Abs(discrete[discrete.Count - 1].X - data.ConnectionType.Ex);
+            double lastForce = data.Results.Common.nsp * (data.Forces.MyForce + data.Forces.Myad) / locs.SumSquaredLocations(data.ConnectionType.Ex, data.ConnectionType.Ez) * Math.Abs(discrete[discrete.Count - 1].X - data.ConnectionType.Ex);
             double lastSum = lastCount * (lastForce - shareOfShear);
             List<double> Fv_vdmax = new List<double>();
             List<double> endCounts = new List<double>();
@@ -118,7 +107,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
                 if (discrete[i].X - data.ConnectionType.Ex < 0d)
                     break;
                 int count = discrete[i].Count;
-                double force = data.Results.Common.nsp * data.Results.Common.Md / locs.GetPolarMoment(data.ConnectionType.Ex, data.ConnectionType.Ez) * Math.Abs(discrete[i].X - data.ConnectionType.Ex);
+                double force = data.Results.Common.nsp * (data.Forces.MyForce + data.Forces.Myad) / locs.SumSquaredLocations(data.ConnectionType.Ex, data.ConnectionType.Ez) * Math.Abs(discrete[i].X - data.ConnectionType.Ex);
                 Fv_vdmax.Add(Fv_vdmax[Fv_vdmax.Count - 1] + count * (force - shareOfShear));
                 endCounts.Add(count);
                 rowsFromEnd++;
@@ -131,7 +120,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             if (maxEndSum > maxSum)
             {
                 shearResult.F1vVd = lastSum;
-                shearResult.X1 = lastDistance;
+                shearResult.xr1 = lastDistance;
                 shearResult.kValue = rowsFromEnd;
                 shearResult.F1vVdmax = maxEndSum;
                 shearResult.Nr1 = lastCount;
@@ -140,7 +129,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             else
             {
                 shearResult.F1vVd = firstSum;
-                shearResult.X1 = firstDistance;
+                shearResult.xr1 = firstDistance;
                 shearResult.kValue = rowsFromStart;
                 shearResult.F1vVdmax = maxSum;
                 shearResult.Nr1 = firstCount;
@@ -160,7 +149,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
         {
             // The base version returns the global Vz for every element. Derived calculations may
             // override it to give each element its own share.
-            return data.Forces.Vz;
+            return data.Forces.VzForce;
         }
         #endregion
         #region 3.11
@@ -179,24 +168,24 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             {
                 // The net area deducts holes of diameter D + 1 from the gross section of all
                 // members of element 1.
-                ANetto aNetto = CalculateANetto(data.ConnectionType.Locations, data.ConnectionType.D + 1d, timberElement.H, timberElement.B, timberElement.NumberOfMembers, 0d);
+                ANetto aNetto = CalculateANetto(data.ConnectionType.Locations, data.ConnectionType.D + 1d, timberElement.H, timberElement.B, timberElement.L, 0d);
                 element1Results.An = aNetto.Area;
             }
             // Tension stress is computed only for positive (tensile) N. The factor 10^6 scales
             // force over area into stress units. For example, N = 0.05 with An = 2500 gives
             // 0.05/2500*1e6 = 20.
             if (ValueConversionUtils.ComplexGt(data.Forces.NForce, 0d))
-                element1Results.stretchCapacityResult.SigmaT0d = Math.Abs(data.Forces.NForce) / element1Results.An * Math.Pow(10d, 6d);
+                element1Results.stretchCapacityResult.Sigmat0d = Math.Abs(data.Forces.NForce) / element1Results.An * Math.Pow(10d, 6d);
             else
-                element1Results.stretchCapacityResult.SigmaT0d = 0d;
+                element1Results.stretchCapacityResult.Sigmat0d = 0d;
             double kh = 1d;
-            if (timberElement.UseKh)
-                kh = timberElement.Kh;
-            double kSys = 1d;
             var timber = timberElement as TimberElement;
-            if (timber != null && timber.UseKsys)
-                kSys = timber.Ksys;
-            element1Results.stretchCapacityResult.Ft0d = data.Forces.Kmod * kh * kSys * timberElement.Ft0k / timberElement.GammaM;
+            if (timber != null && timber.KhEnabled)
+                kh = timber.Kh;
+            double kSys = 1d;
+            if (timberElement.KlEnabled)
+                kSys = timberElement.Kl;
+            element1Results.stretchCapacityResult.ft0d = data.Forces.KmodFactor * kh * kSys * timberElement.Ftk / timberElement.Ym;
             // Compression or zero N marks the tension check as not applicable, but Ft0d is still
             // filled in.
             if (!ValueConversionUtils.ComplexGt(data.Forces.NForce, 0d))
@@ -205,11 +194,11 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             var shearResult = element1Results.shearCapacityResult;
             // Shear stress uses the rectangular-section peak of 3V/(2A). Net height removes Nrmax
             // holes of D + 1 across the depth of every member.
-            shearResult.TauNetto = 3d * Math.Abs(shearResult.F1vVdmax) * Math.Pow(10d, 6d) / (2 * timberElement.NumberOfMembers * timberElement.B * (timberElement.H - shearResult.Nrmax * (data.ConnectionType.D + 1d)));
-            shearResult.Tau = 3d * Math.Abs(GetAppropriateVzForce(data, "<unreadable>")) * Math.Pow(10d, 6d) / (2 * timberElement.NumberOfMembers * timberElement.B * timberElement.H);
+            shearResult.Tcd = 3d * Math.Abs(shearResult.F1vVdmax) * Math.Pow(10d, 6d) / (2 * timberElement.L * timberElement.B * (timberElement.H - shearResult.Nrmax * (data.ConnectionType.D + 1d)));
+            shearResult.Tbd = 3d * Math.Abs(GetAppropriateVzForce(data, "<unreadable>")) * Math.Pow(10d, 6d) / (2 * timberElement.L * timberElement.B * timberElement.H);
             // The governing shear stress is the larger of the gross and net values.
-            shearResult.TauMax = new double[] { shearResult.Tau, shearResult.TauNetto }.Max();
-            shearResult.Fvd = data.Forces.Kmod * timberElement.Fvk / timberElement.GammaM;
+            shearResult.Td = new double[] { shearResult.Tbd, shearResult.Tcd }.Max();
+            shearResult.Fvd = data.Forces.KmodFactor * timberElement.Fvk / timberElement.Ym;
         }
         #endregion
         #endregion
@@ -221,18 +210,17 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void CalculateGeometry(ConnectionData data)
         {
-            this.SetDefaultEdgeDistances(data);
-            this.CalculateNumberOfConnectorsInPlane(data);
+            this.CalculateA(data);
+            this.CalculateN(data);
             // Notifications on N are suspended while locations are cleared and rebuilt, and
-            // re-enabled after NumberOfConnectors is set. This order keeps listeners from reacting
+            // re-enabled after N is set. This order keeps listeners from reacting
             // to a half-built layout.
             data.ConnectionGeneral.EnableNNotification = false;
-            this.ClearConnectorLocations(data);
+            data.ConnectionType.Locations.Clear();
             this.SetDefaultValueA(data);
             data.ConnectionType.Locations.AddCollection(this.CreateConnectorLocations(data));
-            data.ConnectionGeneral.NumberOfConnectors = data.ConnectionType.Locations.Count;
+            data.ConnectionGeneral.N.Value = data.ConnectionType.Locations.Count;
             data.ConnectionGeneral.EnableNNotification = true;
-            data.RecalculateGeometry = false;
         }
         /// <summary>
         /// Sets the default spacing values A1 and A2
@@ -243,23 +231,23 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
         {
             // geometry is used inside the elementGeneral block before its null check at the later
             // branch, and again unconditionally in the row/column checks.
-            var geometry = data.Geometry[0] as CommonPlateConnectorGeometry;
-            var elementGeneral = data.ElementGeneral as StraightElementGeneral;
+            var geometry = data.ConnectionGeometry[0] as CommonPlateConnectorGeometry;
+            var elementGeneral = data.GeneralElementInformation as StraightElementGeneral;
             // One column or row gives zero gaps. Clamping the divisor to 1 avoids division by
             // zero, and A1/A2 are then locked read-only below.
-            double columns = data.ConnectionGeneral.NumberOfColumns.Value - 1d;
+            double columns = data.ConnectionGeneral.N2.Value - 1d;
             if (columns < 1d)
                 columns = 1d;
-            double rows = data.ConnectionGeneral.NumberOfRows.Value - 1d;
+            double rows = data.ConnectionGeneral.N1.Value - 1d;
             if (rows < 1d)
                 rows = 1d;
             if (elementGeneral != null)
             {
-                // A1 spreads the length left after the minimum end distances A31/A32 evenly over
+                // A1 spreads the length left after the minimum end distances A3/A32 evenly over
                 // the column gaps, capped at 40D. For example, a length of 500, minimum end
                 // distances of 60 each and 3 columns give (500-120)/2 = 190. With D = 4 the cap of
                 // 160 applies.
-                double a1Value = (elementGeneral.Length - geometry.A31.MinValue - geometry.A32.MinValue) / columns;
+                double a1Value = (elementGeneral.Lz - geometry.A3.MinValue - geometry.A32.MinValue) / columns;
                 if (ValueConversionUtils.ComplexGt(a1Value, 40d * data.ConnectionType.D))
                     a1Value = 40d * data.ConnectionType.D;
                 geometry.A1.Value = a1Value;
@@ -268,13 +256,13 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
                 // distances, and is capped at 20D.
                 if (ValueConversionUtils.ComplexLt(data.Elements[0].H, data.Elements[1].H))
                 {
-                    double val = (data.Elements[0].H - 2d * geometry.EdgeI1.MinValue) / rows;
+                    double val = (data.Elements[0].H - 2d * geometry.A4.MinValue) / rows;
                     if (ValueConversionUtils.ComplexLt(val, a2Value))
                         a2Value = val;
                 }
                 else
                 {
-                    double val = (data.Elements[1].H - 2d * geometry.EdgeI2.MinValue) / rows;
+                    double val = (data.Elements[1].H - 2d * geometry.A42.MinValue) / rows;
                     if (ValueConversionUtils.ComplexLt(val, a2Value))
                         a2Value = val;
                 }
@@ -282,22 +270,22 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             }
             if (geometry != null && elementGeneral != null)
             {
-                geometry.A1.MaxValue = (elementGeneral.Length - geometry.A31.MinValue - geometry.A32.MinValue) / columns;
+                geometry.A1.MaxValue = (elementGeneral.Lz - geometry.A3.MinValue - geometry.A32.MinValue) / columns;
                 if (data.Elements[0].H < data.Elements[1].H)
-                    geometry.A2.MaxValue = (data.Elements[0].H - 2d * geometry.EdgeI1.MinValue) / rows;
+                    geometry.A2.MaxValue = (data.Elements[0].H - 2d * geometry.A4.MinValue) / rows;
                 else
-                    geometry.A2.MaxValue = (data.Elements[1].H - 2d * geometry.EdgeI2.MinValue) / rows;
+                    geometry.A2.MaxValue = (data.Elements[1].H - 2d * geometry.A42.MinValue) / rows;
             }
             // A single row or column has no spacing to set, so the max is 0 and the field is made
             // read-only.
-            if (data.ConnectionGeneral.NumberOfRows.Value == 1d)
+            if (data.ConnectionGeneral.N1.Value == 1d)
             {
                 geometry.A2.MaxValue = 0d;
                 geometry.A2.IsReadOnly = true;
             }
             else
                 geometry.A2.IsReadOnly = false;
-            if (data.ConnectionGeneral.NumberOfColumns.Value == 1d)
+            if (data.ConnectionGeneral.N2.Value == 1d)
             {
                 geometry.A1.MaxValue = 0d;
                 geometry.A1.IsReadOnly = true;
@@ -313,7 +301,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void VerifyGeometry(ConnectionData data)
         {
-            this.MoveConnectorsToVisibleArea(data);
+            this.ValidateGeometry(data);
         }
         /// <summary>
         /// Calculates number of shear planes
@@ -326,7 +314,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             int result = 1;
             // Two shear planes are used whenever either element has more than one member, since
             // the product of the member counts is then above 1.
-            if (data.Elements[0].NumberOfMembers * data.Elements[1].NumberOfMembers > 1)
+            if (data.Elements[0].L * data.Elements[1].L > 1)
                 result = 2;
             return result;
         }

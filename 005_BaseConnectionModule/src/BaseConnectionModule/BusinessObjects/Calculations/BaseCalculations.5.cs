@@ -19,9 +19,9 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             CommonPlateConnectorGeometry plateGeometry = data.ConnectionGeometry[0] as CommonPlateConnectorGeometry;
             if (plateGeometry != null)
                 diameter = ((Range)plateGeometry.A32).Value;
-            double numberOfBoltsOy = ((Range)(data.ConnectorType.MaxBoltsCount)).Value;
-            double numberOfBoltsOx = ((Range)(data.ConnectorType.MaxBoltsCountOx)).Value;
-            bool dualArrangement = (data.ConnectorType.BoltArrangement == ConnectionSetTypeEnum.PRZESTAWIONY);
+            double numberOfBoltsOy = ((Range)(data.ConnectionGeneral.N1)).Value;
+            double numberOfBoltsOx = ((Range)(data.ConnectionGeneral.N2)).Value;
+            bool dualArrangement = (data.ConnectionGeneral.SetType == ConnectionSetTypeEnum.PRZESTAWIONY);
             double y1y2 = ((Range)data.ConnectionGeometry[0].A3).Value;
 
             double startingX;
@@ -31,7 +31,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             // The cached locations are returned only when every size and count is zero or
             // negative. If any one value is positive, the grid is rebuilt.
             if (!(numberOfBoltsOy > 0 || numberOfBoltsOx > 0 || width > 0 || height > 0 || y1y2 > 0 || diameter > 0))
-                return ((ConnectorType)data.ConnectorType).Locations;
+                return ((ConnectorType)data.ConnectionType).Locations;
 
             ConnectorLocationsCollection locations = new ConnectorLocationsCollection();
 
@@ -68,7 +68,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
         {
             // This is a sum of Y squared over the bolts in the column at X == 0, not a count. For
             // Y = -50, 0 and 50 it is 5000.
-            double numberOfBoltsInGroup = (from bolt in boltsInGroup where bolt.X == 0 select bolt).Sum(x => x.Y * x.Y);
+            double numberOfBoltsInGroup = (from bolt in boltsInGroup where bolt.X == 0 select bolt).Sum(x => x.Z * x.Z);
             // If no bolt lies on X == 0, or they all sit at Y == 0, the sum is zero. Returning 0
             // here avoids dividing by zero below.
             if (numberOfBoltsInGroup == 0)
@@ -153,16 +153,16 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             // All checks are ANDed, so a single invalid geometry or connector type marks the whole
             // joint as not verified.
             foreach (IVerifyAble geometry in data.ConnectionGeometry)
-                correct &= geometry.IsValid;
+                correct &= geometry.IsValid();
 
-            correct &= ((ConnectorType)data.ConnectorType).IsValid;
-            correct &= data.ConnectorType.IsValid;
+            correct &= ((ConnectorType)data.ConnectionType).IsValid();
+            correct &= data.ConnectionGeneral.IsValid();
 
             if (correct)
                 ((GeneralResults) data.Results).GeometryControl = ConnectionResultEnum.VERIFIED;
             else
             {
-                Log.Log("Incomplete or invalid input data.", true, data.Id);
+                Log.Log("Incomplete or invalid input data.", true, data.ConnectionIdentifier);
                 ((GeneralResults) data.Results).GeometryControl = ConnectionResultEnum.NOT_VERIFIED;
             }
         }

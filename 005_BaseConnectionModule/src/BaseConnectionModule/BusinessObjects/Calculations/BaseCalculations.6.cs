@@ -8,12 +8,7 @@ using BaseConnectionModule.BusinessObjects.Forces;
 using System.Windows.Controls;
 using System.Xml.Serialization;
 
-using BIM.Structure.UI.Configure.ConnectionModule;
 using BIMCommonUtils;
-using BIMCommonUtils.Contracts;
-using BIM.Structure.UI.Configure.ConnectionModule.BusinessObjects.ConnectionSubElement;
-using DALite.Framework.Runtime;
-using DALite.Framework;
 
 namespace BaseConnectionModule.BusinessObjects.Calculations
 {
@@ -22,7 +17,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual ANetto CalculateANetto(ConnectorLocationsCollection connectorsLocations, double connectorDiameter, double elementWidth, double elementThickness, double elementAmount, double rotationInRad)
         {
-            double holeSeekPositionTorerance = GetHoleSeekPositionTolerance();
+            double holeSeekPositionTorerance = Constants.DoublePrecissionDeltaInDoubleComparsion;
             // The thickness of one element is multiplied by the element count, so every area below
             // is the total for all elements.
             elementThickness *= elementAmount;
@@ -53,11 +48,11 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             foreach (ConnectorLocation connectorLocation in connectorsLocations)
             {
                 // Locations not flagged as a group are left out of the row analysis altogether.
-                if (!connectorLocation.IsGroup)
+                if (!connectorLocation.IsActive)
                     continue;
 
-                Point location = new Point(connectorLocation.Z, connectorLocation.Y);
-                Point rotatedLocation = RotateAroundPoint(location, rotationInRad);
+                Point location = new Point(connectorLocation.Z, connectorLocation.X);
+                Point rotatedLocation = MathT.RotationSystem.RotatePoint(location, rotationInRad, true);
                 // Values that are nearly zero after rotation are snapped to exactly 0, so rounding
                 // noise cannot split one row into two when Y values are compared.
                 if (rotatedLocation.X.ComplexEq(0))
@@ -137,7 +132,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             // example, a 20 diameter gives 2.
             toleranceForHole = (double)(connectorDiameter / 10);
             double yAxisForNet1;
-            double aNettoL = GetHoleDepth(colConnGroupLocation, connectorDiameter, toleranceForHole, out yAxisForNet1);
+            double aNettoL = MaxHolesWidth(colConnGroupLocation, connectorDiameter, toleranceForHole, out yAxisForNet1);
             minimumAreaLocation = yAxisForNet1;
 
             if (!isHoleLocationAsAxial)
@@ -149,7 +144,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
 
                 if (colConnGroupLocationLo.Count > 0)
                 {
-                    aNettoLo = GetHoleDepth(colConnGroupLocationLo, connectorDiameter, toleranceForHole, out yAxisForNet2);
+                    aNettoLo = MaxHolesWidth(colConnGroupLocationLo, connectorDiameter, toleranceForHole, out yAxisForNet2);
                     // A neighbouring row only adds its hole depth when its Y lies within 200 of
                     // the governing row; farther rows are dropped by zeroing their depth, so they
                     // cannot win the comparison below.
@@ -159,7 +154,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
 
                 if (colConnGroupLocationHi.Count > 0)
                 {
-                    aNettoHi = GetHoleDepth(colConnGroupLocationHi, connectorDiameter, toleranceForHole, out yAxisForNet3);
+                    aNettoHi = MaxHolesWidth(colConnGroupLocationHi, connectorDiameter, toleranceForHole, out yAxisForNet3);
                     if (200 - Math.Abs(yAxisForNet3 - minimumAreaLocation) < 0)
                         aNettoHi = 0;
                 }
@@ -190,70 +185,66 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void CalculateA(ConnectionData data)
         {
-            var commonGeometry = data.ConnectorsGeometry[0] as CommonPlateConnectorGeometry;
+            var commonGeometry = data.ConnectionGeometry[0] as CommonPlateConnectorGeometry;
             if (commonGeometry == null)
                 return;
 
             ExtendedAResults b = new ExtendedAResults();
             ExtendedAResults c = new ExtendedAResults();
             ExtendedAResults d = new ExtendedAResults();
-            // The flag is cleared while limits are rebuilt and set again only at the end, so a
-            // caller can tell that a complete update has finished.
-            commonGeometry.MinValuesUpdated = false;
-
             // Each force that is not zero adds its own set of minimum distances as multiples of
-            // ConnectionTypeA4t. A force that is zero leaves its set null, so it has no effect on
+            // the diameter D. A force that is zero leaves its set null, so it has no effect on
             // the maximum.
-            if (!((InternalForces)data.InternalForces).NForce.ComplexEq(0))
+            if (!((InternalForces)data.Forces).NForce.ComplexEq(0))
             {
-                b.a1 = 5 * BaseConfiguration.ConnectionTypeA4t(data.ConnectionType);
-                b.a2 = 4 * BaseConfiguration.ConnectionTypeA4t(data.ConnectionType);
-                // Under tension the a3t and a32t limits are 7 times the base value, capped at 80.
-                // Under compression a3c and a32c are 4 times the base value with no cap.
-                if (((InternalForces)data.InternalForces).NForce > 0)
+                b.a1 = 5 * data.ConnectionType.D;
+                b.a2 = 4 * data.ConnectionType.D;
+                // Under tension the a3t and a32t limits are 7 times the base value, at least 80.
+                // Under compression a3c and a32c are 4 times the base value with no floor.
+                if (((InternalForces)data.Forces).NForce > 0)
                 {
-                    b.a3t = 7 * BaseConfiguration.ConnectionTypeA4t(data.ConnectionType);
-                    if (b.a3t.Value > 80)
+                    b.a3t = 7 * data.ConnectionType.D;
+                    if (b.a3t.Value < 80)
                         b.a3t = 80;
-                    b.a32t = 7 * BaseConfiguration.ConnectionTypeA4t(data.ConnectionType);
-                    if (b.a32t.Value > 80)
+                    b.a32t = 7 * data.ConnectionType.D;
+                    if (b.a32t.Value < 80)
                         b.a32t = 80;
                 }
                 else
                 {
-                    b.a3c = 4 * BaseConfiguration.ConnectionTypeA4t(data.ConnectionType);
-                    b.a32c = 4 * BaseConfiguration.ConnectionTypeA4t(data.ConnectionType);
+                    b.a3c = 4 * data.ConnectionType.D;
+                    b.a32c = 4 * data.ConnectionType.D;
                 }
-                b.a4t = 3 * BaseConfiguration.ConnectionTypeA4t(data.ConnectionType);
-                b.a42t = 3 * BaseConfiguration.ConnectionTypeA4t(data.ConnectionType);
+                b.a4t = 3 * data.ConnectionType.D;
+                b.a42t = 3 * data.ConnectionType.D;
             }
 
-            if (!((InternalForces)data.InternalForces).NvForce.ComplexEq(0))
+            if (!((InternalForces)data.Forces).VzForce.ComplexEq(0))
             {
-                c.a1 = 4 * BaseConfiguration.ConnectionTypeA4t(data.ConnectionType);
-                c.a2 = 4 * BaseConfiguration.ConnectionTypeA4t(data.ConnectionType);
-                c.a3t = 7 * BaseConfiguration.ConnectionTypeA4t(data.ConnectionType);
-                if (c.a3t.Value > 80)
+                c.a1 = 4 * data.ConnectionType.D;
+                c.a2 = 4 * data.ConnectionType.D;
+                c.a3t = 7 * data.ConnectionType.D;
+                if (c.a3t.Value < 80)
                     c.a3t = 80;
-                c.a32t = 7 * BaseConfiguration.ConnectionTypeA4t(data.ConnectionType);
-                if (c.a32t.Value > 80)
+                c.a32t = 7 * data.ConnectionType.D;
+                if (c.a32t.Value < 80)
                     c.a32t = 80;
-                c.a4t = 4 * BaseConfiguration.ConnectionTypeA4t(data.ConnectionType);
-                c.a42t = 4 * BaseConfiguration.ConnectionTypeA4t(data.ConnectionType);
+                c.a4t = 4 * data.ConnectionType.D;
+                c.a42t = 4 * data.ConnectionType.D;
             }
 
-            if (!((InternalForces)data.InternalForces).NhForce.ComplexEq(0))
+            if (!((InternalForces)data.Forces).MyForce.ComplexEq(0))
             {
-                d.a1 = 4 * BaseConfiguration.ConnectionTypeA4t(data.ConnectionType);
-                d.a2 = 4 * BaseConfiguration.ConnectionTypeA4t(data.ConnectionType);
-                d.a3t = 7 * BaseConfiguration.ConnectionTypeA4t(data.ConnectionType);
-                if (d.a3t.Value > 80)
+                d.a1 = 4 * data.ConnectionType.D;
+                d.a2 = 4 * data.ConnectionType.D;
+                d.a3t = 7 * data.ConnectionType.D;
+                if (d.a3t.Value < 80)
                     d.a3t = 80;
-                d.a32t = 7 * BaseConfiguration.ConnectionTypeA4t(data.ConnectionType);
-                if (d.a32t.Value > 80)
+                d.a32t = 7 * data.ConnectionType.D;
+                if (d.a32t.Value < 80)
                     d.a32t = 80;
-                d.a4t = 4 * BaseConfiguration.ConnectionTypeA4t(data.ConnectionType);
-                d.a42t = 4 * BaseConfiguration.ConnectionTypeA4t(data.ConnectionType);
+                d.a4t = 4 * data.ConnectionType.D;
+                d.a42t = 4 * data.ConnectionType.D;
             }
 
             List<double?> results = new List<double?>();
@@ -318,8 +309,6 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             maximum = GetMaxValue(results);
             if (maximum.HasValue)
                 commonGeometry.A42.MinValue = (double)maximum.Value;
-
-            commonGeometry.MinValuesUpdated = true;
         }
     }
 }

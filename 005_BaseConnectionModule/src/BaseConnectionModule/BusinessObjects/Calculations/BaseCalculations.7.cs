@@ -3,13 +3,10 @@ using BaseConnectionModule.BusinessObjects.Connectors;
 using BaseConnectionModule.BusinessObjects.Elements;
 using BaseConnectionModule.BusinessObjects.Forces;
 using BaseConnectionModule.BusinessObjects.Results;
-using BaseConnectionModule.Constants;
 using BaseConnectionModule.Enums;
-using BaseConnectionModule.Properties;
 using BaseConnectionModule.Resources;
 using BIMCommonUtils;
 using BIMCommonUtils.Logger;
-using CommonControls.Enums;
 
 namespace BaseConnectionModule.BusinessObjects.Calculations
 {
@@ -40,7 +37,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
                 data.ConnectionGeneral.N1.Value = 2;
             }
 
-            var type = data.ConnectionGeneral.ConnectionType;
+            var type = data.ConnectionGeneral.SetType;
 
             if (type == ConnectionSetTypeEnum.PROSTOKATNY)
             {
@@ -83,7 +80,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
 
             // The check uses the sum of the two moments, so equal and opposite values count as no
             // moment. Any nonzero sum needs at least two fasteners.
-            if (ValueConversionUtils.ComplexEq(data.Forces.Mzad + data.Forces.Myad, 0))
+            if (ValueConversionUtils.ComplexEq(data.Forces.MyForce + data.Forces.Myad, 0))
             {
                 data.ConnectionGeneral.N.MinValue = 1;
             }
@@ -101,15 +98,15 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
                 return;
             }
 
-            // The lower member height governs, and it uses that member's own edge distance (A4T
-            // for element 0, A4C for element 1).
+            // The lower member height governs, and it uses that member's own edge distance (A4
+            // for element 0, A42 for element 1).
             if (ValueConversionUtils.ComplexLt(data.Elements[0].H, data.Elements[1].H))
             {
-                data.ConnectionGeneral.N1.MaxValue = (data.Elements[0].H - 2 * geometry.A4T.Value) / geometry.A2.Value;
+                data.ConnectionGeneral.N1.MaxValue = (data.Elements[0].H - 2 * geometry.A4.Value) / geometry.A2.Value;
             }
             else
             {
-                data.ConnectionGeneral.N1.MaxValue = (data.Elements[1].H - 2 * geometry.A4C.Value) / geometry.A2.Value;
+                data.ConnectionGeneral.N1.MaxValue = (data.Elements[1].H - 2 * geometry.A42.Value) / geometry.A2.Value;
             }
 
             if (ValueConversionUtils.ComplexLt(data.ConnectionGeneral.N1.MaxValue, 0))
@@ -119,11 +116,11 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             else
             {
                 // The count of spacings plus one gives the number of fasteners. Example: H 200,
-                // A4T 40, A2 30 gives (200 - 80) / 30 = 4, so the maximum is 5.
+                // A4 40, A2 30 gives (200 - 80) / 30 = 4, so the maximum is 5.
                 data.ConnectionGeneral.N1.MaxValue = Math.Floor(data.ConnectionGeneral.N1.MaxValue) + 1;
             }
 
-            data.ConnectionGeneral.N2.MaxValue = (element.Length - geometry.A3T.Value - geometry.A3C.Value) / geometry.A1.Value;
+            data.ConnectionGeneral.N2.MaxValue = (element.Lz - geometry.A3.Value - geometry.A32.Value) / geometry.A1.Value;
 
             if (ValueConversionUtils.ComplexLt(data.ConnectionGeneral.N2.MaxValue, 0))
             {
@@ -131,7 +128,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             }
 
             // Even when the span is negative and was clamped to zero, this still yields a maximum
-            // of one row. Example: Length 500, A3T 80, A3C 80, A1 60 gives 340 / 60 = 5.67, so the
+            // of one row. Example: Lz 500, A3 80, A32 80, A1 60 gives 340 / 60 = 5.67, so the
             // maximum is 6 rows.
             data.ConnectionGeneral.N2.MaxValue = Math.Floor(data.ConnectionGeneral.N2.MaxValue) + 1;
 
@@ -142,7 +139,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
         internal void CalculateEccentricityMoment(ConnectionData a) {
             // The moment comes from both eccentricities times the axial force, negated and scaled
             // by 0.001.
-            a.Forces.Nrdmbw = 0.001 * (-a.ConnectionType.Ex * a.Forces.NForce - a.ConnectionType.Ez * a.Forces.NForce);
+            a.Forces.Myad = 0.001 * (-a.ConnectionType.Ex * a.Forces.NForce - a.ConnectionType.Ez * a.Forces.NForce);
         }
     }
 }

@@ -1,9 +1,9 @@
 using BaseConnectionModule.BusinessObjects.Connectors;
 using BaseConnectionModule.BusinessObjects.Elements;
 using BaseConnectionModule.Enums;
+using BaseConnectionModule.Protection;
 using BIMCommonUtils;
 using BIMCommonUtils.Logger;
-using BIMCommonUtils.tools.factory;
 using DALite;
 using System;
 using System.Collections.Generic;
@@ -19,6 +19,38 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
         public virtual void CalculateForces(ConnectionData data)
         {
 
+        }
+
+        /// <summary>
+        /// Characteristic load-carrying capacity of one fastener (FvRk); it depends on the kind of
+        /// fastener, so the connection modules supply it.
+        /// </summary>
+        protected virtual void CalculateNosnoscCharakterystyczna(ConnectionData data, Element elementT1)
+        {
+        }
+
+        /// <summary>
+        /// Length of the fasteners for the current elements; it depends on the kind of fastener,
+        /// so the connection modules supply it.
+        /// </summary>
+        public virtual void CalculateConnectorsLength(ConnectionData data)
+        {
+        }
+
+        /// <summary>
+        /// Fastener locations of the connection: the grid of CalculateConnectorsLocations.
+        /// </summary>
+        protected virtual ConnectorLocationsCollection CreateConnectorLocations(ConnectionData data)
+        {
+            return CalculateConnectorsLocations(data);
+        }
+
+        /// <summary>
+        /// Name of the calculation module, under which the log items are written.
+        /// </summary>
+        protected virtual string GetModuleName()
+        {
+            return GetType().Assembly.GetName().Name;
         }
 
         /// <summary>
@@ -87,8 +119,8 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             CalculateDefaultTValuesAndWorkType(element1, element2, general, false);
         }
         /// <summary>
-        /// Chooses which member supplies T1 and T2 and sets the work type. A member whose A is zero
-        /// or negative goes to T1 and makes the joint DWUCIETE. Element1 is tested first, so it
+        /// Chooses which member supplies T1 and T2 and sets the work type. A member of more than
+        /// one piece (L &gt; 1) goes to T1 and makes the joint DWUCIETE. Element1 is tested first, so it
         /// takes T1 when both qualify. If neither qualifies, the order stays as given and the joint
         /// is JEDNOCIETE.
         /// </summary>
@@ -97,33 +129,33 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             double? T1 = null;
             double? T2 = null;
 
-            if (Math.Sign(element1.A) != 1)
+            if (element1.L > 1)
             {
-                T1 = element1.Hm;
-                T2 = element2.Hm;
+                T1 = element1.B;
+                T2 = element2.B;
                 general.T1ElementIndex = 0;
                 general.T2ElementIndex = 1;
-                general.ElementsSwapped = false;
+                general.TSwitched = false;
                 general.WorkType = ConnectorWorkTypeEnum.DWUCIETE;
             }
             else
             {
-                if (Math.Sign(element2.A) != 1)
+                if (element2.L > 1)
                 {
-                    T1 = element2.Hm;
-                    T2 = element1.Hm;
+                    T1 = element2.B;
+                    T2 = element1.B;
                     general.T1ElementIndex = 1;
                     general.T2ElementIndex = 0;
-                    general.ElementsSwapped = true;
+                    general.TSwitched = true;
                     general.WorkType = ConnectorWorkTypeEnum.DWUCIETE;
                 }
                 else
                 {
-                    T1 = element1.Hm;
-                    T2 = element2.Hm;
+                    T1 = element1.B;
+                    T2 = element2.B;
                     general.T1ElementIndex = 0;
                     general.T2ElementIndex = 1;
-                    general.ElementsSwapped = false;
+                    general.TSwitched = false;
                     general.WorkType = ConnectorWorkTypeEnum.JEDNOCIETE;
                 }
             }
@@ -168,9 +200,11 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
         public virtual void SetDefaults(ConnectionData data)
         {
             CalculateGeometry(data);
-            ConnectorCalculatedChecker.CalculateBasicDesign(data.MBeam, data.GetGeneral());
+            CalculateA(data);
+            CalculateN(data);
+            SetDefaultValueN(data);
             CalculateForces(data);
-            CalculateDefaultTValuesAndWorkType(data.Elements[0], data.Elements[1], data.GetGeneral(),true);
+            CalculateDefaultTValuesAndWorkType(data.Elements[0], data.Elements[1], data.ConnectionGeneral,true);
 
             BaseTimberElement e1 = data.Elements[0] as BaseTimberElement;
             BaseTimberElement e2 = data.Elements[1] as BaseTimberElement;
@@ -180,11 +214,11 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             CalculateKl(e1, data);
             CalculateKl(e2, data);
 
-            // Kl is marked available only when KlMode is 0. Other modes keep whatever availability
+            // Kl is marked available only for sawn wood. Other materials keep whatever availability
             // they already had.
-            if (e1 != null && e1.KlMode == 0)
+            if (e1 != null && e1.MaterialCategory == TimberMaterialEnum.Wood)
                 e1.KlAvailable = true;
-            if (e2 != null && e2.KlMode == 0)
+            if (e2 != null && e2.MaterialCategory == TimberMaterialEnum.Wood)
                 e2.KlAvailable = true;
 
             // Kh applies only to TimberElement members. Other element types pass null and are
@@ -194,8 +228,8 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
         }
 
         /// <summary>
-        /// Both members read their lengths from the first element, whichever member is being set.
-        /// If that element is not a StraightElementGeneral, Kl stays 1.0.
+        /// The members read their lengths from the general element information. If it is not a
+        /// StraightElementGeneral, Kl stays 1.0.
         /// </summary>
         public void CalculateKl(BaseTimberElement el, ConnectionData data)
         {
@@ -203,16 +237,15 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             {
                 double kl = 1.0;
 
-                StraightElementGeneral seg = data.Elements[0] as StraightElementGeneral;
+                StraightElementGeneral seg = data.GeneralElementInformation as StraightElementGeneral;
 
                 if (seg != null)
                 {
                     double b = el.B;
                     double hm = 0;
 
-                    // The exact type is compared, so subclasses of AdvancedRectangleBeamBeam use
-                    // ld1.
-                    if (el.GetType() == typeof(AdvancedRectangleBeamBeam))
+                    // The second element takes its overhang ld2, any other element ld1.
+                    if (data.Elements.Count > 1 && el == data.Elements[1])
                     {
                         hm = seg.ld2;
                     }
@@ -241,22 +274,22 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
         /// </summary>
         public void CalculateKh(TimberElement element)
         {
-            if (element == null || element.Material == null)
+            if (element == null || element.Wood == null)
                 return;
 
             double kh = 1.0;
-            WoodMaterialThermEnum materialType = ElementCalculations.GetMaterialTypeForKh(element);
+            WoodMaterialThermEnum materialType = element.WoodType;
             element.KhAvailable = false;
 
             switch (materialType)
             {
                 case WoodMaterialThermEnum.D:
                     {
-                        // For example, Hm 100 gives 1.5^0.2, about 1.084. The 1.3 cap is reached
-                        // below an Hm of about 40.
-                        if (element.Hm < 150)
+                        // For example, H 100 gives 1.5^0.2, about 1.084. The 1.3 cap is reached
+                        // below an H of about 40.
+                        if (element.H < 150)
                         {
-                            double val = System.Math.Pow(150 / element.Hm, 0.2);
+                            double val = System.Math.Pow(150 / element.H, 0.2);
                             if (val < 1.3)
                                 kh = val;
                             else
@@ -268,11 +301,11 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
 
                 case WoodMaterialThermEnum.G:
                     {
-                        // For example, Hm 300 gives 2^0.1, about 1.072. The 1.1 cap is reached
-                        // below an Hm of about 231.
-                        if (element.Hm < 600)
+                        // For example, H 300 gives 2^0.1, about 1.072. The 1.1 cap is reached
+                        // below an H of about 231.
+                        if (element.H < 600)
                         {
-                            double val = System.Math.Pow(600 / element.Hm, 0.1);
+                            double val = System.Math.Pow(600 / element.H, 0.1);
                             if (val < 1.1)
                                 kh = val;
                             else
@@ -284,9 +317,9 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
 
                 case WoodMaterialThermEnum.C:
                     {
-                        if (element.Hm < 150)
+                        if (element.H < 150)
                         {
-                            double val = System.Math.Pow(150 / element.Hm, 0.2);
+                            double val = System.Math.Pow(150 / element.H, 0.2);
                             if (val < 1.3)
                                 kh = val;
                             else
@@ -298,14 +331,22 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             }
 
             element.Kh = kh;
-            // When Kh is not available, the modified flag is cleared so a stale user edit is not
-            // kept.
+            // When Kh is not available, it is switched off so a stale user edit is not kept.
             if (!element.KhAvailable)
-                element.KhModified = false;
+                element.KhEnabled = false;
         }
 
         /// <summary>
-        /// Nothing runs without an enabled licence. Each step has its own try block, so a failure
+        /// The licence feature of the connection's type, group and norm.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static bool IsConnectionLicensed(ConnectionData data)
+        {
+            return new ProtectionMockup().IsConnectionLicensed(data.ParentConnection.Type, data.ParentConnection.Group, data.ParentConnection.ConnectionNorm);
+        }
+
+        /// <summary>
+        /// Nothing runs without a licence for the connection. Each step has its own try block, so a failure
         /// is logged and the later steps still run. Anything that escapes is discarded by the outer
         /// catch.
         /// </summary>
@@ -315,26 +356,18 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             {
                 // The operation is started under the connection mark before any step writes to the
                 // log.
-                if (Application.Instance.LicenceEnabled)
+                if (IsConnectionLicensed(data))
                 {
-                    Log.StartOperation(data.ConMark);
+                    Log.StartOperation(data.ConnectionIdentifier.ToString());
 
 
-                    //assign m and beta values for connectors
-                    ConnectorCalculatedChecker.AssignBetaAndMValues(data.GetGeneral());
+                    // Forces are worked out first, so the checks below see the current loads.
+                    CalculateForces(data);
 
-
-                    // Transferred forces are worked out before K, so K sees the current connection
-                    // properties.
-                    if (data.GetGeneral().ConProperties.TransferedForcesEnabled)
-                    {
-                        data.GetGeneral().ConProperties.CalculateTransferedForces();
-                    }
-
-                    //K(para 8.1.x)
+                    //Fastener capacity and forces (EC5 8.1 - 8.6)
                     try
                     {
-                        ConnectorCalculatedChecker.CalculateK(data.GetGeneral().ConProperties);
+                        CalculateCommonResults(data);
                     }
                     catch (CalculationArgumentException e1)
                     {
@@ -342,13 +375,13 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
                     }
                     catch (Exception e1)
                     {
-                        Log.WriteException(e1, data.GetGeneral().ConMark);
+                        Log.WriteException(e1, data.ConnectionIdentifier.ToString());
                     }
 
-                    //Kef and ALF values
+                    //Element 1 checks
                     try
                     {
-                        ConnectorCalculatedChecker.CalculateKefAnfAlpha(data.GetGeneral());
+                        CalculateEl1Results(data);
 
                     }
                     catch (CalculationArgumentException e1)
@@ -357,13 +390,13 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
                     }
                     catch (Exception e1)
                     {
-                        Log.WriteException(e1, String.Format(Messages.COULD_NOT_CALCULATE, "Kef, Anef and Alpha Value(for step4: paragraph 8.1.6)"), data.GetGeneral().ConMark);
+                        Log.WriteException(e1, String.Format(Messages.COULD_NOT_CALCULATE, "Element 1 results"), data.ConnectionIdentifier);
                     }
 
-                    //Moment
+                    //Element 2 checks
                     try
                     {
-                        ConnectorCalculatedChecker.CalculateMomentInConnection(data.GetGeneral());
+                        CalculateEl2Results(data);
 
                     }
                     catch (CalculationArgumentException e1)
@@ -372,15 +405,13 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
                     }
                     catch (Exception e1)
                     {
-                        Log.WriteException(e1, String.Format(Messages.COULD_NOT_CALCULATE, "Moment in connection(for step4: paragraph 8.1.6)"), data.GetGeneral().ConMark);
+                        Log.WriteException(e1, String.Format(Messages.COULD_NOT_CALCULATE, "Element 2 results"), data.ConnectionIdentifier);
                     }
 
                     try
                     {
-                        // The new factor is computed from the previous result and then stored
-                        // back.
-                        data.Results.SetWspolczynnikWytezenia(ConnectorCalculatedChecker.CalculateWspolczynnikWytezenia(data.GetGeneral().ConProperties,
-                                                                                      data.Results.GetWspolczynnikWytezenia()));
+                        // The governing utilisation is taken from the results just calculated.
+                        data.Results.WspolczynnikWytezenia = data.Results.GetWspolczynnikWytezenia();
 
                     }
                     catch (CalculationArgumentException e1)
@@ -389,13 +420,13 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
                     }
                     catch (Exception e1)
                     {
-                        Log.WriteException(e1, String.Format(Messages.COULD_NOT_CALCULATE, "Wspołczynnik Stref Inicjacji Pekania"), data.GetGeneral().ConMark);
+                        Log.WriteException(e1, String.Format(Messages.COULD_NOT_CALCULATE, "Wspołczynnik wytężenia"), data.ConnectionIdentifier);
                     }
 
-                    //Wytwarzanie operacji
+                    //Final results
                     try
                     {
-                        ConnectorCalculatedChecker.CalculateWytwarzanieOperacji(data.GetGeneral());
+                        CalculateFinalResults(data);
 
                     }
                     catch (CalculationArgumentException e1)
@@ -404,7 +435,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
                     }
                     catch (Exception e1)
                     {
-                        Log.WriteException(e1, String.Format(Messages.COULD_NOT_CALCULATE, "Wytwarzanie operacji"), data.GetGeneral().ConMark);
+                        Log.WriteException(e1, String.Format(Messages.COULD_NOT_CALCULATE, "final results"), data.ConnectionIdentifier);
                     }
                 }
                      

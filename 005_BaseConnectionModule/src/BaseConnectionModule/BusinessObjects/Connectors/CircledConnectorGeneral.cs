@@ -2,8 +2,9 @@ using System;
 using System.Runtime.Serialization;
 using BIMCommonUtils;
 using BIMCommonUtils.Converters;
+using BIMCommonUtils.Converters.Units;
+using BaseConnectionModule.Resources;
 using BIMCommonUtils.ReportingServices;
-using BIMCommonUtils.Validation;
 
 namespace BaseConnectionModule.BusinessObjects.Connectors
 {
@@ -59,7 +60,7 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
             base.PrepareReportParameters(parser, paramer);
             // The report shows the angle converted to the user's angle unit, while the stored
             // value stays in the internal unit.
-            parser.Add(Strings.Gamma, Gamma.GetDisplay(Data.Settings.AngleUnit).ToString());
+            parser.Add(Strings.Gamma, Gamma.GetDisplay(S.AngleUnit).ToString());
         }
 
 

@@ -1,12 +1,10 @@
 using System;
 using System.Data.Linq.Mapping;
-using BaseObjects;
 using System.Runtime.Serialization;
 using BIMCommonUtils;
 using System.Windows;
 using BIMCommonUtils.Converters.Units;
 using BIMCommonUtils.ReportingServices;
-using Translations;
 
 namespace BaseConnectionModule.BusinessObjects.Connectors
 {
@@ -53,6 +51,22 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
         }
 
         #region constructor
+        public CommonPlateConnectorGeometry(string elementIndex)
+            : base(elementIndex)
+        {
+            _a32 = new Range(Dictionary.A32);
+            _a42 = new Range(Dictionary.A42);
+            CreateEvent();
+        }
+
+        public CommonPlateConnectorGeometry(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            _a32 = (Range)info.GetValue(Dictionary.PA32, typeof(Range));
+            _a42 = (Range)info.GetValue(Dictionary.PA42, typeof(Range));
+            CreateEvent();
+        }
+
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
 			base.GetObjectData(info, context);
@@ -81,12 +95,12 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
             base.PrepareReportParameters(parser, paramer);
             // Every displayed value goes through the current ElementSectionUnit setting, so the
             // same geometry can report different text after the user changes units.
-            parser[Dictionary.RP + Dictionary.PA32 + Dictionary.RPMin] = A32.MinValue.GetDisplay(Settings.Default.ElementSectionUnit).ToString();
-            parser[Dictionary.RP + Dictionary.PA32 + Dictionary.RPValue] = A32.Value.GetDisplay(Settings.Default.ElementSectionUnit).ToString();
-            parser[Dictionary.RP + Dictionary.PA32 + Dictionary.RPMax] = A32.MaxValue.GetDisplay(Settings.Default.ElementSectionUnit).ToString();
-            parser[Dictionary.RP + Dictionary.PA42 + Dictionary.RPMin] = A42.MinValue.GetDisplay(Settings.Default.ElementSectionUnit).ToString();
-            parser[Dictionary.RP + Dictionary.PA42 + Dictionary.RPValue] = A42.Value.GetDisplay(Settings.Default.ElementSectionUnit).ToString();
-            parser[Dictionary.RP + Dictionary.PA42 + Dictionary.RPMax] = A42.MaxValue.GetDisplay(Settings.Default.ElementSectionUnit).ToString();
+            parser[Dictionary.RP + Dictionary.PA32 + Dictionary.RPMin] = A32.MinValue.GetDisplay(S.ElementSectionUnit).ToString();
+            parser[Dictionary.RP + Dictionary.PA32 + Dictionary.RPValue] = A32.Value.GetDisplay(S.ElementSectionUnit).ToString();
+            parser[Dictionary.RP + Dictionary.PA32 + Dictionary.RPMax] = A32.MaxValue.GetDisplay(S.ElementSectionUnit).ToString();
+            parser[Dictionary.RP + Dictionary.PA42 + Dictionary.RPMin] = A42.MinValue.GetDisplay(S.ElementSectionUnit).ToString();
+            parser[Dictionary.RP + Dictionary.PA42 + Dictionary.RPValue] = A42.Value.GetDisplay(S.ElementSectionUnit).ToString();
+            parser[Dictionary.RP + Dictionary.PA42 + Dictionary.RPMax] = A42.MaxValue.GetDisplay(S.ElementSectionUnit).ToString();
         }
 
         /// <summary>

@@ -2,13 +2,11 @@ using BIMCommonUtils.Converters.Units;
 using BaseConnectionModule.Converters;
 using BIMCommonUtils.ReportingServices;
 using BIMCommonUtils;
-using DALite.BaseObjects;
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using System.Windows.Media.Media3D;
-using BIMCommonUtils.Extensions;
 using Point = System.Windows.Point;
 using System.Windows;
 using BaseConnectionModule.Enums;
@@ -247,6 +245,11 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
         #endregion PUBLIC
 
         #region INIT
+        public ConnectorGeneral()
+        {
+            InitRanges();
+        }
+
         /// <summary>
         /// Each range gets a fresh Range with its handler attached. N1 and N2 share
         /// Nx_PropertyChanged, and N has its own handler. Assigning new ranges later through the N,

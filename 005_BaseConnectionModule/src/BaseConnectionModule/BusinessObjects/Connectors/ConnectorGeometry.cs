@@ -91,6 +91,31 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
           
       }
 
+      public ConnectorGeometry(string elementIndex, bool masterComponent)
+      {
+          _ElementIndex = elementIndex;
+          _MasterComponent = masterComponent;
+          _VALIDATE = true;
+          _A1 = new Range("A1");
+          _A2 = new Range("A2");
+          _A3 = new Range("A3");
+          _A4 = new Range("A4");
+          AddEvents();
+      }
+
+      public ConnectorGeometry(SerializationInfo info, StreamingContext context)
+      {
+          _ElementIndex = info.GetString("ElementIndex");
+          _MasterComponent = info.GetBoolean("MasterComponent");
+          _VALIDATEA3 = info.GetBoolean("ValidateA3");
+          _VALIDATE = info.GetBoolean("Validate");
+          _A1 = (Range)info.GetValue("A1", typeof(Range));
+          _A2 = (Range)info.GetValue("A2", typeof(Range));
+          _A3 = (Range)info.GetValue("A3", typeof(Range));
+          _A4 = (Range)info.GetValue("A4", typeof(Range));
+          AddEvents();
+      }
+
       /// <summary>
       /// Subscribes to the ranges held at call time. A range assigned later through A1..A4 is not
       /// hooked, and the replaced one stays subscribed. Each call adds another handler, so calling

@@ -18,6 +18,25 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
             return new Point(c.X, c.Z);
         }
 
+        public ConnectorLocation(double x, double z)
+            : this(x, z, true)
+        {
+        }
+
+        public ConnectorLocation(double x, double z, bool isActive)
+        {
+            this.x = x;
+            this.z = z;
+            this.isActive = isActive;
+        }
+
+        public ConnectorLocation(double x, double z, int column, int row)
+            : this(x, z, true)
+        {
+            this.column = column;
+            this.row = row;
+        }
+
         #region Parameters
 
         double x;

@@ -10,7 +10,6 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
 
     using BIMCommonUtils;
 
-    using CommonControls.Collections.Generic;
 
     [Serializable]
     public class ConnectorLocationsCollection : ObservableCollectionEx<ConnectorLocation>

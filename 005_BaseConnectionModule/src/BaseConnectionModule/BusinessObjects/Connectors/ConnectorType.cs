@@ -5,12 +5,9 @@ using BIMCommonUtils.Converters.Units;
 using BIMCommonUtils.ReportingServices;
 using System.Windows;
 using BIMCommonUtils;
-using BIMCommonUtils.DAL.DX;
-using BIMCommonUtils.UI.Controls.ExtendedElement;
 
 using CommunicationComponents;
 
-using Settings = BIMCommonUtils.Utils.Settings;
 
 namespace BaseConnectionModule.BusinessObjects.Connectors
 {
@@ -26,6 +23,26 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
         /// Расположение .
         /// </summary>
         private ConnectorLocationsCollection locations;
+
+        public ConnectorType()
+        {
+            locations = new ConnectorLocationsCollection();
+            locations.CollectionChanged += _locations_CollectionChanged;
+        }
+
+        public ConnectorType(SerializationInfo info, StreamingContext context)
+        {
+            locations = (ConnectorLocationsCollection)info.GetValue("Locations", typeof(ConnectorLocationsCollection));
+            ex = info.GetDouble("Ex");
+            ez = info.GetDouble("Exz");
+            lb = info.GetDouble("Lb");
+            lbmin = info.GetDouble("Lg");
+            d = info.GetDouble("Exd");
+            yms = info.GetDouble("Yms");
+            fuk = info.GetDouble("Fuk");
+            if (locations != null)
+                locations.CollectionChanged += _locations_CollectionChanged;
+        }
 
         public ConnectorLocationsCollection Locations
         {

@@ -1,4 +1,3 @@
-using BaseConnectionModule.BusinessObjects.PositionDiagnostic;
 
 namespace BaseConnectionModule.BusinessObjects.Connectors
 {

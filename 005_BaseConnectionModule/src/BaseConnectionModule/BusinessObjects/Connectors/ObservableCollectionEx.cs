@@ -142,7 +142,7 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
         /// </summary>
         public void CollectionChangedCell()
         {
-            OnCollectionChanged(new NotifyCollectionChangedEventArgs(GardaRix.Reset));
+            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
         }
 
         protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)

@@ -14,6 +14,17 @@ namespace BaseConnectionModule.BusinessObjects.Elements
         // My fields
         protected Settings settings;
 
+        public Element()
+        {
+            settings = new Settings();
+        }
+
+        public Element(string elementIndex)
+        {
+            _elementIndex = elementIndex;
+            settings = new Settings();
+        }
+
         #region Properties
 
         public string ElementIndex

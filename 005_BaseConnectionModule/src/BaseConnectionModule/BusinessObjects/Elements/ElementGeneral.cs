@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 
-using BIMComponents;
 using BIMCommonUtils;
 using BIMCommonUtils.Converters.Units;
 using BIMCommonUtils.ReportingServices;
@@ -9,7 +8,7 @@ using BIMCommonUtils.ReportingServices;
 namespace BaseConnectionModule.BusinessObjects.Elements
 {
     [Serializable]
-    public class ElementGeneral : NotifyObject, ReportingInterfaces.IReportParameterProvider, ISerializable
+    public class ElementGeneral : NotifyObject, IReportParameters, ISerializable
     {
         #region Поля
 
@@ -93,6 +92,14 @@ namespace BaseConnectionModule.BusinessObjects.Elements
         {
         }
 
+        public ElementGeneral(SerializationInfo info, StreamingContext context)
+        {
+            _elementAngle = info.GetDouble("ElementAngle");
+            _ymConn = info.GetDouble("ConnectionSlope");
+            _ld1 = info.GetDouble("ld1");
+            _ld2 = info.GetDouble("ld2");
+        }
+
         public virtual void PrepareReportParameters(IParserParameters parser, string paramer)
         {
             // Every value is converted to the display unit currently chosen in S, so the report
@@ -137,6 +144,12 @@ namespace BaseConnectionModule.BusinessObjects.Elements
         public StraightElementGeneral()
             : base()
         {
+        }
+
+        public StraightElementGeneral(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            _lz = info.GetDouble("Lz");
         }
 
         public override void PrepareReportParameters(IParserParameters parser, string paramer)
@@ -193,6 +206,12 @@ namespace BaseConnectionModule.BusinessObjects.Elements
         public SteelStraightElementGeneral()
             : base()
         {
+        }
+
+        public SteelStraightElementGeneral(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            _ym0 = info.GetDouble("Ym0");
         }
 
 

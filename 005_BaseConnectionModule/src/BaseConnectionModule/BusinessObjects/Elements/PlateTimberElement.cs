@@ -7,7 +7,6 @@ using BaseConnectionModule.Resources;
 using BaseConnectionModule.Enums;
 using BIMCommonUtils.ReportingServices;
 using DBUpdater;
-using BaseConnectionModule.Helpers;
 
 
 namespace BaseConnectionModule.BusinessObjects.Elements
@@ -18,6 +17,11 @@ namespace BaseConnectionModule.BusinessObjects.Elements
         private TimberPlateMaterial _material;
         private TimberPlateThickness _timberPlateThickness;
         private TimberPlatesTypesEnum _timberPlateType;
+
+        public PlateTimberElement(string elementIndex)
+            : base(elementIndex)
+        {
+        }
 
         public TimberPlateMaterial Material
         {
@@ -128,7 +132,7 @@ namespace BaseConnectionModule.BusinessObjects.Elements
         {
             switch (valueType)
             {
-                case nameof(StringResources.Thickness):
+                case nameof(B):
                 case nameof(Fc90k):
                 case nameof(Ftk):
                 case nameof(Fvk):

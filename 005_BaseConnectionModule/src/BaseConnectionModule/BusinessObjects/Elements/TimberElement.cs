@@ -1,7 +1,6 @@
 using System;
 using BaseConnectionModule.DB;
 using DALite;
-using BaseConnectionModule.Utils;
 using System.Runtime.Serialization;
 using BaseConnectionModule.Enums;
 using BaseConnectionModule.Resources;
@@ -234,7 +233,7 @@ namespace BaseConnectionModule.BusinessObjects.Elements
             base.PrepareReportParameters(parser, paramer);
             // The report key carries the element index so that each element in the connection
             // fills its own field.
-            parser["Wspó³czynnik modyfikuj¹cy Fvk_dane_" + _elementIndex + "_wydruk"] = UnitsHelper.GetDisplay(Kh, Unit.NoUnit).ToString();
+            parser["Wspó³czynnik modyfikuj¹cy Fvk_dane_" + _elementIndex + "_wydruk"] = UnitsHelper.GetDisplay(Kh, S.NoUnit).ToString();
             parser["Szerokoœæ œciêtego elementu_dane_" + _elementIndex + "_wydruk"] = KlasaDrewna;
         }
 

@@ -30,6 +30,13 @@ namespace BaseConnectionModule.BusinessObjects.Forces {
 		private double vzForce;
 
 		#endregion
+		#region constructors
+
+		public ForcesPair(int index) {
+			this.index = index;
+		}
+
+		#endregion
 		#region events
 
 		/// <summary>

@@ -52,6 +52,20 @@ namespace BaseConnectionModule.BusinessObjects.Forces
 
         public event KmodElementChanged OnKmodElementChanged;
 
+        public InternalForces()
+        {
+            if (_kmodDefinitions == null)
+                _kmodDefinitions = CreateKmodDefinitions();
+            _nvforces = new ForcesPairCollection();
+            // Every added pair reports its changes through OnForcesPairChanged.
+            _nvforces.CollectionChanged += (sender, e) =>
+            {
+                if (e.NewItems != null)
+                    foreach (ForcesPair pair in e.NewItems)
+                        pair.OnItemChanged += OnForcesPairChanged;
+            };
+        }
+
         public ForcesPairCollection _nvforces;
         public ForcesPairCollection NVForces
         {
@@ -658,16 +672,16 @@ namespace BaseConnectionModule.BusinessObjects.Forces
         {
             // The moment values are reported in the torque unit, and the kmod values in no unit.
             // Each force pair then adds its own parameters.
-            parser[OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(27668)] = UnitsHelper.GetDisplay(MyForce, Settings.Instance.TorqueUnit).ToString();
+            parser[OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(27668)] = UnitsHelper.GetDisplay(MyForce, S.TorqueUnit).ToString();
             parser[OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(27684)] = KlasaUzytkowaniaKonstrukcji.ToString();
             LoadConverter converter = new LoadConverter();
             // The load class is passed through LoadConverter to get its display text, rather than
             // using the enum name.
             parser[OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(27700)] = converter.Convert(KlasaTrwaniaObciazenia, typeof(String), null, null).ToString();
-            parser[OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(27716)] = UnitsHelper.GetDisplay(KmodFactor, Settings.Instance.NoUnit).ToString();
-            parser[OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(27736)] = UnitsHelper.GetDisplay(KmodFactor1, Settings.Instance.NoUnit).ToString();
-            parser[OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(27758)] = UnitsHelper.GetDisplay(KmodFactor2, Settings.Instance.NoUnit).ToString();
-            parser[OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(27780)] = UnitsHelper.GetDisplay(Myad, Settings.Instance.TorqueUnit).ToString();
+            parser[OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(27716)] = UnitsHelper.GetDisplay(KmodFactor, S.NoUnit).ToString();
+            parser[OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(27736)] = UnitsHelper.GetDisplay(KmodFactor1, S.NoUnit).ToString();
+            parser[OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(27758)] = UnitsHelper.GetDisplay(KmodFactor2, S.NoUnit).ToString();
+            parser[OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(27780)] = UnitsHelper.GetDisplay(Myad, S.TorqueUnit).ToString();
             foreach (ForcesPair forcePair in NVForces)
             {
                 forcePair.PrepareReportParameters(parser, paramer);

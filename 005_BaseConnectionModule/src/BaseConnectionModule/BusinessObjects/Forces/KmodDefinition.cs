@@ -18,6 +18,17 @@ namespace BaseConnectionModule.BusinessObjects.Forces
         private LoadClassEnum klasaTrwaniaObciazenia;
         private double kmodFactor;
 
+        public KmodDefinition()
+        {
+        }
+
+        public KmodDefinition(double kmodFactor, int klasaUzytkowaniaKonstrukcji, LoadClassEnum klasaTrwaniaObciazenia)
+        {
+            KmodFactor = kmodFactor;
+            KlasaUzytkowaniaKonstrukcji = klasaUzytkowaniaKonstrukcji;
+            KlasaTrwaniaObciazenia = klasaTrwaniaObciazenia;
+        }
+
         /// <summary>
         /// Stored as a plain int rather than an enum. The same number is written to the report as
         /// text and also passed through LoadConverter.

@@ -45,6 +45,15 @@ namespace BaseConnectionModule.BusinessObjects.Forces
         }
         #endregion
 
+        public PlateKmodDefinition(TimberMaterialEnum material, TimberPlatesTypesEnum typ, int klasaUzytkowaniaKonstrukcji, LoadClassEnum klasaTrwaniaObciazenia, double kmodFactor)
+        {
+            Material = material;
+            Typ = typ;
+            KlasaUzytkowaniaKonstrukcji = klasaUzytkowaniaKonstrukcji;
+            KlasaTrwaniaObciazenia = klasaTrwaniaObciazenia;
+            KmodFactor = kmodFactor;
+        }
+
         public PlateKmodDefinition(SerializationInfo info, StreamingContext context)
         {
         }

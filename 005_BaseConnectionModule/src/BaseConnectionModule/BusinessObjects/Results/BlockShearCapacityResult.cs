@@ -196,8 +196,8 @@ namespace BaseConnectionModule.BusinessObjects.Results
     protected override void VerifyResult()
     {
       // Passes only when ComplexLt reports N below FbsRd; an acting force equal to the design
-      // resistance is marked NotGood.
-      this.Result = !ValueConversionUtils.ComplexLt(this.N, this.FbsRd) ? ConnectionResultEnum.NotGood : ConnectionResultEnum.Ok;
+      // resistance is marked NOT_VERIFIED.
+      this.Result = !ValueConversionUtils.ComplexLt(this.N, this.FbsRd) ? ConnectionResultEnum.NOT_VERIFIED : ConnectionResultEnum.VERIFIED;
     }
   }
 }

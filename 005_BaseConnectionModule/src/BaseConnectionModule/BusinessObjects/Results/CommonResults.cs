@@ -1,6 +1,5 @@
 namespace BaseConnectionModule.BusinessObjects.Results
 {
-    using BaseConnectionModule.BusinessObjects.Data;
     using BaseConnectionModule.Enums;
     using BIMCommonUtils;
     using BIMCommonUtils.Converters.Units;
@@ -438,14 +437,14 @@ namespace BaseConnectionModule.BusinessObjects.Results
             switch (actionType)
             {
                 case ActionType.pod_katem:
-                    // The flag is Spelnia only when ComplexLt reports Fd against FvRd as true;
-                    // every other outcome, including the sanitised zeros, gives NieSpelnia.
+                    // The flag is VERIFIED only when ComplexLt reports Fd against FvRd as true;
+                    // every other outcome, including the sanitised zeros, gives NOT_VERIFIED.
                     // Assigning the flag raises its own change notification.
-                    this.ObciazeniePodKatemDoWlokien = ValueConversionUtils.ComplexLt(this.Fd, FvRd) ? ConnectionResultEnum.Spelnia : ConnectionResultEnum.NieSpelnia;
+                    this.ObciazeniePodKatemDoWlokien = ValueConversionUtils.ComplexLt(this.Fd, FvRd) ? ConnectionResultEnum.VERIFIED : ConnectionResultEnum.NOT_VERIFIED;
                     break;
                 case ActionType.wzdluz:
                     // Same rule for the along-the-grain pair: FdHmax is compared with FvRdH.
-                    this.ObciazenieWzdlozWlokien = ValueConversionUtils.ComplexLt(this.FdHmax, FvRdH) ? ConnectionResultEnum.Spelnia : ConnectionResultEnum.NieSpelnia;
+                    this.ObciazenieWzdlozWlokien = ValueConversionUtils.ComplexLt(this.FdHmax, FvRdH) ? ConnectionResultEnum.VERIFIED : ConnectionResultEnum.NOT_VERIFIED;
                     break;
                 default:
                     break;
@@ -455,10 +454,10 @@ namespace BaseConnectionModule.BusinessObjects.Results
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool IsValid()
         {
-            // Both directions must be Spelnia. A flag changes only through the four load and
+            // Both directions must be VERIFIED. A flag changes only through the four load and
             // resistance setters, so a direction whose values were never assigned keeps the enum's
             // default.
-            return this.ObciazeniePodKatemDoWlokien == ConnectionResultEnum.Spelnia && this.ObciazenieWzdlozWlokien == ConnectionResultEnum.Spelnia;
+            return this.ObciazeniePodKatemDoWlokien == ConnectionResultEnum.VERIFIED && this.ObciazenieWzdlozWlokien == ConnectionResultEnum.VERIFIED;
         }
 
         /// <summary>

@@ -1,5 +1,3 @@
-using BaseConnectionModule.BusinessObjects.Data;
-using BaseConnectionModule.BusinessObjects.Interfaces;
 using BIMCommonUtils;
 using BIMCommonUtils.Converters.Units;
 using BIMCommonUtils.ReportingServices;
@@ -81,7 +79,7 @@ namespace BaseConnectionModule.BusinessObjects.Results
             // The verdict is recomputed by both force setters, so it reflects whichever pair of
             // values was set last; assigning only one leaves the other at its previous or default
             // value.
-            Result = ValueConversionUtils.ComplexLt(Nc, NcRd) ? BaseConnectionModule.Enums.ConnectionResultEnum.Ok : BaseConnectionModule.Enums.ConnectionResultEnum.Fail;
+            Result = ValueConversionUtils.ComplexLt(Nc, NcRd) ? BaseConnectionModule.Enums.ConnectionResultEnum.VERIFIED : BaseConnectionModule.Enums.ConnectionResultEnum.NOT_VERIFIED;
         }
     }
 }

@@ -1,6 +1,4 @@
 using System;
-using BaseConnectionModule.BusinessObjects.Data;
-using BaseConnectionModule.BusinessObjects.Interfaces;
 using BIMCommonUtils;
 using BIMCommonUtils.Converters.Units;
 using BIMCommonUtils.ReportingServices;
@@ -82,7 +80,7 @@ namespace BaseConnectionModule.BusinessObjects.Results
 
         protected override void VerifyResult()
         {
-            Result = ValueConversionUtils.ComplexLt(FvEd, F90Rd) ? BaseConnectionModule.Enums.ConnectionResultEnum.Ok : BaseConnectionModule.Enums.ConnectionResultEnum.Fail;
+            Result = ValueConversionUtils.ComplexLt(FvEd, F90Rd) ? BaseConnectionModule.Enums.ConnectionResultEnum.VERIFIED : BaseConnectionModule.Enums.ConnectionResultEnum.NOT_VERIFIED;
         }
     }
 }

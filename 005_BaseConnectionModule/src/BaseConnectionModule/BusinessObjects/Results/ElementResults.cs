@@ -4,11 +4,8 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using BaseConnectionModule.Converters;
-using BIMCommonUtils.ConvertingServices;
 using BIMCommonUtils.Converters.Units;
 using BIMCommonUtils.ReportingServices;
-using EventTypes;
-using BIMCommonUtils.PathNode.PathComponents.Attributes;
 using BaseConnectionModule.Enums;
 
 namespace BaseConnectionModule.BusinessObjects.Results
@@ -55,6 +52,20 @@ namespace BaseConnectionModule.BusinessObjects.Results
             
         }
 
+        public ElementResults(string index)
+        {
+            _index = index;
+            ConstructResultsObjects();
+        }
+
+        public ElementResults(SerializationInfo info, StreamingContext context)
+        {
+            _userDefinedAn = info.GetBoolean("UserDefinedAn");
+            _index = info.GetString("Index");
+            _an = info.GetDouble("An");
+            ConstructResultsObjects();
+        }
+
         public StretchCapacityResult stretchCapacityResult { [MethodImpl(MethodImplOptions.NoInlining)] get { return _stretchCapacityResult; } [MethodImpl(MethodImplOptions.NoInlining)] set { _stretchCapacityResult = value; } }
 
         public ShearCapacityResult shearCapacityResult { [MethodImpl(MethodImplOptions.NoInlining)] get { return _shearCapacityResult; } [MethodImpl(MethodImplOptions.NoInlining)] set { _shearCapacityResult = value; } }
@@ -90,8 +101,8 @@ namespace BaseConnectionModule.BusinessObjects.Results
             // Report keys are the name plus _index, e.g. "An" with index "2" gives "An2". This
             // keeps several elements in one report apart. The sub-results must already be built,
             // because a missing one throws here.
-            parser["An" + _index + ""] = UnitsHelper.GetDisplay(An, Settings.Default.ElementSectionAreaUnit).ToString();
-            parser["A" + _index + ""] = UnitsHelper.GetDisplay(A, Settings.Default.ElementSectionAreaUnit).ToString();
+            parser["An" + _index + ""] = UnitsHelper.GetDisplay(An, S.ElementSectionAreaUnit).ToString();
+            parser["A" + _index + ""] = UnitsHelper.GetDisplay(A, S.ElementSectionAreaUnit).ToString();
             stretchCapacityResult.PrepareReportParameters(parser, paramer);
             shearCapacityResult.PrepareReportParameters(parser, paramer);
             blockShearCapacityResult.PrepareReportParameters(parser, paramer);

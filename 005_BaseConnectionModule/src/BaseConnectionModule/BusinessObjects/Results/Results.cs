@@ -119,6 +119,30 @@ namespace BaseConnectionModule.BusinessObjects.Results
 
 
 
+        public GeneralResults()
+        {
+            GenerateResultsObjects();
+            AttachResultsEvents();
+        }
+
+        public GeneralResults(SerializationInfo info, StreamingContext context)
+        {
+            GenerateResultsObjects();
+            _element1 = (ElementResults)info.GetValue("_element1", typeof(ElementResults));
+            _element2 = (ElementResults)info.GetValue("_element2", typeof(ElementResults));
+            AttachResultsEvents();
+        }
+
+        /// <summary>
+        /// A change in any result part re-evaluates the verdict of the connection.
+        /// </summary>
+        private void AttachResultsEvents()
+        {
+            _commonResults.PropertyChanged += commonResults_PropertyChanged;
+            _element1.PropertyChanged += commonResults_PropertyChanged;
+            _element2.PropertyChanged += commonResults_PropertyChanged;
+        }
+
         /// <summary>
         /// Generuj pusty rezultat. Virutalna metoda nadpisywana przez implementacje pochodne
         /// </summary>

@@ -198,7 +198,7 @@ namespace BaseConnectionModule.BusinessObjects.Results
             // The check passes only when ComplexLt(Td, Fvd) holds. Fvd is compared with the signed
             // Td, not with its absolute value, so the verdict and wShear can follow different
             // rules for a negative force.
-            this.Result = ValueConversionUtils.ComplexLt(Td, Fvd) ? ConnectionResultEnum.ok : ConnectionResultEnum.fail;
+            this.Result = ValueConversionUtils.ComplexLt(Td, Fvd) ? ConnectionResultEnum.VERIFIED : ConnectionResultEnum.NOT_VERIFIED;
         }
 
         #endregion //Protected methods

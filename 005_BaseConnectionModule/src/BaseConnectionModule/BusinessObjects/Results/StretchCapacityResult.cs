@@ -82,7 +82,7 @@ namespace BaseConnectionModule.BusinessObjects.Results
         {
             // The check passes only when ComplexLt holds for stress against strength, so the
             // outcome at equal values depends on that comparison rather than on wStretch.
-            Result = ValueConversionUtils.ComplexLt(Sigmat0d, ft0d) ? ConnectionResultEnum.WarunekJestSpelniony : ConnectionResultEnum.WarunekNieJestSpelniony;
+            Result = ValueConversionUtils.ComplexLt(Sigmat0d, ft0d) ? ConnectionResultEnum.VERIFIED : ConnectionResultEnum.NOT_VERIFIED;
         }
 
         /// <summary>

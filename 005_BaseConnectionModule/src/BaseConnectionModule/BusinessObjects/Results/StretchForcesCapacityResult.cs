@@ -126,7 +126,7 @@ namespace BaseConnectionModule.BusinessObjects.Results
         {
             // Passes only when Nt is below NtRd as ComplexLt compares them, so Nt equal to NtRd
             // fails. The sign is kept here, unlike in the ratio.
-            Result = ValueConversionUtils.ComplexLt(Nt, NtRd) ? ConnectionResultEnum.Success : ConnectionResultEnum.Failure;
+            Result = ValueConversionUtils.ComplexLt(Nt, NtRd) ? ConnectionResultEnum.VERIFIED : ConnectionResultEnum.NOT_VERIFIED;
         }
     }
 

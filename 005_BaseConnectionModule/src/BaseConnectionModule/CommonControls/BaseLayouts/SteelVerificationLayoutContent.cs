@@ -7,7 +7,7 @@ namespace BaseConnectionModule.CommonControls.BaseLayouts
     /// Results panel with three tabs: common results, then one detail tab for each of the two
     /// joined elements.
     /// </summary>
-    public class SteelVerificationLayoutContent : LayoutContent
+    public abstract class SteelVerificationLayoutContent : LayoutContent
     {
         const string Element1TabLabel = "[element 1]";
         const string Element2TabLabel = "[element 2]";

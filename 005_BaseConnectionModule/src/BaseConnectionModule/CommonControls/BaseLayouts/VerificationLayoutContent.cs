@@ -11,7 +11,7 @@ namespace BaseConnectionModule.CommonControls.BaseLayouts
     /// <summary>
     /// Representa la base de la capa de control que contiene los resultados de las verificaciones
     /// </summary>
-    public class VerificationLayoutContent : LayoutContent
+    public abstract class VerificationLayoutContent : LayoutContent
     {
         /// <summary>
         /// Primer módulo para los resultados

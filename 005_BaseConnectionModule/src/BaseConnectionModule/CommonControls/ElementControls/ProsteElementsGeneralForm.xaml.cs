@@ -17,6 +17,8 @@ namespace BaseConnectionModule.CommonControls.ElementControls
     /// </summary>
     public partial class ProsteElementsGeneralForm : UserControl
     {
+        private static void PrepareControl(object control) { }
+
         /// <summary>
         /// This overwrites the end-section descriptions with the wood texts. It can be called after
         /// construction.

@@ -13,6 +13,7 @@ using System.Windows.Controls.Primitives;
 
 namespace BaseConnectionModule.CommonControls.ElementControls
 {
+    using ElementControls = BaseConnectionModule.Resources.ElementControls;
     /// <summary>
     /// Interaction logic for SteelProsteElementsGeneralForm.xaml
     /// </summary>

@@ -221,7 +221,7 @@ namespace BaseConnectionModule.CommonControls.ElementEditors {
                 return;
             }
             _contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri("/BaseConnectionModule;component/commoncontrols/elementeditors/steelplateamending" +
+            System.Uri resourceLocater = new System.Uri("/BaseConnectionModule;component/src/baseconnectionmodule/commoncontrols/elementeditors/steelplateamending" +
                     "factors.xaml", System.UriKind.Relative);
             
             #line 1 "..\..\..\..\CommonControls\ElementEditors\SteelPlateAmendingFactors.xaml"

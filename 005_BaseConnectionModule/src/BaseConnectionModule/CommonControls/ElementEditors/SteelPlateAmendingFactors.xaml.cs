@@ -9,6 +9,8 @@ namespace BaseConnectionModule.CommonControls.ElementEditors
 {
     public partial class SteelPlateAmendingFactors : UserControl
     {
+        private static void PrepareControl(object control) { }
+
         /// <summary>
         /// Builds the editor's labels, descriptions and input ranges. It works only on the named
         /// elements, so every step after the XAML load depends on them being connected.

@@ -1,7 +1,4 @@
-using BaseConnectionModule.BaseConnectionModel;
-using BaseConnectionModule.BaseSettings;
 using BaseConnectionModule.DB;
-using BaseConnectionModule.GlobalData;
 using System;
 using System.Linq;
 using BaseConnectionModule.Resources;
@@ -10,10 +7,7 @@ using System.ServiceModel.Configuration;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using BaseConnectionModule.BaseConnectionModel.Validators;
-using BaseConnectionModule.CommonControls.ElementEditors.Wall;
 using BIMCommonUtils.Converters.Units;
-using BaseConnectionModule.Resources.Validators;
 using DALite;
 using Settings = BaseConnectionModule.BusinessObjects.Settings;
 using BIMCommonUtils.Validators;
@@ -34,10 +28,10 @@ namespace BaseConnectionModule.CommonControls.ElementEditors
             _settings = new Settings();
             InitializeComponent();
             DataContextChanged += OnDataContextChanged;
-            t42.BottomText = string.Format(Resources.ElementEditors.c90k, elementNo);
-            rolab.BottomText = string.Format(Resources.ElementEditors.Pk, elementNo);
-            fvkLbl.BottomText = String.Format(Resources.ElementEditors.fvkIndex, elementNo);
-            t52.BottomText = string.Format(Resources.ElementEditors.t0kIndexed, elementNo);
+            t42.BottomText = string.Format(BaseConnectionModule.Resources.ElementEditors.c90k, elementNo);
+            rolab.BottomText = string.Format(BaseConnectionModule.Resources.ElementEditors.Pk, elementNo);
+            fvkLbl.BottomText = String.Format(BaseConnectionModule.Resources.ElementEditors.fvkIndex, elementNo);
+            t52.BottomText = string.Format(BaseConnectionModule.Resources.ElementEditors.t0kIndexed, elementNo);
 
             blab.BottomText = elementNo;
             llab.BottomText = elementNo;

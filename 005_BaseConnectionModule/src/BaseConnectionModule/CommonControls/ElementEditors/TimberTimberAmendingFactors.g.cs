@@ -270,6 +270,8 @@ namespace BaseConnectionModule.CommonControls.ElementEditors {
         
         private bool _contentLoaded;
         
+        private static void PrepareComponent(object component) { }
+        
         public TimberTimberAmendingFactors() {
             PrepareComponent(this);
             this.InitializeComponent();
@@ -462,7 +464,7 @@ namespace BaseConnectionModule.CommonControls.ElementEditors {
                 return;
             }
             _contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri("/BaseConnectionModule;component/commoncontrols/elementeditors/timbertimberamendin" +
+            System.Uri resourceLocater = new System.Uri("/BaseConnectionModule;component/src/baseconnectionmodule/commoncontrols/elementeditors/timbertimberamendin" +
                     "gfactors.xaml", System.UriKind.Relative);
             
             #line 1 "..\..\..\..\BaseConnectionModule\CommonControls\ElementEditors\TimberTimberAmendingFactors.xaml"

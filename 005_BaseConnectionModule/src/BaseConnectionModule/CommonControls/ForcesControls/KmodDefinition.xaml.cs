@@ -7,7 +7,6 @@ using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.BusinessObjects.Forces;
 using BaseConnectionModule.Resources;
 using System.Diagnostics.CodeAnalysis;
-using BaseConnectionModule.UtilityClasses;
 using BIMCommonUtils.Validators;
 
 
@@ -46,12 +45,12 @@ namespace BaseConnectionModule.CommonControls.ForcesControls
             if (e.Uri.ToString() == "BusinessObjects/class5_2.html")
             {
                 popupControl = new KlasaTrwaniaObciazeniaPopup();
-                windowTitle = ForcesTab.KlasaTrwaniaObciazeniaWindowTitle;
+                windowTitle = BaseConnectionModule.Resources.ForcesTab.KlasaTrwaniaObciazeniaWindowTitle;
             }
             else if (e.Uri.ToString() == "BusinessObjects/usage_class.html")
             {
                 popupControl = new KlasaUzytkowaniaKonstrukcjiPopup();
-                windowTitle = ForcesTab.KlasaUzytkowaniaKonWindowTitle;
+                windowTitle = BaseConnectionModule.Resources.ForcesTab.KlasaUzytkowaniaKonWindowTitle;
             }
             // The popup shares this control's DataContext, so it reads the same forces object as
             // the panel.

@@ -14,7 +14,7 @@ namespace BaseConnectionModule.CommonControls.ForcesControls {
             InitializeComponent();
             // The saving definer property is excluded from the force check, so the torque is not
             // validated against its own entry.
-            MyTorqueValidator.ExcludeProperty = ForcesTab.DefinerforSaving;
+            MyTorqueValidator.ExcludeProperty = BaseConnectionModule.Resources.ForcesTab.DefinerforSaving;
             // The range rule limits input to CommonRanges.MinM through MaxM, in torque units.
             Utils.SetUpValidation(MTorqueValidationRule, UnitNames.TorqueUnit, CommonRanges.MinM,CommonRanges.MaxM);
 
@@ -26,7 +26,7 @@ namespace BaseConnectionModule.CommonControls.ForcesControls {
         /// passes 0 as the value.
         /// </summary>
         private void TBMyForce_TextChanged(object sender, TextChangedEventArgs e) {
-            OnValueChanged?.Invoke(ForcesTab.DefinerforSaving, 0);
+            OnValueChanged?.Invoke(BaseConnectionModule.Resources.ForcesTab.DefinerforSaving, 0);
         }
 
         public InternalForces Forces { set => MyTorqueValidator.SetInternalForces(value); }
@@ -40,6 +40,6 @@ namespace BaseConnectionModule.CommonControls.ForcesControls {
         /// <summary>
         /// The given index is inserted into the complex-index format to build the caption text.
         /// </summary>
-        public string BottomIdex { set => MyText.BottomText = string.Format(ForcesTab.MyIndexComplex, value); }
+        public string BottomIdex { set => MyText.BottomText = string.Format(BaseConnectionModule.Resources.ForcesTab.MyIndexComplex, value); }
     }
 }

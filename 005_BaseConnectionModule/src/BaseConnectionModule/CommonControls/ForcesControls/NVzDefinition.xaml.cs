@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using BaseConnectionModule.BusinessObjects.Forces;
-using BaseConnectionModule.Utilities.Forces;
 
 namespace BaseConnectionModule.CommonControls.ForcesControls
 {

@@ -47,7 +47,7 @@ namespace BaseConnectionModule.CommonControls.ResultsControls.Components
                 return;
             }
             _contentLoaded = true;
-            Application.LoadComponent(this, new System.Uri("/BaseConnectionModuleC#;component/common/commoncontrols/resultscontrols/components/bendingcapacityresult.xaml", System.UriKind.Relative));
+            Application.LoadComponent(this, new System.Uri("/BaseConnectionModule;component/src/baseconnectionmodule/commoncontrols/resultscontrols/components/bendingcapacityresult.xaml", System.UriKind.Relative));
 		}
 
 		void IComponentConnector.Connect(int connectionId, object target)

@@ -12,6 +12,8 @@ namespace BaseConnectionModule.CommonControls.ResultsControls.Components
     /// </summary>
     public partial class BlockShearingCapacityResults 
     {
+        private static void PrepareComponent(object component) { }
+
         public BlockShearingCapacityResults()
         {
             PrepareComponent(this);

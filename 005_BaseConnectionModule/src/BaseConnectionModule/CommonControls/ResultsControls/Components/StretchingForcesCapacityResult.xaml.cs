@@ -6,7 +6,6 @@ using BaseConnectionModule.BusinessObjects.Results;
 using BaseConnectionModule.Enums;
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.Resources;
-using BaseConnectionModule.BusinessObjects.ConnectionSubTypes;
 
 namespace BaseConnectionModule.CommonControls.ResultsControls.Components
 {
