@@ -1,10 +1,14 @@
+using System.Runtime.Serialization;
 using System.Windows.Controls;
 using BaseConnectionModule;
+using BaseConnectionModule.BusinessObjects;
+using BaseConnectionModule.Enums;
 
 using System.Windows;
 using BaseConnectionModule.Resources;
 using TrussConnectionModule.Enums;
 using TrussConnectionModule.Resources;
+using Strings = TrussConnectionModule.Resources.Strings;
 
 namespace TrussConnectionModule
 {
@@ -14,6 +18,16 @@ namespace TrussConnectionModule
     /// </summary>
     public class TimberTrussConnection : TimberTimberConnection, ITrussConnection
     {
+        public TimberTrussConnection(ConnectionGroup group, Norm norm)
+            : base(group, norm)
+        {
+        }
+
+        public TimberTrussConnection(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Metoda ustawia logo, nazwę i typ połączenia
         /// </summary>

@@ -61,8 +61,7 @@ namespace AngledTimberTimberConnectionModule
     }
 
     /// <summary>
-    /// Continuous variant. It only has a serialization constructor, so it is created only through
-    /// deserialization here.
+    /// Continuous variant.
     /// </summary>
     [Serializable]
     public class AngledContinousConnection : AngledConnection
@@ -74,6 +73,10 @@ namespace AngledTimberTimberConnectionModule
         public override string GetConnectionName()
         {
             return CommonStrings.AngledContinousWoodWoodType;
+        }
+
+        public AngledContinousConnection(ConnectionGroup group, Norm norm) : base(group, norm)
+        {
         }
 
         public AngledContinousConnection(SerializationInfo info, StreamingContext context) : base(info, context)

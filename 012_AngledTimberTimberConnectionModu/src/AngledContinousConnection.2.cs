@@ -7,8 +7,6 @@ using BaseConnectionModule.Connectors;
 using BaseConnectionModule.Plotting;
 using BaseConnectionModule.Resources;
 using BIMCommonUtils;
-using BIMCommonUtils.ExtensionMethods;
-using BIMCommonUtils.GeometricUtils;
 using BIMCommonUtils.ReportingServices;
 
 namespace AngledTimberTimberConnectionModule

@@ -1,4 +1,6 @@
 using BaseConnectionModule;
+using BaseConnectionModule.BusinessObjects;
+using BaseConnectionModule.Enums;
 using ScrewedConnectionModule.Resources;
 
 namespace ScrewedConnectionModule
@@ -8,6 +10,11 @@ namespace ScrewedConnectionModule
     /// </summary>
     public class ScrewedDeckTimberConnectionConnection : DeckTimberConnection
     {
+        public ScrewedDeckTimberConnectionConnection(Norm norm)
+            : base(ConnectionGroup.Screwed, norm)
+        {
+        }
+
         /// <summary>
         /// The method that should set the image of the connection
         /// </summary>

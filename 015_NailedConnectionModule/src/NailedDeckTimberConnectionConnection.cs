@@ -1,5 +1,7 @@
 using System.Runtime.CompilerServices;
 using BaseConnectionModule;
+using BaseConnectionModule.BusinessObjects;
+using BaseConnectionModule.Enums;
 using NailedConnectionModule.Resources;
 
 namespace NailedConnectionModule
@@ -17,7 +19,8 @@ namespace NailedConnectionModule
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public NailedDeckTimberConnectionConnection()
+        public NailedDeckTimberConnectionConnection(Norm norm)
+            : base(ConnectionGroup.Nailed, norm)
 		{
 			// Menu name and description come from the resource strings, so they follow the
 			// resource culture.

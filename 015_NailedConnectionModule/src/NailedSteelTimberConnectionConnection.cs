@@ -1,5 +1,7 @@
 using System.Runtime.CompilerServices;
 using BaseConnectionModule;
+using BaseConnectionModule.BusinessObjects;
+using BaseConnectionModule.Enums;
 using NailedConnectionModule.Resources;
 
 namespace NailedConnectionModule
@@ -18,7 +20,8 @@ namespace NailedConnectionModule
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public NailedSteelTimberConnectionConnection()
+        public NailedSteelTimberConnectionConnection(Norm norm)
+            : base(ConnectionGroup.Nailed, norm)
         {
             // Both texts are read from resources when the object is built, so culture changes made
             // later do not update them.

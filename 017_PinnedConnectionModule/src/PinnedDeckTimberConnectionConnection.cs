@@ -1,21 +1,18 @@
 using BaseConnectionModule;
 using BaseConnectionModule.BusinessObjects;
-using BaseConnectionModule.BusinessObjects.Joints;
 using BaseConnectionModule.Enums;
-using BIMCommonUtils.CoordinateTransform;
 
 namespace PinnedConnectionModule
 {
 	/// <summary>
-	/// Pinned deck-to-timber joint; unlike the steel-timber type, its constructor takes no norm and
-	/// passes nothing to the base.
+	/// Pinned deck-to-timber joint.
 	/// </summary>
 	public class PinnedDeckTimberConnectionConnection : DeckTimberConnection
     {
         /// <summary>
         /// An pinned DeckTimber Connection. 
         /// </summary>
-        public PinnedDeckTimberConnectionConnection():base()
+        public PinnedDeckTimberConnectionConnection(Norm norm) : base(ConnectionGroup.Pinned, norm)
 		{
 		}
     }

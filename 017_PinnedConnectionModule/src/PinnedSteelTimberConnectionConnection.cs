@@ -1,11 +1,6 @@
 using BaseConnectionModule;
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.Enums;
-using BaseConnectionModule.Helpers;
-using BaseConnectionModule.Helpers.Connection;
-using BIMCommonUtils.CoordinateTransform;
-using Point3D = BIMCommonUtils.Point3D;
-using Vector3D = BIMCommonUtils.Vector3D;
 
 namespace PinnedConnectionModule
 {

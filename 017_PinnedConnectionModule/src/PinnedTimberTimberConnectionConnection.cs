@@ -1,9 +1,6 @@
 using BaseConnectionModule;
 using BaseConnectionModule.BusinessObjects;
-using BaseConnectionModule.BusinessObjects.Members;
 using BaseConnectionModule.Enums;
-using BaseConnectionModule.Helpers.Generation;
-using BaseConnectionModule.Helpers.Timber;
 
 
 namespace PinnedConnectionModule
@@ -16,7 +13,7 @@ namespace PinnedConnectionModule
         /// <summary>
         /// A pinned timber/timber connection
         /// </summary>
-		public PinnedTimberTimberConnectionConnection():base()
+		public PinnedTimberTimberConnectionConnection(Norm norm) : base(ConnectionGroup.Pinned, norm)
 		{
 		}
     }

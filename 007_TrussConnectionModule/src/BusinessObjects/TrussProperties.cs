@@ -1,5 +1,4 @@
 using BaseConnectionModule.BusinessObjects;
-using BaseConnectionModule.Exceptions;
 using BaseConnectionModule.BusinessObjects.Results;
 
 namespace TrussConnectionModule.BusinessObjects

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
 using BaseConnectionModule;
-using BaseConnectionModule.BusinessObjects.Plates;
 using BaseConnectionModule.BusinessObjects;
 using AngledTimberTimberConnectionModule.BusinessObjects;
 using System.Runtime.Serialization;
@@ -68,6 +67,19 @@ namespace TrussConnectionModule.BusinessObjects
 
         private bool _canRecalculateForces;
 
+        public TrussTTData(BaseConnection parentConnection)
+            : base(parentConnection)
+        {
+            OnParentConnectionChanged += SetTypes;
+        }
+
+        public TrussTTData(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            ConnectionModules = (List<AngledTimberTimberData>)info.GetValue("ConnectionData", typeof(List<AngledTimberTimberData>));
+            OnParentConnectionChanged += SetTypes;
+        }
+
         /// <summary>
         /// Serializacja
         /// </summary>
@@ -78,7 +90,7 @@ namespace TrussConnectionModule.BusinessObjects
             base.GetObjectData(info, context);
             // The members are stored under the key "ConnectionData", and deserialization must read
             // them back under that same key.
-            Utils.Serialize(info, context, "ConnectionData", this.ConnectionModules);
+            BIMCommonUtils.Utils.Serialize(info, context, "ConnectionData", this.ConnectionModules);
         }
 
         /// <summary>

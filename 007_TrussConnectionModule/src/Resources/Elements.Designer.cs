@@ -47,6 +47,15 @@ namespace TrussConnectionModule.Resources {
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to α.
+        /// </summary>
+        public static string ElementAngle {
+            get {
+                return ((string)(ResourceManager.GetString("ElementAngle", resourceCulture)));
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to Prętom nadawane są głębokość, szerokość i gatunek drewna, dla których tworzony jest przekrój.
         /// Na przekroju tworzone są także wartości kąta i symbolu pręta.
         ///Gdy utworzony jest przekrój wszystkie za kłady, kątowe i symbole z nim związane zależą od parametrów tego przekroju i nie mogą być zmieniane bezpośrednio..

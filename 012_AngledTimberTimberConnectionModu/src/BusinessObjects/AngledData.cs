@@ -1,4 +1,5 @@
 using System;
+using BaseConnectionModule;
 using BaseConnectionModule.BusinessObjects;
 using System.ComponentModel;
 using BaseConnectionModule.BusinessObjects.Connectors;
@@ -19,6 +20,16 @@ namespace AngledTimberTimberConnectionModule.BusinessObjects
         /// throws.
         /// </summary>
         protected AngledCalculations AngledCalculations => calculations as AngledCalculations;
+
+        public AngledData(BaseConnection parentConnection)
+            : base(parentConnection)
+        {
+        }
+
+        public AngledData(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
 
         protected override void Initialize()
         {
@@ -56,7 +67,7 @@ namespace AngledTimberTimberConnectionModule.BusinessObjects
 
         protected override void GeneralElementInformation_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            base.PreEventAction(e.PropertyName, ConnectionData.EventMethodName.PostPropertySet, "Type");
+            base.PreEventAction(e.PropertyName, ConnectionData.EventMethodName.GeneralElementInformation_PropertyChanged, "Type");
 
             base.GeneralElementInformation_PropertyChanged(sender, e);
 
@@ -73,7 +84,7 @@ namespace AngledTimberTimberConnectionModule.BusinessObjects
                     }
             }
 
-            base.PostEventAction(e.PropertyName, ConnectionData.EventMethodName.PostPropertySet, "Type");
+            base.PostEventAction(e.PropertyName, ConnectionData.EventMethodName.GeneralElementInformation_PropertyChanged, "Type");
         }
     }
 }

@@ -1,14 +1,11 @@
 using System;
 using BaseConnectionModule.BusinessObjects;
-using BaseConnectionModule.Utilities;
 using BaseConnectionModule;
 using BaseConnectionModule.BusinessObjects.Elements;
 using BaseConnectionModule.Enums;
 using BaseConnectionModule.BusinessObjects.Calculations;
 using System.Runtime.Serialization;
 using AngledTimberTimberConnectionModule.Enums;
-using BaseConnectionModule.Interfaces;
-using BaseConnectionModule.BusinessObjects.Models;
 using System.ComponentModel;
 using AngledTimberTimberConnectionModule.BusinessObjects.Elements;
 using BaseConnectionModule.BusinessObjects.Connectors;
@@ -98,7 +95,7 @@ namespace AngledTimberTimberConnectionModule.BusinessObjects
             }
             else if (ParentConnection is AngledConnection)
             {
-                angledElement.SecondElementType = ElementTypeEnum.TIMBER;
+                angledElement.SecondElementType = ElementTypeEnum.NIECIAGLY;
                 ConnectionGeometry[0].ValidateA3 = false;
             }
         }

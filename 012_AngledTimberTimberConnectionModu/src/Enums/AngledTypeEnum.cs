@@ -7,6 +7,8 @@ namespace AngledTimberTimberConnectionModule.Enums
     {
         SIMPLE,
         CONTINUOUS,
-        CIRCLED
+        CIRCLED,
+        Truss3,
+        Truss4
     }
 }

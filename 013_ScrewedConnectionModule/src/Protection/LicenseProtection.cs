@@ -305,7 +305,6 @@ namespace ScrewedConnectionModule.Protection
 
         public LicenseProtection()
         {
-            bo(this);
         }
 
         static internal String Lice(string strpid)

@@ -23,7 +23,7 @@ namespace BaseConnectionModule.ViewerElements
         /// Rotates the axes rather than the point, so a point appears turned the opposite way.
         /// Example: (1,0) at pi/2 gives (0,-1) up to rounding.
         /// </summary>
-        public static Point RotateSystemClockwise(Point point, double angleInRad) // for global rotation
+        public static Point RotateSystemClockwise(this Point point, double angleInRad) // for global rotation
         {
             return new Point(point.X * Math.Cos(angleInRad) + point.Y * Math.Sin(angleInRad), (-point.X * Math.Sin(angleInRad) + point.Y * Math.Cos(angleInRad)));
         }

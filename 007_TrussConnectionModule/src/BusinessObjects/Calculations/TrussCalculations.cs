@@ -60,8 +60,8 @@ namespace TrussConnectionModule.BusinessObjects.Calculations
 
 		public override void ValidateGeometry(ConnectionData data)
 		{
-			// Geometry is never checked here; the result is always left as InProgress.
-			data.Results.GeometryControl = ConnectionResultEnum.InProgress;
+			// Geometry is never checked here; the result is always left as NA (not checked).
+			data.Results.GeometryControl = ConnectionResultEnum.NA;
 		}
 
 		public TrussCalculations()

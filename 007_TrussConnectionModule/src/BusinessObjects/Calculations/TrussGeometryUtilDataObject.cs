@@ -265,11 +265,11 @@ namespace TrussConnectionModule.BusinessObjects.Calculations
             this.a44B = this.a44 > height ? this.a44 : height;
             //pA3
             this.pointA3 = new Point(0.5 * this.e3Height - this.a43, this.a44B);
-            this.pointA3 = RotatePoint(this.pointA3, this.e3RotInRadChanged, false, Mathtom.RotationMode.RotateZ, Mathtom.RotationDirectionMode.CounterClockWise);
+            this.pointA3 = RotatePoint(this.pointA3, this.e3RotInRadChanged, false, Mathtom.RotationMode.OnlyX, Mathtom.RotationDirectionMode.ConterClockwiseFromX);
 
             //pB3
             this.pointB3 = new Point(0.5 * this.e2Height, this.a44B);
-            this.pointB3 = RotatePoint(this.pointB3, this.e2RotInRadChanged, false, Mathtom.RotationMode.RotateZ, Mathtom.RotationDirectionMode.CounterClockWise);
+            this.pointB3 = RotatePoint(this.pointB3, this.e2RotInRadChanged, false, Mathtom.RotationMode.OnlyX, Mathtom.RotationDirectionMode.ConterClockwiseFromX);
             // The e2 points are rotated about the origin and then moved along X by shift, so the
             // e2 edge meets e3 at the distance given by a33.
             this.pointB3.X += shift;
@@ -289,15 +289,15 @@ namespace TrussConnectionModule.BusinessObjects.Calculations
 
             //pE3
             this.pointE3 = new Point(0.5 * this.e3Height - this.a43, this.e4Height - this.a44);
-            this.pointE3 = RotatePoint(this.pointE3, this.e3RotInRadChanged, false, Mathtom.RotationMode.RotateZ, Mathtom.RotationDirectionMode.CounterClockWise);
+            this.pointE3 = RotatePoint(this.pointE3, this.e3RotInRadChanged, false, Mathtom.RotationMode.OnlyX, Mathtom.RotationDirectionMode.ConterClockwiseFromX);
 
             //pF3
             this.pointF3 = new Point(-0.5 * this.e3Height + this.a43, this.e4Height - this.a44);
-            this.pointF3 = RotatePoint(this.pointF3, this.e3RotInRadChanged, false, Mathtom.RotationMode.RotateZ, Mathtom.RotationDirectionMode.CounterClockWise);
+            this.pointF3 = RotatePoint(this.pointF3, this.e3RotInRadChanged, false, Mathtom.RotationMode.OnlyX, Mathtom.RotationDirectionMode.ConterClockwiseFromX);
 
             //pG3
             this.pointG3 = new Point(0.5 * this.e2Height, this.e4Height - this.a44);
-            this.pointG3 = RotatePoint(this.pointG3, this.e2RotInRadChanged, false, Mathtom.RotationMode.RotateZ, Mathtom.RotationDirectionMode.CounterClockWise);
+            this.pointG3 = RotatePoint(this.pointG3, this.e2RotInRadChanged, false, Mathtom.RotationMode.OnlyX, Mathtom.RotationDirectionMode.ConterClockwiseFromX);
             this.pointG3.X += shift;
         }
 

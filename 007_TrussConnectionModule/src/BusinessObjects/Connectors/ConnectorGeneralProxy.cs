@@ -7,7 +7,6 @@ using BaseConnectionModule.Enums;
 using BIMCommonUtils.ReportingServices;
 using BIMCommonUtils.Converters.Units;
 using System.Runtime.Serialization;
-using BaseConnectionModule.Common;
 
 namespace TrussConnectionModule.BusinessObjects.Connectors
 {
@@ -239,17 +238,17 @@ namespace TrussConnectionModule.BusinessObjects.Connectors
 
             foreach (var element in this.generalCollection)
             {
-                // Every value is formatted with the proxy's settings, not each connector's own.
-                parser["{N1Max" + index.ToString() + "}"] = UnitsHelper.GetDisplay(element.N1.MaxValue, this.settings.NoUnitInt).ToString();
-                parser["{N1Min" + index.ToString() + "}"] = UnitsHelper.GetDisplay(element.N1.MinValue, this.settings.NoUnitInt).ToString();
-                parser["{N1Va" + index.ToString() + "}"] = UnitsHelper.GetDisplay(element.N1.Value, this.settings.NoUnitInt).ToString();
+                // Every value is formatted with the proxy's settings (S), not each connector's own.
+                parser["{N1Max" + index.ToString() + "}"] = UnitsHelper.GetDisplay(element.N1.MaxValue, this.S.NoUnitInt).ToString();
+                parser["{N1Min" + index.ToString() + "}"] = UnitsHelper.GetDisplay(element.N1.MinValue, this.S.NoUnitInt).ToString();
+                parser["{N1Va" + index.ToString() + "}"] = UnitsHelper.GetDisplay(element.N1.Value, this.S.NoUnitInt).ToString();
 
-                parser["{NMin" + index.ToString() + "}"] = UnitsHelper.GetDisplay(element.N.MinValue, this.settings.NoUnitInt).ToString();
-                parser["{NVa" + index.ToString() + "}"] = UnitsHelper.GetDisplay(element.N.Value, this.settings.NoUnitInt).ToString();
+                parser["{NMin" + index.ToString() + "}"] = UnitsHelper.GetDisplay(element.N.MinValue, this.S.NoUnitInt).ToString();
+                parser["{NVa" + index.ToString() + "}"] = UnitsHelper.GetDisplay(element.N.Value, this.S.NoUnitInt).ToString();
 
-                parser["{N2Max" + index.ToString() + "}"] = UnitsHelper.GetDisplay(element.N2.MaxValue, this.settings.NoUnitInt).ToString();
-                parser["{N2Min" + index.ToString() + "}"] = UnitsHelper.GetDisplay(element.N2.MinValue, this.settings.NoUnitInt).ToString();
-                parser["{N2Va" + index.ToString() + "}"] = UnitsHelper.GetDisplay(element.N2.Value, this.settings.NoUnitInt).ToString();
+                parser["{N2Max" + index.ToString() + "}"] = UnitsHelper.GetDisplay(element.N2.MaxValue, this.S.NoUnitInt).ToString();
+                parser["{N2Min" + index.ToString() + "}"] = UnitsHelper.GetDisplay(element.N2.MinValue, this.S.NoUnitInt).ToString();
+                parser["{N2Va" + index.ToString() + "}"] = UnitsHelper.GetDisplay(element.N2.Value, this.S.NoUnitInt).ToString();
 
                 index++;
             }

@@ -5,7 +5,6 @@ using System.Runtime.Serialization;
 
 using BaseConnectionModule.BusinessObjects.Connectors;
 using BaseConnectionModule;
-using TrussConnectionModule.DataAccess;
 using BaseConnectionModule.BusinessObjects;
 using BIMCommonUtils.ReportingServices;
 
@@ -26,6 +25,14 @@ namespace TrussConnectionModule.BusinessObjects.Connectors
             // caller's geometries and later changes to that list show up here; the empty list
             // created just before is dropped.
             connectorGeometryCollection = connectorGeometry;
+        }
+
+        /// <summary>
+        /// A proxy read from a file stands for one geometry holding the values read.
+        /// </summary>
+        public ConnectorGeometryProxy(SerializationInfo info, StreamingContext context)
+            : this(new List<ConnectorGeometry> { new ConnectorGeometry(info, context) }, info.GetString("ElementIndex"))
+        {
         }
 
         /// <summary>

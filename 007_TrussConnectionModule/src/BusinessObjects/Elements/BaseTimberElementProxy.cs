@@ -153,7 +153,7 @@ namespace TrussConnectionModule.BusinessObjects.Elements
 			}
 		}
 
-		public BaseTimberElementProxy(List<Element> elemements) : base(elemements)
+		public BaseTimberElementProxy(List<Element> elemements) : base(elemements, null)
 		{
 		}
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using BaseConnectionModule.BusinessObjects.Converter;
-using AngledTimberTimberConnectionModule.BusinessObjects.ReportingServices;
 using AngledTimberTimberConnectionModule.BusinessObjects.Elements;
 using BIMCommonUtils.Converters.Units;
 

@@ -4,8 +4,6 @@ namespace TrussConnectionModule.BusinessObjects.Elements
     using System.Runtime.CompilerServices;
     using System.Runtime.Serialization;
     using BaseConnectionModule.BusinessObjects.Elements;    
-    using BaseConnectionModule.BusinessObjects.Elements.PlankElements;
-    using BaseConnectionModule.BusinessObjects.Elements.TopographyElements;
     using DALite;
     using BaseConnectionModule.Enums;
     using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using System;
-using BaseConnectionModule.BusinessObjects.ConectionProperties;
 using BaseConnectionModule.BusinessObjects.Forces;
 using BaseConnectionModule.Converters;
 using BaseConnectionModule.Enums;
@@ -64,6 +63,22 @@ namespace TrussConnectionModule.BusinessObjects.Forces
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             base.GetObjectData(info, context);
+        }
+
+        /// <summary>
+        /// Proxy over the forces of the members; each member's change notice is forwarded and the
+        /// shared axial force is kept in step.
+        /// </summary>
+        public ThreeTrussForcesProxy(List<InternalForces> forces)
+        {
+            notify = true;
+            forcesCollection = forces;
+            forcesDictionary = new Dictionary<string, ForcesPair>();
+            forcesDictionary.Add(TrussProperties.N1Forces, N1Forces);
+            forcesDictionary.Add(TrussProperties.N2Forces, N2Forces);
+            forcesDictionary.Add(TrussProperties.N3Forces, N3Forces);
+            foreach (var item in forcesCollection)
+                item.PropertyChanged += nVForce_PropertyChanged;
         }
 
         /// <summary>

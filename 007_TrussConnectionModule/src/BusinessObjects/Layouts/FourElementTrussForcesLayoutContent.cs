@@ -1,10 +1,8 @@
 using System.Windows.Controls;
 using BaseConnectionModule.CommonControls.BaseLayouts;
-using BaseConnectionModule.CommonControls.BaseControls;
 using TrussConnectionModule.Controls.ForcesControls;
 using BaseConnectionModule.BusinessObjects;
 using System.Windows;
-using BaseConnectionModule.CommonControls.BaseViewer;
 
 namespace TrussConnectionModule.BusinessObjects.Layouts
 {
@@ -58,8 +56,6 @@ namespace TrussConnectionModule.BusinessObjects.Layouts
         public FourElementTrussForcesLayoutContent()
         {
             forces = new FourElementTrussForcesTab();
-            // Called after forces is created.
-            CheckLayouts();
         }
     }
 }

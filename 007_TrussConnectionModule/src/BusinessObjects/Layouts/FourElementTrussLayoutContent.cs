@@ -10,11 +10,8 @@ using System.Text;
 using System.Windows.Controls;
 using TrussConnectionModule.Controls.ElementControls;
 using TrussConnectionModule.Controls.ElementEditors;
-using BaseConnectionModule.Extensions;
 using TrussConnectionModule.Resources;
 using TrussConnectionModule.BusinessObjects.Elements;
-using TrussConnectionModule.BusinessObjects.HangerTBracing;
-using TrussConnectionModule.MathUtils;
 using AngledTimberTimberConnectionModule.BusinessObjects;
 
 

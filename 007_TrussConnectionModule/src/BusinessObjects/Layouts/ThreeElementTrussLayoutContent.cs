@@ -36,7 +36,6 @@ namespace TrussConnectionModule.BusinessObjects.Layouts
 			secondaryElementForm = new TimberElementForm(Resources.Strings.BaseElementIndex3Elements);
 			amendingsControl = new ThreeElementTrussTTAmendingFactors();
 			tabControl = new TabControl();
-			InitializeLayout(this);
 		}
 
 		public override void InitializeViewer(Border viewerPanel)

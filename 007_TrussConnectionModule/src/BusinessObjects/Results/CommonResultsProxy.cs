@@ -47,7 +47,7 @@ namespace TrussConnectionModule.BusinessObjects.Results
     {
       get
       {
-        return GetValueFromOrderedComponentGroup(ActionType.podkat);
+        return GetValueFromOrderedComponentGroup(ActionType.pod_katem);
       }
       set
       {
@@ -58,7 +58,7 @@ namespace TrussConnectionModule.BusinessObjects.Results
     {
       get
       {
-        return GetValueFromOrderedComponentGroup(ActionType.wzdlu_wla);
+        return GetValueFromOrderedComponentGroup(ActionType.wzdluz);
       }
       set
       {
@@ -68,24 +68,24 @@ namespace TrussConnectionModule.BusinessObjects.Results
     /// <summary>
     /// Picks the governing part for one action type and returns that part's verdict. It is the part
     /// with the largest w2 along the grain, or the largest w1 at an angle. Any other action type
-    /// gives niezdefiniowane.
+    /// gives NA.
     /// </summary>
     ConnectionResultEnum GetValueFromOrderedComponentGroup(ActionType action)
     {
       ConnectionResultEnum res;
       switch (action)
       {
-        case ActionType.wzdlu_wla:
+        case ActionType.wzdluz:
           // OrderBy and ThenBy are stable, and Last takes the highest item. A tie on w2 therefore
           // goes to the larger ComponentModeIndex. For example, w2 of 0.7, 0.9 and 0.9 with
           // indices 0, 2 and 1 selects index 2.
           var orderedResult = resultsCollection.OrderBy(item => item.w2).ThenBy(item => item.ComponentModeIndex).Last();
           res = orderedResult.ObciazenieWzdlozWlokien; break;
-        case ActionType.podkat:
+        case ActionType.pod_katem:
           var orderedResult2 = resultsCollection.OrderBy(item => item.w1).ThenBy(item => item.ComponentModeIndex).Last();
           res = orderedResult2.ObciazeniePodKatemDoWlokien; break;
         default:
-          res = ConnectionResultEnum.niezdefiniowane;
+          res = ConnectionResultEnum.NA;
           break;
       }
       return res;
@@ -106,7 +106,7 @@ namespace TrussConnectionModule.BusinessObjects.Results
         base.Fd = value;
         NotifyPropertyChanged("Fd");
         // Fd belongs to the at-angle check, so only that action is re-verified.
-        VerifyResult(ActionType.podkat);
+        VerifyResult(ActionType.pod_katem);
       }
     }
     public override double nsp
@@ -131,7 +131,7 @@ namespace TrussConnectionModule.BusinessObjects.Results
       {
         base.FvRd = value;
         NotifyPropertyChanged("FvRd");
-        VerifyResult(ActionType.podkat);
+        VerifyResult(ActionType.pod_katem);
       }
     }
     public override double FdHmax
@@ -149,7 +149,7 @@ namespace TrussConnectionModule.BusinessObjects.Results
         NotifyPropertyChanged("FdHmax");
         // FdHmax and FvRdH feed the along-grain check, so their setters re-verify wzdlu_wla rather
         // than podkat.
-        VerifyResult(ActionType.wzdlu_wla);
+        VerifyResult(ActionType.wzdluz);
       }
     }
     public override double FvRdH
@@ -163,7 +163,7 @@ namespace TrussConnectionModule.BusinessObjects.Results
       {
         base.FvRdH = value;
         NotifyPropertyChanged("FvRdH");
-        VerifyResult(ActionType.wzdlu_wla);
+        VerifyResult(ActionType.wzdluz);
       }
     }
     public override double AlphaFd

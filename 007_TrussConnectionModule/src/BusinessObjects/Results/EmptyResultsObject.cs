@@ -17,6 +17,15 @@ namespace TrussConnectionModule.BusinessObjects.Results
 	[Serializable]
 	public class EmptyResultsObject : ElementResults
 	{
+		public EmptyResultsObject()
+		{
+		}
+
+		public EmptyResultsObject(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool IsValid()
 		{

@@ -48,7 +48,7 @@ namespace TrussConnectionModule.BusinessObjects.Results
 
             // When the fasteners fail, any utilisation below 1 is raised to 1.02, for example 0.7
             // becomes 1.02. Values of 1 or more are kept.
-            if (this.NosnoscLacznikow == ConnectionResultEnum.NotMet)
+            if (this.NosnoscLacznikow == ConnectionResultEnum.NOT_VERIFIED)
             {
                 if (result < 1)
                 {

@@ -95,14 +95,14 @@ namespace TrussConnectionModule.BusinessObjects.Results
         {
             get 
             {
-                // Starts as Met and only turns NotMet if some part is NotMet. An empty collection
-                // gives Met.
-                ConnectionResultEnum result = ConnectionResultEnum.Met;
+                // Starts as VERIFIED and only turns NOT_VERIFIED if some part is NOT_VERIFIED. An empty collection
+                // gives VERIFIED.
+                ConnectionResultEnum result = ConnectionResultEnum.VERIFIED;
                 foreach (GeneralResults generalResult in ResultsCollection)
                 {
-                    if (generalResult.GeometryControl == ConnectionResultEnum.NotMet)
+                    if (generalResult.GeometryControl == ConnectionResultEnum.NOT_VERIFIED)
                     {
-                        result= ConnectionResultEnum.NotMet;
+                        result= ConnectionResultEnum.NOT_VERIFIED;
                     }
                 }
                 return result;
@@ -119,12 +119,12 @@ namespace TrussConnectionModule.BusinessObjects.Results
             get 
             {
                 // The same rule as for geometry: a single failing part fails the fasteners.
-                ConnectionResultEnum result = ConnectionResultEnum.Met;
+                ConnectionResultEnum result = ConnectionResultEnum.VERIFIED;
                 foreach (GeneralResults generalResult in ResultsCollection)
                 {
-                    if (generalResult.NosnoscLacznikow == ConnectionResultEnum.NotMet)
+                    if (generalResult.NosnoscLacznikow == ConnectionResultEnum.NOT_VERIFIED)
                     {
-                        result = ConnectionResultEnum.NotMet;
+                        result = ConnectionResultEnum.NOT_VERIFIED;
                     }
                 }
 
@@ -144,7 +144,7 @@ namespace TrussConnectionModule.BusinessObjects.Results
 
             // If the fasteners fail, the utilisation must not look acceptable. A value below 1,
             // such as 0.85, becomes 1.02, while 1.3 stays 1.3.
-            if (NosnoscLacznikow == ConnectionResultEnum.NotMet)
+            if (NosnoscLacznikow == ConnectionResultEnum.NOT_VERIFIED)
             {
                 if (result < 1)
                 {

@@ -6,7 +6,6 @@ using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.BusinessObjects.Elements;
 using BIMCommonUtils;
 using BaseConnectionModule;
-using TrussConnectionModule.BusinessObjects.Connections;
 using TrussConnectionModule.BusinessObjects.Elements;
 using Utils = BaseConnectionModule.Utils;
 
@@ -132,12 +131,12 @@ namespace TrussConnectionModule.Controls.ElementControls
             {
                 // Each rule is given the two other angles: rule 1 gets Alpha2 and Alpha3, rule 2
                 // gets Alpha1 and Alpha3, rule 3 gets Alpha2 and Alpha1.
-                this.AngleDistance1Validator.SetMaximumValue("", proxy.Alpha2);
-                this.AngleDistance1Validator.SetMaximumValue("", proxy.Alpha3);
-                this.AngleDistance2Validator.SetMaximumValue("", proxy.Alpha1);
-                this.AngleDistance2Validator.SetMaximumValue("", proxy.Alpha3);
-                this.AngleDistance3Validator.SetMaximumValue("", proxy.Alpha2);
-                this.AngleDistance3Validator.SetMaximumValue("", proxy.Alpha1);
+                this.AngleDistance1Validator.StoreDistance("", proxy.Alpha2);
+                this.AngleDistance1Validator.StoreDistance("", proxy.Alpha3);
+                this.AngleDistance2Validator.StoreDistance("", proxy.Alpha1);
+                this.AngleDistance2Validator.StoreDistance("", proxy.Alpha3);
+                this.AngleDistance3Validator.StoreDistance("", proxy.Alpha2);
+                this.AngleDistance3Validator.StoreDistance("", proxy.Alpha1);
             }
         }
 
@@ -157,12 +156,12 @@ namespace TrussConnectionModule.Controls.ElementControls
             {
                 // The same pairing as in AlaphaValue_TextChanged: each rule receives the two
                 // angles it does not own.
-                this.AngleDistance1Validator.SetMaximumValue("", fourElementTrussElementGeneralProxy1.Alpha2);
-                this.AngleDistance1Validator.SetMaximumValue("", fourElementTrussElementGeneralProxy1.Alpha3);
-                this.AngleDistance2Validator.SetMaximumValue("", fourElementTrussElementGeneralProxy1.Alpha1);
-                this.AngleDistance2Validator.SetMaximumValue("", fourElementTrussElementGeneralProxy1.Alpha3);
-                this.AngleDistance3Validator.SetMaximumValue("", fourElementTrussElementGeneralProxy1.Alpha2);
-                this.AngleDistance3Validator.SetMaximumValue("", fourElementTrussElementGeneralProxy1.Alpha1);
+                this.AngleDistance1Validator.StoreDistance("", fourElementTrussElementGeneralProxy1.Alpha2);
+                this.AngleDistance1Validator.StoreDistance("", fourElementTrussElementGeneralProxy1.Alpha3);
+                this.AngleDistance2Validator.StoreDistance("", fourElementTrussElementGeneralProxy1.Alpha1);
+                this.AngleDistance2Validator.StoreDistance("", fourElementTrussElementGeneralProxy1.Alpha3);
+                this.AngleDistance3Validator.StoreDistance("", fourElementTrussElementGeneralProxy1.Alpha2);
+                this.AngleDistance3Validator.StoreDistance("", fourElementTrussElementGeneralProxy1.Alpha1);
             }
         }
 

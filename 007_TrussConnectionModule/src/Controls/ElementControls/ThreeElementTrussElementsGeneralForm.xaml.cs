@@ -100,8 +100,8 @@ namespace TrussConnectionModule.Controls.ElementControls
             // The two spacing rules are cross-wired. The rule on Alpha1 compares against the
             // current Alpha2, and the rule on Alpha2 against Alpha1. Swapping these arguments
             // would compare each angle with itself.
-            AngleDistance1Validator.UpdateAlphaValue("Angle", threeGeneralForm.Alpha2);
-            AngleDistance2Validator.UpdateAlphaValue("Angle", threeGeneralForm.Alpha1);
+            AngleDistance1Validator.StoreDistance("Angle", threeGeneralForm.Alpha2);
+            AngleDistance2Validator.StoreDistance("Angle", threeGeneralForm.Alpha1);
         }
 
         /// <summary>
@@ -112,8 +112,8 @@ namespace TrussConnectionModule.Controls.ElementControls
         {
             var fourGeneralForm = this.DataContext as BusinessObjects.Elements.ThreeElementTrussElementGeneralProxy;
             if (fourGeneralForm == null) return;
-            AngleDistance1Validator.UpdateAlphaValue("Angle", fourGeneralForm.Alpha2);
-            AngleDistance2Validator.UpdateAlphaValue("Angle", fourGeneralForm.Alpha1);
+            AngleDistance1Validator.StoreDistance("Angle", fourGeneralForm.Alpha2);
+            AngleDistance2Validator.StoreDistance("Angle", fourGeneralForm.Alpha1);
 
         }
 

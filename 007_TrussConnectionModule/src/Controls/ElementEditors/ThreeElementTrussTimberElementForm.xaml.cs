@@ -14,6 +14,45 @@ namespace TrussConnectionModule.Controls.ElementEditors
     {
         private Settings settings;
 
+        public ThreeElementTrussTimberElementForm(string elementNo)
+        {
+            InitializeComponent();
+            blab.BottomText = elementNo;
+            llab.BottomText = elementNo;
+            hlab.BottomText = "";
+            hlab2.BottomText = "";
+
+            HDesc1.Text = string.Format(TrussConnectionModule.Resources.Elements.hDesc, "");
+            HDescToolTip1.Text = string.Format(TrussConnectionModule.Resources.Elements.hDescLng, "");
+            HDesc2.Text = string.Format(TrussConnectionModule.Resources.Elements.hDesc, "");
+            HDescToolTip2.Text = string.Format(TrussConnectionModule.Resources.Elements.hDescLng, "");
+
+            t42.BottomText = string.Format(BaseConnectionModule.Resources.ElementEditors.c90k, elementNo);
+            rolab.BottomText = string.Format(BaseConnectionModule.Resources.ElementEditors.Pk, elementNo);
+            t52.BottomText = string.Format(BaseConnectionModule.Resources.ElementEditors.t0kIndexed, elementNo);
+            fvkLbl.BottomText = string.Format(BaseConnectionModule.Resources.ElementEditors.fvkIndex, elementNo);
+
+            // Must be assigned before any call to RebindComboboxes, which reads settings.
+            settings = new Settings();
+
+            BaseConnectionModule.Utils.SetUpValidation(BValidationRule, BaseConnectionModule.Resources.UnitNames.ElementSectionUnit,
+                DbValuesRanges.BWoodMin, DbValuesRanges.BWoodMax);
+            BaseConnectionModule.Utils.SetUpValidation(H1ValidationRule, BaseConnectionModule.Resources.UnitNames.ElementSectionUnit,
+                DbValuesRanges.HMin, DbValuesRanges.HMax);
+            BaseConnectionModule.Utils.SetUpValidation(H2ValidationRule, BaseConnectionModule.Resources.UnitNames.ElementSectionUnit,
+                DbValuesRanges.HMin, DbValuesRanges.HMax);
+            BaseConnectionModule.Utils.SetUpValidation(RokValidationRule, BaseConnectionModule.Resources.UnitNames.WoodDensityUnit,
+                DbValuesRanges.RokMin, DbValuesRanges.RokMax);
+            BaseConnectionModule.Utils.SetUpValidation(Fc90kValidationRule, BaseConnectionModule.Resources.UnitNames.StressUnit,
+                DbValuesRanges.Fc90kMin, DbValuesRanges.Fc90kMax);
+            BaseConnectionModule.Utils.SetUpValidation(FvkValidationRule, BaseConnectionModule.Resources.UnitNames.StressUnit,
+                DbValuesRanges.FvkMin, DbValuesRanges.FvkMax);
+            BaseConnectionModule.Utils.SetUpValidation(FtkValidationRule, BaseConnectionModule.Resources.UnitNames.StressUnit,
+                DbValuesRanges.FtkMin, DbValuesRanges.FtkMax);
+
+            DataContextChanged += TimberElementForm_DataContextChanged;
+        }
+
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1", Justification = "Parameter cannot be null")]
         public void RebindComboboxes()
         {

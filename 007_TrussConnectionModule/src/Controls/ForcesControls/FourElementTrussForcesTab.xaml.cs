@@ -3,10 +3,8 @@ using System.Windows;
 using BIMCommonUtils;
 using System.Windows.Controls;
 using BaseConnectionModule.BusinessObjects.Forces;
-using BaseConnectionModule.BusinessObjects.TimberElements;
-using BaseConnectionModule.BusinessObjects.BoltsNails;
 using BaseConnectionModule.BusinessObjects.Validators;
-using BaseConnectionModule.BusinessObjects.Validators.ForcesValidatorRule;
+using static BaseConnectionModule.BusinessObjects.Validators.ForcesValidatorRule;
 
 namespace TrussConnectionModule.Controls.ForcesControls
 {
@@ -107,6 +105,16 @@ namespace TrussConnectionModule.Controls.ForcesControls
     internal void SetKmodStyle()
     {
       Kmod.SetKmodStyle();
+    }
+
+    /// <summary>
+    /// Binds the controls again to the current forces, so values changed elsewhere are shown.
+    /// </summary>
+    internal void RefreshDataContext()
+    {
+      object data = DataContext;
+      DataContext = null;
+      DataContext = data;
     }
   }
 }

@@ -1,7 +1,6 @@
 namespace TrussConnectionModule.Controls.ForcesControls
 {
-    using BaseConnectionModule.BusinessObjects.Forces;
-    using BaseConnectionModule.BusinessObjects.Validators.ForcesValidatorRule;
+    using static BaseConnectionModule.BusinessObjects.Validators.ForcesValidatorRule;
     using BaseConnectionModule.CommonControls.ForcesControls;
     using System;
     using System.CodeDom.Compiler;
@@ -95,6 +94,16 @@ namespace TrussConnectionModule.Controls.ForcesControls
             this.Kmod.SetKmodStyle();
         }
 
+        /// <summary>
+        /// Binds the controls again to the current forces, so values changed elsewhere are shown.
+        /// </summary>
+        internal void RefreshForces()
+        {
+            object data = this.DataContext;
+            this.DataContext = null;
+            this.DataContext = data;
+        }
+
         [DebuggerNonUserCode, EditorBrowsable(EditorBrowsableState.Never), GeneratedCode("PresentationBuildTasks", "4.0.0.0"), MethodImpl(MethodImplOptions.NoInlining)]
         void IComponentConnector.Connect(int connectionId, object target)
         {
@@ -126,7 +135,7 @@ namespace TrussConnectionModule.Controls.ForcesControls
             if (!this._contentLoaded)
             {
                 this._contentLoaded = true;
-                Uri uri = new Uri("/TrussConnectionModule;component/controls/forcescontrols/threeelementtrussforcestab.xaml", UriKind.Relative);
+                Uri uri = new Uri("/TrussConnectionModule;component/src/controls/forcescontrols/threeelementtrussforcestab.xaml", UriKind.Relative);
                 Application.LoadComponent(this, uri);
             }
         }

@@ -42,8 +42,8 @@ namespace TrussConnectionModule.Controls.ResultsControls {
                 return;
             }
             _contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri("/ConnectionModuleTrussTimber;component/Controls/ResultsControls/TrussElementsElem" +
-                    "entResults.xaml", System.UriKind.Relative);
+            System.Uri resourceLocater = new System.Uri("/TrussConnectionModule;component/src/controls/resultscontrols/trusselementselem" +
+                    "entresults.xaml", System.UriKind.Relative);
             
             #line 1 "..\..\..\Controls\ResultsControls\TrussElementsElementResults.xaml"
             System.Windows.Application.LoadComponent(this, resourceLocater);

@@ -58,9 +58,9 @@ namespace AngledTimberTimberConnectionModule.BusinessObjects.Calculations
                 data.ConnectionGeneral.N.MinValue = 2;
 
             // The edge distance A3 of the second member counts on line 59 only when that member is
-            // not rectangular.
+            // not continuous (CIAGLY).
             secondElementFactor = 1;
-            if (element.SecondElementType == ElementTypeEnum.Rectangular)
+            if (element.SecondElementType == ElementTypeEnum.CIAGLY)
                 secondElementFactor = 0;
 
             // The spacing along N1 must satisfy both members. It is the larger of the first
@@ -142,7 +142,7 @@ namespace AngledTimberTimberConnectionModule.BusinessObjects.Calculations
             geometryPreviousElement.A2.MaxValue = aStMax;
 
             secondElementFactor = 1;
-            if (element.SecondElementType == ElementTypeEnum.Rectangular)
+            if (element.SecondElementType == ElementTypeEnum.CIAGLY)
                 secondElementFactor = 0;
 
             aMax = (element0.H / Math.Sin(element.ElementAngle) - secondElementFactor * geometryElement.A3.MinValue) / iPrevious;
@@ -200,9 +200,9 @@ namespace AngledTimberTimberConnectionModule.BusinessObjects.Calculations
                 geometryElement.A2.DisableValidation = false;
             }
 
-            // The end distance A3 of a rectangular second member is not used, as on line 59, so it
+            // The end distance A3 of a continuous second member is not used, as on line 59, so it
             // is not validated.
-            if (element.SecondElementType == ElementTypeEnum.Rectangular)
+            if (element.SecondElementType == ElementTypeEnum.CIAGLY)
                 geometryElement.A3.DisableValidation = true;
         }
 
@@ -243,7 +243,7 @@ namespace AngledTimberTimberConnectionModule.BusinessObjects.Calculations
                         // The point is rotated into the angle, then the coordinate system is
                         // rotated. Both steps use angleC, and their order matters for the final
                         // sign of Y.
-                        point = Mathtom.RotationPoint(point, angleC, false, default(Mathtom.RotationMode), Mathtom.RotationDirectionMode.CounterClockwise);
+                        point = Mathtom.RotationPoint(point, angleC, false, default(Mathtom.RotationMode), Mathtom.RotationDirectionMode.ConterClockwiseFromX);
                         point = Mathtom.RotateSystemConterClockwiseFromXWithoutCorrectSignY(point, angleC);
 
                         locations.Add(new ConnectorLocation(point.X, point.Y, row, lin));

@@ -34,12 +34,26 @@ namespace AngledTimberTimberConnectionModule.BusinessObjects.Connectors
             Ax_PropertyChanged(sender, e);
         }
 
+        public CircledConnectorGeometry(string elementIndex)
+            : base(elementIndex)
+        {
+            _r = new Range("R");
+            _r.PropertyChanged += ConnectorGeometry_PropertyChanged;
+        }
+
+        public CircledConnectorGeometry(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            _r = (Range)info.GetValue("R", typeof(Range));
+            _r.PropertyChanged += ConnectorGeometry_PropertyChanged;
+        }
+
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             base.GetObjectData(info, context);
-            // The key "R" must match whatever the deserializing constructor of the base reads
-            // back, or the range is lost on restore.
-            Utils.Serialize(info, context, "R", R);
+            // The key "R" must match what the deserializing constructor reads back, or the range
+            // is lost on restore.
+            BIMCommonUtils.Utils.Serialize(info, context, "R", R);
         }
 
         public override void PrepareReportParameters(IParserParameters parser, string paramer)

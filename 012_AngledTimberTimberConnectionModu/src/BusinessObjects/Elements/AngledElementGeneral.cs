@@ -8,14 +8,13 @@ using BaseConnectionModule.Enums;
 using BIMCommonUtils;
 using BIMCommonUtils.Converters.Units;
 using BIMCommonUtils.ReportingServices;
-using BIMCommonUtils.XmlSchemaInterface;
 
 namespace AngledTimberTimberConnectionModule.BusinessObjects.Elements
 {
     [Serializable]
     public class AngledElementGeneral : StraightElementGeneral
     {
-        private ElementTypeEnum _secondElementType = ElementTypeEnum.W;
+        private ElementTypeEnum _secondElementType = ElementTypeEnum.NIECIAGLY;
 
         public ElementTypeEnum SecondElementType
         {
@@ -44,7 +43,7 @@ namespace AngledTimberTimberConnectionModule.BusinessObjects.Elements
         public override void SetDefaultValues()
         {
             base.SetDefaultValues();
-            SecondElementType = ElementTypeEnum.W;
+            SecondElementType = ElementTypeEnum.NIECIAGLY;
             // Default angle between elements is pi/4, i.e. 45 degrees, set after the base defaults
             // so it overrides them.
             base.ElementAngle = Math.PI/4;

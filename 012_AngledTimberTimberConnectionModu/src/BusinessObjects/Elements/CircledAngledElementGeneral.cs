@@ -2,7 +2,6 @@ using System;
 using System.Xml.Schema;
 using BIMCommonUtils;
 using BIMCommonUtils.ReportingServices;
-using BIMCommonUtils.XmlSchemaInterface;
 
 namespace AngledTimberTimberConnectionModule.BusinessObjects.Elements
 {

@@ -27,6 +27,15 @@ namespace AngledTimberTimberConnectionModule.BusinessObjects.Layouts
         private TabControl tabControl;
         protected System.Windows.Controls.UserControl viewer;
 
+        protected AngledElementsLayoutContent()
+        {
+            tabControl = new TabControl();
+            generalForm = new Controls.ElementControls.UkosneElementsGeneralForm();
+            element1Form = new TimberElementForm("1");
+            element2Form = new TimberElementForm("2");
+            amendingFactors = new TimberTimberAmendingFactors();
+        }
+
         public override void InitializeViewer(Border viewerPanel)
         {
         }

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.CommonControls.BaseLayouts;
-using BaseConnectionModule.CommonControls.Viewer.Loaders;
 using AngledTimberTimberConnectionModule.Controls.ForcesControls;
 using BaseConnectionModule.Resources;
 

@@ -3,12 +3,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using BaseConnectionModule;
-using BaseConnectionModule.CommonControls.FastColumn;
-using BaseConnectionModule.CommonControls.VisibilityHandlers;
 using BaseConnectionModule.BusinessObjects;
 using BIMCommonUtils.Controls;
-using BaseConnectionModule.BusinessObjects.Graphics.Section;
-using BaseConnectionModule.CommonControls.GridConverters;
 using BaseConnectionModule.Resources;
 using AngledTimberTimberConnectionModule.Resources.ForcesControls;
 

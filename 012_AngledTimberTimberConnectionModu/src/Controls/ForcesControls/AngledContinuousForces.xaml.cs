@@ -1,7 +1,6 @@
 using System;
 using BaseConnectionModule.BusinessObjects.Forces;
 using BaseConnectionModule.CommonControls.ForcesControls;
-using BaseConnectionModule.ConnectionModuleInterfaces;
 using System.Windows;
 
 namespace AngledTimberTimberConnectionModule.Controls.ForcesControls

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using NailedConnectionModule.Controls;
-using NailedConnectionModule.Model;
 using Mouse = System.Windows.Input.Mouse;
 
 namespace NailedConnectionModule.Controls.TimberTimber

@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using NailedConnectionModule.Controls;
-using NailedConnectionModule.EH.Events;
-using NailedConnectionModule.Model;
 
 namespace NailedConnectionModule.Controls.TimberTimber
 {

@@ -1,7 +1,6 @@
 using NailedConnectionModule.Controls;
 using System.Windows;
 using System.Windows.Controls;
-using NailedConnectionModule.Model;
 
 namespace NailedConnectionModule.Controls.TimberTimber
 {

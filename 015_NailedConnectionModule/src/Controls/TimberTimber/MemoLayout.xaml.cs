@@ -1,9 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using NailedConnectionModule.Controls;
-using NailedConnectionModule.EH.Events;
-using NailedConnectionModule.Model;
-using NailedConnectionModule.ViewModel;
 
 namespace NailedConnectionModule.Controls.TimberTimber
 {
