@@ -5,12 +5,9 @@ using BaseConnectionModule;
 using BaseConnectionModule.BusinessObjects.Calculations;
 using BoltedConnectionModule.BusinessObjects;
 using BoltedConnectionModule.BusinessObjects.Calculations;
-using BoltedConnectionModule.Controls.Truss.ChevronTimber.Layouts.SingleBoltedTruss;
 using TrussConnectionModule;
 using TrussConnectionModule.Enums;
 using BaseConnectionModule.CommonControls.BaseLayouts;
-using BoltedConnectionModule.Controls.Truss.ParallelTimber.Layouts.SingleBoltedTruss;
-using BoltedConnectionModule.Generator.ParallelTimber;
 using BoltedConnectionModule.Report;
 using BoltedConnectionModule.Controls.Viewers;
 using BoltedConnectionModule.Controls.Viewers.Logic;
@@ -25,6 +22,20 @@ namespace BoltedConnectionModule
     [Serializable]
     public class Bolted3ElementsTrussTTConnection : TimberTrussConnection
     {
+        public Bolted3ElementsTrussTTConnection(Norm norm)
+            : base(BaseConnectionModule.Enums.ConnectionGroup.Bolted, norm)
+        {
+            ConnectionDescription = Resources.Strings.Bolted3ElementsTrussConnDesc;
+        }
+
+        /// <summary>
+        /// A connection read from a file.
+        /// </summary>
+        public Bolted3ElementsTrussTTConnection(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         public override string GetConnectionMenuName()
         {
             return Resources.Strings.Bolted3ElementsTrussConnName;
@@ -54,7 +65,7 @@ namespace BoltedConnectionModule
        
         public override void SetConnectionType()
         {
-            TrussType = TrussTypesEnum.Bolted3ElementsTrussTT;
+            TrussType = TrussTypesEnum.THREE_ELEMENTS;
         }
         protected override void ConstructControls()
         {
@@ -73,7 +84,7 @@ namespace BoltedConnectionModule
             // handle a connection without data.
             switch (ConnectionNorm)
             {
-                case Norm.Eurocode:
+                case Norm.PNEN199511:
                     data = new BoltedTrussTTData(this);
                     break;
                 default:
@@ -136,7 +147,7 @@ namespace BoltedConnectionModule
                 Angle3JoinViewer viewer = new Angle3JoinViewer();
                 viewer.VisibleTables = false;
                 viewer.VisibleMenu = false;
-                viewer.DrawConnector = BaseConnectionModule.ViewerElements.Entity.DrawConnectorEnum.DrawAsParallelA;
+                viewer.DrawConnector = BaseConnectionModule.ViewerElements.Entity.DrawConnectorEnum.Bolt;
                 viewer.VisibleLoad = true;
                 viewer.VisibleDimensionAsSymbol = false;
                 viewer.VisibleDimensionForConnectors = true;

@@ -6,7 +6,7 @@ using BaseConnectionModule;
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.BusinessObjects.Calculations;
 using BaseConnectionModule.CommonControls.BaseLayouts;
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 using BoltedConnectionModule.BusinessObjects;
 using BoltedConnectionModule.BusinessObjects.Calculations;
 using BoltedConnectionModule.Controls.Truss.TimberTimber.Layouts;
@@ -25,6 +25,20 @@ namespace BoltedConnectionModule
     [Serializable]
     public class Bolted4ElementsTrussTTConnection : TimberTrussConnection
     {
+        public Bolted4ElementsTrussTTConnection(Norm norm)
+            : base(BaseConnectionModule.Enums.ConnectionGroup.Bolted, norm)
+        {
+            ConnectionDescription = Resources.Strings.Bolted4ElementsTrussConnDesc;
+        }
+
+        /// <summary>
+        /// A connection read from a file.
+        /// </summary>
+        public Bolted4ElementsTrussTTConnection(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string GetConnectionMenuName()
         {
@@ -50,7 +64,7 @@ namespace BoltedConnectionModule
         public override void SetConnectionType()
         {
             // Marks this joint as the four-element bolted truss type.
-            this.TrussType = TrussTypesEnum.Bolted4Elements;
+            this.TrussType = TrussTypesEnum.FOUR_ELEMENTS;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -85,7 +99,7 @@ namespace BoltedConnectionModule
             ConnectionData data = null;
             switch (this.ConnectionNorm)
             {
-                case Norm.EC5:
+                case Norm.PNEN199511:
                     data = new BoltedTrussTTData(this);
                     break;
             }
@@ -151,9 +165,9 @@ namespace BoltedConnectionModule
                 Angle4JoinViewer viewer = new Angle4JoinViewer();
                 viewer.VisibleTables = false;
                 viewer.VisibleMenu = false;
-                // The preview draws connectors with Schema1 and shows loads, without tables, menu
-                // or symbolic dimensions.
-                viewer.DrawConnector = DrawConnectorEnum.Schema1;
+                // The preview draws the bolts and shows loads, without tables, menu or symbolic
+                // dimensions.
+                viewer.DrawConnector = DrawConnectorEnum.Bolt;
                 viewer.VisibleMenu = false;
                 viewer.VisibleLoad = true;
                 viewer.VisibleDimensionAsSymbol = false;

@@ -2,7 +2,7 @@ using BaseConnectionModule;
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.BusinessObjects.Calculations;
 using BaseConnectionModule.CommonControls.BaseLayouts;
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 using BIMCommonUtils;
 using BoltedConnectionModule.BusinessObjects;
 using BoltedConnectionModule.BusinessObjects.Calculations.Angled;
@@ -22,6 +22,20 @@ namespace BoltedConnectionModule
     [Serializable]
     public class BoltedAngledCircledTTConnection : AngledTimberTimberConnectionModule.AngledCircledConnection
     {
+        public BoltedAngledCircledTTConnection(Norm norm)
+            : base(BaseConnectionModule.Enums.ConnectionGroup.Bolted, norm)
+        {
+            ConnectionDescription = Resources.Strings.BoltedAngledCircledTTConnDesc;
+        }
+
+        /// <summary>
+        /// A connection read from a file.
+        /// </summary>
+        public BoltedAngledCircledTTConnection(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override String GetConnectionMenuName()
         {
@@ -64,7 +78,7 @@ namespace BoltedConnectionModule
 
             switch (ConnectionNorm)
             {
-                case Norm.Eurocode:
+                case Norm.PNEN199511:
                     result = new BoltedAngledTimberTimberData(this);
                     break;
                 default:
@@ -133,8 +147,8 @@ namespace BoltedConnectionModule
             result.VisibleLoad = true;
             result.IsContinuousE2 = false;
             result.VisibleMenu = false;
-            // Only the right-hand connector is drawn in the report picture.
-            result.DrawConnector = DrawConnectorEnum.Right;
+            // The bolts are drawn in the report picture.
+            result.DrawConnector = DrawConnectorEnum.Bolt;
             result.ViewerLogic = new ViewerLogicAngleCircled2Bar(result);
 
             noteViewer = result;

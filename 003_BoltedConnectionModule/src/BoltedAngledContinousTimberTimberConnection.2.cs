@@ -18,6 +18,20 @@ namespace BoltedConnectionModule
     [Serializable]
     public class BoltedAngledContinousTimberTimberConnection : AngledContinousConnection
     {
+        public BoltedAngledContinousTimberTimberConnection(Norm norm)
+            : base(BaseConnectionModule.Enums.ConnectionGroup.Bolted, norm)
+        {
+            ConnectionDescription = Strings.BoltedAngledContTTDesc;
+        }
+
+        /// <summary>
+        /// A connection read from a file.
+        /// </summary>
+        public BoltedAngledContinousTimberTimberConnection(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         #region Methods
 
         /// <summary>
@@ -73,7 +87,7 @@ namespace BoltedConnectionModule
             // a missing data object.
             switch (ConnectionNorm)
             {
-                case Norm.EUROCODE:
+                case Norm.PNEN199511:
                     return new BusinessObjects.BoltedAngledTimberTimberData(this);
                 default:
                     return null;
@@ -149,7 +163,7 @@ namespace BoltedConnectionModule
                 connectionViewer.VisibleLoad = true;
                 connectionViewer.VisibleDimensionAsSymbol = false;
                 connectionViewer.VisibleDimensionForConnectors = true;
-                connectionViewer.DrawConnector = BaseConnectionModule.ViewerElements.Entity.DrawConnectorEnum.DrawAll;
+                connectionViewer.DrawConnector = BaseConnectionModule.ViewerElements.Entity.DrawConnectorEnum.Bolt;
                 // ViewerLogic is given the viewer itself, so it is assigned after the visibility
                 // flags are set.
                 connectionViewer.ViewerLogic = new Controls.Viewers.Logic.ViewerLogicAngle2Bar(connectionViewer);

@@ -11,13 +11,10 @@ namespace BoltedConnectionModule
     using BIMCommonUtils;
 
     using BaseConnectionModule;
-    using BaseConnectionModule.BaseCalculationObjects;
     using BaseConnectionModule.BusinessObjects;
     using BaseConnectionModule.BusinessObjects.Calculations;
-    using BaseConnectionModule.BusinessObjects.ErrorChecks;
     using BaseConnectionModule.CommonControls.BaseLayouts;
-    using BaseConnectionModule.Report;
-    using BaseConnectionModule.ViewerElements.Entity;
+    using static BaseConnectionModule.ViewerElements.Entity;
 
     using BoltedConnectionModule.Controls.Angled.TimberTimber.Layouts;
     using BoltedConnectionModule.Controls.Viewers;
@@ -34,6 +31,20 @@ namespace BoltedConnectionModule
     [Serializable]
     public class BoltedAngledTimberTimberConnection : AngledConnection
     {
+        public BoltedAngledTimberTimberConnection(Norm norm)
+            : base(BaseConnectionModule.Enums.ConnectionGroup.Bolted, norm)
+        {
+            ConnectionDescription = Strings.BoltedAngledTTDesc;
+        }
+
+        /// <summary>
+        /// A connection read from a file.
+        /// </summary>
+        public BoltedAngledTimberTimberConnection(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Gets connection menu name as a translated string depends on language
         /// </summary>
@@ -68,7 +79,7 @@ namespace BoltedConnectionModule
         {
             // Only the EC norm has a data object; any other norm yields null, so callers must
             // handle a connection without data.
-            return ConnectionNorm == Norm.EC
+            return ConnectionNorm == Norm.PNEN199511
                        ? new BoltedAngledTimberTimberData(this)
                        : null;
         }
@@ -133,7 +144,7 @@ namespace BoltedConnectionModule
                                      VisibleLoad = true,
                                      VisibleDimensionAsSymbol = false,
                                      VisibleDimensionForConnectors = true,
-                                     DrawConnector = DrawConnectorEnum.All,
+                                     DrawConnector = DrawConnectorEnum.Bolt,
                                  };
                 // The viewer logic takes the viewer itself, so it can only be attached after the
                 // viewer exists.

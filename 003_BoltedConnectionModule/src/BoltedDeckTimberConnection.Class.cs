@@ -15,7 +15,7 @@ using System.ComponentModel;
 using System.Runtime.Serialization;
 using BoltedConnectionModule.Controls.Viewers;
 using BoltedConnectionModule.Controls.Viewers.Logic;
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 using System.Windows.Documents;
 using System.Windows;
 
@@ -24,6 +24,20 @@ namespace BoltedConnectionModule
     [Serializable]
     public class BoltedDeckTimberConnection : DeckTimberConnection
     {
+        public BoltedDeckTimberConnection(Norm norm)
+            : base(BaseConnectionModule.Enums.ConnectionGroup.Bolted, norm)
+        {
+            ConnectionDescription = Strings.BoltedDeckTimberDesc;
+        }
+
+        /// <summary>
+        /// A connection read from a file.
+        /// </summary>
+        public BoltedDeckTimberConnection(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         #region Properties Definitions
 
         public BoltedDeckTimberData DeckTimberData
@@ -97,12 +111,12 @@ namespace BoltedConnectionModule
             // callers get null back.
             switch (ConnectionNorm)
             {
-                case Norm.EuroCode:
+                case Norm.PNEN199511:
                     {
                         data = new BoltedDeckTimberData(this);
                         break;
                     }
-                case Norm.DIN_1052_2008:
+                case Norm.PNB031502000:
                     {
                         data = new BoltedDeckTimberData(this);
                         break;
@@ -203,7 +217,7 @@ namespace BoltedConnectionModule
                 viewer.VisibleDimensionAsSymbol = false;
                 viewer.VisibleDimensionForConnectors = true;
                 viewer.VisibleLoad = true;
-                viewer.DrawConnector = DrawConnectorEnum.E4Deck;
+                viewer.DrawConnector = DrawConnectorEnum.Bolt;
                 viewer.SetDescriptionElement = DescriptionElementEnum.E1Deck;
                 viewer.ViewerLogic = new ViewerLogicStraight2Bar(viewer);
                 noteViewer = viewer;

@@ -120,12 +120,8 @@ namespace BoltedConnectionModule
         public const string A42 = "A42";
 
 
-        /// <summary>
-        /// Registers this instance through the base Initialize before it is used.
-        /// </summary>
         public BoltedProperties()
         {
-            Initialize(this);
         }
 
     }

@@ -8,7 +8,7 @@ using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.BusinessObjects.Calculations;
 using BaseConnectionModule.ReportEngine;
 using BaseConnectionModule.CommonControls.BaseLayouts;
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 using BoltedConnectionModule.BusinessObjects;
 using BoltedConnectionModule.BusinessObjects.Calculations;
 using BoltedConnectionModule.Controls.SteelTimber.Layouts;
@@ -25,6 +25,20 @@ namespace BoltedConnectionModule
     [Serializable()]
     public class BoltedSteelTimberConnection : SteelTimberConnection
     {
+        public BoltedSteelTimberConnection(Norm norm)
+            : base(BaseConnectionModule.Enums.ConnectionGroup.Bolted, norm)
+        {
+            ConnectionDescription = Strings.BoltedSteelTimberDesc;
+        }
+
+        /// <summary>
+        /// A connection read from a file.
+        /// </summary>
+        public BoltedSteelTimberConnection(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         public void InitializeMenuItems()
         {
             base.InitializeMenuItems();
@@ -204,7 +218,7 @@ namespace BoltedConnectionModule
             viewer.VisibleDimensionAsSymbol = false;
             viewer.VisibleDimensionForConnectors = true;
             viewer.VisibleLoad = true;
-            viewer.DrawConnector = DrawConnectorEnum.Automatic;
+            viewer.DrawConnector = DrawConnectorEnum.Bolt;
             viewer.SetDescriptionElement = DescriptionElementEnum.E1Steel;
             // The viewer logic is given the viewer itself, so it is assigned only after the
             // display flags are set.

@@ -20,7 +20,6 @@ using BaseConnectionModule.Controls.Rebars;
 using BaseConnectionModule.ReportEngine;
 using BaseConnectionModule.CommonControls.BaseLayouts;
 
-using BIMCommonUtils.Analyzers;
 
 using BoltedConnectionModule.Logic;
 using BoltedConnectionModule.BusinessObjects;

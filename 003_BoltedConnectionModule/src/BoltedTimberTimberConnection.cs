@@ -13,7 +13,7 @@ using BaseConnectionModule.ReportEngine;
 using BaseConnectionModule.BusinessObjects.Calculations;
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.CommonControls.BaseLayouts;
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 using BIMCommonUtils;
 
 namespace BoltedConnectionModule
@@ -25,6 +25,20 @@ namespace BoltedConnectionModule
     [System.Serializable]
     public class BoltedTimberTimberConnection : TimberTimberConnection
     {
+        public BoltedTimberTimberConnection(Norm norm)
+            : base(BaseConnectionModule.Enums.ConnectionGroup.Bolted, norm)
+        {
+            ConnectionDescription = Strings.BoltedTimberTimberDesc;
+        }
+
+        /// <summary>
+        /// A connection read from a file.
+        /// </summary>
+        public BoltedTimberTimberConnection(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         public void InitializeMenuItems()
         {
             base.InitializeMenuItems();
@@ -78,10 +92,10 @@ namespace BoltedConnectionModule
             ConnectionData data;
             switch (ConnectionNorm)
             {
-                case Norm.EC:
+                case Norm.PNEN199511:
                     data = new BoltedTimberTimberData(this);
                     break;
-                case Norm.PN:
+                case Norm.PNB031502000:
                     data = new BoltedTimberTimberData(this);
                     break;
                 default:
@@ -159,10 +173,10 @@ namespace BoltedConnectionModule
             BaseCalculations calculateObject;
             switch (ConnectionNorm)
             {
-                case Norm.EC:
+                case Norm.PNEN199511:
                     calculateObject = new BoltedTimberTimberCalculationsECx();
                     break;
-                case Norm.PN:
+                case Norm.PNB031502000:
                     calculateObject = new BoltedTimberTimberCalculationsPN();
                     break;
                 default:
@@ -194,7 +208,7 @@ namespace BoltedConnectionModule
 
                 viewer.VisibleLoad = true;
 
-                viewer.DrawConnector = DrawConnectorEnum.All;
+                viewer.DrawConnector = DrawConnectorEnum.Bolt;
 
                 viewer.SetDescriptionElement = DescriptionElementEnum.E1Timber;
 

@@ -16,6 +16,26 @@ namespace BoltedConnectionModule.BusinessObjects
     [Serializable]
     public class BoltedAngledTimberTimberData : AngledTimberTimberData
     {
+        public BoltedAngledTimberTimberData(BaseConnection parentConnection)
+            : base(parentConnection)
+        {
+        }
+
+        public BoltedAngledTimberTimberData(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+
+        /// <summary>
+        /// The bolted connector type and results, as in the straight bolted variants, are assigned
+        /// before the base call, so the base wires its events to them.
+        /// </summary>
+        public override void InitializeCommonEvents()
+        {
+            ConnectionType = new Connectors.BoltedConnectorType();
+            Results = new Results.BoltedGeneralResults();
+            base.InitializeCommonEvents();
+        }
 
         protected override void SynchronizeMasterGeometry(ConnectorGeometry sender, string propertyName)
         {
@@ -24,7 +44,7 @@ namespace BoltedConnectionModule.BusinessObjects
 
             AngledTypeEnum angle = GetComponentType();
 
-            if (angle == AngledTypeEnum.Perpendicular)
+            if (angle == AngledTypeEnum.CIRCLED)
             {
                 CircledConnectorGeneral joint = ConnectionGeneral as CircledConnectorGeneral;
                 CircledConnectorGeometry geometry = ConnectionGeometry[0] as CircledConnectorGeometry;

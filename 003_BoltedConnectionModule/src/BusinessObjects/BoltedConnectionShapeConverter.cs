@@ -18,12 +18,12 @@ namespace BoltedConnectionModule.BusinessObjects
                 return Strings.BoltedConnectionTypeEnumZAKLUKOSNE;
             switch ((ConnectionShapeEnum)value)
             {
-                case ConnectionShapeEnum.SIMPLE:
+                case ConnectionShapeEnum.ZAKL_PROSTE:
                     return Strings.BoltedConnectionTypeEnumZAKLPROSTE;
-                case ConnectionShapeEnum.COMPLEXSHAPE:
+                case ConnectionShapeEnum.ZAKL_UKOSNE:
                     return Strings.BoltedConnectionTypeEnumZAKLUKOSNE;
                 default:
-                    // Enum values other than SIMPLE fall back to the complex-shape text, so the
+                    // Enum values other than ZAKL_PROSTE fall back to the complex-shape text, so the
                     // display always gets a string.
                     return Strings.BoltedConnectionTypeEnumZAKLUKOSNE;
             }
@@ -33,14 +33,14 @@ namespace BoltedConnectionModule.BusinessObjects
             Type targetType, object parameter,
             System.Globalization.CultureInfo culture)
         {
-            // Null or text matching neither resource string converts back to SIMPLE, so Convert
+            // Null or text matching neither resource string converts back to ZAKL_PROSTE, so Convert
             // and ConvertBack are not symmetric for unknown input.
-            ConnectionShapeEnum result = ConnectionShapeEnum.SIMPLE;
+            ConnectionShapeEnum result = ConnectionShapeEnum.ZAKL_PROSTE;
             if (value == null) return result;
             if (value.ToString() == Strings.BoltedConnectionTypeEnumZAKLPROSTE)
-                result = ConnectionShapeEnum.SIMPLE;
+                result = ConnectionShapeEnum.ZAKL_PROSTE;
             else if (value.ToString() == Strings.BoltedConnectionTypeEnumZAKLUKOSNE)
-                result = ConnectionShapeEnum.COMPLEXSHAPE;
+                result = ConnectionShapeEnum.ZAKL_UKOSNE;
             return result;
         }
     }

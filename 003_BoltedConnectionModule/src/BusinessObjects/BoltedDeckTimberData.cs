@@ -1,10 +1,12 @@
+using BaseConnectionModule;
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.BusinessObjects.Calculations;
 using BaseConnectionModule.BusinessObjects.Connectors;
 using BaseConnectionModule.BusinessObjects.Elements;
-using BaseConnectionModule.BusinessObjects.Materials;
 using BaseConnectionModule.BusinessObjects.Results;
 
+using BoltedConnectionModule.BusinessObjects.Connectors;
+using BoltedConnectionModule.BusinessObjects.Results;
 using System;
 using System.ComponentModel;
 
@@ -30,7 +32,7 @@ namespace BoltedConnectionModule.BusinessObjects
                 // A null property name skips the recalculation but still reaches PostEventAction.
                 if (e.PropertyName != null)
                 {
-                    if (e.PropertyName == ConnectorTypeHelper.conType_Bolted)
+                    if (e.PropertyName == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1330))
                     {
                         calculations.CalculateConnectorsLength(this);
                     }
@@ -50,6 +52,10 @@ namespace BoltedConnectionModule.BusinessObjects
         {
 
         }
+
+        public BoltedDeckTimberData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
+        {
+        }
         #endregion
 
         #region Metody
@@ -62,10 +68,9 @@ namespace BoltedConnectionModule.BusinessObjects
         {
             GeneralElementInformation = new ElementGeneral();
             ConnectionType = new BoltedConnectorType();
-            ConnectionGeneral = new BoltedConnector();
-            ConnectionGeometry = new DeckTimberConnectorGeometry();
+            ConnectionGeneral = new BoltedConnectorGeneral();
             ConnectionResults = new ObsoleteResults();
-            Results = new TimberElementConnectionResults();
+            Results = new BoltedGeneralResults();
             base.InitializeCommonEvents();
         }
         #endregion

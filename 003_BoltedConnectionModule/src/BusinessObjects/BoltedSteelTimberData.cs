@@ -1,8 +1,10 @@
+using BaseConnectionModule;
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.BusinessObjects.Connectors;
 using BaseConnectionModule.BusinessObjects.Elements;
-using BaseConnectionModule.BusinessObjects.Materials;
 using BaseConnectionModule.BusinessObjects.Results;
+using BoltedConnectionModule.BusinessObjects.Connectors;
+using BoltedConnectionModule.BusinessObjects.Results;
 using System;
 using System.ComponentModel;
 
@@ -22,7 +24,11 @@ namespace BoltedConnectionModule.BusinessObjects
         }
 
         #region Konstruktory
-        public BoltedSteelTimberData(BaseConnection parentConnection) : base(parentConnection)
+        public BoltedSteelTimberData(SteelTimberConnection parentConnection) : base(parentConnection)
+        {
+        }
+
+        public BoltedSteelTimberData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
         {
         }
         #endregion
@@ -37,9 +43,8 @@ namespace BoltedConnectionModule.BusinessObjects
         {
             GeneralElementInformation = new ElementGeneral();
             ConnectionType = new BoltedConnectorType();
-            ConnectionGeneral = new BoltedConnector();
-            ConnectionGeometry = new BoltedConnectorGeometry();
-            Results = new TimberElementConnectionResults();
+            ConnectionGeneral = new BoltedConnectorGeneral();
+            Results = new BoltedSteelGeneralResults();
             base.InitializeCommonEvents();
         }
         #endregion

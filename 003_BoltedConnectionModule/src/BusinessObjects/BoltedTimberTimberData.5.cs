@@ -16,6 +16,34 @@ namespace BoltedConnectionModule.BusinessObjects
     [Serializable]
     public class BoltedTimberTimberData : TimberTimberData
     {
+        public BoltedTimberTimberData(BaseConnectionModule.TimberTimberConnection connection)
+            : base(connection)
+        {
+        }
+
+        /// <summary>
+        /// Data read from a file; the results object the stream does not hold is made as in
+        /// InitializeCommonEvents.
+        /// </summary>
+        public BoltedTimberTimberData(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            ConnectionResults = new TimberTimberResults();
+        }
+
+        /// <summary>
+        /// The bolted parts, as in the steel and deck variants, are assigned before the base call,
+        /// so the base wires its events to them.
+        /// </summary>
+        public override void InitializeCommonEvents()
+        {
+            ConnectionType = new Connectors.BoltedConnectorType();
+            ConnectionGeneral = new Connectors.BoltedConnectorGeneral();
+            ConnectionResults = new TimberTimberResults();
+            Results = new Results.BoltedGeneralResults();
+            base.InitializeCommonEvents();
+        }
+
         public TimberTimberResults TimberConnectionResults
         {
             get

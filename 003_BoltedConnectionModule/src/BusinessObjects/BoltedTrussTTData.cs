@@ -32,6 +32,16 @@ namespace BoltedConnectionModule.BusinessObjects
         private const string DoublePanelElementPropertyName = "unreadable-86";
         private const string SinglePanelElementPropertyName = "unreadable-94";
 
+        public BoltedTrussTTData(BaseConnectionModule.BaseConnection parentConnection)
+            : base(parentConnection)
+        {
+        }
+
+        public BoltedTrussTTData(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// Calculations object cast to the bolted truss calculations type.
         /// </summary>
@@ -70,7 +80,7 @@ namespace BoltedConnectionModule.BusinessObjects
                 {
                     // Single panel layout: index 0 is the centre module and index 1 the only side
                     // module, which is linked to the centre.
-                    case TrussConnectionModule.Enums.TrussTypesEnum.SinglePanel:
+                    case TrussConnectionModule.Enums.TrussTypesEnum.THREE_ELEMENTS:
                         Truss3BoltedAngledTimberTimberData existingSideModule = (Truss3BoltedAngledTimberTimberData)ConnectionModules[1];
                         if (existingSideModule.CenterElement == null)
                         {
@@ -81,7 +91,7 @@ namespace BoltedConnectionModule.BusinessObjects
                     // Double panel layout: index 0 is left, index 1 is centre and index 2 is
                     // right. Both sides are linked to the centre together, and only the left link
                     // is checked before setting them.
-                    case TrussConnectionModule.Enums.TrussTypesEnum.DoublePanel:
+                    case TrussConnectionModule.Enums.TrussTypesEnum.FOUR_ELEMENTS:
                         Truss3BoltedAngledTimberTimberData existingLeftModule = (Truss3BoltedAngledTimberTimberData)ConnectionModules[0];
                         if (existingLeftModule.CenterElement == null)
                         {
@@ -97,18 +107,18 @@ namespace BoltedConnectionModule.BusinessObjects
                 // handler below relies on, so it must match ConnectionIdentifier.
                 switch (par.TrussType)
                 {
-                    case TrussConnectionModule.Enums.TrussTypesEnum.SinglePanel:
+                    case TrussConnectionModule.Enums.TrussTypesEnum.THREE_ELEMENTS:
                         // The centre module keeps its default Side and gets centre calculations.
                         // It is added first so that it takes index 0.
                         Truss3BoltedAngledTimberTimberData centerConnection3 = new Truss3BoltedAngledTimberTimberData(ParentConnection);
                         centerConnection3.ConnectionIdentifier = 0;
-                        centerConnection3.Calculations = new InternalBolted3ElementsTrussTTCalculations(TrussConnectionModule.Enums.SideEnum.Center);
+                        centerConnection3.Calculations = new InternalBolted3ElementsTrussTTCalculations(TrussConnectionModule.Enums.SideEnum.CenterElement);
                         centerConnection3.OnConnectionElementPropertyChanged += new BaseConnectionModule.BusinessObjects.ConnectionData.ConnectionElementPropertyChanged(data_OnConnectionElementPropertyChanged);
                         centerConnection3.OnConnectorsGeometryCollectionAValueChanged += new BaseConnectionModule.BusinessObjects.ConnectionData.ConnectorsGeometryCollectionAValueChanged(ConnectionModule_ConnectorsGeometryCollectionAValueChanged);
                         ConnectionModules.Add(centerConnection3);
 
                         Truss3BoltedAngledTimberTimberData rightConnection3 = new Truss3BoltedAngledTimberTimberData(ParentConnection);
-                        rightConnection3.Side = TrussConnectionModule.Enums.SideEnum.Right;
+                        rightConnection3.Side = TrussConnectionModule.Enums.SideEnum.RightElement;
                         rightConnection3.ConnectionIdentifier = 1;
                         rightConnection3.OnConnectionElementPropertyChanged += new BaseConnectionModule.BusinessObjects.ConnectionData.ConnectionElementPropertyChanged(data_OnConnectionElementPropertyChanged);
                         rightConnection3.OnConnectorsGeometryCollectionAValueChanged += new BaseConnectionModule.BusinessObjects.ConnectionData.ConnectorsGeometryCollectionAValueChanged(ConnectionModule_ConnectorsGeometryCollectionAValueChanged);
@@ -122,14 +132,14 @@ namespace BoltedConnectionModule.BusinessObjects
                         }
                         // Calculations for the side module are assigned after the centre link
                         // exists.
-                        rightConnection3.Calculations = new InternalBolted3ElementsTrussTTCalculations(TrussConnectionModule.Enums.SideEnum.Right);
+                        rightConnection3.Calculations = new InternalBolted3ElementsTrussTTCalculations(TrussConnectionModule.Enums.SideEnum.RightElement);
                         break;
 
-                    case TrussConnectionModule.Enums.TrussTypesEnum.DoublePanel:
+                    case TrussConnectionModule.Enums.TrussTypesEnum.FOUR_ELEMENTS:
                         // Left side first, at index 0, so that the centre lands at index 1 and the
                         // right side at index 2.
                         Truss4BoltedAngledTimberTimberData leftConnection4 = new Truss4BoltedAngledTimberTimberData(ParentConnection);
-                        leftConnection4.Side = TrussConnectionModule.Enums.SideEnum.Left;
+                        leftConnection4.Side = TrussConnectionModule.Enums.SideEnum.LeftElement;
                         leftConnection4.ConnectionIdentifier = 0;
                         leftConnection4.OnConnectionElementPropertyChanged += new BaseConnectionModule.BusinessObjects.ConnectionData.ConnectionElementPropertyChanged(data_OnConnectionElementPropertyChanged);
                         leftConnection4.OnConnectorsGeometryCollectionAValueChanged += new BaseConnectionModule.BusinessObjects.ConnectionData.ConnectorsGeometryCollectionAValueChanged(ConnectionModule_ConnectorsGeometryCollectionAValueChanged);
@@ -138,12 +148,12 @@ namespace BoltedConnectionModule.BusinessObjects
                         Truss4BoltedAngledTimberTimberData centerConnection4 = new Truss4BoltedAngledTimberTimberData(ParentConnection);
                         centerConnection4.ConnectionIdentifier = 1;
                         ConnectionModules.Add(centerConnection4);
-                        centerConnection4.Calculations = new InternalBolted4ElementsTrussTTCalculations(TrussConnectionModule.Enums.SideEnum.Center);
+                        centerConnection4.Calculations = new InternalBolted4ElementsTrussTTCalculations(TrussConnectionModule.Enums.SideEnum.CenterElement);
                         centerConnection4.OnConnectionElementPropertyChanged += new BaseConnectionModule.BusinessObjects.ConnectionData.ConnectionElementPropertyChanged(data_OnConnectionElementPropertyChanged);
                         centerConnection4.OnConnectorsGeometryCollectionAValueChanged += new BaseConnectionModule.BusinessObjects.ConnectionData.ConnectorsGeometryCollectionAValueChanged(ConnectionModule_ConnectorsGeometryCollectionAValueChanged);
 
                         Truss4BoltedAngledTimberTimberData rightConnection4 = new Truss4BoltedAngledTimberTimberData(ParentConnection);
-                        rightConnection4.Side = TrussConnectionModule.Enums.SideEnum.Right;
+                        rightConnection4.Side = TrussConnectionModule.Enums.SideEnum.RightElement;
                         rightConnection4.ConnectionIdentifier = 2;
                         rightConnection4.OnConnectionElementPropertyChanged += new BaseConnectionModule.BusinessObjects.ConnectionData.ConnectionElementPropertyChanged(data_OnConnectionElementPropertyChanged);
                         rightConnection4.OnConnectorsGeometryCollectionAValueChanged += new BaseConnectionModule.BusinessObjects.ConnectionData.ConnectorsGeometryCollectionAValueChanged(ConnectionModule_ConnectorsGeometryCollectionAValueChanged);
@@ -157,8 +167,8 @@ namespace BoltedConnectionModule.BusinessObjects
                         }
                         // Side calculations are assigned after both sides are linked to the
                         // centre.
-                        leftConnection4.Calculations = new InternalBolted4ElementsTrussTTCalculations(TrussConnectionModule.Enums.SideEnum.Left);
-                        rightConnection4.Calculations = new InternalBolted4ElementsTrussTTCalculations(TrussConnectionModule.Enums.SideEnum.Right);
+                        leftConnection4.Calculations = new InternalBolted4ElementsTrussTTCalculations(TrussConnectionModule.Enums.SideEnum.LeftElement);
+                        rightConnection4.Calculations = new InternalBolted4ElementsTrussTTCalculations(TrussConnectionModule.Enums.SideEnum.RightElement);
                         break;
                 }
             }
@@ -221,7 +231,7 @@ namespace BoltedConnectionModule.BusinessObjects
             Bolted3TrussGeneralResultsProxy res = null;
             switch (par.TrussType)
             {
-                case TrussConnectionModule.Enums.TrussTypesEnum.SinglePanel:
+                case TrussConnectionModule.Enums.TrussTypesEnum.THREE_ELEMENTS:
                     // The second elements of all modules form the second merged element. Its label
                     // depends on whether the node has three or four members.
                     Elements.Add(new TrussConnectionModule.BusinessObjects.Elements.TimberElementProxy(elements2, TrussConnectionModule.Resources.Strings.BaseElementIndex3Elements));
@@ -230,7 +240,7 @@ namespace BoltedConnectionModule.BusinessObjects
                     res = new Bolted3TrussGeneralResultsProxy(general2);
                     break;
 
-                case TrussConnectionModule.Enums.TrussTypesEnum.DoublePanel:
+                case TrussConnectionModule.Enums.TrussTypesEnum.FOUR_ELEMENTS:
                     Elements.Add(new TrussConnectionModule.BusinessObjects.Elements.TimberElementProxy(elements2, TrussConnectionModule.Resources.Strings.BaseElementIndex4Elements));
                     GeneralElementInformation = new TrussConnectionModule.BusinessObjects.Elements.FourElementTrussElementGeneralProxy(general1);
                     Forces = new TrussConnectionModule.BusinessObjects.Forces.FourTrussForcesProxy(forces1);
@@ -304,7 +314,7 @@ namespace BoltedConnectionModule.BusinessObjects
 
             switch (trussType)
             {
-                case TrussConnectionModule.Enums.TrussTypesEnum.SinglePanel:
+                case TrussConnectionModule.Enums.TrussTypesEnum.THREE_ELEMENTS:
                     // In a single panel the geometry of the side module at index 1 is recalculated
                     // first, and the forces of the whole node are recalculated after it, so the
                     // forces are computed from the updated geometry.
@@ -319,7 +329,7 @@ namespace BoltedConnectionModule.BusinessObjects
                     }
                     break;
 
-                case TrussConnectionModule.Enums.TrussTypesEnum.DoublePanel:
+                case TrussConnectionModule.Enums.TrussTypesEnum.FOUR_ELEMENTS:
                     // In a double panel only the two side modules at indexes 0 and 2 are
                     // recalculated. The centre module at index 1 is left as it is.
                     if (e.PropertyName == DoublePanelGeometryPropertyName)
@@ -363,7 +373,7 @@ namespace BoltedConnectionModule.BusinessObjects
 
             switch (trussType)
             {
-                case TrussConnectionModule.Enums.TrussTypesEnum.SinglePanel:
+                case TrussConnectionModule.Enums.TrussTypesEnum.THREE_ELEMENTS:
                     if (e.PropertyName == SinglePanelElementPropertyName)
                     {
                         // Only the side module at index 1 depends on the changed element, so the
@@ -372,7 +382,7 @@ namespace BoltedConnectionModule.BusinessObjects
                     }
                     break;
 
-                case TrussConnectionModule.Enums.TrussTypesEnum.DoublePanel:
+                case TrussConnectionModule.Enums.TrussTypesEnum.FOUR_ELEMENTS:
                     if (e.PropertyName == DoublePanelElementPropertyName)
                     {
                         // Both side modules are recalculated because they share the centre module

@@ -1,4 +1,3 @@
-using BaseConnectionModule.LSComponents;
 using BaseConnectionModule.BusinessObjects;
 using BIMCommonUtils;
 using BaseConnectionModule.BusinessObjects.Results;

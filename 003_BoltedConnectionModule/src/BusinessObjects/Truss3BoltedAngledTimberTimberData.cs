@@ -20,6 +20,16 @@ namespace BoltedConnectionModule.BusinessObjects
 
         public ConnectionData CenterElement { get; set; }
 
+        public Truss3BoltedAngledTimberTimberData(BaseConnectionModule.BaseConnection parentConnection) : base(parentConnection) { }
+
+        /// <summary>
+        /// Data read from a file: Side is written here, CenterElement is not (the truss sets it).
+        /// </summary>
+        public Truss3BoltedAngledTimberTimberData(SerializationInfo info, StreamingContext context) : base(info, context)
+        {
+            Side = (SideEnum)info.GetValue("Side", typeof(SideEnum));
+        }
+
 
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
@@ -95,11 +105,11 @@ namespace BoltedConnectionModule.BusinessObjects
             // any other Side value does nothing.
             switch (Side)
             {
-                case SideEnum.Rigth:
-                case SideEnum.Left:
+                case SideEnum.RightElement:
+                case SideEnum.LeftElement:
                     new InternalBoltedCuttedElementCalculationsUtil();
                     break;
-                case SideEnum.Center:
+                case SideEnum.CenterElement:
                     base.SynchronizeGeometryWithOtherGeometryTabs(sender, propertyName);
                     return;
                 default:
@@ -130,10 +140,10 @@ namespace BoltedConnectionModule.BusinessObjects
 
             switch (sideToSynch)
             {
-                case SideEnum.Rigth:
-                case SideEnum.Left:
+                case SideEnum.RightElement:
+                case SideEnum.LeftElement:
                     break;
-                case SideEnum.Center:
+                case SideEnum.CenterElement:
                     base.SynchronizeMasterGeometry(sender, propertyName);
                     break;
 

@@ -15,6 +15,8 @@ namespace BoltedConnectionModule.BusinessObjects
     {
         public Truss4BoltedAngledTimberTimberData(BaseConnectionModule.BaseConnection parentConnection) : base(parentConnection) { }
 
+        public Truss4BoltedAngledTimberTimberData(SerializationInfo info, StreamingContext context) : base(info, context) { }
+
 
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {

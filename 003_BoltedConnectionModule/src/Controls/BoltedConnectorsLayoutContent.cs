@@ -4,11 +4,12 @@ using System.Windows.Controls;
 using BaseConnectionModule;
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.CommonControls;
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 using BaseConnectionModule.CommonControls.BaseLayouts;
 
 using BoltedConnectionModule.Controls.TimberTimber;
 using BoltedConnectionModule.Controls.DeckTimber;
+using ConnectorsGeneral = BoltedConnectionModule.Controls.DeckTimber.ConnectorsGeneral;
 using BoltedConnectionModule.Controls.Viewers;
 
 namespace BoltedConnectionModule.Controls
@@ -28,7 +29,6 @@ namespace BoltedConnectionModule.Controls
 		{
 			geometry = new System.Collections.Generic.List<UserControl> ();
 			TABS = new TabControl ();
-			InitializeComponent ();
 		}
 
 		public override void InitializeControl(System.Windows.Controls.ScrollViewer controlPanel) {
@@ -49,7 +49,7 @@ namespace BoltedConnectionModule.Controls
 			// called again.
 			viewerPanel.Child = null;
 			Straight2JoinViewer straightViewer = new Straight2JoinViewer();
-			straightViewer.DrawConnector = DrawConnectorEnum.Wagon;
+			straightViewer.DrawConnector = DrawConnectorEnum.Bolt;
 			straightViewer.VisibleMenu = true;
 			straightViewer.VisibleLoad = false;
 			straightViewer.VisibleDimensionAsSymbol = false;
@@ -116,7 +116,7 @@ namespace BoltedConnectionModule.Controls
 			viewerPanel.Child = null;
 			viewer = new Angle2JoinViewer();
 			Angle2JoinViewer angleViewer = viewer as Angle2JoinViewer;
-			angleViewer.DrawConnector = DrawConnectorEnum.Wagon;
+			angleViewer.DrawConnector = DrawConnectorEnum.Bolt;
 			angleViewer.VisibleMenu = true;
 			angleViewer.VisibleLoad = false;
 			angleViewer.VisibleDimensionForConnectors = true;

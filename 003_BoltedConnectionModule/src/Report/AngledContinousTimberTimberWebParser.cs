@@ -2,7 +2,6 @@ using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.ReportEngine;
 using System.IO;
 using System.Windows;
-using DALite.Core;
 
 namespace BoltedConnectionModule.Report
 {

@@ -4,8 +4,6 @@ using BIMCommonUtils.ReportingServices;
 using BIMCommonUtils;
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.ReportEngine;
-using BaseConnectionModule.ReportGraphics;
-using BaseConnectionModule.Utils;
 using BaseConnectionModule.BusinessObjects.Results;
 using BaseConnectionModule.Enums;
 using BoltedConnectionModule.BusinessObjects.Results;

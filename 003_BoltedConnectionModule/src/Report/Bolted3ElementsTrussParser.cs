@@ -2,7 +2,6 @@ using BaseConnectionModule;
 using BaseConnectionModule.BusinessObjects.Results;
 using BaseConnectionModule.Enums;
 using BIMCommonUtils;
-using BIMCommonUtils.ExceptionHandling;
 using BoltedConnectionModule.BusinessObjects.Results;
 using TrussConnectionModule.BusinessObjects.Connectors;
 
@@ -25,18 +24,18 @@ namespace BoltedConnectionModule.Report
 			{
 				// Runs only when ConnectionGeneral is a truss proxy; for any other type no
 				// single-connector sections are removed.
-				for (int i = 0; i < this._connectionData.ConnectionGeneral.GeneralCollection.Count; i++)
+				for (int i = 0; i < conGeneralTruss.GeneralCollection.Count; i++)
 				{
 					// A connector count of exactly 1 on a side means that side's version of
 					// section i is removed; ComplexEq is used instead of == because N1 holds a
 					// double.
-					if (ValueConversionUtils.ComplexEq(this._connectionData.ConnectionGeneral.GeneralCollection[i].N1.Value, 1.0))
+					if (ValueConversionUtils.ComplexEq(conGeneralTruss.GeneralCollection[i].N1.Value, 1.0))
 					{
 						// Section names are 1-based, so the first entry of GeneralCollection maps
 						// to suffix 1.
 						this.toRemoveSections.Add("aseczenieD" + (i + 1) + "-HSS_VERSION");
 					}
-					if (ValueConversionUtils.ComplexEq(this._connectionData.ConnectionGeneral.GeneralCollection[i].N2.Value, 1.0))
+					if (ValueConversionUtils.ComplexEq(conGeneralTruss.GeneralCollection[i].N2.Value, 1.0))
 					{
 						this.toRemoveSections.Add("aseczenieD" + (i + 1) + "-HSH_VERSION");
 					}

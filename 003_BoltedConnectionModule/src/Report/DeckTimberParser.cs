@@ -26,7 +26,7 @@ namespace BoltedConnectionModule.Report
         new TextRange(document.ContentStart, document.ContentEnd).Load(stream, DataFormats.Rtf);
       }
       List<string> notes = new List<string>();
-      if (data.ConnectionGeneral.WorkType == ConnectorWorkTypeEnum.Shear)
+      if (data.ConnectionGeneral.WorkType == ConnectorWorkTypeEnum.JEDNOCIETE)
         notes.Add("");
       else
         notes.Add("");
@@ -43,9 +43,9 @@ namespace BoltedConnectionModule.Report
       }
       // Only materials other than glulam and solid timber add a note; each element adds at most
       // one.
-      if (firstElement != null && firstElement.MaterialCategory != TimberMaterialEnum.Glulam && firstElement.MaterialCategory != TimberMaterialEnum.SolidTimber)
+      if (firstElement != null && firstElement.MaterialCategory != TimberMaterialEnum.Wood)
         notes.Add("");
-      if (secondElement != null && secondElement.MaterialCategory != TimberMaterialEnum.Glulam && secondElement.MaterialCategory != TimberMaterialEnum.SolidTimber)
+      if (secondElement != null && secondElement.MaterialCategory != TimberMaterialEnum.Wood)
         notes.Add("");
       // Each verification rule is appended after the action and material notes, so the note order
       // follows these calls.

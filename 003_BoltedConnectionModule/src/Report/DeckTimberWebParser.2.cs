@@ -9,6 +9,11 @@ namespace BoltedConnectionModule.Report
     /// </summary>
     public class DeckTimberWebParser : CommonConnectionWebParser
     {
+        public DeckTimberWebParser(BaseConnectionModule.BusinessObjects.ConnectionData connectionData, System.IO.Stream reportStream, string applicationTempFolder)
+            : base(connectionData, reportStream, applicationTempFolder)
+        {
+        }
+
         protected override void PrepareConditions()
         {
             base.PrepareConditions();

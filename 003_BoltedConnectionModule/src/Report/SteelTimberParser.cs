@@ -25,7 +25,7 @@ namespace BoltedConnectionModule.Report
         new TextRange(document.ContentStart, document.ContentEnd).Load(stream, DataFormats.Rtf);
       }
       List<string> notes = new List<string>();
-      if (data.ConnectionGeneral.WorkType == ConnectorWorkTypeEnum.Shear)
+      if (data.ConnectionGeneral.WorkType == ConnectorWorkTypeEnum.JEDNOCIETE)
         notes.Add("");
       else
         notes.Add("");

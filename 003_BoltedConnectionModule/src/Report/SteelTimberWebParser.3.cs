@@ -16,9 +16,6 @@ using BaseConnectionModule.ModelProcessing;
 using BaseConnectionModule.ResultProcessing;
 using BIMCommonUtils.ReportingServices;
 using BaseConnectionModule.Utilities;
-using BIMCommonUtils.BaseModuleInterface.Interfaces;
-using BIMCommonUtils.BaseModuleInterface;
-using BIMCommonUtils.ReportingServices.FloatExtentions;
 
 
 

@@ -14,6 +14,11 @@ namespace BoltedConnectionModule.Report
 	/// </summary>
 	public class SteelTimberWebParser : CommonConnectionWebParser
 	{
+		public SteelTimberWebParser(ConnectionData connectionData, System.IO.Stream reportStream, string applicationTempFolder)
+			: base(connectionData, reportStream, applicationTempFolder)
+		{
+		}
+
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected override void PrepareElementConditions()
 		{
@@ -152,16 +157,16 @@ namespace BoltedConnectionModule.Report
 
 			// The cast throws if Results is not GeneralResults.
 			CommonResults.BrittleFailureEnum brittleFailure = ((GeneralResults)_connectionData.Results).Common.BrittleFailure;
-			// The six listed failure kinds share one outcome; any other value, None included,
-			// drops the other section instead.
+			// The six listed failure modes share one outcome; any other mode drops the other
+			// section instead.
 			switch (brittleFailure)
 			{
-				case CommonResults.BrittleFailureEnum.PossibleShearFailureOfTForkAndPinInAxisOfSymmetry:
-				case CommonResults.BrittleFailureEnum.BoltInPRandPMTransition:
-				case CommonResults.BrittleFailureEnum.PossibleShearFailureOfTFork:
-				case CommonResults.BrittleFailureEnum.PossibleShearFailureOfPin:
-				case CommonResults.BrittleFailureEnum.PossibleSplittingOfTimber:
-				case CommonResults.BrittleFailureEnum.PossibleBlockShearFailure:
+				case CommonResults.BrittleFailureEnum.e:
+				case CommonResults.BrittleFailureEnum.f:
+				case CommonResults.BrittleFailureEnum.j:
+				case CommonResults.BrittleFailureEnum.l:
+				case CommonResults.BrittleFailureEnum.k:
+				case CommonResults.BrittleFailureEnum.m:
 					toRemoveSections.Add(Text(19586));
 					break;
 				default:
@@ -171,21 +176,21 @@ namespace BoltedConnectionModule.Report
 
 			// Each section below is kept only for the failure kind or kinds it tests and dropped
 			// for every other value.
-			if (brittleFailure != CommonResults.BrittleFailureEnum.None)
+			if (brittleFailure != CommonResults.BrittleFailureEnum.a)
 			{
 				toRemoveSections.Add(Text(19650));
 			}
-			if (brittleFailure != CommonResults.BrittleFailureEnum.ChangedReactiveForcesCapacityOfBolts)
+			if (brittleFailure != CommonResults.BrittleFailureEnum.b)
 			{
 				toRemoveSections.Add(Text(19672));
 			}
-			if (brittleFailure != CommonResults.BrittleFailureEnum.PossibleNonHomogenousForcesDistributionBetweenElements
-				&& brittleFailure != CommonResults.BrittleFailureEnum.PossibleNonHomogenousForcesDistributionBetweenPins)
+			if (brittleFailure != CommonResults.BrittleFailureEnum.d
+				&& brittleFailure != CommonResults.BrittleFailureEnum.h)
 			{
 				toRemoveSections.Add(Text(19694));
 			}
-			if (brittleFailure != CommonResults.BrittleFailureEnum.IncreasedReactiveForcesCapacityOfBolts
-				&& brittleFailure != CommonResults.BrittleFailureEnum.IncreasedReactiveForcesCapacityOfBoltsAndPins)
+			if (brittleFailure != CommonResults.BrittleFailureEnum.c
+				&& brittleFailure != CommonResults.BrittleFailureEnum.g)
 			{
 				toRemoveSections.Add(Text(19718));
 			}

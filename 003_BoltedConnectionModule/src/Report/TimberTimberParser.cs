@@ -35,7 +35,7 @@ namespace BoltedConnectionModule.Report
             }
 
             List<string> sections = new List<string>();
-            if (data.ConnectionGeneral.WorkType == ConnectorWorkTypeEnum.CTframing)
+            if (data.ConnectionGeneral.WorkType == ConnectorWorkTypeEnum.DWUCIETE)
                 sections.Add("TimberFrameConnection");
             else
                 sections.Add("Bolted Timber To Timber Connection");

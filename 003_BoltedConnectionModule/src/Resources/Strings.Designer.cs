@@ -395,6 +395,30 @@ namespace BoltedConnectionModule.Resources {
                 return ((string)(ResourceManager.GetString("Truss4ElementsWebReportNameShort", resourceCulture)));
             }
         }
+
+        internal static string BoltedConnectorProxyBoltedConnectionArea {
+            get {
+                return ((string)(ResourceManager.GetString("BoltedConnectorProxyBoltedConnectionArea", resourceCulture)));
+            }
+        }
+
+        internal static string BoltedConnectorProxyBoltedShearArea {
+            get {
+                return ((string)(ResourceManager.GetString("BoltedConnectorProxyBoltedShearArea", resourceCulture)));
+            }
+        }
+
+        internal static string TWpBoltClassSymbol {
+            get {
+                return ((string)(ResourceManager.GetString("TWpBoltClassSymbol", resourceCulture)));
+            }
+        }
+
+        internal static string TWpBoltSymbol {
+            get {
+                return ((string)(ResourceManager.GetString("TWpBoltSymbol", resourceCulture)));
+            }
+        }
     }
 }
 

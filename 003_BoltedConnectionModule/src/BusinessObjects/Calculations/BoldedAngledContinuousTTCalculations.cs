@@ -1,7 +1,6 @@
 using AngledTimberTimberConnectionModule.BusinessObjects.Calculations;
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.BusinessObjects.Elements;
-using ConnectionModule.Resources;
 using System;
 using System.Linq;
 

@@ -1,10 +1,9 @@
 using BaseConnectionModule.BusinessObjects;
-using BaseConnectionModule.BusinessObjects.CrossSections;
 using BaseConnectionModule.BusinessObjects.Elements;
 using BaseConnectionModule.BusinessObjects.Forces;
 using BaseConnectionModule.BusinessObjects.Results;
-using BoltedConnectionModule.BusinessObjects.SymbolConsts;
 using THOB = BaseConnectionModule.BusinessObjects.Connectors.ConnectorType;
+using SRConsts = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK;
 
 namespace BoltedConnectionModule.BusinessObjects.Calculations
 {

@@ -1,11 +1,6 @@
 using TrussConnectionModule.BusinessObjects.Calculations;
 using BaseConnectionModule.BusinessObjects;
-using BaseConnectionModule.Database;
 using BaseConnectionModule.BusinessObjects.Connectors;
-using BaseConnectionModule.ArtifactClasses;
-using BaseConnectionModule.BusinessObjects.Functions;
-using BaseConnectionModule.Database.TableBusinessObjects;
-using BaseConnectionModule.BusinessObjects.TableBusinessObjects;
 using System.Runtime.CompilerServices;
 
 namespace BoltedConnectionModule.BusinessObjects.Calculations

@@ -50,7 +50,7 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations {
             BaseTimberElement elem1 = t1element as BaseTimberElement;
             BoltedConnectorType connectorType = data.ConnectionType as BoltedConnectorType;
 
-            if (results == null || elem1 == null) throw new ArgumentException(CommonStrings.ErrorNullArgument);
+            if (results == null || elem1 == null) throw new ArgumentException(BaseConnectionModule.Resources.CommonStrings.ErrorNullArgument);
 
             BaseTimberElement timber1 = data.Elements[0] as BaseTimberElement;
             BaseTimberElement timber2 = data.Elements[1] as BaseTimberElement;
@@ -70,7 +70,7 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations {
             double FaxRk4 = results.FaxRk / 4;
             results.Fc90k12Min = Math.Min(timber1.Fc90k, timber2.Fc90k);
 
-            if (data.ConnectionGeneral.WorkType == ConnectorWorkTypeEnum.Ver) {
+            if (data.ConnectionGeneral.WorkType == ConnectorWorkTypeEnum.JEDNOCIETE) {
                 results.FvRka = results.fh1k * t1 * connectorType.D * Math.Pow(10, -6);
                 results.FvRkb = results.fh2k * t2 * connectorType.D * Math.Pow(10, -6);
 
@@ -159,10 +159,10 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations {
             if (timberElement == null)
                 return;
 
-            // Splitting is checked only for TimberTherm wood under a non-zero axial force. Any
-            // other case is marked NotChecked.
-            if (timberElement.WoodType != WoodMaterialThermEnum.TimberTherm || ValueConversionUtils.Eq(data.Forces.NForce, 0)) {
-                elementResults.crackCapacityResult.Result = ConnectionResultEnum.NotChecked;
+            // Splitting is checked only for C (solid timber) wood under a non-zero axial force. Any
+            // other case is marked NA.
+            if (timberElement.WoodType != WoodMaterialThermEnum.C || ValueConversionUtils.Eq(data.Forces.NForce, 0)) {
+                elementResults.crackCapacityResult.Result = ConnectionResultEnum.NA;
                 return;
             }
 

@@ -55,10 +55,10 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
             // Any other work type leaves only the axial values above; no shear capacity is set.
             switch (data.ConnectionGeneral.WorkType)
             {
-                case ConnectorWorkTypeEnum.DoubleShear:
+                case ConnectorWorkTypeEnum.DWUCIETE:
                     CalculateDoubleShearCapacity(data, elementT1);
                     return;
-                case ConnectorWorkTypeEnum.SingleShear:
+                case ConnectorWorkTypeEnum.JEDNOCIETE:
                     CalculateSingleShearCapacity(data, elementT1);
                     return;
             }
@@ -93,18 +93,18 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
 
             switch (results.PlateThicknessType)
             {
-                case CommonResults.PlateThicknessTypeEnum.ThinPlate:
+                case CommonResults.PlateThicknessTypeEnum.CIENKA:
                     results.FvRka = 0.4 * results.fh1k * connectorGeneral.T1.Value * connectorType.D * Math.Pow(10, -6);
                     capacity = 1.15 * Math.Sqrt(bendingTerm(connectorType.D));
                     results.FvRkb = VerifyFvRk_x(capacity + ropeEffect, ropeEffect);
                     results.FvRk = new[] { results.FvRka.Value, results.FvRkb.Value }.Min();
                     // If two modes tie within ComplexEq, the first one listed is reported.
                     results.BrittleFailure = ValueConversionUtils.ComplexEq(results.FvRka.Value, results.FvRk)
-                        ? CommonResults.BrittleFailureEnum.FvRka
-                        : CommonResults.BrittleFailureEnum.FvRkb;
+                        ? CommonResults.BrittleFailureEnum.a
+                        : CommonResults.BrittleFailureEnum.b;
                     return;
 
-                case CommonResults.PlateThicknessTypeEnum.IntermediatePlate:
+                case CommonResults.PlateThicknessTypeEnum.SREDIA:
                     {
                         double axialLimit = new[] { results.F1axRk, results.F2axRk }.Min() / 4.0;
 
@@ -115,8 +115,8 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
                         results.FvRkb = VerifyFvRk_x(capacity + axialLimit, axialLimit);
                         results.FvRk1 = new[] { results.FvRka.Value, results.FvRkb.Value }.Min();
                         var thinFailure = ValueConversionUtils.ComplexEq(results.FvRka.Value, results.FvRk1)
-                            ? CommonResults.BrittleFailureEnum.FvRka
-                            : CommonResults.BrittleFailureEnum.FvRkb;
+                            ? CommonResults.BrittleFailureEnum.a
+                            : CommonResults.BrittleFailureEnum.b;
 
                         capacity = results.fh1k * connectorGeneral.T1.Value * steel.B * Math.Pow(10, -6) * thicknessTerm(steel.B);
                         results.FvRkc = VerifyFvRk_x(capacity + axialLimit, axialLimit);
@@ -127,11 +127,11 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
 
                         CommonResults.BrittleFailureEnum thickFailure;
                         if (ValueConversionUtils.ComplexEq(results.FvRkc.Value, results.FvRk2))
-                            thickFailure = CommonResults.BrittleFailureEnum.FvRkc;
+                            thickFailure = CommonResults.BrittleFailureEnum.c;
                         else if (ValueConversionUtils.ComplexEq(results.FvRkd.Value, results.FvRk2))
-                            thickFailure = CommonResults.BrittleFailureEnum.FvRkd;
+                            thickFailure = CommonResults.BrittleFailureEnum.d;
                         else
-                            thickFailure = CommonResults.BrittleFailureEnum.FvRke;
+                            thickFailure = CommonResults.BrittleFailureEnum.e;
 
                         // At the exact thin (t = D/2) or thick (t = D) ends the value is taken
                         // directly, using the Eq tolerance, without interpolating.
@@ -159,7 +159,7 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
                         return;
                     }
 
-                case CommonResults.PlateThicknessTypeEnum.ThickPlate:
+                case CommonResults.PlateThicknessTypeEnum.GRUBA:
                     capacity = results.fh1k * connectorGeneral.T1.Value * connectorType.D * Math.Pow(10, -6) * thicknessTerm(connectorType.D);
                     results.FvRkc = VerifyFvRk_x(capacity + ropeEffect, ropeEffect);
                     capacity = 2.3 * Math.Sqrt(0.5 * bendingTerm(connectorType.D));
@@ -168,11 +168,11 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
                     results.FvRk = new[] { results.FvRkc.Value, results.FvRkd.Value, results.FvRke.Value }.Min();
 
                     if (ValueConversionUtils.ComplexEq(results.FvRkc.Value, results.FvRk))
-                        results.BrittleFailure = CommonResults.BrittleFailureEnum.FvRkc;
+                        results.BrittleFailure = CommonResults.BrittleFailureEnum.c;
                     else if (ValueConversionUtils.ComplexEq(results.FvRkd.Value, results.FvRk))
-                        results.BrittleFailure = CommonResults.BrittleFailureEnum.FvRkd;
+                        results.BrittleFailure = CommonResults.BrittleFailureEnum.d;
                     else
-                        results.BrittleFailure = CommonResults.BrittleFailureEnum.FvRke;
+                        results.BrittleFailure = CommonResults.BrittleFailureEnum.e;
                     return;
             }
         }
@@ -210,28 +210,28 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
                 results.FvRk = new[] { results.FvRkf.Value, results.FvRkg.Value, results.FvRkh.Value }.Min();
 
                 if (ValueConversionUtils.ComplexEq(results.FvRkf.Value, results.FvRk))
-                    results.BrittleFailure = CommonResults.BrittleFailureEnum.FvRkf;
+                    results.BrittleFailure = CommonResults.BrittleFailureEnum.f;
                 else if (ValueConversionUtils.ComplexEq(results.FvRkg.Value, results.FvRk))
-                    results.BrittleFailure = CommonResults.BrittleFailureEnum.FvRkg;
+                    results.BrittleFailure = CommonResults.BrittleFailureEnum.g;
                 else
-                    results.BrittleFailure = CommonResults.BrittleFailureEnum.FvRkh;
+                    results.BrittleFailure = CommonResults.BrittleFailureEnum.h;
                 return;
             }
 
             results.PlateThicknessType = CheckSteelThickness(data);
             switch (results.PlateThicknessType)
             {
-                case CommonResults.PlateThicknessTypeEnum.ThinPlate:
+                case CommonResults.PlateThicknessTypeEnum.CIENKA:
                     results.FvRkj = 0.5 * results.fh2k * connectorGeneral.T2.Value * connectorType.D * Math.Pow(10, -6);
                     capacity = 1.15 * Math.Sqrt(bendingTerm(connectorType.D));
                     results.FvRkk = VerifyFvRk_x(capacity + ropeEffect, ropeEffect);
                     results.FvRk = new[] { results.FvRkj.Value, results.FvRkk.Value }.Min();
                     results.BrittleFailure = ValueConversionUtils.ComplexEq(results.FvRkj.Value, results.FvRk)
-                        ? CommonResults.BrittleFailureEnum.FvRkj
-                        : CommonResults.BrittleFailureEnum.FvRkk;
+                        ? CommonResults.BrittleFailureEnum.j
+                        : CommonResults.BrittleFailureEnum.k;
                     return;
 
-                case CommonResults.PlateThicknessTypeEnum.IntermediatePlate:
+                case CommonResults.PlateThicknessTypeEnum.SREDIA:
                     {
                         double axialLimit = new[] { results.F1axRk, results.F2axRk }.Min() / 4.0;
 
@@ -240,16 +240,16 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
                         results.FvRkk = VerifyFvRk_x(capacity + axialLimit, axialLimit);
                         results.FvRk1 = new[] { results.FvRkj.Value, results.FvRkk.Value }.Min();
                         var thinFailure = ValueConversionUtils.ComplexEq(results.FvRkj.Value, results.FvRk1)
-                            ? CommonResults.BrittleFailureEnum.FvRkj
-                            : CommonResults.BrittleFailureEnum.FvRkk;
+                            ? CommonResults.BrittleFailureEnum.j
+                            : CommonResults.BrittleFailureEnum.k;
 
                         results.FvRkl = 0.5 * results.fh2k * connectorGeneral.T2.Value * steel.B * Math.Pow(10, -6);
                         capacity = 2.3 * Math.Sqrt(0.5 * bendingTerm(steel.B));
                         results.FvRkm = VerifyFvRk_x(capacity + axialLimit, axialLimit);
                         results.FvRk2 = new[] { results.FvRkl.Value, results.FvRkm.Value }.Min();
                         var thickFailure = ValueConversionUtils.ComplexEq(results.FvRkl.Value, results.FvRk2)
-                            ? CommonResults.BrittleFailureEnum.FvRkl
-                            : CommonResults.BrittleFailureEnum.FvRkm;
+                            ? CommonResults.BrittleFailureEnum.l
+                            : CommonResults.BrittleFailureEnum.m;
 
                         if (ValueConversionUtils.Eq(connectorType.D * 0.5, steel.B))
                         {
@@ -270,14 +270,14 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
                         return;
                     }
 
-                case CommonResults.PlateThicknessTypeEnum.ThickPlate:
+                case CommonResults.PlateThicknessTypeEnum.GRUBA:
                     results.FvRkl = 0.5 * results.fh2k * connectorGeneral.T2.Value * connectorType.D * Math.Pow(10, -6);
                     capacity = 2.3 * Math.Sqrt(0.5 * bendingTerm(connectorType.D));
                     results.FvRkm = VerifyFvRk_x(capacity + ropeEffect, ropeEffect);
                     results.FvRk = new[] { results.FvRkl.Value, results.FvRkm.Value }.Min();
                     results.BrittleFailure = ValueConversionUtils.ComplexEq(results.FvRkl.Value, results.FvRk)
-                        ? CommonResults.BrittleFailureEnum.FvRkl
-                        : CommonResults.BrittleFailureEnum.FvRkm;
+                        ? CommonResults.BrittleFailureEnum.l
+                        : CommonResults.BrittleFailureEnum.m;
                     return;
             }
         }
@@ -329,12 +329,12 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
             // compression branch.
             stretchResult.Nt = Math.Abs(data.Forces.NForce);
             compressiveResult.Nc = Math.Abs(data.Forces.NForce);
-            compressiveResult.Result = ConnectionResultEnum.NotAnalysed;
-            stretchResult.Result = ConnectionResultEnum.NotAnalysed;
+            compressiveResult.Result = ConnectionResultEnum.NA;
+            stretchResult.Result = ConnectionResultEnum.NA;
 
             if (data.Forces.NForce > 0)
             {
-                compressiveResult.Result = ConnectionResultEnum.NotAnalysed;
+                compressiveResult.Result = ConnectionResultEnum.NA;
                 // L·B·H, the gross area of all L plates together.
                 results.A = element.L * element.B * element.H;
                 stretchResult.NplRd = results.A * element.fy * Math.Pow(10, -6) / elementGeneral.Ym0;
@@ -355,7 +355,7 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
 
                 switch (data.ConnectionGeneral.SetType)
                 {
-                    case ConnectionSetTypeEnum.OneConnection:
+                    case ConnectionSetTypeEnum.PRZESTAWIONY:
                         {
                             stretchResult.Ad1 = stretchResult.npmax * stretchResult.d0;
                             stretchResult.s = data.ConnectionGeometry[0].A1.Value / 2.0;
@@ -377,7 +377,7 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
                             results.An = element.L * (element.B * element.H - stretchResult.Ad);
                             break;
                         }
-                    case ConnectionSetTypeEnum.Set:
+                    case ConnectionSetTypeEnum.PROSTOKATNY:
                         // A user-entered An is kept for sets and not overwritten.
                         if (!results.UserDefinedAn)
                             results.An = element.L * element.B * (element.H - stretchResult.npmax * stretchResult.d0);
@@ -391,7 +391,7 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
             }
             else
             {
-                stretchResult.Result = ConnectionResultEnum.NotAnalysed;
+                stretchResult.Result = ConnectionResultEnum.NA;
                 compressiveResult.CompressionClass = DetermineCompressionClass(element);
                 results.A = element.L * element.B * element.H;
                 compressiveResult.NcRd = results.A * element.fy * Math.Pow(10, -6) / elementGeneral.Ym0;
@@ -466,9 +466,9 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
 
             var element2Results = (ElementResults)data.Results.Element2;
             var blockShear = element2Results.blockShearCapacityResult;
-            blockShear.Result = ConnectionResultEnum.NotAnalysed;
+            blockShear.Result = ConnectionResultEnum.NA;
             // Block shear is checked only when NForce is zero or positive. Compression leaves it
-            // NotAnalysed.
+            // NA.
             if (data.Forces.NForce < 0) return;
 
             var results = data.Results.Common as BoltedCommonResults;

@@ -18,6 +18,11 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
         private FourElementsTrussGeometryUtil _util;
         private SideEnum cuttingSide;
 
+        public InternalBolted3ElementsTrussTTCalculations(SideEnum cuttingSide)
+        {
+            this.cuttingSide = cuttingSide;
+        }
+
         /// <summary>
         /// Left empty, so no forces are computed at this step for this node.
         /// </summary>
@@ -41,12 +46,12 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
             base.CalculateA(data);
             switch (cuttingSide)
             {
-                case SideEnum.Left:
-                case SideEnum.Right:
+                case SideEnum.LeftElement:
+                case SideEnum.RightElement:
                     _util = new InternalBoltedCuttedElementCalculationsUtil();
                     _util.CalculateA(data);
                     break;
-                case SideEnum.Both:
+                case SideEnum.CenterElement:
                 default:
                     break;
             }
@@ -58,12 +63,12 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
             base.SetDefaultValueA(data);
             switch (cuttingSide)
             {
-                case SideEnum.Left:
-                case SideEnum.Right:
+                case SideEnum.LeftElement:
+                case SideEnum.RightElement:
                     _util = new InternalBoltedCuttedElementCalculationsUtil();
                     _util.SetDefaultValueA(data);
                     break;
-                case SideEnum.Both:
+                case SideEnum.CenterElement:
                 default:
                     break;
             }
@@ -71,19 +76,19 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
 
         /// <summary>
         /// With one side cut only the cut-element utility runs and the base is skipped; with both
-        /// sides cut only the base runs. Any other side value leaves N untouched.
+        /// sides cut (Center) only the base runs. Any other side value leaves N untouched.
         /// </summary>
         public override void CalculateN(ConnectionData data)
         {
             InternalBoltedCuttedElementCalculationsUtil _util;
             switch (cuttingSide)
             {
-                case SideEnum.Left:
-                case SideEnum.Right:
+                case SideEnum.LeftElement:
+                case SideEnum.RightElement:
                     _util = new InternalBoltedCuttedElementCalculationsUtil();
                     _util.CalculateN(data);
                     break;
-                case SideEnum.Both:
+                case SideEnum.CenterElement:
                     base.CalculateN(data);
                     break;
             }
@@ -105,7 +110,7 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
         }
 
         /// <summary>
-        /// Returns null if the cutting side is none of Left, Right or Both.
+        /// Returns null if the cutting side is none of Left, Right or Center.
         /// </summary>
         public override ConnectorLocationsCollection CalculateConnectorsLocations(ConnectionData data)
         {
@@ -113,12 +118,12 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
             InternalBoltedCuttedElementCalculationsUtil _util;
             switch (cuttingSide)
             {
-                case SideEnum.Left:
-                case SideEnum.Right:
+                case SideEnum.LeftElement:
+                case SideEnum.RightElement:
                     _util = new InternalBoltedCuttedElementCalculationsUtil();
-                    locations = _util.CalculateConnectorsLocations(data);
+                    locations = _util.CalculateLocations(data);
                     break;
-                case SideEnum.Both:
+                case SideEnum.CenterElement:
                     locations = base.CalculateConnectorsLocations(data);
                     break;
             }

@@ -8,13 +8,18 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
 {
     /// <summary>
     /// Bolt layout for a four-member truss joint; a Left or Right cut member goes to the cut-member
-    /// routine, None (continuous member) to the inherited angled-joint rules.
+    /// routine, Center (continuous member) to the inherited angled-joint rules.
     /// </summary>
     public class InternalBolted4ElementsTrussTTCalculations : BoldedAngledContinuousTTCalculations
     {
 
         private SideEnum m_CuttedElementSide;
         private FourElementsTrussGeometryUtil m_FourElementsTrussGeometryUtil;
+
+        public InternalBolted4ElementsTrussTTCalculations(SideEnum cuttedElementSide)
+        {
+            m_CuttedElementSide = cuttedElementSide;
+        }
 
         public override void CalculateForces(ConnectionData data)
         {
@@ -24,19 +29,19 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
         {
             ConnectorLocationsCollection connectorLocations;
 
-            // Any side other than Left, Right or None yields null, so callers must cope with a
+            // Any side other than Left, Right or Center yields null, so callers must cope with a
             // null collection.
             switch ( m_CuttedElementSide )
             {
-                case SideEnum.Left:
-                case SideEnum.Right:
+                case SideEnum.LeftElement:
+                case SideEnum.RightElement:
                     // A new routine object is created on each call, so no state carries over
                     // between these calls.
                     Truss.InternalBoltedCuttedElementCalculationsUtil internalBoltedCuttedElementCalculationsUtil =
                         new Truss.InternalBoltedCuttedElementCalculationsUtil();
-                    connectorLocations = internalBoltedCuttedElementCalculationsUtil.FillConnectors( data );
+                    connectorLocations = internalBoltedCuttedElementCalculationsUtil.CalculateLocations( data );
                     break;
-                case SideEnum.None:
+                case SideEnum.CenterElement:
                     connectorLocations = base.CalculateConnectorsLocations( data );
                     break;
                 default:
@@ -63,11 +68,11 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
             // then runs on the same data and may overwrite them.
             base.CalculateA(data);
 
-            // No None branch here, because the base call above already covers the continuous case.
+            // No Center branch here, because the base call above already covers the continuous case.
             switch (m_CuttedElementSide)
             {
-                case SideEnum.Left:
-                case SideEnum.Right:
+                case SideEnum.LeftElement:
+                case SideEnum.RightElement:
                     var internalBoltedCuttedElementCalculationsUtil = new Truss.InternalBoltedCuttedElementCalculationsUtil();
                     internalBoltedCuttedElementCalculationsUtil.CalculateA(data);
                     break;
@@ -76,18 +81,18 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
 
         /// <summary>
         /// Unlike CalculateA, the base defaults are skipped for a cut member, and any side other
-        /// than Left, Right or None sets nothing.
+        /// than Left, Right or Center sets nothing.
         /// </summary>
         public override void SetDefaultValueA(ConnectionData data)
         {
             switch (m_CuttedElementSide)
             {
-                case SideEnum.Left:
-                case SideEnum.Right:
+                case SideEnum.LeftElement:
+                case SideEnum.RightElement:
                     var internalBoltedCuttedElementCalculationsUtil = new Truss.InternalBoltedCuttedElementCalculationsUtil();
                     internalBoltedCuttedElementCalculationsUtil.SetDefaultValueA(data);
                     break;
-                case SideEnum.None:
+                case SideEnum.CenterElement:
                     base.SetDefaultValueA(data);
                     break;
             }
@@ -95,15 +100,15 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
 
         public override void CalculateN(ConnectionData data)
         {
-            // Any side other than Left, Right or None leaves the bolt counts unchanged.
+            // Any side other than Left, Right or Center leaves the bolt counts unchanged.
             switch (m_CuttedElementSide)
             {
-                case SideEnum.Left:
-                case SideEnum.Right:
+                case SideEnum.LeftElement:
+                case SideEnum.RightElement:
                     var internalBoltedCuttedElementCalculationsUtil = new Truss.InternalBoltedCuttedElementCalculationsUtil();
                     internalBoltedCuttedElementCalculationsUtil.CalculateN(data);
                     break;
-                case SideEnum.None:
+                case SideEnum.CenterElement:
                     base.CalculateN(data);
                     break;
             }

@@ -2,9 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using BaseConnectionModule.BusinessObjects.Connectors;
 using BaseConnectionModule.Enums;
-using BaseConnectionModule.Interfaces;
 using BIMCommonUtils.ReportingServices;
-using AngledTimberTimberConnectionModule.TeklaExposer;
 
 namespace BoltedConnectionModule.BusinessObjects.Connectors
 {

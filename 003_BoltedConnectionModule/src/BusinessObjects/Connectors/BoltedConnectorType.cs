@@ -6,6 +6,7 @@ using BaseConnectionModule.BusinessObjects.Connectors;
 using BaseConnectionModule.DB;
 using System;
 using System.Runtime.Serialization;
+using EncryptedStrings = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG;
 
 namespace BoltedConnectionModule.BusinessObjects.Connectors
 {
@@ -35,10 +36,10 @@ namespace BoltedConnectionModule.BusinessObjects.Connectors
 				// selection; the property notification below always fires.
 				if (!BIMCommonUtils.ValueConversionUtils.ComplexEq(this.aw, value))
 				{
-					base.NotifyOnValueChanged(EncryptedStrings.Get(320));
+					base.NotifyOnValueChanged(EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(320));
 				}
 				this.aw = value;
-				base.NotifyPropertyChanged(EncryptedStrings.Get(328));
+				base.NotifyPropertyChanged(EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(328));
 			}
 		}
 		public double Abt
@@ -51,10 +52,10 @@ namespace BoltedConnectionModule.BusinessObjects.Connectors
 			{
 				if (!BIMCommonUtils.ValueConversionUtils.ComplexEq(this.abt, value))
 				{
-					base.NotifyOnValueChanged(EncryptedStrings.Get(336));
+					base.NotifyOnValueChanged(EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(336));
 				}
 				this.abt = value;
-				base.NotifyPropertyChanged(EncryptedStrings.Get(346));
+				base.NotifyPropertyChanged(EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(346));
 			}
 		}
 		public DALite.Bolt Bolt
@@ -70,18 +71,18 @@ namespace BoltedConnectionModule.BusinessObjects.Connectors
 				{
 					// Each derived value is written with the change handler detached, so copying
 					// from the bolt does not clear the bolt that was just chosen.
-					base.RemoveEvents(EncryptedStrings.Get(356));
+					base.RemoveEvents(EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(356));
 					base.D = this.bolt.BL_DIAMETER;
-					base.RemoveEvents(EncryptedStrings.Get(428));
+					base.RemoveEvents(EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(428));
 					this.Abt = this.bolt.BL_SECTION_EFF;
-					base.RemoveEvents(EncryptedStrings.Get(500));
+					base.RemoveEvents(EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(500));
 					BaseConnectionModule.DB.BoltStorage boltsRepository = new BoltStorage();
 					// Picking a bolt always replaces the washer with that bolt's default,
 					// overwriting any earlier washer choice.
 					this.BoltPad = boltsRepository.GetDefaultBoltPad(this.Bolt);
 					// Re-attaches the handler that RemoveEvents took off before the copies.
 					base.OnValueChanged += this.BoltedConnectorType_OnValueChanged;
-					base.NotifyPropertyChanged(EncryptedStrings.Get(572));
+					base.NotifyPropertyChanged(EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(572));
 				}
 				else
 				{
@@ -100,10 +101,10 @@ namespace BoltedConnectionModule.BusinessObjects.Connectors
 			set
 			{
 				this.boltClass = value;
-				base.NotifyPropertyChanged(EncryptedStrings.Get(584));
+				base.NotifyPropertyChanged(EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(584));
 				if (this.boltClass != null)
 				{
-					base.RemoveEvents(EncryptedStrings.Get(606));
+					base.RemoveEvents(EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(606));
 					// Strength comes from the class ultimate value; with a null class Fuk is left
 					// as it was.
 					base.Fuk = this.boltClass.CL_RM;
@@ -120,10 +121,10 @@ namespace BoltedConnectionModule.BusinessObjects.Connectors
 			set
 			{
 				this.boltPad = value;
-				base.NotifyPropertyChanged(EncryptedStrings.Get(678));
+				base.NotifyPropertyChanged(EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(678));
 				if (this.boltPad != null)
 				{
-					base.RemoveEvents(EncryptedStrings.Get(696));
+					base.RemoveEvents(EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(696));
 					this.Aw = this.boltPad.BP_POLE;
 					base.OnValueChanged += this.BoltedConnectorType_OnValueChanged;
 				}
@@ -134,22 +135,22 @@ namespace BoltedConnectionModule.BusinessObjects.Connectors
 			base.PrepareReportParameters(parser, paramer);
 			if (this.Bolt != null)
 			{
-				parser[EncryptedStrings.Get(768)] = this.Bolt.BL_SYMBOL;
+				parser[EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(768)] = this.Bolt.BL_SYMBOL;
 			}
 			else
 			{
-				parser[EncryptedStrings.Get(784)] = BaseConnectionModule.Resources.CommonStrings.UserDefined;
+				parser[EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(784)] = BaseConnectionModule.Resources.CommonStrings.UserDefined;
 			}
 			if (this.BoltClass != null)
 			{
-				parser[EncryptedStrings.Get(800)] = this.BoltClass.CL_SYMBOL;
+				parser[EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(800)] = this.BoltClass.CL_SYMBOL;
 			}
 			else
 			{
-				parser[EncryptedStrings.Get(816)] = BaseConnectionModule.Resources.CommonStrings.UserDefined;
+				parser[EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(816)] = BaseConnectionModule.Resources.CommonStrings.UserDefined;
 			}
-			parser[EncryptedStrings.Get(832)] = BIMCommonUtils.Converters.Units.UnitsHelper.GetDisplay(this.Abt, ((BaseConnectionModule.BusinessObjects.NotifyObject)this).S.ElementSectionAreaUnit).ToString();
-			parser[EncryptedStrings.Get(850)] = BIMCommonUtils.Converters.Units.UnitsHelper.GetDisplay(this.Aw, ((BaseConnectionModule.BusinessObjects.NotifyObject)this).S.ElementSectionAreaUnit).ToString();
+			parser[EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(832)] = BIMCommonUtils.Converters.Units.UnitsHelper.GetDisplay(this.Abt, ((BaseConnectionModule.BusinessObjects.NotifyObject)this).S.ElementSectionAreaUnit).ToString();
+			parser[EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(850)] = BIMCommonUtils.Converters.Units.UnitsHelper.GetDisplay(this.Aw, ((BaseConnectionModule.BusinessObjects.NotifyObject)this).S.ElementSectionAreaUnit).ToString();
 		}
 		public override void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
@@ -158,37 +159,37 @@ namespace BoltedConnectionModule.BusinessObjects.Connectors
 			{
 				// Only identifiers are saved and objects are looked up again on load; an empty
 				// string marks no selection.
-				info.AddValue(EncryptedStrings.Get(866), this.Bolt.BL_UID);
+				info.AddValue(HiddenKey(866), this.Bolt.BL_UID);
 			}
 			else
 			{
-				info.AddValue(EncryptedStrings.Get(884), string.Empty);
+				info.AddValue(HiddenKey(866), string.Empty);
 			}
 			if (this.BoltClass != null)
 			{
-				info.AddValue(EncryptedStrings.Get(902), this.BoltClass.CL_UID);
+				info.AddValue(HiddenKey(902), this.BoltClass.CL_UID);
 			}
 			else
 			{
-				info.AddValue(EncryptedStrings.Get(930), string.Empty);
+				info.AddValue(HiddenKey(902), string.Empty);
 			}
 			if (this.BoltPad != null)
 			{
-				info.AddValue(EncryptedStrings.Get(958), this.BoltPad.BP_UID);
+				info.AddValue(HiddenKey(958), this.BoltPad.BP_UID);
 			}
 			else
 			{
-				info.AddValue(EncryptedStrings.Get(982), string.Empty);
+				info.AddValue(HiddenKey(958), string.Empty);
 			}
 			// Areas are saved as numbers so hand-entered values survive even when no bolt is
 			// selected.
-			info.AddValue(EncryptedStrings.Get(1006), this.Abt);
-			info.AddValue(EncryptedStrings.Get(1016), this.Aw);
+			info.AddValue(HiddenKey(1006), this.Abt);
+			info.AddValue(HiddenKey(1016), this.Aw);
 		}
 		public BoltedConnectorType(SerializationInfo info, StreamingContext context)
 			: base(info, context)
 		{
-			string a = (string)info.GetValue(EncryptedStrings.Get(1024), typeof(string));
+			string a = (string)info.GetValue(HiddenKey(866), typeof(string));
 			// Washer and class are read only when a bolt was saved; with no bolt both keep their
 			// default field values.
 			if (a != string.Empty)
@@ -197,8 +198,8 @@ namespace BoltedConnectionModule.BusinessObjects.Connectors
 				// Backing fields are set directly so loading does not pull the default washer or
 				// overwrite saved values.
 				this.bolt = (DALite.Bolt)boltsRepository.GetBolt(a);
-				base.NotifyPropertyChanged(EncryptedStrings.Get(1042));
-				string text = (string)info.GetValue(EncryptedStrings.Get(1054), typeof(string));
+				base.NotifyPropertyChanged(EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1042));
+				string text = (string)info.GetValue(HiddenKey(958), typeof(string));
 				if (text != string.Empty)
 				{
 					this.boltPad = boltsRepository.GetBoltPad(text);
@@ -207,8 +208,8 @@ namespace BoltedConnectionModule.BusinessObjects.Connectors
 				{
 					this.boltPad = null;
 				}
-				base.NotifyPropertyChanged(EncryptedStrings.Get(1078));
-				string text2 = (string)info.GetValue(EncryptedStrings.Get(1096), typeof(string));
+				base.NotifyPropertyChanged(EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1078));
+				string text2 = (string)info.GetValue(HiddenKey(902), typeof(string));
 				if (text2 != string.Empty)
 				{
 					this.boltClass = boltsRepository.GetBoltClass(text2);
@@ -217,7 +218,7 @@ namespace BoltedConnectionModule.BusinessObjects.Connectors
 				{
 					this.boltClass = null;
 				}
-				base.NotifyPropertyChanged(EncryptedStrings.Get(1124));
+				base.NotifyPropertyChanged(EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1124));
 			}
 			else
 			{
@@ -225,8 +226,8 @@ namespace BoltedConnectionModule.BusinessObjects.Connectors
 			}
 			// Set after the selections and before the handler is attached, so restoring the areas
 			// does not clear them.
-			this.Abt = (double)info.GetValue(EncryptedStrings.Get(1146), typeof(double));
-			this.Aw = (double)info.GetValue(EncryptedStrings.Get(1156), typeof(double));
+			this.Abt = (double)info.GetValue(HiddenKey(1006), typeof(double));
+			this.Aw = (double)info.GetValue(HiddenKey(1016), typeof(double));
 			base.OnValueChanged += this.BoltedConnectorType_OnValueChanged;
 		}
 		public BoltedConnectorType()
@@ -248,31 +249,32 @@ namespace BoltedConnectionModule.BusinessObjects.Connectors
 		protected void BoltedConnectorType_OnValueChanged(string valueName)
 		{
 			string text = valueName;
-			if (text == null)
+			// A change without a name (the hidden names read empty here) matches none of the cases.
+			if (string.IsNullOrEmpty(text))
 			{
 				return;
 			}
 			// A hand change to diameter or section no longer matches the bolt, so the bolt and its
 			// washer are dropped.
-			if (text == EncryptedStrings.Get(1164) || text == EncryptedStrings.Get(1170))
+			if (text == EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1164) || text == EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1170))
 			{
 				this.bolt = null;
-				base.NotifyPropertyChanged(EncryptedStrings.Get(1198));
+				base.NotifyPropertyChanged(EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1198));
 				this.boltPad = null;
-				base.NotifyPropertyChanged(EncryptedStrings.Get(1210));
+				base.NotifyPropertyChanged(EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1210));
 				return;
 			}
-			if (text == EncryptedStrings.Get(1180))
+			if (text == EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1180))
 			{
 				this.boltClass = null;
-				base.NotifyPropertyChanged(EncryptedStrings.Get(1228));
+				base.NotifyPropertyChanged(EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1228));
 				return;
 			}
-			if (text == EncryptedStrings.Get(1190))
+			if (text == EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1190))
 			{
 				// Only the washer is dropped; the bolt stays valid.
 				this.boltPad = null;
-				base.NotifyPropertyChanged(EncryptedStrings.Get(1250));
+				base.NotifyPropertyChanged(EncryptedStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1250));
 			}
 		}
 	}

@@ -17,6 +17,10 @@ namespace BoltedConnectionModule.BusinessObjects.Connectors
 		{
 		}
 
+		public BoltedConnectorTypeProxy(SerializationInfo info, StreamingContext context) : base(info, context)
+		{
+		}
+
 		public override void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
 			base.GetObjectData(info,context);

@@ -5,6 +5,10 @@ namespace BoltedConnectionModule.BusinessObjects.Connectors
 {
 	public class PlateDeckConnectorGeometry : ConnectorGeometry
 	{
+		public PlateDeckConnectorGeometry(string elementIndex)
+			: base(elementIndex)
+		{
+		}
 
 		#region A3
 

@@ -5,11 +5,8 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.BusinessObjects.Results;
-using BIMCommonUtils.Converters.StateHandling;
-using BIMCommonUtils.Converters.Section;
 using BIMCommonUtils.Converters.Units;
 using BoltedConnectionModule.BusinessObjects;
-using BoltedConnectionModule.Models;
 using TrussConnectionModule.BusinessObjects.Results;
 
 namespace BoltedConnectionModule.BusinessObjects.Results

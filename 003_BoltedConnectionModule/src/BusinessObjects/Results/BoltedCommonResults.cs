@@ -4,20 +4,9 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.BusinessObjects.Results;
-using BaseConnectionModule.Database;
-using BaseConnectionModule.Localization;
-using BIMCommonUtils.Common;
-using BIMCommonUtils.ConfigHandling;
 using BIMCommonUtils.Converters;
-using BIMCommonUtils.Converters.Field;
-using BIMCommonUtils.Converters.StateHandling;
-using BIMCommonUtils.Converters.Section;
 using BIMCommonUtils.Converters.Units;
-using BIMCommonUtils.ErrorLogHandling;
-using BIMCommonUtils.ModelData;
-using BIMCommonUtils.ModelData.ElementHandling;
 using BIMCommonUtils.ReportingServices;
-using BIMCommonUtils.Solvers;
 using BoltedConnectionModule.BusinessObjects;
 
 namespace BoltedConnectionModule.BusinessObjects.Results

@@ -1,7 +1,6 @@
 using System;
 using TrussConnectionModule.BusinessObjects.Results;
 using System.Runtime.Serialization;
-using BaseConnectionModule.Uwagi;
 
 
 namespace BoltedConnectionModule.BusinessObjects.Results

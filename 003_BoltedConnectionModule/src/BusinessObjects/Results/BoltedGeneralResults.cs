@@ -4,11 +4,8 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.BusinessObjects.Results;
-using BIMCommonUtils.Converters.StateHandling;
-using BIMCommonUtils.Converters.Section;
 using BIMCommonUtils.Converters.Units;
 using BoltedConnectionModule.BusinessObjects;
-using BoltedConnectionModule.Models;
 
 namespace BoltedConnectionModule.BusinessObjects.Results
 {
@@ -38,14 +35,14 @@ namespace BoltedConnectionModule.BusinessObjects.Results
 		}
 
 		/// <summary>
-		/// After restoring the serialized state, common results are replaced with a fresh, empty
-		/// BoltedCommonResults, so any stored common values are not kept on this object.
+		/// After restoring the serialized state, common results are a fresh, empty
+		/// BoltedCommonResults (made by GenerateResultsObjects in the base), so any stored common
+		/// values are not kept on this object.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public BoltedGeneralResults(SerializationInfo info, StreamingContext context)
+			: base(info, context)
 		{
-			AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this, info, context);
-			_commonResults = new BoltedCommonResults();
 		}
 	}
 }

@@ -10,5 +10,14 @@ namespace BoltedConnectionModule.BusinessObjects.Results
     [Serializable]
     public class BoltedSteelElementResults : SteelElementResults
     {
+        public BoltedSteelElementResults(string index)
+            : base(index)
+        {
+        }
+
+        public BoltedSteelElementResults(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
     }
 }

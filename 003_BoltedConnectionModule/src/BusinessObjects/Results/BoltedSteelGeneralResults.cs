@@ -20,10 +20,15 @@ namespace BoltedConnectionModule.BusinessObjects.Results
             this._element2 = new ElementResults(Messages.RESULT_ELEMENT2);
             this._commonResults = new BoltedCommonResults();
         }
+        public BoltedSteelGeneralResults(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         public BoltedSteelGeneralResults() : base() {
             // The handler is attached after base() has run, so commonResults must already exist by
             // then, which implies the base constructor creates the result objects.
-            this.commonResults.PropertyChanged +=
+            this._commonResults.PropertyChanged +=
                 new System.ComponentModel.PropertyChangedEventHandler(commonResults_PropertyChanged);
         }
 

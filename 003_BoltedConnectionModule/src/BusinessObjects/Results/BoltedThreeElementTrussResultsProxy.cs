@@ -1,11 +1,9 @@
 using System;
 using TrussConnectionModule.BusinessObjects.Results;
 using System.Runtime.Serialization;
-using BaseConnectionModule.Uwagi;
 using BaseConnectionModule;
 using BIMCommonUtils;
 using TrussConnectionModule;
-using BaseConnectionModule.LSComponents;
 
 namespace BoltedConnectionModule.BusinessObjects.Results
 {

@@ -92,7 +92,7 @@ namespace BoltedConnectionModule.Controls.Angled
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal void SetSelection(string selection)
     {
-      this.MasterGeometry.SetSelection(selection);
+      this.MasterGeometry.CouplerNameChanged(selection);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -100,25 +100,25 @@ namespace BoltedConnectionModule.Controls.Angled
     {
       // Passing a selection on also locks the follower editors, and nothing in this class unlocks
       // them again.
-      this.SlaveGeometry.SetSelection(selection);
+      this.SlaveGeometry.SetMemberName(selection);
       this.SlaveGeometry.DisableControl(true);
-      this.SlaveContGeometry.SetSelection(selection);
+      this.SlaveContGeometry.RenderLabels(selection);
       this.SlaveContGeometry.DisableControl(true);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal void RefreshValues()
     {
-      this.SlaveGeometry.RefreshValues();
-      this.SlaveContGeometry.RefreshValues();
-      this.MasterGeometry.RefreshValues();
+      this.SlaveGeometry.Revalidate();
+      this.SlaveContGeometry.RefreshValidation();
+      this.MasterGeometry.UpdateFromDataContext();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal void SetSlaveState(bool state)
     {
       // Only the separate follower editor takes a state; the continuous one is left unchanged.
-      this.SlaveGeometry.SetState(state);
+      this.SlaveGeometry.SetA3Collapsed(state);
     }
   }
 }

@@ -1,7 +1,6 @@
 using BaseConnectionModule.BusinessObjects.Connectors;
 using BaseConnectionModule.Enums;
 using BIMCommonUtils.Controls;
-using BIMCommonUtils.Controls.Graphics;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -116,6 +116,16 @@ namespace BoltedConnectionModule.Controls.SteelTimber
 
         private bool _contentLoaded;
 
+        public SteelTimberConnectorsGeometry()
+        {
+            InitializeComponent();
+            this.DataContextChanged += new DependencyPropertyChangedEventHandler(OnDataContextChanged);
+            a1Min.TextChanged += new TextChangedEventHandler(OnTextChanged);
+            a1Max.TextChanged += new TextChangedEventHandler(OnTextChanged);
+            a2Min.TextChanged += new TextChangedEventHandler(OnTextChanged);
+            a2Max.TextChanged += new TextChangedEventHandler(OnTextChanged);
+        }
+
         [System.Diagnostics.DebuggerNonUserCode()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
         public void InitializeComponent()

@@ -166,6 +166,16 @@ namespace BoltedConnectionModule.Controls.TimberTimber
             // visibility.
             AssignN(_nMaxVisible);
         }
+
+        /// <summary>
+        /// Redraws the connector-count symbols with their fonts.
+        /// </summary>
+        public void SetTextsFont()
+        {
+            n1Title.SetStyles();
+            n2Title.SetStyles();
+            nTitle.SetStyles();
+        }
     }
 }
 #pragma warning restore 1591

@@ -33,12 +33,12 @@ namespace BoltedConnectionModule.Controls.Truss
             }
         }
         /// <summary>
-        /// Records deleted bolts for both pairs, the first pair before the second.
+        /// Refreshes both pairs, the first pair before the second.
         /// </summary>
         internal void StoreDeletedBolts()
         {
-            this.Total1.StoreDeletedBolts();
-            this.Total2.StoreDeletedBolts();
+            this.Total1.SetTextsFont();
+            this.Total2.SetTextsFont();
         }
         
     }

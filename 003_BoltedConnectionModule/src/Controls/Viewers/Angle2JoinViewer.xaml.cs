@@ -8,6 +8,7 @@ using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.Resources;
 using BaseConnectionModule.ViewerElements;
 using BoltedConnectionModule.Resources;
+using Strings = BoltedConnectionModule.Resources.Strings;
 
 namespace BoltedConnectionModule.Controls.Viewers
 {
@@ -74,7 +75,7 @@ namespace BoltedConnectionModule.Controls.Viewers
                     ": ", type);
             }
 
-            if (DrawConnector != Entity.DrawConnectorEnum.NotDraw && Locations != null)
+            if (DrawConnector != Entity.DrawConnectorEnum.None && Locations != null)
             {
                 // Removing the handler before adding it keeps a single subscription when the data
                 // context changes more than once.
@@ -140,7 +141,7 @@ namespace BoltedConnectionModule.Controls.Viewers
                 b2 = true;
 
             List<Point> newPoints = null;
-            if (DrawConnector != Entity.DrawConnectorEnum.NotDraw && Locations != null)
+            if (DrawConnector != Entity.DrawConnectorEnum.None && Locations != null)
             {
                 newPoints = new List<Point>();
                 foreach (var location in Locations)
@@ -191,10 +192,10 @@ namespace BoltedConnectionModule.Controls.Viewers
                 size = 874.264;
 
                 ((Angle2JoinFront) FrontView).SetData(schemaScale, schemaSize, schemaHeight, size, schemaHeight, size, -45, true, IsContinuousE2, true, true, false, 0,
-                    Entity.DrawConnectorEnum.SchemaDrawing,
+                    Entity.DrawConnectorEnum.Bolt,
                     12, 195, newPoints, false);
                 ((Angle2JoinLeft)LeftView).SetData(schemaScale, schemaSize, schemaHeight, 75, 1, schemaHeight, 50, 2,
-                    true, Entity.DrawConnectorEnum.SchemaDrawing, 12, 195, newPoints);
+                    true, Entity.DrawConnectorEnum.Bolt, 12, 195, newPoints);
             }
             else
             {
@@ -208,7 +209,7 @@ namespace BoltedConnectionModule.Controls.Viewers
                     double a32 = A32;
                     double a41 = A41;
                     double a42 = A42;
-                    if (DrawConnector != Entity.DrawConnectorEnum.NotDraw && Locations != null && Locations.Count > 0)
+                    if (DrawConnector != Entity.DrawConnectorEnum.None && Locations != null && Locations.Count > 0)
                     {
                         // All active bolts share one rotated Y, so there is a single row across
                         // E2: its edge distances become half the height and the spacings that need

@@ -433,7 +433,7 @@ namespace BoltedConnectionModule.Controls.Viewers
                     // clockwise by the E2 angle. It is computed once and then added to every
                     // active E2 location.
                     Point bt = new Point(0, E3Height / 2);
-                    bt = Mathtom.RotationPoint(bt, E2RotationInRad, false, Mathtom.RotationMode.Standard, Mathtom.RotationDirectionMode.Clockwise);
+                    bt = Mathtom.RotationPoint(bt, E2RotationInRad, false, Mathtom.RotationMode.BothXY, Mathtom.RotationDirectionMode.ClockwiseFromY);
                     foreach (ConnectorLocation loc in E2Locations)
                     {
                         if (!loc.IsActive) continue;
@@ -508,7 +508,7 @@ namespace BoltedConnectionModule.Controls.Viewers
                       sampleSize,
                       sampleXs,
                       true, false, true, true, false, 0,
-                      Entity.DrawConnectorEnum.Pole10,
+                      Entity.DrawConnectorEnum.Bolt,
                       14,
                       220,
                       connectorPoints, false);
@@ -524,7 +524,7 @@ namespace BoltedConnectionModule.Controls.Viewers
                         60,
                         2,
                         true,
-                        Entity.DrawConnectorEnum.Pole10,
+                        Entity.DrawConnectorEnum.Bolt,
                         14,
                         220,
                         connectorPoints

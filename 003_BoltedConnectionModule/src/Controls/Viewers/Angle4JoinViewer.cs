@@ -7,10 +7,8 @@ using BaseConnectionModule.BusinessObjects.Connectors;
 using BaseConnectionModule.BusinessObjects;
 using BoltedConnectionModule.Controls.Viewers.Logic;
 using System.Collections.Specialized;
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 using BaseConnectionModule.ViewerElements;
-using BaseConnectionModule.ViewerElements.Mathtom;
-using BaseConnectionModule.BusinessObjects.ConnectableEntities;
 
 namespace BoltedConnectionModule.Controls.Viewers {
     /// <summary>
@@ -311,7 +309,7 @@ namespace BoltedConnectionModule.Controls.Viewers {
                     foreach (var E1L in E1Locations) {
                         if (E1L.IsActive) {
                             Point cpos = new Point(E1L.X, E1L.Z);
-                            cpos = RotationMathService.RotateSystemConterClockwiseFromXWithoutCorrectSignY(cpos, -E1RotationInRad);
+                            cpos = Mathtom.RotateSystemConterClockwiseFromXWithoutCorrectSignY(cpos, -E1RotationInRad);
                             // Moves the rotated bolt point so its origin sits on E4's centre line.
                             // Along the member that is half of E4Height divided by tan(rotation).
                             // Example: E4Height 80 and 0.7 rad give 40 / 0.842 ≈ 47.5 in X and 40
@@ -328,12 +326,12 @@ namespace BoltedConnectionModule.Controls.Viewers {
                     // E2's origin is E4's half-height offset turned by E2's own rotation around
                     // the bottom-left corner, rather than the tan-based shift used for E1 and E3.
                     Point shiftE2 = new Point(0, E4Height / 2);
-                    shiftE2 = RotationMathService.RotationPoint(shiftE2, E2RotationInRad, false, RotationMathService.RotationMode.RotationAroundLeftBottomCorner, RotationMathService.RotationDirectionMode.Clockwise);
+                    shiftE2 = Mathtom.RotationPoint(shiftE2, E2RotationInRad, false, Mathtom.RotationMode.BothXY, Mathtom.RotationDirectionMode.ClockwiseFromY);
 
                     foreach (var E2L in E2Locations) {
                         if (E2L.IsActive) {
                             Point cpos = new Point(E2L.X, E2L.Z);
-                            cpos = RotationMathService.RotateSystemConterClockwiseFromXWithoutCorrectSignY(cpos, -E2RotationInRad);
+                            cpos = Mathtom.RotateSystemConterClockwiseFromXWithoutCorrectSignY(cpos, -E2RotationInRad);
                             cpos.X += shiftE2.X;
                             cpos.Y += shiftE2.Y;
                             airPoints.Add(cpos);
@@ -347,7 +345,7 @@ namespace BoltedConnectionModule.Controls.Viewers {
                         if (E3L.IsActive) {
                             Point cpos = new Point(E3L.X, E3L.Z);
                             // E3 uses the same centre-line offset as E1, with its own rotation.
-                            cpos = RotationMathService.RotateSystemConterClockwiseFromXWithoutCorrectSignY(cpos, -E3RotationInRad);
+                            cpos = Mathtom.RotateSystemConterClockwiseFromXWithoutCorrectSignY(cpos, -E3RotationInRad);
                             cpos.X += 0.5 * E4Height / Math.Tan(E3RotationInRad);
                             cpos.Y += 0.5 * E4Height;
                             airPoints.Add(cpos);
@@ -392,8 +390,8 @@ namespace BoltedConnectionModule.Controls.Viewers {
                 double symbolHeight = 300;
                 double symbolThickness = 909;
 
-                ((Angle4JoinFront)FrontView).SetData(heightSummaryLeftRight, scaleSymbol, symbolHeight, symbolThickness, 40, symbolHeight, symbolThickness, 0, symbolHeight, symbolThickness, -40, symbolHeight + 60, 2 * symbolThickness, true, true, true, true, false, 0, DrawConnectorEnum.MinimumArea, 16, 370, airPoints, false);
-                ((Angle4JoinLeft)LeftView).SetData(heightSummaryLeftRight, scaleSymbol, symbolHeight, 100, 1, symbolHeight + 60, 120, 2, true, DrawConnectorEnum.MinimumArea, 16, 370, airPoints);
+                ((Angle4JoinFront)FrontView).SetData(heightSummaryLeftRight, scaleSymbol, symbolHeight, symbolThickness, 40, symbolHeight, symbolThickness, 0, symbolHeight, symbolThickness, -40, symbolHeight + 60, 2 * symbolThickness, true, true, true, true, false, 0, DrawConnectorEnum.Bolt, 16, 370, airPoints, false);
+                ((Angle4JoinLeft)LeftView).SetData(heightSummaryLeftRight, scaleSymbol, symbolHeight, 100, 1, symbolHeight + 60, 120, 2, true, DrawConnectorEnum.Bolt, 16, 370, airPoints);
             }
             else {
                 if (VisibleDimensionForConnectors) {

@@ -5,8 +5,6 @@ using System.Windows.Controls;
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.BusinessObjects.Connectors;
 using BaseConnectionModule.ViewerElements;
-using BoltedConnectionModule.FSM.CountEngine;
-using BoltedConnectionModule.FSM.CountEngine.Converters;
 using DrawConnectorEnum = BaseConnectionModule.ViewerElements.Entity.DrawConnectorEnum;
 
 namespace BoltedConnectionModule.Controls.Viewers
@@ -214,7 +212,7 @@ namespace BoltedConnectionModule.Controls.Viewers
                     true, false,
                     true, true,
                     false, 0,
-                    DrawConnectorEnum.DrawCirculConnector, 10,
+                    DrawConnectorEnum.Bolt, 10,
                     340, bolts, false, 0.69813
                 );
 
@@ -222,7 +220,7 @@ namespace BoltedConnectionModule.Controls.Viewers
                     scale, E1HeightMex, 357.53, 125.86,
                     120, 1, 783.39,
                     100, 2, 0,
-                    true, DrawConnectorEnum.DrawCirculConnector, 10, 340,
+                    true, DrawConnectorEnum.Bolt, 10, 340,
                     bolts);
             }
             else
@@ -253,13 +251,13 @@ namespace BoltedConnectionModule.Controls.Viewers
                 // The sign flips with the deviation so the corner point is always rotated toward
                 // positive X, which keeps the width of the rotated member pair positive.
                 int sign = (simpleRotationAngleInDeg < 0) ? 1 : -1;
-                Point rotatedP1 = Mathtom.RotationPoint(new Point(E1Height, E2Height), sign * simpleRotationAngleInDeg);
+                Point rotatedP1 = Mathtom.RotationPoint(new Point(E1Height, E2Height), sign * simpleRotationAngleInDeg, Mathtom.RotationMode.BothXY);
                 double width = rotatedP1.X;
 
                 // The side view is centred on the rotated midpoint of the two member heights; its
                 // negated X is the offset the left view is shifted by.
                 Point centerPoint = Mathtom.RotationPoint(new Point(sign * E1Height / 2, -E2Height / 2),
-                    simpleRotationAngleInDeg);
+                    simpleRotationAngleInDeg, Mathtom.RotationMode.BothXY);
                 double centerOffset = -centerPoint.X;
 
                 ((AngleCircled2JoinLeft)LeftView).SetData(

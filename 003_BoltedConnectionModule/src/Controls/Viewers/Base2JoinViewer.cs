@@ -1,6 +1,5 @@
 using System.Windows;
 using BaseConnectionModule.Resources;
-using BIMCommonUtils.Interfaces;
 
 namespace BoltedConnectionModule.Controls.Viewers
 {

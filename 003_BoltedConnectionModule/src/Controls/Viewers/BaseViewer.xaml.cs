@@ -93,6 +93,11 @@ namespace BoltedConnectionModule.Controls.Viewers
         {
         }
 
+        private void InitializeTransformView()
+        {
+            transformView = new TransformView();
+        }
+
 
         #region DataContext
 
@@ -149,7 +154,7 @@ namespace BoltedConnectionModule.Controls.Viewers
 
 
         public static readonly DependencyProperty DrawConnectorProperty =
-        DependencyProperty.Register("DrawConnector", typeof(Entity.DrawConnectorEnum), typeof(BaseViewer), new PropertyMetadata(Entity.DrawConnectorEnum.Top, OnNotParameterChanged));
+        DependencyProperty.Register("DrawConnector", typeof(Entity.DrawConnectorEnum), typeof(BaseViewer), new PropertyMetadata(Entity.DrawConnectorEnum.Bolt, OnNotParameterChanged));
 
         public Entity.DrawConnectorEnum DrawConnector
         {
@@ -803,7 +808,7 @@ namespace BoltedConnectionModule.Controls.Viewers
         }
 
         public static readonly DependencyProperty TableVerificationHeaderImageProperty =
-            DependencyProperty.Register("TableVerificationHeaderImage", typeof(ConnectionResultEnum), typeof(BaseViewer), new PropertyMetadata(ConnectionResultEnum.Failure, OnTableVerificationHeaderImageChanged));
+            DependencyProperty.Register("TableVerificationHeaderImage", typeof(ConnectionResultEnum), typeof(BaseViewer), new PropertyMetadata(ConnectionResultEnum.NOT_VERIFIED, OnTableVerificationHeaderImageChanged));
 
         protected static void OnTableVerificationHeaderImageChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e)
         {
@@ -812,7 +817,7 @@ namespace BoltedConnectionModule.Controls.Viewers
             {
                 // Any result other than Success shows the error icon. This includes the default
                 // Failure.
-                if ((ConnectionResultEnum)e.NewValue == ConnectionResultEnum.Success)
+                if ((ConnectionResultEnum)e.NewValue == ConnectionResultEnum.VERIFIED)
                 {
                     obj.imageResult.Source = LoggerImagesSources.SuccessImage;
                 }

@@ -1,7 +1,7 @@
 using BaseConnectionModule;
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.BusinessObjects.Connectors;
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 using BoltedConnectionModule.Controls.Viewers.Logic;
 using System;
 using System.Collections.Generic;
@@ -10,6 +10,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using BaseConnectionModule.Resources;
+using Strings = BoltedConnectionModule.Resources.Strings;
 using BoltedConnectionModule.Resources;
 
 namespace BoltedConnectionModule.Controls.Viewers
@@ -53,7 +54,7 @@ namespace BoltedConnectionModule.Controls.Viewers
             if (ViewerLogic != null)
                 ViewerLogic.DataContextChanged(e.NewValue as ConnectionData);
 
-            if (DrawConnector != DrawConnectorEnum.Manual && Locations != null)
+            if (DrawConnector != DrawConnectorEnum.None && Locations != null)
             {
                 // Removing before adding keeps exactly one handler attached when the data context
                 // changes repeatedly on the same Locations collection.
@@ -133,7 +134,7 @@ namespace BoltedConnectionModule.Controls.Viewers
                 beamJoint = true;
 
             pList = null;
-            if (DrawConnector != DrawConnectorEnum.Manual && Locations != null)
+            if (DrawConnector != DrawConnectorEnum.None && Locations != null)
                 pList = Locations.Where(p => p.IsActive).Select(p => new Point(p.X, p.Z)).ToList();
 
             quota = false;
@@ -180,8 +181,8 @@ namespace BoltedConnectionModule.Controls.Viewers
                     yu = 1;
                 }
 
-                (FrontView as BaseConnectionModule.ViewerElements.Straight2JoinFront).SetDate(yui, yu, 400, 480, 250, 1, 560, 300, 1, false, true, true, false, 0, DrawConnectorEnum.Automatic, 10, 85, pList, false, E1_description);
-                (LeftView as BaseConnectionModule.ViewerElements.Straight2JoinLeft).SetDate(yui, yu, 250, 16, 2, 300, 50, 1, true, DrawConnectorEnum.Automatic, 10, 85, pList);
+                (FrontView as BaseConnectionModule.ViewerElements.Straight2JoinFront).SetDate(yui, yu, 400, 480, 250, 1, 560, 300, 1, false, true, true, false, 0, DrawConnectorEnum.Bolt, 10, 85, pList, false, E1_description);
+                (LeftView as BaseConnectionModule.ViewerElements.Straight2JoinLeft).SetDate(yui, yu, 250, 16, 2, 300, 50, 1, true, DrawConnectorEnum.Bolt, 10, 85, pList);
             }
             else
             {

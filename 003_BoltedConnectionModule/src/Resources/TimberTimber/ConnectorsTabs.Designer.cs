@@ -729,5 +729,29 @@ namespace BoltedConnectionModule.Resources.TimberTimber {
                 return ResourceManager.GetString("YmsDescLrg", resourceCulture);
             }
         }
+        
+        public static string ConnectorA {
+            get {
+                return ResourceManager.GetString("ConnectorA", resourceCulture);
+            }
+        }
+        
+        public static string ConnectorB {
+            get {
+                return ResourceManager.GetString("ConnectorB", resourceCulture);
+            }
+        }
+        
+        public static string SuggestedTrussConnectorLocations {
+            get {
+                return ResourceManager.GetString("SuggestedTrussConnectorLocations", resourceCulture);
+            }
+        }
+        
+        public static string SuggestedTrussConnectorLocations2 {
+            get {
+                return ResourceManager.GetString("SuggestedTrussConnectorLocations2", resourceCulture);
+            }
+        }
     }
 }

@@ -407,6 +407,16 @@ namespace BaseConnectionModule.BusinessObjects
         }
 
         /// <summary>
+        /// A connection read from a file gets the events of a new one (without its defaults) once
+        /// the whole stream is read, so the parts of derived data are in place as well.
+        /// </summary>
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            AttachEvents();
+        }
+
+        /// <summary>
         /// Metoda inicjalizująca obiekt Connection definiująca typ połączenia i liczbę/rozmieszczenie elementów/połączeń mechanicznych
         /// </summary>
         protected virtual void Initialize()

@@ -49,6 +49,16 @@ namespace BaseConnectionModule.BusinessObjects
         {
         }
 
+        /// <summary>
+        /// Entry name given by a hidden string: the string itself, or, where the obfuscator
+        /// runtime gives none back, a name made of its id, so the entries of an object stay apart.
+        /// </summary>
+        protected static string HiddenKey(int id)
+        {
+            string key = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(id);
+            return string.IsNullOrEmpty(key) ? "#" + id : key;
+        }
+
         public virtual void PrepareReportParameters(IParserParameters parser, string paramer)
         {
         }

@@ -21,6 +21,23 @@ namespace BaseConnectionModule.BusinessObjects
         #endregion
 
         #region static - public(open for extensions)- properties - indexator - constructors
+        public ReportDetails()
+        {
+        }
+
+        /// <summary>
+        /// Details read from a file, under the keys that GetObjectData writes.
+        /// </summary>
+        public ReportDetails(SerializationInfo info, StreamingContext context)
+        {
+            autor = info.GetString("Autor");
+            biuro = info.GetString("Biuro");
+            projekt = info.GetString("Projekt");
+            dla = info.GetString("Dla");
+            data = info.GetDateTime("Data");
+            connectionCustomName = info.GetString("ConnectionCustomName");
+        }
+
         public string Biuro
         {
             get { return biuro; }

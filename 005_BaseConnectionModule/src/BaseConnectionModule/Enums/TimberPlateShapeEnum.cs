@@ -6,6 +6,7 @@ namespace BaseConnectionModule.Enums
         /// The default value is ROUND.
         /// </summary>
         ROUND,
-        SQUARE
+        SQUARE,
+        Steel
     }
 }

@@ -298,6 +298,12 @@ namespace BaseConnectionModule.Resources {
             }
         }
         
+        public static string ErrorNullArgument {
+            get {
+                return ResourceManager.GetString("ErrorNullArgument", resourceCulture);
+            }
+        }
+        
         public static string eSymbol {
             get {
                 return ResourceManager.GetString("eSymbol", resourceCulture);

@@ -9,7 +9,6 @@ using BaseConnectionModule.BusinessObjects.Elements;
 using BaseConnectionModule.ViewerElements;
 
 using TrussConnectionModule.BusinessObjects.Calculations;
-using BaseConnectionModule.BusinessObjects.Helpers;
 using BaseConnectionModule.BusinessObjects.Forces;
 
 using TrussConnectionModule.BusinessObjects;
@@ -52,7 +51,7 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations.Truss
 
             switch (type)
             {
-                case FourElementsTrussGeometryUtil.DataType.Value:
+                case FourElementsTrussGeometryUtil.DataType.value:
                     // N3 is read from N1, and the A values come from two geometry entries (index 0
                     // for the A?3 fields, index 1 for the A?4 fields and A14).
                     odata.N3 = idata.ConnectionGeneral.N1.Value;
@@ -68,7 +67,7 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations.Truss
                 // distances: Min takes the fewest bolts with the largest distances, Max the most
                 // bolts with the smallest. Swapping them would change every bound derived from
                 // this object.
-                case FourElementsTrussGeometryUtil.DataType.Min:
+                case FourElementsTrussGeometryUtil.DataType.min:
                     odata.N3 = idata.ConnectionGeneral.N1.MinValue;
                     odata.N2 = idata.ConnectionGeneral.N2.MinValue;
                     odata.A23 = idata.ConnectionGeometry[0].A2.MaxValue;
@@ -78,7 +77,7 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations.Truss
                     odata.A43 = idata.ConnectionGeometry[0].A4.MaxValue;
                     odata.A44 = idata.ConnectionGeometry[1].A4.MaxValue;
                     break;
-                case FourElementsTrussGeometryUtil.DataType.Max:
+                case FourElementsTrussGeometryUtil.DataType.max:
                     odata.N3 = idata.ConnectionGeneral.N1.MaxValue;
                     odata.N2 = idata.ConnectionGeneral.N2.MaxValue;
                     odata.A23 = idata.ConnectionGeometry[0].A2.MinValue;
@@ -121,7 +120,7 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations.Truss
 
         public void SetDefaultValueA(ConnectionData data)
         {
-            var utilData = FillGeometryUtil(data, FourElementsTrussGeometryUtil.DataType.Max);
+            var utilData = FillGeometryUtil(data, FourElementsTrussGeometryUtil.DataType.max);
             var ec = data.ConnectionGeometry[0];
             var ecce = data.ConnectionGeometry[1];
             var prop = data.Elements[0];
@@ -144,7 +143,7 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations.Truss
             temp = (data.Elements[0].H / 2 - data.ConnectionGeometry[0].A4.MinValue) * -1;
             var h1 = CalculateH1(data, utilData, temp);
 
-            var eccex = FillGeometryUtil(data, FourElementsTrussGeometryUtil.DataType.Max);
+            var eccex = FillGeometryUtil(data, FourElementsTrussGeometryUtil.DataType.max);
             // These branches choose the A33 for the tightest layout: the minimum A3, or the A3
             // needed so that its component across the grain still reaches the minimum A4.
             if (Math.Abs(geo.CalculateA(eccex)) - Math.Abs(geo.CalculateB(eccex)) < 0)
@@ -286,7 +285,7 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations.Truss
 
             // This uses the same tightest-layout A33 as SetDefaultValueA, so the maximum counts
             // match the default spacings.
-            var temp_dnb01q_Alpha = FillGeometryUtil(data, FourElementsTrussGeometryUtil.DataType.Max);
+            var temp_dnb01q_Alpha = FillGeometryUtil(data, FourElementsTrussGeometryUtil.DataType.max);
             if (Math.Abs(geo.CalculateA(temp_dnb01q_Alpha)) - Math.Abs(geo.CalculateB(temp_dnb01q_Alpha)) < 0)
             {
                 temp_dnb01q_Alpha.A33 = data.ConnectionGeometry[0].A3.MinValue;
@@ -320,7 +319,7 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations.Truss
             t = s11 / temp + 1d;
             data.ConnectionGeneral.N2.MaxValue = Math.Floor(t);
 
-            var ecd = FillGeometryUtil(data, FourElementsTrussGeometryUtil.DataType.Max);
+            var ecd = FillGeometryUtil(data, FourElementsTrussGeometryUtil.DataType.max);
             temp = (data.Elements[0].H / 2 - data.ConnectionGeometry[0].A4.MinValue) * -1;
             var h1 = CalculateH1(data, ecd, temp);
 
@@ -341,7 +340,7 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations.Truss
 
         internal ConnectorLocationsCollection CalculateLocations(ConnectionData data)
         {
-            TrussGeometryUtilDataObject geoData = FillGeometryUtil(data, FourElementsTrussGeometryUtil.DataType.Value);
+            TrussGeometryUtilDataObject geoData = FillGeometryUtil(data, FourElementsTrussGeometryUtil.DataType.value);
 
             FourElementsTrussGeometryUtil geoUtil = new FourElementsTrussGeometryUtil();
 
@@ -387,7 +386,7 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations.Truss
                 // row.
                 double y = geoData.E4Height - geoData.A44 - rj * geoData.A24;
                 Point start = new Point(0.5 * geoData.E3Height - geoData.A43, y);
-                start = Mathtom.RotationPoint(start, angle, false, Mathtom.RotationMode.TransformationOnly, Mathtom.RotationDirectionMode.Forced);
+                start = Mathtom.RotationPoint(start, angle, false, Mathtom.RotationMode.BothXY, Mathtom.RotationDirectionMode.ClockwiseFromY);
 
                 double distanceX = 0d;
                 int tmpLocation = -1;

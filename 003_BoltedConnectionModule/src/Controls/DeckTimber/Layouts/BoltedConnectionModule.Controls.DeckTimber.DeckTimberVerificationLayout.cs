@@ -21,7 +21,7 @@ namespace BoltedConnectionModule.Controls.DeckTimber.Layouts
             this.viewer.VisibleDimensionAsSymbol = false;
             this.viewer.VisibleDimensionForConnectors = true;
             this.viewer.VisibleLoad = true;
-            this.viewer.DrawConnector = BaseConnectionModule.ViewerElements.Entity.DrawConnectorEnum.Both;
+            this.viewer.DrawConnector = BaseConnectionModule.ViewerElements.Entity.DrawConnectorEnum.Bolt;
             this.viewer.SetDescriptionElement = BoltedConnectionModule.Controls.Viewers.DescriptionElementEnum.E1Deck;
             this.viewer.ViewerLogic = new BoltedConnectionModule.Controls.Viewers.Logic.ViewerLogicStraight2Bar(this.viewer);
             viewerPanel.Child = this.viewer;

@@ -33,7 +33,7 @@ namespace BoltedConnectionModule.Controls.DeckTimber.Layouts
 
             // Without licence feature 268 the method returns before base.InitializeControl runs,
             // so no tabs are built and controlPanel.Content is left unchanged.
-            if (!ModuleLicense.Current.IsFeatureEnabled(268))
+            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(268))
                 return;
 
             base.InitializeControl(controlPanel);
@@ -74,7 +74,7 @@ namespace BoltedConnectionModule.Controls.DeckTimber.Layouts
             licationsItem.Header = BoltedConnectionModule.Resources.TimberTimber.ConnectorsTabs.ConnectorsLocations;
             positions = new BaseConnectionModule.CommonControls.PositionOfConnectorsLayout();
 
-            ((BaseConnectionModule.CommonControls.PositionOfConnectorsLayout)positions).Logic = new BaseConnectionModule.CommonControls.PositionOfConnectorsLayoutLogic(BaseConnectionModule.CommonControls.ViewerTypeEnum.User2D);
+            ((BaseConnectionModule.CommonControls.PositionOfConnectorsLayout)positions).Logic = new BaseConnectionModule.CommonControls.PositionOfConnectorsLayoutLogic(BaseConnectionModule.CommonControls.ViewerTypeEnum.Straight2Bar);
 
             licationsItem.Content = positions;
             TABS.Items.Add(licationsItem);

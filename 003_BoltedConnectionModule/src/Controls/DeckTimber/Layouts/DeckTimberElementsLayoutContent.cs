@@ -8,7 +8,7 @@ using BaseConnectionModule.BusinessObjects.Elements;
 using BaseConnectionModule.CommonControls.BaseLayouts;
 using BaseConnectionModule.CommonControls.ElementControls;
 using BaseConnectionModule.CommonControls.ElementEditors;
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 using BoltedConnectionModule.Controls.Viewers;
 using BoltedConnectionModule.Controls.Viewers.Logic;
 using Res=BaseConnectionModule.Resources;
@@ -67,7 +67,7 @@ namespace BoltedConnectionModule.Controls.DeckTimber.Layouts
 
     public override void InitializeViewer(Border viewerPanel)
     {
-      viewer.DrawConnector = DrawConnectorEnum.TimberTimber;
+      viewer.DrawConnector = DrawConnectorEnum.Bolt;
       viewer.VisibleMenu = false;
       viewer.VisibleLoad = false;
       viewer.VisibleDimensionAsSymbol = true;
@@ -213,9 +213,6 @@ namespace BoltedConnectionModule.Controls.DeckTimber.Layouts
       amendingFactors = new PlateTimberAmendingFactors();
       viewer = new Straight2JoinViewer();
       tabControl = new TabControl();
-      // The forms, viewer and tab control are created before InitializeComponent so they already
-      // exist when the layout is built.
-      InitializeComponent();
     }
 
     #endregion

@@ -64,9 +64,8 @@ namespace BoltedConnectionModule.Controls.SteelTimber.Layouts
             licationsItem = new TabItem();
             licationsItem.Header = ConnectorsTabs.ConnectorsLocations;
             positions = new PositionOfConnectorsLayout();
-            // The position logic uses the E1Steel viewer type, matching the E1Steel description
-            // set on the viewer.
-            positions.Logic = new PositionOfConnectorsLayoutLogic(ViewerTypeEnum.E1Steel);
+            // The position logic uses the straight two-bar viewer type, matching the viewer.
+            positions.Logic = new PositionOfConnectorsLayoutLogic(ViewerTypeEnum.Straight2Bar);
             licationsItem.Content = positions;
             TABS.Items.Add(licationsItem);
             // The handler is attached after all tabs are added, so filling the tabs does not
@@ -79,14 +78,14 @@ namespace BoltedConnectionModule.Controls.SteelTimber.Layouts
         public override void Selected()
         {
             base.Selected();
-            steelTimberGeometry.UpdateSelection();
-            ((DeckTimber.ConnectorsGeneral)general).RefreshGeneral();
+            steelTimberGeometry.UpdateMaxFieldsVisibility();
+            ((DeckTimber.ConnectorsGeneral)general).UpdateBindings();
             // The steel plate geometry is refreshed both directly and by the loop below, because
             // the control sits in the geometry list as well as in its own field.
             foreach( UserControl content in geometry )
             {
                 var geometryControl = content as SteelTimberConnectorsGeometry;
-                if( geometryControl!=null ) geometryControl.RefreshGeometry();
+                if( geometryControl!=null ) geometryControl.RefreshValidationRanges();
             }
         }
 
@@ -101,7 +100,7 @@ namespace BoltedConnectionModule.Controls.SteelTimber.Layouts
             foreach( UserControl content in geometry )
             {
                 var geometryControl = content as SteelTimberConnectorsGeometry;
-                if( geometryControl!=null ) geometryControl.RefreshGeometry();
+                if( geometryControl!=null ) geometryControl.RefreshValidationRanges();
             }
         }
 

@@ -5,7 +5,7 @@ using ControlViewers = BoltedConnectionModule.Controls.Viewers;
 using ControlDeckTimber = BoltedConnectionModule.Controls.DeckTimber;
 using ControlTimberTimber = BoltedConnectionModule.Controls.TimberTimber;
 using ResourcesTabs = BoltedConnectionModule.Resources.TimberTimber.ConnectorsTabs;
-using CommonControls = BaseConnectionModule.CommonControls;
+using BaseCommonControls = BaseConnectionModule.CommonControls;
 
 namespace BoltedConnectionModule.Controls.SteelTimber.Layouts
 {
@@ -133,14 +133,14 @@ namespace BoltedConnectionModule.Controls.SteelTimber.Layouts
             licationsItem.Header
                                     = ResourcesTabs.ConnectorsLocations;
 
-            positions = new CommonControls.PositionOfConnectorsLayout();
+            positions = new BaseCommonControls.PositionOfConnectorsLayout();
 
             // The positions layout is drawn in 2D connector layout mode.
             positions.Logic
-                        = new CommonControls
+                        = new BaseCommonControls
                                     .PositionOfConnectorsLayoutLogic
-                                    (CommonControls
-                                    .ViewerTypeEnum.ConnectorLayOut2d);
+                                    (BaseCommonControls
+                                    .ViewerTypeEnum.Straight2Bar);
 
             licationsItem.Content = positions;
 

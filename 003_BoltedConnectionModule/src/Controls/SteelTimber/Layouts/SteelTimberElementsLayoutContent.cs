@@ -9,7 +9,7 @@ using BaseConnectionModule.CommonControls.BaseLayouts;
 using BaseConnectionModule.CommonControls.ElementControls;
 using BaseConnectionModule.CommonControls.ElementEditors;
 using BaseConnectionModule.Resources;
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 using BoltedConnectionModule.Controls.Viewers;
 using BoltedConnectionModule.Controls.Viewers.Logic;
 using ResourceElementControls = BaseConnectionModule.Resources.ElementControls;
@@ -90,7 +90,7 @@ namespace BoltedConnectionModule.Controls.SteelTimber.Layouts
       public override void InitializeViewer(Border viewerPanel)
       {
         _tjtViewer = new Straight2JoinViewer();
-        _tjtViewer.DrawConnector = DrawConnectorEnum.ConnectorYes;
+        _tjtViewer.DrawConnector = DrawConnectorEnum.Bolt;
         _tjtViewer.VisibleMenu = false;
         _tjtViewer.VisibleLoad = false;
         _tjtViewer.VisibleDimensionAsSymbol = true;
@@ -190,9 +190,6 @@ namespace BoltedConnectionModule.Controls.SteelTimber.Layouts
  
         _steelPlateElementForm = new SteelPlateElementForm(ResourceElementControls.Element1);
         _timberElementForm = new TimberElementForm(ResourceElementControls.Element2);
-
-        // Sets up the connection enums, presumably for the combo boxes in the forms.
-        ResourcesEnumExpander.SetConnectionEnums();
       }
     }
 }

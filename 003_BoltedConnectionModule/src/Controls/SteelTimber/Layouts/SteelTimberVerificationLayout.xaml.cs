@@ -3,7 +3,7 @@ using System.Windows.Controls;
 
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.CommonControls.BaseLayouts;
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 using BoltedConnectionModule.Controls.Viewers;
 using BoltedConnectionModule.Controls.Viewers.Logic;
 
@@ -34,8 +34,8 @@ namespace BoltedConnectionModule.Controls.SteelTimber.Layouts
             // over by them.
             _viewer.VisibleDimensionAsSymbol = false;
             _viewer.VisibleDimensionForConnectors = true;
-            // Connectors are drawn as flat timber fasteners on this screen only.
-            _viewer.DrawConnector = DrawConnectorEnum.TimberFlat;
+            // Connectors are drawn as bolts.
+            _viewer.DrawConnector = DrawConnectorEnum.Bolt;
             _viewer.ViewerLogic = new ViewerLogicStraight2Bar(_viewer);
 
             viewerPanel.Child = _viewer;

@@ -79,13 +79,13 @@ namespace BoltedConnectionModule.Controls.SteelTimber.Layouts
             // could be null, and that is placed back into the panel.
             viewerPanel.Child = null;
 
-            if (ConnectionShape == BaseConnectionModule.Enums.ConnectionShapeEnum.Side2Side)
+            if (ConnectionShape == BaseConnectionModule.Enums.ConnectionShapeEnum.ZAKL_PROSTE)
             {
                 Straight2JoinViewer joinViewer;
                 joinViewer = new Straight2JoinViewer();
                 viewer = joinViewer;
 
-                joinViewer.DrawConnector = BaseConnectionModule.ViewerElements.Entity.DrawConnectorEnum.E3;
+                joinViewer.DrawConnector = BaseConnectionModule.ViewerElements.Entity.DrawConnectorEnum.Bolt;
                 joinViewer.VisibleMenu = false;
                 joinViewer.VisibleLoad = false;
                 joinViewer.VisibleDimensionAsSymbol = true;
@@ -162,7 +162,7 @@ namespace BoltedConnectionModule.Controls.SteelTimber.Layouts
 
                 // The validator that gets the new length is picked by the ElementIndex of the
                 // element that changed.
-                if (simpleOneElem.ElementIndex == 1)
+                if (simpleOneElem.ElementIndex == "1")
                 {
                     timberElement1.LValidator.ValueToCompare = simpleOneElem.L;
                 }
@@ -199,13 +199,10 @@ namespace BoltedConnectionModule.Controls.SteelTimber.Layouts
         public TimberTimberElementsLayoutContent()
         {
             prosteElementsGeneralControl = new ProsteElementsGeneralForm();
-            timberElement1 = new TimberElementForm(DescriptionElementEnum.WoodHore);
-            timberElement2 = new TimberElementForm(DescriptionElementEnum.WoodHore);
+            timberElement1 = new TimberElementForm("1");
+            timberElement2 = new TimberElementForm("2");
             amendingFactors = new TimberTimberAmendingFactors();
             connTabControl = new TabControl();
-            // The child controls are created before InitializeComponent, so they already exist
-            // when it runs.
-            InitializeComponent();
         }
     }
 }

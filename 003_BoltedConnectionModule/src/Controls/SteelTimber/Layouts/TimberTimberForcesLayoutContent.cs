@@ -2,7 +2,6 @@ using System.Windows.Controls;
 using BaseConnectionModule;
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.Enums;
-using BaseConnectionModule.Forces;
 using BaseConnectionModule.CommonControls;
 using BaseConnectionModule.CommonControls.BaseLayouts;
 using BoltedConnectionModule.Controls.Viewers;
@@ -45,7 +44,7 @@ namespace BoltedConnectionModule.Controls.SteelTimber.Layouts
             viewerPanel.Child = null;
             // Both branches build the same viewer with the same settings, so the shape does not
             // change what is drawn here.
-            if (ConnectionShape == ConnectionShapeEnum.ConnectionPlate)
+            if (ConnectionShape == ConnectionShapeEnum.ZAKL_PROSTE)
             {
                 var plateViewer = new Straight2JoinViewer();
 

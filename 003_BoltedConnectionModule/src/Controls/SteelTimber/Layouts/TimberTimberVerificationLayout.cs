@@ -1,11 +1,10 @@
 using System.Windows.Controls;
 using BaseConnectionModule;
 using BaseConnectionModule.BusinessObjects;
-using BaseConnectionModule.Forces;
 using BaseConnectionModule.CommonControls.BaseLayouts;
 using BoltedConnectionModule.Controls.Viewers;
 using BoltedConnectionModule.Controls.Viewers.Logic;
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 using System.Windows;
 
 
@@ -26,7 +25,7 @@ namespace BoltedConnectionModule.Controls.SteelTimber.Layouts
             _viewer.VisibleDimensionAsSymbol = false;
             _viewer.VisibleDimensionForConnectors = true;
             _viewer.VisibleLoad = true;
-            _viewer.DrawConnector = DrawConnectorEnum.LeftUp;
+            _viewer.DrawConnector = DrawConnectorEnum.Bolt;
             _viewer.SetDescriptionElement = DescriptionElementEnum.E1Timber;
             _viewer.ViewerLogic = new ViewerLogicStraight2Bar(_viewer);
             viewerPanel.Child = _viewer;

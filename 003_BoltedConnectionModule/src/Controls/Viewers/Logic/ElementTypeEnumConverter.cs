@@ -4,7 +4,7 @@ namespace BoltedConnectionModule.Controls.Viewers.Logic
 	using System.Windows.Data;
 	
 	/// <summary>
-	/// Maps ElementTypeEnum to the viewer's continuity flag: NormTimber_NEN gives true and Plate
+	/// Maps ElementTypeEnum to the viewer's continuity flag: CIAGLY gives true and NIECIAGLY
 	/// gives false.
 	/// </summary>
 	public class ElementTypeEnumConverter : IValueConverter
@@ -22,20 +22,20 @@ namespace BoltedConnectionModule.Controls.Viewers.Logic
 			}
 			else
 			{
-				// A non-enum or null value gives true, the same as NormTimber_NEN.
+				// A non-enum or null value gives true, the same as CIAGLY.
 				return tempValue;
 			}
 
 			// Enum members other than the two listed also fall through to true.
 			switch (val)
 			{
-				case ElementTypeEnum.NormTimber_NEN :
+				case ElementTypeEnum.CIAGLY :
 				{
 					tempValue = true;
 					break;
 				}
 				
-				case ElementTypeEnum.Plate :
+				case ElementTypeEnum.NIECIAGLY :
 				{
 					tempValue = false;
 					break;
@@ -46,18 +46,18 @@ namespace BoltedConnectionModule.Controls.Viewers.Logic
 		
 		public object ConvertBack(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
 		{
-			var tempValue = ElementTypeEnum.NormTimber_NEN;
+			var tempValue = ElementTypeEnum.CIAGLY;
 			
 			// The unboxing throws on null or on any value that is not a bool.
 			if ((bool)value)
 			{
-				tempValue = ElementTypeEnum.NormTimber_NEN ;
+				tempValue = ElementTypeEnum.CIAGLY ;
 			}
 			else
 			{
 				if ((bool)value == false)
 				{
-					tempValue = ElementTypeEnum.Plate ;
+					tempValue = ElementTypeEnum.NIECIAGLY ;
 				}
 			}
 				

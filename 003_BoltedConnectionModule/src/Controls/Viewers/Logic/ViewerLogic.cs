@@ -34,13 +34,14 @@ namespace BoltedConnectionModule.Controls.Viewers.Logic
         }
 
         /// <summary>
-        /// Binds a dependency property of the viewer control to a path on the given source object;
-        /// the control's own data context is not used as the source.
+        /// Binds a dependency property of the viewer control to a path on the given source object,
+        /// or to the object itself when no path is given; the control's own data context is not
+        /// used as the source.
         /// </summary>
         protected void bindingProperty<T>(T source,
                                           IValueConverter converter,
                                           DependencyProperty propertySource,
-                                          String propertyStringTarget)
+                                          String propertyStringTarget = null)
         {
             Binding binding = new Binding(propertyStringTarget);
             binding.Source = source;

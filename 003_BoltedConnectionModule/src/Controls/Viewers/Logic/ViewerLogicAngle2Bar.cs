@@ -1,14 +1,13 @@
 namespace BoltedConnectionModule.Controls.Viewers.Logic
 {
 	using BaseConnectionModule;
-	using BaseConnectionModule.ApplicationConnectionInterface;
 	using BaseConnectionModule.BusinessObjects;
 	using BaseConnectionModule.BusinessObjects.Connectors;
 	using BaseConnectionModule.BusinessObjects.Elements;
 	using BaseConnectionModule.BusinessObjects.Results;
 	using BaseConnectionModule.Converters;
 	using BaseConnectionModule.Enums;
-	using BaseConnectionModule.ViewerElements.Entity;
+	using static BaseConnectionModule.ViewerElements.Entity;
 	using BoltedConnectionModule.BusinessObjects;
 	using BoltedConnectionModule.Controls.Viewers;
 	using System.Windows.Media;
@@ -111,8 +110,8 @@ namespace BoltedConnectionModule.Controls.Viewers.Logic
 			// properties bound above belong to Angle2JoinViewer.
 			var viewer = (Base2JoinViewer)_viewerControl;
 			
-			// In Move mode the fastener diameter, locations and length are left unbound.
-			if (viewer.DrawConnector != DrawConnectorEnum.Move)
+			// Without connectors drawn the fastener diameter, locations and length are left unbound.
+			if (viewer.DrawConnector != DrawConnectorEnum.None)
 			{
 				this.bindingProperty(dataContext.ConnectionType, null, BaseViewer.BoltDiameterProperty, ".;ConnectionType.ConnectionTypeIDWithDimension;");
 				this.bindingProperty(dataContext.ConnectionType, null, BaseViewer.LocationsProperty, ".;ConnectionType.Locations;");

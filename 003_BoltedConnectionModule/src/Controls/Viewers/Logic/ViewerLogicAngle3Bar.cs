@@ -1,10 +1,9 @@
-using TrussConnectionModule.Converters;
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.Converters;
 using TrussConnectionModule.BusinessObjects.Elements;
 using BaseConnectionModule.BusinessObjects.Connectors;
 using BaseConnectionModule.BusinessObjects.Elements;
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 
 
 using BoltedConnectionModule.BusinessObjects;

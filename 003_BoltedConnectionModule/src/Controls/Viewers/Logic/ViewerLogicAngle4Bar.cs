@@ -5,7 +5,7 @@ namespace BoltedConnectionModule.Controls.Viewers.Logic
     using BaseConnectionModule.BusinessObjects;
     using BaseConnectionModule.BusinessObjects.Connectors;
     using BaseConnectionModule.Converters;
-    using BaseConnectionModule.ViewerElements.Entity;
+    using static BaseConnectionModule.ViewerElements.Entity;
 
     using BoltedConnectionModule.BusinessObjects;
 
@@ -189,11 +189,11 @@ namespace BoltedConnectionModule.Controls.Viewers.Logic
             // method.
             var viewer = (Angle4JoinViewer)this._viewerControl;
 
-            // Connector locations and bolt size are bound only when the viewer is not drawing
-            // plain bolts. The casts below assume BoltedTrussTTData. DataContextChanged only
+            // Connector locations and bolt size are bound only when the viewer draws connectors.
+            // The casts below assume BoltedTrussTTData. DataContextChanged only
             // passes that type, but any other caller of this protected method must do the same, or
             // the casts throw InvalidCastException.
-            if (viewer.DrawConnector != DrawConnectorEnum.Bolts)
+            if (viewer.DrawConnector != DrawConnectorEnum.None)
             {
                 this.bindingProperty(
                     ((BoltedTrussTTData)dataContext).Element1Data.ConnectionType,

@@ -8,8 +8,7 @@ using BaseConnectionModule.BusinessObjects.Connectors;
 using BaseConnectionModule.BusinessObjects.Elements;
 using BaseConnectionModule.BusinessObjects.Results;
 using BaseConnectionModule.Converters;
-using BaseConnectionModule.Converters.ConnectorConverter;
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 using BoltedConnectionModule.BusinessObjects;
 using BoltedConnectionModule.Controls.Viewers;
 

@@ -5,7 +5,7 @@ using System.Windows;
 using BaseConnectionModule;
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.BusinessObjects.Results;
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 using BaseConnectionModule.Converters;
 using BaseConnectionModule.BusinessObjects.Elements;
 using BaseConnectionModule.BusinessObjects.Connectors;

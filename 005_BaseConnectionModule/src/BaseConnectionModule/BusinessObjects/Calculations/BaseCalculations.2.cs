@@ -89,7 +89,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             var a = Math.Pow( data.ConnectionGeneral.N2.Value, 0.9 )*Math.Pow( data.ConnectionGeometry[0].A1.Value/( 13*data.ConnectionType.D ), 0.25 );
 
             // A single fastener along the row gets no reduction, so nef is 1.
-            if ( data.ConnectionGeneral.N1.Value == 1 )
+            if ( data.ConnectionGeneral.N2.Value == 1 )
                 data.Results.Common.nef = 1;
             else
                 data.Results.Common.nef = Math.Min( data.ConnectionGeneral.N2.Value, a );
@@ -135,8 +135,8 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
                 alpha += 2*Math.PI;
             data.Results.Common.AlphaFd = alpha;
 
-            data.Results.Common.x1 = ( data.ConnectionGeneral.N1.Value - 1 )*data.ConnectionGeometry[0].A1.Value/2;
-            data.Results.Common.z1 = ( data.ConnectionGeneral.N2.Value - 1 )*data.ConnectionGeometry[0].A2.Value/2;
+            data.Results.Common.x1 = ( data.ConnectionGeneral.N2.Value - 1 )*data.ConnectionGeometry[0].A1.Value/2;
+            data.Results.Common.z1 = ( data.ConnectionGeneral.N1.Value - 1 )*data.ConnectionGeometry[0].A2.Value/2;
 
             var alphaFd = data.GeneralElementInformation.ElementAngle + alpha;
             CalculateDefaultTValuesAndWorkType( data.Elements[0], data.Elements[1], data.ConnectionGeneral );

@@ -10,6 +10,9 @@ using System.Collections.Generic;
 using System.Data.Entity;
 using System.Windows;
 
+// The tests run the calculation steps behind the licence condition of Calculate.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("WoodConnections.Tests")]
+
 namespace BaseConnectionModule.BusinessObjects.Calculations
 {
     public partial class  BaseCalculations
@@ -241,7 +244,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
 
                 if (seg != null)
                 {
-                    double b = el.B;
+                    double b = el.LVLS;
                     double hm = 0;
 
                     // The second element takes its overhang ld2, any other element ld1.
@@ -346,102 +349,123 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
         }
 
         /// <summary>
-        /// Nothing runs without a licence for the connection. Each step has its own try block, so a failure
-        /// is logged and the later steps still run. Anything that escapes is discarded by the outer
-        /// catch.
+        /// Nothing runs without a licence for the connection. Anything that escapes the steps is
+        /// discarded by the outer catch.
         /// </summary>
         public virtual void Calculate(ConnectionData data)
         {
             try
             {
-                // The operation is started under the connection mark before any step writes to the
-                // log.
                 if (IsConnectionLicensed(data))
                 {
-                    Log.StartOperation(data.ConnectionIdentifier.ToString());
-
-
-                    // Forces are worked out first, so the checks below see the current loads.
-                    CalculateForces(data);
-
-                    //Fastener capacity and forces (EC5 8.1 - 8.6)
-                    try
-                    {
-                        CalculateCommonResults(data);
-                    }
-                    catch (CalculationArgumentException e1)
-                    {
-                        Log.WriteError(e1.Item);
-                    }
-                    catch (Exception e1)
-                    {
-                        Log.WriteException(e1, data.ConnectionIdentifier.ToString());
-                    }
-
-                    //Element 1 checks
-                    try
-                    {
-                        CalculateEl1Results(data);
-
-                    }
-                    catch (CalculationArgumentException e1)
-                    {
-                        Log.WriteError(e1.Item);
-                    }
-                    catch (Exception e1)
-                    {
-                        Log.WriteException(e1, String.Format(Messages.COULD_NOT_CALCULATE, "Element 1 results"), data.ConnectionIdentifier);
-                    }
-
-                    //Element 2 checks
-                    try
-                    {
-                        CalculateEl2Results(data);
-
-                    }
-                    catch (CalculationArgumentException e1)
-                    {
-                        Log.WriteError(e1.Item);
-                    }
-                    catch (Exception e1)
-                    {
-                        Log.WriteException(e1, String.Format(Messages.COULD_NOT_CALCULATE, "Element 2 results"), data.ConnectionIdentifier);
-                    }
-
-                    try
-                    {
-                        // The governing utilisation is taken from the results just calculated.
-                        data.Results.WspolczynnikWytezenia = data.Results.GetWspolczynnikWytezenia();
-
-                    }
-                    catch (CalculationArgumentException e1)
-                    {
-                        Log.WriteError(e1.Item);
-                    }
-                    catch (Exception e1)
-                    {
-                        Log.WriteException(e1, String.Format(Messages.COULD_NOT_CALCULATE, "Wspołczynnik wytężenia"), data.ConnectionIdentifier);
-                    }
-
-                    //Final results
-                    try
-                    {
-                        CalculateFinalResults(data);
-
-                    }
-                    catch (CalculationArgumentException e1)
-                    {
-                        Log.WriteError(e1.Item);
-                    }
-                    catch (Exception e1)
-                    {
-                        Log.WriteException(e1, String.Format(Messages.COULD_NOT_CALCULATE, "final results"), data.ConnectionIdentifier);
-                    }
+                    CalculateSteps(data);
                 }
-                     
             }
             catch (Exception)
             {
+            }
+        }
+
+        /// <summary>
+        /// The steps of the calculation, in order. Each step has its own try block, so a failure
+        /// is written to the connection's log and the later steps still run.
+        /// </summary>
+        internal void CalculateSteps(ConnectionData data)
+        {
+            // The operation is started under the connection mark before any step writes to the
+            // log.
+            Log.StartOperation(data.ConnectionIdentifier.ToString());
+
+            // Forces are worked out first, so the checks below see the current loads.
+            CalculateForces(data);
+
+            //Minimum spacings and fastener counts for the current loads (EC5 8.5.1.1)
+            try
+            {
+                CalculateA(data);
+                CalculateN(data);
+            }
+            catch (CalculationArgumentException e1)
+            {
+                Log.WriteError(e1.Item);
+            }
+            catch (Exception e1)
+            {
+                Log.WriteException(e1, String.Format(Messages.COULD_NOT_CALCULATE, "spacings"), data.ConnectionIdentifier);
+            }
+
+            //Fastener capacity and forces (EC5 8.1 - 8.6)
+            try
+            {
+                CalculateCommonResults(data);
+            }
+            catch (CalculationArgumentException e1)
+            {
+                Log.WriteError(e1.Item);
+            }
+            catch (Exception e1)
+            {
+                Log.WriteException(e1, String.Format(Messages.COULD_NOT_CALCULATE, "fastener results"), data.ConnectionIdentifier);
+            }
+
+            //Element 1 checks
+            try
+            {
+                CalculateEl1Results(data);
+
+            }
+            catch (CalculationArgumentException e1)
+            {
+                Log.WriteError(e1.Item);
+            }
+            catch (Exception e1)
+            {
+                Log.WriteException(e1, String.Format(Messages.COULD_NOT_CALCULATE, "Element 1 results"), data.ConnectionIdentifier);
+            }
+
+            //Element 2 checks
+            try
+            {
+                CalculateEl2Results(data);
+
+            }
+            catch (CalculationArgumentException e1)
+            {
+                Log.WriteError(e1.Item);
+            }
+            catch (Exception e1)
+            {
+                Log.WriteException(e1, String.Format(Messages.COULD_NOT_CALCULATE, "Element 2 results"), data.ConnectionIdentifier);
+            }
+
+            try
+            {
+                // The governing utilisation is taken from the results just calculated.
+                data.Results.WspolczynnikWytezenia = data.Results.GetWspolczynnikWytezenia();
+
+            }
+            catch (CalculationArgumentException e1)
+            {
+                Log.WriteError(e1.Item);
+            }
+            catch (Exception e1)
+            {
+                Log.WriteException(e1, String.Format(Messages.COULD_NOT_CALCULATE, "Wspołczynnik wytężenia"), data.ConnectionIdentifier);
+            }
+
+            //Final results
+            try
+            {
+                CalculateFinalResults(data);
+
+            }
+            catch (CalculationArgumentException e1)
+            {
+                Log.WriteError(e1.Item);
+            }
+            catch (Exception e1)
+            {
+                Log.WriteException(e1, String.Format(Messages.COULD_NOT_CALCULATE, "final results"), data.ConnectionIdentifier);
             }
         }
 	}

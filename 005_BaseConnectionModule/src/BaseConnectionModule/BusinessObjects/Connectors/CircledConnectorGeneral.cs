@@ -37,6 +37,15 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
             N.Value = 5;
         }
 
+        /// <summary>
+        /// A connector read from a file, under the keys that GetObjectData writes.
+        /// </summary>
+        public CircledConnectorGeneral(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            gamma = info.GetDouble(Strings.Gamma);
+        }
+
         #region XML Serialization
 
         /// <summary>

@@ -251,6 +251,36 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
         }
 
         /// <summary>
+        /// A connector read from a file (see SetObjectData).
+        /// </summary>
+        public ConnectorGeneral(SerializationInfo info, StreamingContext context)
+        {
+            SetObjectData(info, context);
+        }
+
+        /// <summary>
+        /// Reads back what GetObjectData writes; the ranges read get the handlers of InitRanges.
+        /// </summary>
+        protected void SetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            _WorkType = (BaseConnectionModule.Enums.ConnectorWorkTypeEnum)info.GetValue("_WorkType", typeof(BaseConnectionModule.Enums.ConnectorWorkTypeEnum));
+            _SetType = (BaseConnectionModule.Enums.ConnectionSetTypeEnum)info.GetValue("_TypeOfSet", typeof(BaseConnectionModule.Enums.ConnectionSetTypeEnum));
+            _TSwitched = info.GetBoolean("_TSwitch");
+            N = (Range)info.GetValue("Range_N", typeof(Range));
+            N.PropertyChanged += new PropertyChangedEventHandler(N_PropertyChanged);
+            N1 = (Range)info.GetValue("Range_N1", typeof(Range));
+            N1.PropertyChanged += Nx_PropertyChanged;
+            N2 = (Range)info.GetValue("Range_N2", typeof(Range));
+            N2.PropertyChanged += Nx_PropertyChanged;
+            _T1 = (double?)info.GetValue("T1Value", typeof(object));
+            _T2 = (double?)info.GetValue("T2Value", typeof(object));
+            _T1Modified = info.GetBoolean("T1_Modified");
+            _T2Modified = info.GetBoolean("T2_Modified");
+            _T1ElementIndex = (int?)info.GetValue("T1ElementIndex", typeof(object));
+            _T2ElementIndex = (int?)info.GetValue("T2ElementIndex", typeof(object));
+        }
+
+        /// <summary>
         /// Each range gets a fresh Range with its handler attached. N1 and N2 share
         /// Nx_PropertyChanged, and N has its own handler. Assigning new ranges later through the N,
         /// N1 or N2 setters attaches no handler, so the product and the events stop for those

@@ -37,6 +37,18 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
             this.row = row;
         }
 
+        /// <summary>
+        /// A location read from a file, under the keys that GetObjectData writes.
+        /// </summary>
+        public ConnectorLocation(SerializationInfo info, StreamingContext context)
+        {
+            x = info.GetDouble("X");
+            z = info.GetDouble("Z");
+            row = info.GetInt32("Row");
+            column = info.GetInt32("Column");
+            isActive = info.GetBoolean("IsActive");
+        }
+
         #region Parameters
 
         double x;

@@ -18,6 +18,17 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
         }
 
         /// <summary>
+        /// Puts the given entries back to their default spacings (user-entered values are lost).
+        /// </summary>
+        public void SetDefaults(params ConnectorGeometry[] geometries)
+        {
+            foreach (ConnectorGeometry geometry in geometries)
+            {
+                geometry.SetDefaultValues();
+            }
+        }
+
+        /// <summary>
         /// Passes the changes of the A values of every entry to the handler, which keeps the
         /// dependent spacings in step.
         /// </summary>

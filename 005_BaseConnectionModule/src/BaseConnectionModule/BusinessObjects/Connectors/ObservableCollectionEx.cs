@@ -10,6 +10,7 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
     /// <summary>
     /// ObservableCollectionEx
     /// </summary>
+    [Serializable]
     public class ObservableCollectionEx<T> : ObservableCollection<T>
     {
         #region Override Base Method
@@ -17,6 +18,7 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
         /// This field-like event replaces the base event, so listeners are stored here and only the
         /// OnCollectionChanged override below raises to them.
         /// </summary>
+        [field: NonSerialized]
         public override event NotifyCollectionChangedEventHandler CollectionChanged;
         #endregion
 

@@ -35,6 +35,23 @@ namespace BaseConnectionModule.BusinessObjects.Elements
         {
         }
 
+        /// <summary>
+        /// An element read from a file, under the keys that GetObjectData writes.
+        /// </summary>
+        public BaseTimberElement(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+            _materialCategory = (TimberMaterialEnum)info.GetValue("MaterialCategory", typeof(TimberMaterialEnum));
+            _Ym = info.GetDouble("Ym");
+            _LVLS = info.GetDouble("LVLS");
+            _Ftk = info.GetDouble("Fm0k");
+            _Fc90k = info.GetDouble("Fc90k");
+            _Fvk = info.GetDouble("Fvk");
+            _Kl = info.GetDouble("Kl");
+            _KlAvailable = info.GetBoolean("KlAvailable");
+            _KlEnabled = info.GetBoolean("KlEnabled");
+        }
+
         #endregion
 
         #region Public methods

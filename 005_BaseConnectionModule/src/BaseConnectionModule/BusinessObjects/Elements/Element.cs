@@ -25,6 +25,21 @@ namespace BaseConnectionModule.BusinessObjects.Elements
             settings = new Settings();
         }
 
+        /// <summary>
+        /// An element read from a file, under the keys that GetObjectData writes.
+        /// </summary>
+        public Element(SerializationInfo info, StreamingContext context)
+        {
+            settings = new Settings();
+            materialName = info.GetString("materialName");
+            b = info.GetDouble("b");
+            h = info.GetDouble("h");
+            l = info.GetInt32("l");
+            rok = info.GetDouble("rok");
+            _elementIndex = info.GetString("Index");
+            klasa_drewna = info.GetString("Gatunek");
+        }
+
         #region Properties
 
         public string ElementIndex

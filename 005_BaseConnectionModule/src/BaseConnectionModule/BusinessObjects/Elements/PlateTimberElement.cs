@@ -23,6 +23,25 @@ namespace BaseConnectionModule.BusinessObjects.Elements
         {
         }
 
+        /// <summary>
+        /// A plate read from a file, under the keys that GetObjectData writes. Material and
+        /// thickness are found again in the catalogue by their UID (an empty one means no link);
+        /// hand edits then clear the links, as after SetDefaultValues.
+        /// </summary>
+        public PlateTimberElement(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            _timberPlateType = (TimberPlatesTypesEnum)info.GetValue(nameof(MaterialType), typeof(TimberPlatesTypesEnum));
+            var db = new TimberPlatesMaterialsStorage();
+            string materialUid = info.GetString(nameof(Material));
+            if (materialUid != string.Empty)
+                _material = db.GetMaterial(materialUid);
+            string thicknessUid = info.GetString(nameof(TimberPlateThickness));
+            if (thicknessUid != string.Empty)
+                _timberPlateThickness = db.GetThickness(thicknessUid);
+            OnValueChanged += OnElementValueChanges;
+        }
+
         public TimberPlateMaterial Material
         {
             get => _material;

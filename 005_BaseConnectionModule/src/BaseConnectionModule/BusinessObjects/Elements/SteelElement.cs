@@ -24,6 +24,22 @@ namespace BaseConnectionModule.BusinessObjects.Elements
 		public SteelElement()
 		{
 		}
+		/// <summary>
+		/// An element read from a file, under the keys that GetObjectData writes: a library grade
+		/// is found again in the catalogue by its WM_UID, a user-defined material has none.
+		/// </summary>
+		public SteelElement(SerializationInfo info, StreamingContext context) : base(info, context)
+		{
+			foreach (SerializationEntry entry in info)
+			{
+				if (entry.Name == HiddenKey(0x3aa4) && entry.Value != null)
+					_steelMaterial = new MaterialStorage().GetMaterial((string)entry.Value);
+			}
+			_fu = info.GetDouble(HiddenKey(0x3aec));
+			_fy = info.GetDouble(HiddenKey(0x3af4));
+			_ym2 = info.GetDouble(HiddenKey(0x3afc));
+			_isKorozja = info.GetBoolean(HiddenKey(0x3b06));
+		}
 
 		public DALite.Material SteelMaterial
 		{
@@ -107,13 +123,13 @@ namespace BaseConnectionModule.BusinessObjects.Elements
 			// grade is saved only by WM_UID, while fu and fy are always saved so hand-edited
 			// strengths survive.
 			if (SteelMaterial == null)
-				info.AddValue(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(0x3ac8), null);
+				info.AddValue(HiddenKey(0x3ac8), null);
 			else
-				info.AddValue(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(0x3aa4), SteelMaterial.WM_UID);
-			info.AddValue(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(0x3aec), fu);
-			info.AddValue(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(0x3af4), fy);
-			info.AddValue(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(0x3afc), Ym2);
-			info.AddValue(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(0x3b06), IsKorozja);
+				info.AddValue(HiddenKey(0x3aa4), SteelMaterial.WM_UID);
+			info.AddValue(HiddenKey(0x3aec), fu);
+			info.AddValue(HiddenKey(0x3af4), fy);
+			info.AddValue(HiddenKey(0x3afc), Ym2);
+			info.AddValue(HiddenKey(0x3b06), IsKorozja);
 		}
 		public override void PrepareReportParameters(IParserParameters parser, string paramer)
 		{

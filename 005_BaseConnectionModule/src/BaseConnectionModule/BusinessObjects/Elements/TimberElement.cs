@@ -151,6 +151,28 @@ namespace BaseConnectionModule.BusinessObjects.Elements
         }
 
         /// <summary>
+        /// An element read from a file, under the keys that GetObjectData writes. Material and
+        /// profile are found again in the catalogues by their UID (an empty one means no link);
+        /// hand edits then clear the links, as after SetDefaultValues.
+        /// </summary>
+        public TimberElement(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            string woodUid = info.GetString("Wood");
+            if (woodUid != string.Empty)
+                _wood = new MaterialStorage().GetMaterial(woodUid);
+            string profileUid = info.GetString("Profile");
+            if (true)
+                _profile = new ProfileStorage().GetProfile(profileUid);
+            _w = info.GetDouble("W");
+            _kh = info.GetDouble("Kh");
+            _isKhAvailable = info.GetBoolean("KhAvailable");
+            _khEnabled = info.GetBoolean("KhEnabled");
+            _woodMaterialCategory = (WoodMaterialThermEnum)info.GetValue("WoodMaterialCategory", typeof(WoodMaterialThermEnum));
+            OnValueChanged += CalculateValues;
+        }
+
+        /// <summary>
         /// Runs on each value change once hooked; an edit to a strength value breaks the link to
         /// the database material or profile.
         /// </summary>

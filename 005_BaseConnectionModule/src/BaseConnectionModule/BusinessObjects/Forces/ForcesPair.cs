@@ -36,6 +36,15 @@ namespace BaseConnectionModule.BusinessObjects.Forces {
 			this.index = index;
 		}
 
+		/// <summary>
+		/// A pair read from a file, under the keys that GetObjectData writes.
+		/// </summary>
+		public ForcesPair(SerializationInfo info, StreamingContext context) {
+			index = info.GetInt32("Index");
+			nForce = info.GetDouble("NForce");
+			vzForce = info.GetDouble("VzForce");
+		}
+
 		#endregion
 		#region events
 

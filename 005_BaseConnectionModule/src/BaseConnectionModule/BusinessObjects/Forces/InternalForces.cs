@@ -57,13 +57,47 @@ namespace BaseConnectionModule.BusinessObjects.Forces
             if (_kmodDefinitions == null)
                 _kmodDefinitions = CreateKmodDefinitions();
             _nvforces = new ForcesPairCollection();
-            // Every added pair reports its changes through OnForcesPairChanged.
+            WatchForcesPairs();
+        }
+
+        /// <summary>
+        /// Every added pair reports its changes through OnForcesPairChanged.
+        /// </summary>
+        private void WatchForcesPairs()
+        {
             _nvforces.CollectionChanged += (sender, e) =>
             {
                 if (e.NewItems != null)
                     foreach (ForcesPair pair in e.NewItems)
                         pair.OnItemChanged += OnForcesPairChanged;
             };
+        }
+
+        /// <summary>
+        /// Forces read from a file, under the keys that GetObjectData writes. The pairs read are
+        /// watched once the whole stream is read (OnDeserialized), as added pairs are.
+        /// </summary>
+        public InternalForces(SerializationInfo info, StreamingContext context)
+        {
+            if (_kmodDefinitions == null)
+                _kmodDefinitions = CreateKmodDefinitions();
+            _nvforces = (ForcesPairCollection)info.GetValue(HiddenKey(27800), typeof(ForcesPairCollection));
+            WatchForcesPairs();
+            _myForce = info.GetDouble(HiddenKey(27820));
+            _klasaUzytkowaniaKonstrukcji = info.GetInt32(HiddenKey(27838));
+            _klasaTrwaniaObciazenia = (LoadClassEnum)info.GetValue(HiddenKey(27896), typeof(LoadClassEnum));
+            _kmodFactor = info.GetDouble(HiddenKey(27944));
+            _kmodFactor1 = info.GetDouble(HiddenKey(27968));
+            _kmodFactor2 = info.GetDouble(HiddenKey(27994));
+            _userDefinedKmod = info.GetBoolean(HiddenKey(28020));
+            _myad = info.GetDouble(HiddenKey(28054));
+        }
+
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            foreach (ForcesPair pair in _nvforces)
+                pair.OnItemChanged += OnForcesPairChanged;
         }
 
         public ForcesPairCollection _nvforces;
@@ -695,15 +729,15 @@ namespace BaseConnectionModule.BusinessObjects.Forces
         /// </summary>
         public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
         {
-            Utils.Serialize(info, context, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(27800), NVForces);
-            info.AddValue(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(27820), MyForce);
-            info.AddValue(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(27838), KlasaUzytkowaniaKonstrukcji);
-            info.AddValue(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(27896), KlasaTrwaniaObciazenia);
-            info.AddValue(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(27944), KmodFactor);
-            info.AddValue(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(27968), KmodFactor1);
-            info.AddValue(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(27994), KmodFactor2);
-            info.AddValue(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(28020), UserDefinedKmod);
-            info.AddValue(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(28054), Myad);
+            Utils.Serialize(info, context, HiddenKey(27800), NVForces);
+            info.AddValue(HiddenKey(27820), MyForce);
+            info.AddValue(HiddenKey(27838), KlasaUzytkowaniaKonstrukcji);
+            info.AddValue(HiddenKey(27896), KlasaTrwaniaObciazenia);
+            info.AddValue(HiddenKey(27944), KmodFactor);
+            info.AddValue(HiddenKey(27968), KmodFactor1);
+            info.AddValue(HiddenKey(27994), KmodFactor2);
+            info.AddValue(HiddenKey(28020), UserDefinedKmod);
+            info.AddValue(HiddenKey(28054), Myad);
         }
     }
 }

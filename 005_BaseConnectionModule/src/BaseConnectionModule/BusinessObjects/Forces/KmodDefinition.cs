@@ -22,6 +22,16 @@ namespace BaseConnectionModule.BusinessObjects.Forces
         {
         }
 
+        /// <summary>
+        /// A definition read from a file, under the keys that GetObjectData writes.
+        /// </summary>
+        public KmodDefinition(SerializationInfo info, StreamingContext context)
+        {
+            klasaUzytkowaniaKonstrukcji = info.GetInt32(CommonProperties.KlasaUzytkowaniaKonstrukcji);
+            klasaTrwaniaObciazenia = (LoadClassEnum)info.GetValue(CommonProperties.KlasaTrwaniaObciazenia, typeof(LoadClassEnum));
+            kmodFactor = info.GetDouble(CommonProperties.KmodFactor);
+        }
+
         public KmodDefinition(double kmodFactor, int klasaUzytkowaniaKonstrukcji, LoadClassEnum klasaTrwaniaObciazenia)
         {
             KmodFactor = kmodFactor;

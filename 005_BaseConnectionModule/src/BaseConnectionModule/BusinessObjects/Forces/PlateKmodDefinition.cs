@@ -55,6 +55,7 @@ namespace BaseConnectionModule.BusinessObjects.Forces
         }
 
         public PlateKmodDefinition(SerializationInfo info, StreamingContext context)
+            : base(info, context)
         {
         }
     }

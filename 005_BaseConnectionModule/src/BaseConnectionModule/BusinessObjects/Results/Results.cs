@@ -246,6 +246,11 @@ namespace BaseConnectionModule.BusinessObjects.Results
 
         }
 
+        public SteelGeneralResults(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         protected override void commonResults_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             base.commonResults_PropertyChanged(sender, e);

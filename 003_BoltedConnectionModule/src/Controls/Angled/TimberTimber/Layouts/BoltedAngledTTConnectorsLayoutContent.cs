@@ -44,8 +44,8 @@ namespace BoltedConnectionModule.Controls.Angled.TimberTimber.Layouts
             item.Header = string.Format(BoltedConnectionModule.Resources.TimberTimber.ConnectorsTabs.ElementSetPT, new object[0]);
             AngledConnectorsGeometry c = new AngledConnectorsGeometry();
             InitializeGeometryControl(c);
-            // Registering the control in geometry makes Selected and TABS_SelectionChanged confirm
-            // its selections.
+            // Registering the control in geometry makes Selected and TABS_SelectionChanged refresh
+            // its values.
             geometry.Add(c);
             item.Content = c;
             TABS.Items.Add(item);
@@ -53,7 +53,7 @@ namespace BoltedConnectionModule.Controls.Angled.TimberTimber.Layouts
             this.licationsItem = new TabItem();
             this.licationsItem.Header = BoltedConnectionModule.Resources.TimberTimber.ConnectorsTabs.ConnectorsLocations;
             positions = new PositionOfConnectorsLayout();
-            positions.Logic = new PositionOfConnectorsLayoutLogic(ViewerTypeEnum.Angled);
+            positions.Logic = new PositionOfConnectorsLayoutLogic(ViewerTypeEnum.Angle2Bar);
             this.licationsItem.Content = positions;
             TABS.Items.Add(this.licationsItem);
 
@@ -68,15 +68,15 @@ namespace BoltedConnectionModule.Controls.Angled.TimberTimber.Layouts
         /// </summary>
         protected virtual void InitializeGeometryControl(AngledConnectorsGeometry c)
         {
-            c.UpdateData(BoltedConnectionModule.Resources.TimberTimber.ConnectorsTabs.ConnectorA);
-            c.UpdateData2(BoltedConnectionModule.Resources.TimberTimber.ConnectorsTabs.ConnectorB);
+            c.SetSelection(BoltedConnectionModule.Resources.TimberTimber.ConnectorsTabs.ConnectorA);
+            c.SetSlaveSelection(BoltedConnectionModule.Resources.TimberTimber.ConnectorsTabs.ConnectorB);
             // Passing false sets up the geometry control for a second member that is not
             // continuous.
             c.Initialize(false);
         }
 
         /// <summary>
-        /// Confirms the selections on every geometry control each time this layout is selected.
+        /// Refreshes every geometry control each time this layout is selected.
         /// </summary>
         public override void Selected()
         {
@@ -86,12 +86,12 @@ namespace BoltedConnectionModule.Controls.Angled.TimberTimber.Layouts
                 AngledConnectorsGeometry c = item as AngledConnectorsGeometry;
                 // Entries that are not AngledConnectorsGeometry are skipped.
                 if (c == null) continue;
-                c.ConfirmSelections();
+                c.RefreshValues();
             }
         }
 
         /// <summary>
-        /// Confirms the geometry selections again on every tab change.
+        /// Refreshes the geometry controls again on every tab change.
         /// </summary>
         protected override void TABS_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
@@ -100,7 +100,7 @@ namespace BoltedConnectionModule.Controls.Angled.TimberTimber.Layouts
             {
                 AngledConnectorsGeometry c = item as AngledConnectorsGeometry;
                 if (c == null) continue;
-                c.ConfirmSelections();
+                c.RefreshValues();
             }
         }
         

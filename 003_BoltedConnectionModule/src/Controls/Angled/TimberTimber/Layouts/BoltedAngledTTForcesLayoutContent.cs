@@ -1,10 +1,7 @@
 using AngledTimberTimberConnectionModule.BusinessObjects.Layouts;
-using BusinessObjects;
-using BaseConnectionModule.Loads;
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 using BoltedConnectionModule.Controls.Viewers;
 using BoltedConnectionModule.Controls.Viewers.Logic;
-using BoltedConnectionModule.BusinessObjects.Languages;
 
 
 namespace BoltedConnectionModule.Controls.Angled.TimberTimber.Layouts {
@@ -22,7 +19,7 @@ namespace BoltedConnectionModule.Controls.Angled.TimberTimber.Layouts {
       eg.VisibleDimensionAsSymbol = true;
       eg.IsContinuousE2 = false;
       eg.VisibleMenu = false;
-      eg.DrawConnector = DrawConnectorEnum.DrawE1E3;
+      eg.DrawConnector = DrawConnectorEnum.Bolt;
       // Logic is built last because it takes the already configured viewer.
       eg.ViewerLogic = new ViewerLogicAngle2Bar(eg);
       // Attached only after configuration, so the panel never shows a half-set-up viewer.

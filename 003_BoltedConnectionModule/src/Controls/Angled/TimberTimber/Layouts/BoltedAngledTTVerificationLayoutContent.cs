@@ -10,7 +10,7 @@ using BaseConnectionModule.Resources;
 using BaseConnectionModule.BusinessObjects;
 using System.Windows;
 using BaseConnectionModule.ViewerElements;
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 
 namespace BoltedConnectionModule.Controls.Angled.TimberTimber.Layouts
 {
@@ -27,7 +27,6 @@ namespace BoltedConnectionModule.Controls.Angled.TimberTimber.Layouts
         public BoltedAngledTTVerificationLayoutContent()
         {
             tabControl = new TabControl();
-            InitializeComponent();
         }
 
         public override void InitializeViewer(Border viewerPanel)
@@ -42,7 +41,7 @@ namespace BoltedConnectionModule.Controls.Angled.TimberTimber.Layouts
 
             viewer2.VisibleDimensionForConnectors = true;
 
-            viewer2.DrawConnector = DrawConnectorEnum.BothConnectors;
+            viewer2.DrawConnector = DrawConnectorEnum.Bolt;
 
             viewer2.ViewerLogic = new ViewerLogicAngle2Bar(viewer2);
 

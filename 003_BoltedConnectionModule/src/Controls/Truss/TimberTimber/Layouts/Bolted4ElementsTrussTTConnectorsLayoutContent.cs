@@ -2,11 +2,12 @@ using BaseConnectionModule.BusinessObjects;
 using BoltedConnectionModule.BusinessObjects;
 using BoltedConnectionModule.Controls.DeckTimber;
 using BoltedConnectionModule.Controls.TimberTimber;
+using ConnectorsGeneral = BoltedConnectionModule.Controls.TimberTimber.ConnectorsGeneral;
 using BoltedConnectionModule.Controls.Viewers;
 using BoltedConnectionModule.Controls.Viewers.Logic;
 using BaseConnectionModule.CommonControls;
 using BaseConnectionModule.CommonControls.BaseLayouts;
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 using System.Windows;
 using System.Windows.Controls;
 using TrussConnectionModule.BusinessObjects;
@@ -44,7 +45,7 @@ namespace BoltedConnectionModule.Controls.Truss.TimberTimber.Layouts
             viewerPanel.Child = null;
 
             viewer = new Angle4JoinViewer();
-            viewer.DrawConnector = DrawConnectorEnum.Back;
+            viewer.DrawConnector = DrawConnectorEnum.Bolt;
             viewer.VisibleMenu = true;
             viewer.VisibleLoad = false;
             viewer.VisibleDimensionAsSymbol = false;
@@ -99,8 +100,8 @@ namespace BoltedConnectionModule.Controls.Truss.TimberTimber.Layouts
             item.Header = string.Format(s, 1, 4);
 
             geometry14 = new Controls.Angled.AngledConnectorsGeometry();
-            geometry14.SetMasterElementName("1");
-            geometry14.SetSlaveElementName("4");
+            geometry14.SetSelection("1");
+            geometry14.SetSlaveSelection("4");
             item.Content = geometry14;
             // Each member pair gets its own pair of consecutive geometry slots. Pair 1-4 uses 0/1,
             // pair 2-4 uses 2/3 and pair 3-4 uses 4/5, so these indexes must stay distinct across
@@ -116,8 +117,8 @@ namespace BoltedConnectionModule.Controls.Truss.TimberTimber.Layouts
             item.Header = string.Format(s, 2, 4);
 
             geometry24 = new Controls.Angled.AngledConnectorsGeometry();
-            geometry24.SetMasterElementName("2");
-            geometry24.SetSlaveElementName("4");
+            geometry24.SetSelection("2");
+            geometry24.SetSlaveSelection("4");
             item.Content = geometry24;
             geometry24.Initialize(true);
             geometry24.MasterGeometryIndex = 2;
@@ -130,8 +131,8 @@ namespace BoltedConnectionModule.Controls.Truss.TimberTimber.Layouts
             item.Header = string.Format(s, 3, 4);
 
             geometry34 = new Controls.Angled.AngledConnectorsGeometry();
-            geometry34.SetMasterElementName("3");
-            geometry34.SetSlaveElementName("4");
+            geometry34.SetSelection("3");
+            geometry34.SetSlaveSelection("4");
             geometry34.MasterGeometryIndex = 4;
             geometry34.Initialize(true);
             geometry34.SlaveGeometryIndex = 5;
@@ -169,9 +170,9 @@ namespace BoltedConnectionModule.Controls.Truss.TimberTimber.Layouts
         {
             base.Selected();
 
-            geometry14.ResetSelection();
-            geometry24.ResetSelection();
-            geometry34.ResetSelection();
+            geometry14.RefreshValues();
+            geometry24.RefreshValues();
+            geometry34.RefreshValues();
 
             // When the page is shown again with the totals tab already open, no SelectionChanged
             // fires. The totals are therefore refreshed here as well.
@@ -183,11 +184,11 @@ namespace BoltedConnectionModule.Controls.Truss.TimberTimber.Layouts
 
         protected void TABS_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            // Any selection left inside a geometry tab is dropped whenever the user moves between
-            // tabs, so no pair keeps a stale selection.
-            geometry14.ResetSelection();
-            geometry24.ResetSelection();
-            geometry34.ResetSelection();
+            // Every geometry tab is refreshed whenever the user moves between tabs, so no pair
+            // shows stale values.
+            geometry14.RefreshValues();
+            geometry24.RefreshValues();
+            geometry34.RefreshValues();
 
             // Totals are recalculated only when their tab is the one showing. Switching to the tab
             // refreshes it from the current data.
@@ -230,9 +231,9 @@ namespace BoltedConnectionModule.Controls.Truss.TimberTimber.Layouts
             positions14.DataContext = data.Element1Data;
             positions14.SetAppropriateIndexes("1,4");
             positions24.DataContext = data.Element2Data;
-            positions24.SetAppropriateIndexes(InterfaceProps.Get(Resources.TimberTimber.ConnectorsTabs.SuggestedTrussConnectorLocations2));
+            positions24.SetAppropriateIndexes(Resources.TimberTimber.ConnectorsTabs.SuggestedTrussConnectorLocations2);
             positions34.DataContext = data.Element3Data;
-            positions34.SetAppropriateIndexes(InterfaceProps.Get(Resources.TimberTimber.ConnectorsTabs.SuggestedTrussConnectorLocations));
+            positions34.SetAppropriateIndexes(Resources.TimberTimber.ConnectorsTabs.SuggestedTrussConnectorLocations);
             viewer.DataContext = data;
         }
     }

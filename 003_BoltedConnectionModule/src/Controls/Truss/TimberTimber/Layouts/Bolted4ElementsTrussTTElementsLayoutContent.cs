@@ -1,5 +1,5 @@
 using System.Windows.Controls;
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 using BoltedConnectionModule.Controls.Viewers;
 using BoltedConnectionModule.Controls.Viewers.Logic;
 using TrussConnectionModule.BusinessObjects.Layouts;
@@ -15,7 +15,7 @@ namespace BoltedConnectionModule.Controls.Truss.TimberTimber.Layouts
     public class Bolted4ElementsTrussTTElementsLayoutContent : FourElementTrussLayoutContent
     {
         #region Constructors
-        public Bolted4ElementsTrussTTElementsLayoutContent() =>this.InitializeComponent();
+        public Bolted4ElementsTrussTTElementsLayoutContent() { }
 
 
         #endregion
@@ -29,7 +29,7 @@ namespace BoltedConnectionModule.Controls.Truss.TimberTimber.Layouts
             viewerElement.VisibleDimensionAsSymbol = true;
             viewerElement.VisibleLoad = false;
             viewerElement.VisibleMenu = false;
-            viewerElement.DrawConnector = DrawConnectorEnum._4Bar;
+            viewerElement.DrawConnector = DrawConnectorEnum.Bolt;
             // Logic is built after the display flags are set and receives the viewer it drives.
             viewerElement.ViewerLogic = new ViewerLogicAngle4Bar(viewerElement);
             viewerPanel.Child = this.viewer;

@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 using BaseConnectionModule.Resources;
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 using BoltedConnectionModule.Controls.Viewers;
 using BoltedConnectionModule.Controls.Viewers.Logic;
 using TrussConnectionModule.BusinessObjects.Layouts;
@@ -19,7 +19,6 @@ namespace BoltedConnectionModule.Controls.Truss.TimberTimber.Layouts
         #region Constructors
         public Bolted4ElementsTrussTTForcesLayoutContent()
         {
-            this.InitializeComponent();
 
         }
 
@@ -52,7 +51,7 @@ namespace BoltedConnectionModule.Controls.Truss.TimberTimber.Layouts
             // drawing.
             viewerElement.VisibleLoad = true;
             viewerElement.VisibleMenu = false;
-            viewerElement.DrawConnector = DrawConnectorEnum._4Bar;
+            viewerElement.DrawConnector = DrawConnectorEnum.Bolt;
             viewerElement.ViewerLogic = new ViewerLogicAngle4Bar(viewerElement);
             viewerPanel.Child = this.viewer;
         }

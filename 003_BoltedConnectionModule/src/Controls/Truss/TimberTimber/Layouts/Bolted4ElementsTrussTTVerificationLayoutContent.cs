@@ -5,7 +5,7 @@ using BaseConnectionModule.BusinessObjects.Results;
 using BaseConnectionModule.CommonControls;
 using BaseConnectionModule.CommonControls.BaseLayouts;
 using BaseConnectionModule.Resources;
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 using BoltedConnectionModule.Controls.Viewers;
 using BoltedConnectionModule.Controls.Viewers.Logic;
 using TrussConnectionModule.Controls.ResultsControls;
@@ -30,7 +30,7 @@ namespace BoltedConnectionModule.Controls.Truss.TimberTimber.Layouts
             // the viewer built here.
             viewerPanel.Child = null;
             this.viewer = new Angle4JoinViewer();
-            this.viewer.DrawConnector = DrawConnectorEnum.Symbolic;
+            this.viewer.DrawConnector = DrawConnectorEnum.Bolt;
             this.viewer.VisibleMenu = false;
             this.viewer.VisibleLoad = true;
             this.viewer.VisibleDimensionAsSymbol = false;

@@ -90,8 +90,8 @@ namespace BoltedConnectionModule.Controls.Angled.TimberTimber.Layouts.Circled
             this.geometry.Add(geometryControl);
             this.positions = new BaseConnectionModule.CommonControls.PositionOfConnectorsLayout();
 
-            // Positions use the continuous viewer type.
-            this.positions.Logic = new BaseConnectionModule.CommonControls.PositionOfConnectorsLayoutLogic(BaseConnectionModule.CommonControls.ViewerTypeEnum.Continuous);
+            // Positions use the circled viewer type.
+            this.positions.Logic = new BaseConnectionModule.CommonControls.PositionOfConnectorsLayoutLogic(BaseConnectionModule.CommonControls.ViewerTypeEnum.AngleCircled2Bar);
 
             // The handler is added on every call to this method.
             this.TABS.SelectionChanged += new System.Windows.Controls.SelectionChangedEventHandler(TABS_SelectionChanged);
@@ -105,10 +105,7 @@ namespace BoltedConnectionModule.Controls.Angled.TimberTimber.Layouts.Circled
         /// <param name="c">The geometry control.</param>
         protected virtual void InitializeGeometryControl(AngledConnectorsGeometry c)
         {
-            // Both image names are set empty before Initialize, which runs with false; overrides
-            // can change the settings made before Initialize.
-            c.IMAGE_N130 = string.Empty;
-            c.IMAGE_N230 = string.Empty;
+            // Initialize runs with false; overrides can change the settings made before Initialize.
             c.Initialize(false);
         }
 

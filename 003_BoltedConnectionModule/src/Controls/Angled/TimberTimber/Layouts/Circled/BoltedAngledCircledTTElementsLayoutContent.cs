@@ -14,7 +14,6 @@ namespace BoltedConnectionModule.Controls.Angled.TimberTimber.Layouts.Circled
         /// </summary>
         public BoltedAngledCircledTTElementsLayoutContent() 
         {
-            InitializeComponent();
         }
 
         #region ViewerPanel
@@ -36,8 +35,8 @@ namespace BoltedConnectionModule.Controls.Angled.TimberTimber.Layouts.Circled
             viewer.VisibleLoad = false;
             viewer.IsContinuousE2 = false;
             viewer.VisibleMenu = false;
-            // Every connector except the primary timber is drawn.
-            viewer.DrawConnector = BaseConnectionModule.ViewerElements.Entity.DrawConnectorEnum.AllExceptPrimaryTimber;
+            // The bolts are drawn.
+            viewer.DrawConnector = BaseConnectionModule.ViewerElements.Entity.DrawConnectorEnum.Bolt;
             // The logic needs the finished viewer, so it is assigned after the display flags and
             // before the viewer is attached.
             viewer.ViewerLogic = new Viewers.Logic.ViewerLogicAngleCircled2Bar(viewer);

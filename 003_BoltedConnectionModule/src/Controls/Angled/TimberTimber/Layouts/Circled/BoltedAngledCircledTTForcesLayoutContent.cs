@@ -13,7 +13,6 @@ namespace BoltedConnectionModule.Controls.Angled.TimberTimber.Layouts.Circled
         /// </summary>
         public BoltedAngledCircledTTForcesLayoutContent() 
         {
-            InitializeComponent();
         }
 
         #region ViewerPanel
@@ -38,7 +37,7 @@ namespace BoltedConnectionModule.Controls.Angled.TimberTimber.Layouts.Circled
             viewer.VisibleLoad = true;
             viewer.IsContinuousE2 = false;
             viewer.VisibleMenu = false;
-            viewer.DrawConnector = BaseConnectionModule.ViewerElements.Entity.DrawConnectorEnum.AllExceptPrimaryTimber;
+            viewer.DrawConnector = BaseConnectionModule.ViewerElements.Entity.DrawConnectorEnum.Bolt;
             // The logic is bound to this viewer before it is placed in the panel.
             viewer.ViewerLogic = new Viewers.Logic.ViewerLogicAngleCircled2Bar(viewer);
             viewerPanel.Child = this.viewer;

@@ -2,7 +2,7 @@ using System.Windows.Controls;
 using BaseConnectionModule.CommonControls.BaseLayouts;
 using BoltedConnectionModule.Controls.Viewers;
 using BoltedConnectionModule.Controls.Viewers.Logic;
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 using BaseConnectionModule.Resources;
 
 namespace BoltedConnectionModule.Controls.Angled.TimberTimber.Layouts.Circled
@@ -34,7 +34,7 @@ namespace BoltedConnectionModule.Controls.Angled.TimberTimber.Layouts.Circled
             angledviewer.VisibleLoad = true;
             angledviewer.IsContinuousE2 = false;
             angledviewer.VisibleMenu = false;
-            angledviewer.DrawConnector = DrawConnectorEnum.NONE;
+            angledviewer.DrawConnector = DrawConnectorEnum.None;
 
             // The logic object is given the viewer it drives.
             angledviewer.ViewerLogic = new ViewerLogicAngleCircled2Bar(angledviewer);
@@ -78,7 +78,7 @@ namespace BoltedConnectionModule.Controls.Angled.TimberTimber.Layouts.Circled
             er2.BuildControl();
 
             t3 = new TabItem();
-            t3.Header = string.Format(CommonStrings.ResultsTab2Header, ResultStringsHeaders.AngledTimberTimber);
+            t3.Header = string.Format(CommonStrings.ResultsTab2Header, CommonStrings.AngledWoodWoodType);
             t3.Content = er2;
             tbResults.Items.Add(t3);
 

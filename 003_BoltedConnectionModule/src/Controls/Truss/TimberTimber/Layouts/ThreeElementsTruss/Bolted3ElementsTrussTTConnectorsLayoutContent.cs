@@ -3,11 +3,12 @@ using System.Windows.Controls;
 
 using BaseConnectionModule.CommonControls;
 using BaseConnectionModule.CommonControls.BaseLayouts;
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 using BoltedConnectionModule.Controls.Viewers;
 using BoltedConnectionModule.Controls.Angled;
 using BoltedConnectionModule.Controls.DeckTimber;
 using BoltedConnectionModule.Controls.TimberTimber;
+using ConnectorsGeneral = BoltedConnectionModule.Controls.TimberTimber.ConnectorsGeneral;
 using BoltedConnectionModule.Controls.Viewers.Logic;
 using BoltedConnectionModule.BusinessObjects;
 
@@ -45,7 +46,7 @@ namespace BoltedConnectionModule.Controls.Truss.TimberTimber.Layouts.ThreeElemen
             // the viewer created here.
             viewerPanel.Child = null;
             this.viewer = new Angle3JoinViewer();
-            ((Angle3JoinViewer)this.viewer).DrawConnector = (DrawConnectorEnum.OnlyConnectionElement3);
+            ((Angle3JoinViewer)this.viewer).DrawConnector = (DrawConnectorEnum.Bolt);
             ((Angle3JoinViewer)this.viewer).VisibleMenu = (true);
             ((Angle3JoinViewer)this.viewer).VisibleLoad = (false);
             ((Angle3JoinViewer)this.viewer).VisibleDimensionAsSymbol = (false);
@@ -90,8 +91,8 @@ namespace BoltedConnectionModule.Controls.Truss.TimberTimber.Layouts.ThreeElemen
             string heder = string.Format(BoltedConnectionModule.Resources.TimberTimber.ConnectorsTabs.TrussGeometry, "1");
             item.Header = heder;
             this.geometry13 = new AngledConnectorsGeometry();
-            this.geometry13.SetConnectorTypeName(BoltedConnectionModule.Resources.TimberTimber.ConnectorType.However);
-            this.geometry13.SetElementNumber("1");
+            this.geometry13.SetSlaveSelection("3");
+            this.geometry13.SetSelection("1");
             item.Content = this.geometry13;
             // Joint 1 pairs geometry indexes 0 and 1. Joint 2 uses 2 and 3, so the two tabs edit
             // separate geometry entries.
@@ -103,14 +104,14 @@ namespace BoltedConnectionModule.Controls.Truss.TimberTimber.Layouts.ThreeElemen
             item = new TabItem();
             item.Header = string.Format(BoltedConnectionModule.Resources.TimberTimber.ConnectorsTabs.TrussGeometry, "2");
             geometry23 = new AngledConnectorsGeometry();
-            geometry23.SetConnectorTypeName(BoltedConnectionModule.Resources.TimberTimber.ConnectorType.However);
-            geometry23.SetElementNumber("2");
+            geometry23.SetSlaveSelection("3");
+            geometry23.SetSelection("2");
             item.Content = this.geometry23;
             geometry23.Initialize(false);
             geometry23.MasterGeometryIndex = (2);
             geometry23.SlaveGeometryIndex = (3);
             // Only the joint 2 tab is flagged as the second geometry.
-            geometry23.SetSecondGeometry(true);
+            geometry23.SetSlaveState(true);
             this.TABS.Items.Add(item);
 
             licationsItem13 = new TabItem();
@@ -128,8 +129,8 @@ namespace BoltedConnectionModule.Controls.Truss.TimberTimber.Layouts.ThreeElemen
 
             // Each positions layout is given a different connector term, which selects the indexes
             // it works on.
-            positions13.SetAppropriateIndexes(BoltedConnectionModule.Resources.ConnectorTerms.ConnectorTerm.FDA);
-            positions23.SetAppropriateIndexes(BoltedConnectionModule.Resources.ConnectorTerms.ConnectorTerm.FD0);
+            positions13.SetAppropriateIndexes("1,3");
+            positions23.SetAppropriateIndexes("2,3");
 
 
             TABS.SelectionChanged += new SelectionChangedEventHandler(TABS_SelectionChanged);
@@ -141,23 +142,23 @@ namespace BoltedConnectionModule.Controls.Truss.TimberTimber.Layouts.ThreeElemen
             base.Selected();
             // Both geometry tabs are refreshed on every activation, since the data they show may
             // have changed while another layout was active.
-            geometry13.RefreshView();
-            geometry23.RefreshView();
+            geometry13.RefreshValues();
+            geometry23.RefreshValues();
             // The total is recomputed only while its tab is the selected one. This avoids the work
             // when the result would not be visible.
             if (this.TABS.SelectedItem == this.totalItem)
             {
-                this.total.RefreshTotal();
+                this.total.StoreDeletedBolts();
             }
         }
         protected void TABS_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             // The same refresh runs on every tab switch. This keeps geometry and totals in step
             // with edits made on the other tabs.
-            geometry13.RefreshView();
-            geometry23.RefreshView();
+            geometry13.RefreshValues();
+            geometry23.RefreshValues();
             if (this.TABS.SelectedItem == this.totalItem) {
-                this.total.RefreshTotal();
+                this.total.StoreDeletedBolts();
             }
         }
 

@@ -1,4 +1,4 @@
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 using BoltedConnectionModule.Controls.Viewers;
 using BoltedConnectionModule.Controls.Viewers.Logic;
 using System.Windows.Controls;
@@ -18,7 +18,7 @@ namespace BoltedConnectionModule.Controls.Truss.TimberTimber.Layouts.ThreeElemen
             viewerPanel.Child = null;
             Angle3JoinViewer angleViewer = new Angle3JoinViewer();
             viewer = angleViewer;
-            angleViewer.DrawConnector = DrawConnectorEnum.ALL;
+            angleViewer.DrawConnector = DrawConnectorEnum.Bolt;
             angleViewer.VisibleMenu = false;
             angleViewer.VisibleLoad = false;
             angleViewer.VisibleDimensionAsSymbol = true;

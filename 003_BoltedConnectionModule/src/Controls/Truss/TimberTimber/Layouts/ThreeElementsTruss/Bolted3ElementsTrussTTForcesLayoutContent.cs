@@ -2,7 +2,7 @@ using BaseConnectionModule.Resources;
 using BoltedConnectionModule.Controls.Viewers;
 using BoltedConnectionModule.Controls.Viewers.Logic;
 using System.Windows.Controls;
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 
 namespace BoltedConnectionModule.Controls.Truss.TimberTimber.Layouts.ThreeElementsTruss
 {
@@ -30,7 +30,7 @@ namespace BoltedConnectionModule.Controls.Truss.TimberTimber.Layouts.ThreeElemen
             viewerPanel.Child = null;
             Angle3JoinViewer angleViewer = new Angle3JoinViewer();
             viewer = angleViewer;
-            angleViewer.DrawConnector = DrawConnectorEnum.ALL;
+            angleViewer.DrawConnector = DrawConnectorEnum.Bolt;
             angleViewer.VisibleMenu = false;
             // The only setting that differs from the elements layout: loads are drawn here.
             angleViewer.VisibleLoad = true;

@@ -7,7 +7,7 @@ using System.Windows;
 using BoltedConnectionModule.Controls.Viewers.Logic;
 using BaseConnectionModule.CommonControls.BaseLayouts;
 using BaseConnectionModule.BusinessObjects;
-using BaseConnectionModule.ViewerElements.Entity;
+using static BaseConnectionModule.ViewerElements.Entity;
 using BaseConnectionModule.CommonControls;
 
 namespace BoltedConnectionModule.Controls.Truss.TimberTimber.Layouts.ThreeElementsTruss
