@@ -19,7 +19,7 @@ namespace WoodConnections
     {
       // A missing or non-CProtG entry yields null here, and the next call throws.
       CProtG protection = Application.Current.Properties["protectionKeyA"] as CProtG;
-      if (protection.CProtGType() == NorvaRo.Licensing.ProtStruct.PROT_TYP.Dongle)
+      if (protection.CProtGType() == NorvaRo.Licensing.ProtStruct.PROT_TYP.PROT_TYP_DONGLE)
       {
         CProtG dongleProtection = Application.Current.Properties["protectionKeyB"] as CProtG;
         if (!dongleProtection.CProtGDongle())

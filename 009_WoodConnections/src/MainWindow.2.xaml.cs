@@ -7,15 +7,14 @@ using System.Windows.Data;
 using System.Xml.Linq;
 using BaseConnectionModule;
 using BaseConnectionModule.BusinessObjects;
-using BaseConnectionModule.BusinessObjects.FileUtil;
+using static BaseConnectionModule.BusinessObjects.FileUtil;
 using BaseConnectionModule.DB;
+using DBUpdater;
 using BaseConnectionModule.Enums;
-using BaseConnectionModule.PropertyBar;
 using WoodConnections.BusinessObjects;
 using WoodConnections.Resources;
-using NORM = BaseConnectionModule.Enums.NORM;
+using CommonStrings = BaseConnectionModule.Resources.CommonStrings;
 using Controls = WoodConnections.Controls;
-using PropertyItemType = BaseConnectionModule.PropertyBar.PropertyItemType;
 
 namespace WoodConnections
 {
@@ -91,7 +90,7 @@ namespace WoodConnections
 				{
 				}
 			}
-			Properties.Settings.Default.SelectedNorm = settings.SelectedNorm.ToString();
+			Properties.Settings.Default.CurrentNorm = settings.SelectedNorm.ToString();
 			Properties.Settings.Default.BoltsDB = GetId(settings.BoltsDb);
 			Properties.Settings.Default.WoodMaterialDB = GetId(settings.WoodMaterialDb);
 			Properties.Settings.Default.WoodProfileDB = GetId(settings.WoodProfileDb);
@@ -100,11 +99,18 @@ namespace WoodConnections
 			Properties.Settings.Default.Save();
 		}
 
+	}
+
+	/// <summary>
+	///     The database set-up of the start (it uses no WPF type).
+	/// </summary>
+	internal static class DataBaseStart
+	{
 		/// <summary>
 		///     Copies the bundled database into the user data folder when it is missing or outdated
 		///     and initializes the default database entries.
 		/// </summary>
-		private void InitBusinessModule()
+		internal static void InitBusinessModule()
 		{
 			var userDatabase = System.IO.Path.Combine(Constants.UserDataFolder, Constants.UserDatabaseFileName);
 			var copyDatabase = !System.IO.File.Exists(userDatabase);
@@ -113,7 +119,7 @@ namespace WoodConnections
 			if (!copyDatabase)
 			{
 				var di = new Storage();
-				if (!di.IsSameVersion(sourceDatabase, userDatabase))
+				if (!di.EqualVersions(sourceDatabase, userDatabase))
 					copyDatabase = true;
 			}
 			if (!copyDatabase)
@@ -129,15 +135,20 @@ namespace WoodConnections
 		///      Initializes the data base.
 		/// </summary>
 		/// <param name="connectionString">The connection string.</param>
-		private void InitializeDataBase(string connectionString)
+		private static void InitializeDataBase(string connectionString)
 		{
 			var mdbF = new DataBaseStorage();
-			Properties.Settings.Default.WoodProfileDB = mdbF.ReadConfigToXml(connectionString, WoodConstants.PROFILE_TYPE, MyUtils.DbTypeNormalConstraint);
-			Properties.Settings.Default.BoltsDB = mdbF.ReadConfigToXml(connectionString, WoodConstants.BOLT_TYPE, MyUtils.DbTypeNormalConstraint);
-			Properties.Settings.Default.WoodMaterialDB = mdbF.ReadConfigToXml(connectionString, WoodConstants.MAT_TYPE, MyUtils.DbTypeNormalConstraint);
-			Properties.Settings.Default.SteelMaterialDB = mdbF.ReadConfigToXml(connectionString, WoodConstants.STEEL_MAT_TYPE, MyUtils.DbTypeNormalConstraint);
-			Properties.Settings.Default.TimberPlateMaterialDB = mdbF.ReadConfigToXml(connectionString, WoodConstants.TIMBER_PLATE_MAT_TYPE, MyUtils.DbTypeNormalConstraint);
+			var language = Properties.Settings.Default.Language;
+			Properties.Settings.Default.WoodProfileDB = mdbF.GetDataBaseId(language, DBTypesEnum.WOOD_PROFILES.ToString(), Strings.DefaultLanguage);
+			Properties.Settings.Default.BoltsDB = mdbF.GetDataBaseId(language, DBTypesEnum.BOLTS.ToString(), Strings.DefaultLanguage);
+			Properties.Settings.Default.WoodMaterialDB = mdbF.GetDataBaseId(language, DBTypesEnum.WOOD_MATERIALS.ToString(), Strings.DefaultLanguage);
+			Properties.Settings.Default.SteelMaterialDB = mdbF.GetDataBaseId(language, DBTypesEnum.STEEL_MATERIALS.ToString(), Strings.DefaultLanguage);
+			Properties.Settings.Default.TimberPlateMaterialDB = mdbF.GetDataBaseId(language, DBTypesEnum.TIMBER_PLATES.ToString(), Strings.DefaultLanguage);
 		}
+	}
+
+	public partial class MainWindow
+	{
 
 		/// <summary>
 		///     Resolves an assembly from the DLL file named after it.
@@ -163,7 +174,7 @@ namespace WoodConnections
 		/// <param name="e">The file path.</param>
 		private void LoadFileToSchema(string e)
 		{
-			var info = new System.Text.StringBuilder(Strings.MAIN_WINDOW_SERIALIZATION_TITLE);
+			var info = new System.Text.StringBuilder(CommonStrings.ApplicationName);
 			if (!string.IsNullOrEmpty(e))
 			{
 				var tempFileInfo = new System.IO.FileInfo(e);
@@ -179,7 +190,7 @@ namespace WoodConnections
 			System.IO.FileStream fs = null;
 			try
 			{
-				var fileName = FileHelper.GetOpenFileName(ContentEnum.Connection);
+				var fileName = FileUtil.GetImportDestinationFilePath(ContentEnum.ConnectionFile);
 				if (!string.IsNullOrEmpty(fileName))
 				{
 					CIBDBGGECILHBMJBHKHGHMDFKCBMBKDPBFJL = (fileName);
@@ -193,15 +204,15 @@ namespace WoodConnections
                         LJPALKFLNAHBABPEOFNGCHHGLNDDCHOODNEH.Add(newBC);
 	                new SelectedDashboardItemEventArgs(newBC);
 					ALKOCGPJCMGLCHIHLEHMNLHHOKALMFJGMFLD.SelectItem(newBC);
-					PropertyId.ReSetPropertyBarId(newBC);
-					BIMCommonUtils.SideMenu.SideMenu.SelectItem(newBC.ConnectionType.ToString());
-					var newSelectedMenuItem = new SelectedMenuItemEventArgs(SelectionTypes.DragAndDrop);
+					newBC.InitializeData();
+					BIMCommonUtils.SideMenu.SideMenu.SelectItem(newBC.ConnectionParametersGroup.GetFirstElement());
+					var newSelectedMenuItem = new SelectedMenuItemEventArgs(SelectionTypes.Elements);
 					sideMenu1_SelectedMenuItem(sideMenu1, newSelectedMenuItem);
 				}
 			}
 			catch (Exception)
 			{
-				MessageBox.Show(Strings.ERROR_LOAD_FILE, Strings.MAIN_WINDOW_SERIALIZATION_TITLE, MessageBoxButton.OK, MessageBoxImage.Hand);
+				MessageBox.Show(Strings.loadError, CommonStrings.ApplicationName, MessageBoxButton.OK, MessageBoxImage.Hand);
 			}
 			finally
 			{
@@ -217,7 +228,7 @@ namespace WoodConnections
 
 			if (string.IsNullOrEmpty(CIBDBGGECILHBMJBHKHGHMDFKCBMBKDPBFJL))
 			{
-				SaveAsMenuItem(null, null);
+				SaveFile_Click(null, null);
 				return;
 			}
 			fs = new System.IO.FileStream(CIBDBGGECILHBMJBHKHGHMDFKCBMBKDPBFJL, System.IO.FileMode.Create);

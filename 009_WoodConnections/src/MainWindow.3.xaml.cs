@@ -13,12 +13,12 @@ using System.Runtime.Serialization.Formatters.Binary;
 
 using BIMCommonUtils.Logger;
 
-using BaseConnectionModule.BusinessObjects.UIUtil;
-using BaseConnectionModule.BusinessObjects.FileUtil;
+using static BaseConnectionModule.BusinessObjects.FileUtil;
 
 using WoodConnections.BusinessObjects;
 using WoodConnections.Controls;
 using WoodConnections.Resources;
+using Strings = WoodConnections.Resources.Strings;
 using Platform;
 
 namespace WoodConnections
@@ -31,16 +31,16 @@ namespace WoodConnections
         // Events
         void OpenBtn_Click(object sender, RoutedEventArgs e)
         {
-            PlatformElement element = PlatformElement.Load(Properties.Settings.Default.CalculationUnit);
+            PlatformElement element = PlatformEntry.LoadFromPlatform(Properties.Settings.Default.CalculationUnit);
 
             try
             {
                 if (element != null)
                 {
-                    if (element.Stream.Length > 0)
+                    if (element.ContentStream.Length > 0)
                     {
                         BinaryFormatter formatter = new BinaryFormatter();
-                        BaseConnection connection = formatter.Deserialize(element.Stream) as BaseConnection;
+                        BaseConnection connection = formatter.Deserialize(element.ContentStream) as BaseConnection;
 
                         if (LJPALKFLNAHBABPEOFNGCHHGLNDDCHOODNEH.Contains(connection))
                         {
@@ -54,23 +54,22 @@ namespace WoodConnections
                         new SelectedDashboardItemEventArgs(connection);
                         ALKOCGPJCMGLCHIHLEHMNLHHOKALMFJGMFLD.SelectItem(connection);
 
-                        connection.Initialize();
-                        ApplicationUtil.Selection = connection.Data.Selection;
+                        connection.InitializeData();
 
-                        SideMenu_ItemSelected(sideMenu1, new SelectedMenuItemEventArgs(SelectionTypes.CONNECTION));
+                        sideMenu1_SelectedMenuItem(sideMenu1, new SelectedMenuItemEventArgs(SelectionTypes.Elements));
                     }
                     else
                     {
-                        Program program = element.Model.SelectConnection(Strings.NewConnectionSelectionMessage, Strings.ConnectionDestinationSelectionMessage);
+                        Program program = element.Metadata.GetProgram(Strings.NewConnectionSelectionMessage, Strings.ConnectionDestinationSelectionMessage);
                         if (program != null)
                         {
                             if (program.Parameters.ContainsKey("PARAMETER_01"))
                             {
-                                CurrentSelectedConnection.Data.Project.Name = Convert.ToString(Parameter.GetValue("PARAMETER_02", program, Parameter.ParameterType.String));
+                                CurrentSelectedConnection.Data.Details.Projekt = (string)MainParameterGet("PARAMETER_02", program, Parameter.ParameterType.String);
                             }
                             if (program.Parameters.ContainsKey("PARAMETER_03"))
                             {
-                                CurrentSelectedConnection.Data.Project.Reference = Convert.ToString(Parameter.GetValue("PARAMETER_04", program, Parameter.ParameterType.String));
+                                CurrentSelectedConnection.Data.Details.ConnectionCustomName = (string)MainParameterGet("PARAMETER_04", program, Parameter.ParameterType.String);
                             }
 
                             program.GetParameter("PARAMETER_05");
@@ -100,9 +99,9 @@ namespace WoodConnections
                         }
                     }
 
-                    if (element.ModelName != null)
+                    if (element.Name != null)
                     {
-                        UpdateTitle(element.ModelName);
+                        LoadFileToSchema(element.Name);
                     }
                 }
 
@@ -110,7 +109,7 @@ namespace WoodConnections
             }
             catch (Exception)
             {
-                Message.Show(Strings.OpenErrorMessage, CommonStrings.ApplicationName, MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(Strings.loadError, CommonStrings.ApplicationName, MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
 
@@ -122,16 +121,16 @@ namespace WoodConnections
             Keyboard.Focus(null);
 
             BinaryFormatter formatter = new BinaryFormatter();
-            formatter.Serialize(calc.Stream, CurrentSelectedConnection);
+            formatter.Serialize(calc.ContentStream, CurrentSelectedConnection);
 
-            calc.Save();
+            PlatformEntry.SaveToPlatform(calc);
         }
 
         void SaveFile_Click(object sender, RoutedEventArgs e)
         {
             Keyboard.Focus(null);
 
-            string path = FileDialogHelper.GetSaveFileName(ContentEnum.Connection);
+            string path = GetExportDestinationFilePath(ContentEnum.ConnectionFile);
             if (string.IsNullOrEmpty(path))
             {
                 return;
@@ -140,7 +139,7 @@ namespace WoodConnections
             try
             {
                 CIBDBGGECILHBMJBHKHGHMDFKCBMBKDPBFJL = path;
-                UpdateTitle(path);
+                LoadFileToSchema(path);
 
                 FileStream stream = new FileStream(path, FileMode.Create);
                 BinaryFormatter formatter = new BinaryFormatter();
@@ -149,13 +148,13 @@ namespace WoodConnections
             }
             catch (Exception)
             {
-                Message.Show(Strings.SaveErrorMessage, CommonStrings.ApplicationName, MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(CommonStrings.saveError, CommonStrings.ApplicationName, MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
 
         void OpenFile_Click(object sender, RoutedEventArgs e)
         {
-            OpenFile();
+            MenuItemOnClick(sender, e);
         }
 
         void ViewLogger_Click(object sender, RoutedEventArgs e)
@@ -173,10 +172,10 @@ namespace WoodConnections
         {
             LoggerControl logger = new LoggerControl();
 
-            if (DDAJBADPKCPFBOJFKPJMAMBBLEHGGDCFGKEF.Count > 0)
+            if (DDAJBADPKCPFBOJFKPJMAMBBLEHGGDCFGKEF.ItemsCount > 0)
             {
                 logger.SetLogger(DDAJBADPKCPFBOJFKPJMAMBBLEHGGDCFGKEF.GetAllItems());
-                Window window = logger.GetLoggerWindow(Strings.LoggerWindowTitle);
+                Window window = logger.GetLoggerWindow(Strings.LogTitle);
                 window.ShowDialog();
             }
         }
@@ -185,9 +184,9 @@ namespace WoodConnections
         {
             MenuItem item = sender as MenuItem;
 
-            if (ContainsLanguage(item.Uid, AppLanguagesGroup.Items))
+            if (IsMenuItemUnchecked(item.Uid, AppLanguagesGroup.Items))
             {
-                CheckLanguage(item.Uid, NoteLanguagesGroup.Items);
+                UpdateMenuItemChecks(item.Uid, NoteLanguagesGroup.Items);
                 this.SetAppLanguage(item.Uid);
                 Properties.Settings.Default.AppLanguageChanged = true;
                 Properties.Settings.Default.Save();
@@ -198,7 +197,7 @@ namespace WoodConnections
         {
             MenuItem item = sender as MenuItem;
 
-            CheckLanguage(item.Uid, NoteLanguagesGroup.Items);
+            UpdateMenuItemChecks(item.Uid, NoteLanguagesGroup.Items);
             this.SetNoteLanguage(item.Uid);
         }
 
@@ -209,7 +208,7 @@ namespace WoodConnections
 
             Properties.Settings.Default.Save();
 
-            Message.Show(Strings.LanguageMB, CommonStrings.ApplicationName);
+            MessageBox.Show(Strings.LanguageMB, CommonStrings.ApplicationName);
         }
 
         void SetNoteLanguage(string language)

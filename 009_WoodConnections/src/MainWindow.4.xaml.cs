@@ -9,6 +9,7 @@ using System.Windows.Controls;
 using System.Windows.Interop;
 using System.Windows.Resources;
 using BIMCommonUtils.About;
+using CommunicationComponents;
 using WoodConnections.Properties;
 
 namespace WoodConnections
@@ -55,13 +56,7 @@ namespace WoodConnections
 
         private void VersionCheckMenuItem_Click(object sender, RoutedEventArgs e)
         {
-            cy();
-            string versionPrefix = Assembly.GetExecutingAssembly().GetName().Version.ToString().Substring(0, 4);
-            if (BOFDLICEJMFKIMGANFIPBNMCHAKKLCOHDOMD.EMBNOPCELPKNLEFFIAAKIMICOIDNLFHJPDJP.LMBAFOMNBHEJEBFPAGLAFJAOJDFKDPPCECLE(versionPrefix, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2662), false, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2686)))
-            {
-                return;
-            }
-            dj(Application.Current);
+            UpdatesHelper.ShowUpdatesControl(GetParentWindow(), CommonComponents.Configuration.Settings.Instance());
         }
 
         public System.Windows.Forms.IWin32Window GetParentWindow()
@@ -106,7 +101,7 @@ namespace WoodConnections
             string version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
             string productTitle = (Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyTitleAttribute), false)[0] as AssemblyTitleAttribute).Title;
             string title = string.Format(CultureInfo.CurrentCulture, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2712), productTitle.Substring(productTitle.Length - 4));
-            AboutDialog aboutDialog = new AboutDialog(title, version.Substring(0, 6), (string)dd(da()));
+            AboutDialog aboutDialog = new AboutDialog(title, version.Substring(0, 6), BaseConnectionModule.Resources.CommonStrings.ApplicationName);
             aboutDialog.Icon = Application.Current.MainWindow.Icon;
 
             try
@@ -186,21 +181,6 @@ namespace WoodConnections
                 }
             }
             return parameter;
-        }
-
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        [DebuggerNonUserCode]
-        public void InitializeComponent()
-        {
-            if (GDPHHPAPDMMJMFFPIAIINKBEMHIKHDEKGLBF)
-            {
-                return;
-            }
-
-            GDPHHPAPDMMJMFFPIAIINKBEMHIKHDEKGLBF = true;
-            Uri resourceLocater = new Uri(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2718), UriKind.Relative);
-            Application.LoadComponent(this, resourceLocater);
         }
     }
 }

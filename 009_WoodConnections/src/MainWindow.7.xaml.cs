@@ -6,10 +6,8 @@ using Microsoft.Win32;
 
 using BaseConnectionModule;
 using BaseConnectionModule.BusinessObjects;
-using BaseConnectionModule.Report;
 using WoodConnections.BusinessObjects;
 using WoodConnections.Splash;
-using WoodConnections.ProgressDisplay;
 using CommonControls;
 
 namespace WoodConnections

@@ -7,6 +7,7 @@ using WoodConnections.BusinessObjects;
 using BaseConnectionModule;
 using BaseConnectionModule.BusinessObjects;
 using BoltedConnectionModule;
+using WoodConnections.Imaging;
 
 namespace WoodConnections.Catalog
 {
@@ -45,11 +46,11 @@ namespace WoodConnections.Catalog
             // group.
             int step = 10;
 
-            // Only EC5 and NPD get the bolt group; any other norm leaves Groups as an empty list,
-            // and progress is not advanced.
-            if (norm == Norm.EC5 || norm == Norm.NPD)
+            // Both norms get the bolt group; any other norm leaves Groups as an empty list, and
+            // progress is not advanced.
+            if (norm == Norm.PNEN199511 || norm == Norm.PNB031502000)
             {
-                ComponentGroup group = new ComponentGroup(Strings.GroupBoltConnection, GAKFHEJHLOFBGCIEELCPHBLIGGDIAFPCNPDG.HJOJJJBHKNLOLJANENCCIBLDLDPEEKKHIFAH.BHKDDEPHLBGFMFEALIKBGHJMEKPNPHCELFIK(), true);
+                ComponentGroup group = new ComponentGroup(Strings.GroupBoltConnection, ImageSources.Bolts(), true);
                 ComponentShape shape = new ComponentShape(Strings.TimberTimber, CommonImagesSources.TimberTimberComponentLogo, true);
 
                 // The timber-timber bolted connection is the only entry marked as the default.

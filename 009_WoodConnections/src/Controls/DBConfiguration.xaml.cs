@@ -1,6 +1,5 @@
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.DB;
-using BaseConnectionModule.Helper;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;

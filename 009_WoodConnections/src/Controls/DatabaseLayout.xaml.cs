@@ -63,9 +63,9 @@ namespace WoodConnections.Controls
     /// </summary>
     public void Refresh()
     {
-      // Only a tab whose content implements IDBGeneralForm is refreshed; with no selection or
+      // Only a tab whose content implements ITSdUnitOfCommand is refreshed; with no selection or
       // other content nothing happens.
-      if (TABS.SelectedItem is TabItem activePage && activePage.Content is IDBGeneralForm editorComponent)
+      if (TABS.SelectedItem is TabItem activePage && activePage.Content is ITSdUnitOfCommand editorComponent)
       {
         editorComponent.Refresh();
       }

@@ -9,7 +9,9 @@ using WoodConnections.BusinessObjects;
 using WoodConnectionsUtils;
 using WoodConnections.Controls.Dashboard;
 using WoodConnections.Resources;
+using Strings = WoodConnections.Resources.Strings;
 using WoodConnections.Properties;
+using Settings = WoodConnections.Properties.Settings;
 using MessageBox = System.Windows.MessageBox;
 using BaseConnectionModule.BusinessObjects;
 
@@ -49,9 +51,6 @@ namespace WoodConnections.Controls
         {
             _connectionItems = new List<ConnectionGroupControl>();
 
-            // RegisterInstance runs before InitializeComponent, so it sees the control before the
-            // named XAML elements exist.
-            RegisterInstance(this);
             InitializeComponent();
         }
 
@@ -131,7 +130,7 @@ namespace WoodConnections.Controls
             // set selection of default item
             foreach (var g in _connectionItems)
             {
-                if (g.HasDefaultItem())
+                if (g.SelectDefault())
                 {
                     g.Expanded = true;
                 }
@@ -143,14 +142,14 @@ namespace WoodConnections.Controls
         }
 
         /// <summary>
-        /// Only changes which groups are expanded. Item selection is not changed and
-        /// OnSelectionChanged is not raised.
+        /// Expands the group holding the connection and selects its tile, which takes the given
+        /// connection and raises OnSelectionChanged with it.
         /// </summary>
         public void SelectItem(BaseConnection componentToSelect)
         {
             foreach (var g in _connectionItems)
             {
-                if (g.Check(componentToSelect))
+                if (g.SelectConnection(componentToSelect))
                 {
                     g.Expanded = true;
                 }

@@ -8,6 +8,7 @@ using BaseConnectionModule.CommonControls;
 
 using BaseConnectionModule.BusinessObjects;
 using WoodConnections.Properties;
+using Settings = WoodConnections.Properties.Settings;
 
 namespace WoodConnections.Controls
 {

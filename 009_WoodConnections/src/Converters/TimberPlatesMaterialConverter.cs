@@ -80,15 +80,15 @@ namespace WoodConnections.Converters
                 {
                     case TimberMaterialEnum.LVL:
                         return (string)Strings.TimberPlatesMaterialEnum_LVL;
-                    case TimberMaterialEnum.Plywood:
+                    case TimberMaterialEnum.plywood:
                         return (string)Strings.TimberPlatesMaterialEnum_plywood;
                     case TimberMaterialEnum.OSB:
                         return (string)Strings.TimberPlatesMaterialEnum_OSB;
-                    case TimberMaterialEnum.Chipboard:
+                    case TimberMaterialEnum.particleboard:
                         return (string)Strings.TimberPlatesMaterialEnum_particleboard;
-                    case TimberMaterialEnum.SpanBoard:
+                    case TimberMaterialEnum.MBH:
                         return (string)Strings.TimberPlatesMaterialEnum_MBH;
-                    case TimberMaterialEnum.Massivholz:
+                    case TimberMaterialEnum.HB:
                         return (string)Strings.TimberPlatesMaterialEnum_HB;
                     case TimberMaterialEnum.MDF:
                         return Strings.TimberPlatesMaterialEnum_MDF;
@@ -109,7 +109,7 @@ namespace WoodConnections.Converters
                 }
                 if (stringValue.ToString() == (string)Strings.TimberPlatesMaterialEnum_plywood)
                 {
-                    return TimberMaterialEnum.Plywood.ToString();
+                    return TimberMaterialEnum.plywood.ToString();
                 }
                 if (stringValue.ToString() == (string)Strings.TimberPlatesMaterialEnum_OSB)
                 {
@@ -117,15 +117,15 @@ namespace WoodConnections.Converters
                 }
                 if (stringValue.ToString() == (string)Strings.TimberPlatesMaterialEnum_particleboard)
                 {
-                    return TimberMaterialEnum.Chipboard.ToString();
+                    return TimberMaterialEnum.particleboard.ToString();
                 }
                 if (stringValue.ToString() == (string)Strings.TimberPlatesMaterialEnum_MBH)
                 {
-                    return TimberMaterialEnum.SpanBoard.ToString();
+                    return TimberMaterialEnum.MBH.ToString();
                 }
                 if (stringValue.ToString() == (string)Strings.TimberPlatesMaterialEnum_HB)
                 {
-                    return TimberMaterialEnum.Massivholz.ToString();
+                    return TimberMaterialEnum.HB.ToString();
                 }
                 if (stringValue.ToString() == Strings.TimberPlatesMaterialEnum_MDF)
                 {

@@ -28,17 +28,17 @@ namespace WoodConnections.Converters
                 // follows the current UI culture.
                 switch (enumValue)
                 {
-                    case WoodMaterialThermEnum.SolidTimber:
+                    case WoodMaterialThermEnum.C:
                         return Strings.WoodMaterialThermEnum_C;
-                    case WoodMaterialThermEnum.OSB:
+                    case WoodMaterialThermEnum.D:
                         return Strings.WoodMaterialThermEnum_D;
-                    case WoodMaterialThermEnum.GlulamTimber:
+                    case WoodMaterialThermEnum.G:
                         return Strings.WoodMaterialThermEnum_G;
-                    case WoodMaterialThermEnum.Plywood:
+                    case WoodMaterialThermEnum.Q:
                         return Strings.WoodMaterialThermEnum_Q;
-                    case WoodMaterialThermEnum.LVLTimber:
+                    case WoodMaterialThermEnum.S:
                         return Strings.WoodMaterialThermEnum_S;
-                    case WoodMaterialThermEnum.CrossLaminatedTimber:
+                    case WoodMaterialThermEnum.T:
                         return Strings.WoodMaterialThermEnum_T;
                     // Values outside the six listed kinds fall back to fixed, untranslated text.
                     default:
@@ -57,27 +57,27 @@ namespace WoodConnections.Converters
                 // text must be the same string the resources returned for the current culture.
                 if (stringValue.ToString() == Strings.WoodMaterialThermEnum_C)
                 {
-                    return WoodMaterialThermEnum.SolidTimber.ToString();
+                    return WoodMaterialThermEnum.C.ToString();
                 }
                 if (stringValue.ToString() == Strings.WoodMaterialThermEnum_D)
                 {
-                    return WoodMaterialThermEnum.OSB.ToString();
+                    return WoodMaterialThermEnum.D.ToString();
                 }
                 if (stringValue.ToString() == Strings.WoodMaterialThermEnum_G)
                 {
-                    return WoodMaterialThermEnum.GlulamTimber.ToString();
+                    return WoodMaterialThermEnum.G.ToString();
                 }
                 if (stringValue.ToString() == Strings.WoodMaterialThermEnum_Q)
                 {
-                    return WoodMaterialThermEnum.Plywood.ToString();
+                    return WoodMaterialThermEnum.Q.ToString();
                 }
                 if (stringValue.ToString() == Strings.WoodMaterialThermEnum_S)
                 {
-                    return WoodMaterialThermEnum.LVLTimber.ToString();
+                    return WoodMaterialThermEnum.S.ToString();
                 }
                 if (stringValue.ToString() == Strings.WoodMaterialThermEnum_T)
                 {
-                    return WoodMaterialThermEnum.CrossLaminatedTimber.ToString();
+                    return WoodMaterialThermEnum.T.ToString();
                 }
 
                 // Null signals that the text matched no material, letting the caller keep the

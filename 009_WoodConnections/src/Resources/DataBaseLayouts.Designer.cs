@@ -201,5 +201,11 @@ namespace WoodConnections.Resources {
                 return ResourceManager.GetString("WoodProfiles", resourceCulture);
             }
         }
+        
+        public static string userDB {
+            get {
+                return ResourceManager.GetString("userDB", resourceCulture);
+            }
+        }
     }
 }

@@ -62,7 +62,7 @@ namespace WoodConnections.Resources {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
             	{
-                    object obj = ResourceManager.GetObject(EncodedStrings.Decoder.Get(8952), resourceCulture);
+                    object obj = ResourceManager.GetObject(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8952), resourceCulture);
                     return ((System.Drawing.Bitmap)(obj));
                 }
             }
@@ -75,7 +75,7 @@ namespace WoodConnections.Resources {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
             	{
-                    object obj = ResourceManager.GetObject(EncodedStrings.Decoder.Get(8968), resourceCulture);
+                    object obj = ResourceManager.GetObject(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8968), resourceCulture);
                     return ((System.Drawing.Bitmap)(obj));
                 }
             }
@@ -88,7 +88,7 @@ namespace WoodConnections.Resources {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
             	{
-                    object obj = ResourceManager.GetObject(EncodedStrings.Decoder.Get(8986), resourceCulture);
+                    object obj = ResourceManager.GetObject(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8986), resourceCulture);
                     return ((System.Drawing.Bitmap)(obj));
                 }
             }
@@ -101,7 +101,7 @@ namespace WoodConnections.Resources {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
             	{
-                    object obj = ResourceManager.GetObject(EncodedStrings.Decoder.Get(9006), resourceCulture);
+                    object obj = ResourceManager.GetObject(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9006), resourceCulture);
                     return ((System.Drawing.Bitmap)(obj));
                 }
             }
@@ -114,7 +114,7 @@ namespace WoodConnections.Resources {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
             	{
-                    object obj = ResourceManager.GetObject(EncodedStrings.Decoder.Get(9022), resourceCulture);
+                    object obj = ResourceManager.GetObject(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9022), resourceCulture);
                     return ((System.Drawing.Bitmap)(obj));
                 }
             }
@@ -127,7 +127,7 @@ namespace WoodConnections.Resources {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
             	{
-                    object obj = ResourceManager.GetObject(EncodedStrings.Decoder.Get(9040), resourceCulture);
+                    object obj = ResourceManager.GetObject(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9040), resourceCulture);
                     return ((System.Drawing.Bitmap)(obj));
                 }
             }
@@ -140,7 +140,7 @@ namespace WoodConnections.Resources {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
             	{
-                    object obj = ResourceManager.GetObject(EncodedStrings.Decoder.Get(9052), resourceCulture);
+                    object obj = ResourceManager.GetObject(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9052), resourceCulture);
                     return ((System.Drawing.Bitmap)(obj));
                 }
             }
@@ -153,7 +153,7 @@ namespace WoodConnections.Resources {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
             	{
-                    object obj = ResourceManager.GetObject(EncodedStrings.Decoder.Get(9066), resourceCulture);
+                    object obj = ResourceManager.GetObject(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9066), resourceCulture);
                     return ((System.Drawing.Bitmap)(obj));
                 }
             }
@@ -166,7 +166,7 @@ namespace WoodConnections.Resources {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
             	{
-                    object obj = ResourceManager.GetObject(EncodedStrings.Decoder.Get(9082), resourceCulture);
+                    object obj = ResourceManager.GetObject(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9082), resourceCulture);
                     return ((System.Drawing.Bitmap)(obj));
                 }
             }
@@ -179,7 +179,7 @@ namespace WoodConnections.Resources {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
             	{
-                    object obj = ResourceManager.GetObject(EncodedStrings.Decoder.Get(9096), resourceCulture);
+                    object obj = ResourceManager.GetObject(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9096), resourceCulture);
                     return ((System.Drawing.Bitmap)(obj));
                 }
             }
@@ -192,7 +192,7 @@ namespace WoodConnections.Resources {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
             	{
-                    object obj = ResourceManager.GetObject(EncodedStrings.Decoder.Get(9116), resourceCulture);
+                    object obj = ResourceManager.GetObject(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9116), resourceCulture);
                     return ((System.Drawing.Bitmap)(obj));
                 }
             }
@@ -205,7 +205,7 @@ namespace WoodConnections.Resources {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
             	{
-                    object obj = ResourceManager.GetObject(EncodedStrings.Decoder.Get(9146), resourceCulture);
+                    object obj = ResourceManager.GetObject(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9146), resourceCulture);
                     return ((System.Drawing.Bitmap)(obj));
                 }
             }

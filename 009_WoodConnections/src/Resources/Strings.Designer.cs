@@ -127,6 +127,12 @@ namespace WoodConnections.Resources {
             }
         }
         
+        public static string ConnectionDestinationSelectionMessage {
+            get {
+                return ResourceManager.GetString("ConnectionDestinationSelectionMessage", resourceCulture);
+            }
+        }
+        
         public static string DefaultLanguage {
             get {
                 return ResourceManager.GetString("DefaultLanguage", resourceCulture);
@@ -586,6 +592,12 @@ namespace WoodConnections.Resources {
         public static string Name {
             get {
                 return ResourceManager.GetString("Name", resourceCulture);
+            }
+        }
+        
+        public static string NewConnectionSelectionMessage {
+            get {
+                return ResourceManager.GetString("NewConnectionSelectionMessage", resourceCulture);
             }
         }
         

@@ -13,11 +13,12 @@ using BIMCommonUtils.Validators;
 using CommonControls;
 using BaseConnectionModule;
 using WoodConnections.Resources;
+using WoodConnections.Imaging;
 #pragma warning disable 1591
 
 namespace WoodConnections.Controls.DBEditors
 {
-	public partial class BoltsEditor3Layers : System.Windows.Controls.UserControl, IDataBaseEditor
+	public partial class BoltsEditor3Layers : System.Windows.Controls.UserControl, ITSdUnitOfCommand
 	{
 		#region private fields
 
@@ -60,7 +61,7 @@ namespace WoodConnections.Controls.DBEditors
 			public string BP_UID { get; set; }
 			public BoltPadsProxy()
 			{
-				BP_TYP = BaseConnectionModule.Enums.BoltPadsEnum.Round.ToString();
+				BP_TYP = BaseConnectionModule.Enums.BoltPadsEnum.A.ToString();
 				BP_POLE = DALite.DbValuesRanges.AwDef;
 			}
 			/// <summary>
@@ -618,17 +619,17 @@ namespace WoodConnections.Controls.DBEditors
 			{
 				#region buttons settings
 				this.SaveChanges.IsEnabled = selectedDB.USER_DEFINED;
-				this.SaveImage.Source = selectedDB.USER_DEFINED ? IconProvider.GetSaveIcon() : IconProvider.GetSaveDisabledIcon();
+				this.SaveImage.Source = selectedDB.USER_DEFINED ? ImageSources.Save() : ImageSources.SaveAlternate();
 				this.dg_Bolts.CanUserAddRows = this.dg_Bolts.CanUserDeleteRows = selectedDB.USER_DEFINED;
 				this.Export.IsEnabled = selectedDB.USER_DEFINED;
-				this.ExportImage.Source = selectedDB.USER_DEFINED ? IconProvider.GetExportIcon() : IconProvider.GetExportDisabledIcon();
+				this.ExportImage.Source = selectedDB.USER_DEFINED ? ImageSources.Export() : ImageSources.ExportAlternate();
 				this.Import.IsEnabled = selectedDB.USER_DEFINED;
-				this.ImportImage.Source = selectedDB.USER_DEFINED ? IconProvider.GetImportIcon() : IconProvider.GetImportDisabledIcon();
+				this.ImportImage.Source = selectedDB.USER_DEFINED ? ImageSources.Import() : ImageSources.ImportAlternate();
 				#endregion
 			}
 			else
 			{
-				this.SaveImage.Source = IconProvider.GetSaveDisabledIcon();
+				this.SaveImage.Source = ImageSources.SaveAlternate();
 				this.dg_Bolts.CanUserAddRows = false;
 				this.dg_Bolts.CanUserDeleteRows = false;
 				this.BlSymbolCol.IsReadOnly = this.BlDiameterCol.IsReadOnly = this.BlPoleCol.IsReadOnly = true;

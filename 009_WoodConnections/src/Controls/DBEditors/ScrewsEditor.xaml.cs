@@ -9,15 +9,15 @@ namespace WoodConnections.Controls.DBEditors {
     using System.Windows.Media;
     using BaseConnectionModule.BusinessObjects;
     using BaseConnectionModule.DB;
-    using BaseConnectionModule.Localization;
     using DALite;
+    using WoodConnections.Imaging;
     using WoodConnections.Resources;
     
     
     /// <summary>
     /// Interaction logic for ScrewsEditor.xaml
     /// </summary>
-    public class ScrewsEditor : UserControl, IEditor, System.Windows.Markup.IComponentConnector {
+    public class ScrewsEditor : UserControl, ITSdUnitOfCommand, System.Windows.Markup.IComponentConnector {
         
         private const string DefaultUserDbName = "USER_DATABASE_NAME";
 
@@ -193,13 +193,13 @@ namespace WoodConnections.Controls.DBEditors {
 
             this.SaveChanges.IsEnabled = xDB.USER_DEFINED;
 
-            SaveImage.Source = xDB.USER_DEFINED ? Images.GetCatalogSaveImage() : Images.GetCatalogSaveDisabledImage();
+            SaveImage.Source = xDB.USER_DEFINED ? ImageSources.Save() : ImageSources.SaveAlternate();
             Export.IsEnabled = xDB.USER_DEFINED;
 
-            ExportImage.Source = xDB.USER_DEFINED ? Images.GetExportCatalogImage() : Images.GetExportCatalogDisabledImage();
+            ExportImage.Source = xDB.USER_DEFINED ? ImageSources.Export() : ImageSources.ExportAlternate();
             Import.IsEnabled = xDB.USER_DEFINED;
 
-            ImportImage.Source = xDB.USER_DEFINED ? Images.GetImportCatalogImage() : Images.GetImportCatalogDisabledImage();
+            ImportImage.Source = xDB.USER_DEFINED ? ImageSources.Import() : ImageSources.ImportAlternate();
         }
 
         /// <summary>

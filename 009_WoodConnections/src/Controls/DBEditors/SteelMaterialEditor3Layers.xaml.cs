@@ -13,10 +13,11 @@ using BaseConnectionModule.DB;
 using BIMCommonUtils.Validators;
 using DALite;
 using WoodConnections.Resources;
+using WoodConnections.Imaging;
 
 namespace WoodConnections.Controls.DBEditors
 {
-	public partial class SteelMaterialEditor3Layers : UserControl, IControlWithDb
+	public partial class SteelMaterialEditor3Layers : UserControl, ITSdUnitOfCommand
 	{
 		private MaterialStorage _storage;
 		private List<SteelMaterialProxy> _modifiedMaterials;
@@ -232,11 +233,11 @@ namespace WoodConnections.Controls.DBEditors
 					DescCol.IsReadOnly = !item.USER_DEFINED;
 
 					SaveChanges.IsEnabled = item.USER_DEFINED;
-					SaveImage.Source = item.USER_DEFINED ? Bitmaps.TickCircleFrame : Bitmaps.TickCircleFrameDisabled;
+					SaveImage.Source = item.USER_DEFINED ? ImageSources.Save() : ImageSources.SaveAlternate();
 					Export.IsEnabled = item.USER_DEFINED;
-					ExportImage.Source = item.USER_DEFINED ? Bitmaps.ExportCopy : Bitmaps.ExportCopyDisabled;
+					ExportImage.Source = item.USER_DEFINED ? ImageSources.Export() : ImageSources.ExportAlternate();
 					Import.IsEnabled = item.USER_DEFINED;
-					ImportImage.Source = item.USER_DEFINED ? Bitmaps.ImportCopy : Bitmaps.ImportCopyDisabled;
+					ImportImage.Source = item.USER_DEFINED ? ImageSources.Import() : ImageSources.ImportAlternate();
 					dg.CanUserAddRows = dg.CanUserDeleteRows = item.USER_DEFINED;
 				}
 				else
@@ -244,7 +245,7 @@ namespace WoodConnections.Controls.DBEditors
 					dg.CanUserAddRows = dg.CanUserDeleteRows = false;
 					dg.IsReadOnly = true;
 					SaveChanges.IsEnabled = false;
-					SaveImage.Source = Bitmaps.TickCircleFrameDisabled;
+					SaveImage.Source = ImageSources.SaveAlternate();
 				}
 			}
 		}
@@ -259,7 +260,7 @@ namespace WoodConnections.Controls.DBEditors
 			if (!ValidateGrid())
 				return;
 
-			IEnumerator it = dg.Items.GetEnumerator();
+			IEnumerator it = ((IEnumerable)dg.Items).GetEnumerator();
 			while (it.MoveNext())
 			{
 				SteelMaterialProxy proxy = it.Current as SteelMaterialProxy;

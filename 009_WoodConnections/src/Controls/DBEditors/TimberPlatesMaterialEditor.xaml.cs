@@ -13,10 +13,11 @@ using BaseConnectionModule.DB;
 using BaseConnectionModule.Enums;
 using BIMCommonUtils.Validators;
 using DALite;
+using WoodConnections.Imaging;
 
 namespace WoodConnections.Controls.DBEditors
 {
-	public partial class TimberPlatesMaterialEditor3Layers : UserControl, IDataBaseEditor
+	public partial class TimberPlatesMaterialEditor3Layers : UserControl, ITSdUnitOfCommand
 	{
 		private TimberPlatesMaterialsStorage TimberPlatesStorage;
 
@@ -312,11 +313,11 @@ namespace WoodConnections.Controls.DBEditors
 					dg_PT.ItemsSource = null;
 
 				SaveChanges.IsEnabled = Db.USER_DEFINED;
-				SaveImage.Source = Db.USER_DEFINED ? DbEditorImages.SaveEnabled() : DbEditorImages.SaveDisabled();
+				SaveImage.Source = Db.USER_DEFINED ? ImageSources.Save() : ImageSources.SaveAlternate();
 				Export.IsEnabled = Db.USER_DEFINED;
-				ExportImage.Source = Db.USER_DEFINED ? DbEditorImages.ExportEnabled() : DbEditorImages.ExportDisabled();
+				ExportImage.Source = Db.USER_DEFINED ? ImageSources.Export() : ImageSources.ExportAlternate();
 				Import.IsEnabled = Db.USER_DEFINED;
-				ImportImage.Source = Db.USER_DEFINED ? DbEditorImages.ImportEnabled() : DbEditorImages.ImportDisabled();
+				ImportImage.Source = Db.USER_DEFINED ? ImageSources.Import() : ImageSources.ImportAlternate();
 			}
 			else
 			{
@@ -328,7 +329,7 @@ namespace WoodConnections.Controls.DBEditors
 				dg_PM.CanUserAddRows = false;
 
 				SaveChanges.IsEnabled = false;
-				SaveImage.Source = DbEditorImages.SaveDisabled();
+				SaveImage.Source = ImageSources.SaveAlternate();
 			}
 		}
 

@@ -14,9 +14,10 @@ using BIMCommonUtils.Controls;
 using BIMCommonUtils.Validators;
 using DALite;
 using WoodConnections.Resources;
+using WoodConnections.Imaging;
 
 namespace WoodConnections.Controls.DBEditors {
-    public partial class WoodMaterialEditor3Layers : UserControl, IDbSetControl {
+    public partial class WoodMaterialEditor3Layers : UserControl, ITSdUnitOfCommand {
         private MaterialStorage _materialStorage;
         private List<WoodMaterialProxy> _woodMaterialProxies;
         private List<WoodMaterialProxy> _removedProxies;
@@ -45,7 +46,7 @@ namespace WoodConnections.Controls.DBEditors {
         /// </summary>
         private static RangeValidationRule CreateRangeRule(string unit, double min, double max) {
             RangeValidationRule rule = new RangeValidationRule();
-            Utils.SetUpValidation(rule, unit, min, max);
+            BaseConnectionModule.Utils.SetUpValidation(rule, unit, min, max);
             // Checks values when they are loaded into the cell as well, not only after the user
             // edits them.
             rule.ValidatesOnTargetUpdated = true;
@@ -132,7 +133,7 @@ namespace WoodConnections.Controls.DBEditors {
 
             if(!isValid) {
                 string message = string.Format(DataBaseLayouts.ErrorWoodMaterial, e.WM_SECOND_NAME);
-                Utils.ShowErrorMessageBox(message);
+                BaseConnectionModule.Utils.ShowErrorMessageBox(message);
             }
 
             return isValid;
@@ -141,7 +142,7 @@ namespace WoodConnections.Controls.DBEditors {
         private bool ValidateMaterials() {
             bool isValid = true;
 
-            var enumerator = dg.Items.GetEnumerator();
+            var enumerator = ((System.Collections.IEnumerable)dg.Items).GetEnumerator();
             while(enumerator.MoveNext()) {
                 var current = enumerator.Current;
                 var proxy = current as WoodMaterialProxy;
@@ -274,7 +275,7 @@ namespace WoodConnections.Controls.DBEditors {
             if(!ProcessHelper.IsTheFirstInstance()) {
                 dg.IsReadOnly = true;
                 SaveChanges.IsEnabled = false;
-                SaveImage.Source = Images.SaveInactive;
+                SaveImage.Source = ImageSources.SaveAlternate();
                 return;
             }
 
@@ -284,11 +285,11 @@ namespace WoodConnections.Controls.DBEditors {
             WmReTrcomprCol.IsReadOnly = AxtensCol.IsReadOnly = DensityCol.IsReadOnly = !dataBase.USER_DEFINED;
             WmLVLSCol.IsReadOnly = WmReShearCol.IsReadOnly = !dataBase.USER_DEFINED;
             SaveChanges.IsEnabled = dataBase.USER_DEFINED;
-            SaveImage.Source = dataBase.USER_DEFINED ? Images.SaveActive : Images.SaveInactive;
+            SaveImage.Source = dataBase.USER_DEFINED ? ImageSources.Save() : ImageSources.SaveAlternate();
             Export.IsEnabled = dataBase.USER_DEFINED;
-            ExportImage.Source = dataBase.USER_DEFINED ? Images.ExportActive : Images.ExportInactive;
+            ExportImage.Source = dataBase.USER_DEFINED ? ImageSources.Export() : ImageSources.ExportAlternate();
             Import.IsEnabled = dataBase.USER_DEFINED;
-            ImportImage.Source = dataBase.USER_DEFINED ? Images.ImportActive : Images.ImportInactive;
+            ImportImage.Source = dataBase.USER_DEFINED ? ImageSources.Import() : ImageSources.ImportAlternate();
             dg.CanUserAddRows = dg.CanUserDeleteRows = dataBase.USER_DEFINED;
         }
 

@@ -19,7 +19,7 @@ using Color = System.Windows.Media.Color;
 
 namespace WoodConnections.Controls.DBEditors
 {
-	public partial class WoodProfileEditor3Layers : UserControl, IContent
+	public partial class WoodProfileEditor3Layers : UserControl, ITSdUnitOfCommand
 	{
 		private ProfileStorage ProfileStorage;
 		private Settings _cSettings;
@@ -231,7 +231,7 @@ namespace WoodConnections.Controls.DBEditors
 			{
 				dg.IsReadOnly = true;
 				SaveChanges.IsEnabled = false;
-				SaveImage.Source = WoodConnections.Resources.Ribbon.saveDisabled.GetBitmapSource();
+				SaveImage.Source = WoodConnections.Imaging.ImageSources.SaveAlternate();
 				return;
 			}
 
@@ -239,13 +239,13 @@ namespace WoodConnections.Controls.DBEditors
 			// ones are view-only.
 			NameCol.IsReadOnly = HCol.IsReadOnly = BCol.IsReadOnly = !currentDb.USER_DEFINED;
 			SaveChanges.IsEnabled = currentDb.USER_DEFINED;
-			SaveImage.Source = currentDb.USER_DEFINED ? WoodConnections.Resources.Ribbon.saveChanges.GetBitmapSource() : WoodConnections.Resources.Ribbon.saveDisabled.GetBitmapSource();
+			SaveImage.Source = currentDb.USER_DEFINED ? WoodConnections.Imaging.ImageSources.Save() : WoodConnections.Imaging.ImageSources.SaveAlternate();
 			dg.CanUserDeleteRows = dg.CanUserAddRows = currentDb.USER_DEFINED;
 
 			Export.IsEnabled = currentDb.USER_DEFINED;
-			ExportImage.Source = currentDb.USER_DEFINED ? WoodConnections.Resources.Ribbon.export.GetBitmapSource() : WoodConnections.Resources.Ribbon.exportDisabled.GetBitmapSource();
+			ExportImage.Source = currentDb.USER_DEFINED ? WoodConnections.Imaging.ImageSources.Export() : WoodConnections.Imaging.ImageSources.ExportAlternate();
 			Import.IsEnabled = currentDb.USER_DEFINED;
-			ImportImage.Source = currentDb.USER_DEFINED ? WoodConnections.Resources.Ribbon.import.GetBitmapSource() : WoodConnections.Resources.Ribbon.importDisabled.GetBitmapSource();
+			ImportImage.Source = currentDb.USER_DEFINED ? WoodConnections.Imaging.ImageSources.Import() : WoodConnections.Imaging.ImageSources.ImportAlternate();
 		}
 
 		#region Button Click Handlers

@@ -16,7 +16,6 @@ namespace WoodConnections.Controls.Dashboard
 
         public ConnectionItemControl()
         {
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this);
             InitializeComponent();
             DataContextChanged += new DependencyPropertyChangedEventHandler(ConnectionItemControl_DataContextChanged);
             // Stretch.None shows the logo at its own pixel size instead of scaling it to the tile.

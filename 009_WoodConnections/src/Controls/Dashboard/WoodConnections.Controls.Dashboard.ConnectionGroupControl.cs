@@ -34,9 +34,6 @@ namespace WoodConnections.Controls.Dashboard
         public ConnectionGroupControl()
         {
             this._items = new List<ConnectionItemControl>();
-            // Runs before InitializeComponent, so the named XAML elements are still null at this
-            // point.
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this);
             this.InitializeComponent();
         }
 
