@@ -12,6 +12,7 @@ namespace WoodConnections.Tests
 {
     // 007's node geometry as 003's cut-element calculations read it (A, B, the R sections, the
     // connector area, Yn11), and 012's fastener-count and spacing rules of an angled joint.
+    [Collection("Database")]
     public class TrussAngledTests
     {
         // A diagonal 100 wide at 45 degrees meeting a vertical member 200 wide (3-member node).
@@ -65,24 +66,25 @@ namespace WoodConnections.Tests
         // a1 = 7d, a2 = 4d, a3 = 7d, a4 = 3d on both members.
         private static AngledTimberTimberData Joint(double h)
         {
+            CalculationTests.UseTestDatabase();
             var data = new AngledTimberTimberData((BaseConnection)null);
             data.GeneralElementInformation = new AngledElementGeneral { ElementAngle = Math.PI / 2 };
-            data.Elements.Add(new Element("1") { H = h });
-            data.Elements.Add(new Element("2") { H = h });
             data.ConnectionType.D = 12;
+            data.Calculations = new AngledCalculations();
+            data.Elements[0].H = h;
+            data.Elements[1].H = h;
             for (int i = 0; i < 2; i++)
             {
-                var geometry = new ConnectorGeometry((i + 1).ToString());
+                var geometry = data.ConnectionGeometry[i];
                 geometry.A1.MinValue = 84;
                 geometry.A2.MinValue = 48;
                 geometry.A3.MinValue = 84;
                 geometry.A4.MinValue = 36;
-                data.ConnectionGeometry.Add(geometry);
             }
             return data;
         }
 
-        [Fact]
+        [StorageFact]
         public void AngledJointThatFitsGetsRowCountsAndSpacingsCappedAt40dAnd20d()
         {
             var data = Joint(600);
@@ -108,7 +110,7 @@ namespace WoodConnections.Tests
             Assert.Equal(84, data.ConnectionGeometry[0].A4.Value, 9);
         }
 
-        [Fact]
+        [StorageFact]
         public void AngledJointTooNarrowForOneRowAllowsNoFastener()
         {
             var data = Joint(60);

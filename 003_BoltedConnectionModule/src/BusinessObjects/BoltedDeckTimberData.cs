@@ -42,9 +42,18 @@ namespace BoltedConnectionModule.BusinessObjects
             {
                 // A failed calculation is shown to the user and swallowed, so PostEventAction
                 // still runs.
-                System.Windows.MessageBox.Show(e1.ToString());
+                ShowError(e1);
             }
             PostEventAction(e.PropertyName, EventMethodName.ConnectionType_PropertyChanged, "Zmenili_ste_typ_konektoru__prepocitali_sa_dlzky_skrutiek_podla_vysky_dosky");
+        }
+
+        /// <summary>
+        /// The message box in a method of its own, so the handler above needs no WPF until it shows one.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void ShowError(Exception e1)
+        {
+            System.Windows.MessageBox.Show(e1.ToString());
         }
 
         #region Konstruktory
@@ -66,7 +75,6 @@ namespace BoltedConnectionModule.BusinessObjects
         /// </summary>
         public override void InitializeCommonEvents()
         {
-            GeneralElementInformation = new ElementGeneral();
             ConnectionType = new BoltedConnectorType();
             ConnectionGeneral = new BoltedConnectorGeneral();
             ConnectionResults = new ObsoleteResults();

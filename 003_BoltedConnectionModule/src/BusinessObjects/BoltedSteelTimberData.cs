@@ -41,7 +41,6 @@ namespace BoltedConnectionModule.BusinessObjects
         /// </summary>
         public override void InitializeCommonEvents()
         {
-            GeneralElementInformation = new ElementGeneral();
             ConnectionType = new BoltedConnectorType();
             ConnectionGeneral = new BoltedConnectorGeneral();
             Results = new BoltedSteelGeneralResults();

@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using WoodConnections.BusinessObjects;
+using WoodConnections.Catalog;
 using Strings = WoodConnections.Resources.Strings;
 using WoodConnections.Properties;
 using U = BaseConnectionModule.Utils;
@@ -53,10 +54,10 @@ namespace WoodConnections.Controls
 
         #region Public Methods
         /// <summary>
-        /// Updates the treeview with the normative specific data given in parameter <see cref="ConnectionLibrary"/>. 
+        /// Updates the treeview with the normative specific data given in parameter <see cref="ComponentCatalog"/>. 
         /// </summary>
         /// <param name="connectionLibrary">Normative specific data</param>
-        internal void InitializeData(ConnectionLibrary connectionLibrary)
+        internal void InitializeData(ComponentCatalog connectionLibrary)
         {
             TreeViewItem componentItem;
             TreeViewItem shapeItem;
@@ -64,7 +65,7 @@ namespace WoodConnections.Controls
             BaseConnectionModule.BaseConnection connectionToSelect = null;
 
             NewTree.Items.Clear();
-            foreach (var componentGroup in connectionLibrary.GetConnectionGroupsForDashboard())
+            foreach (var componentGroup in connectionLibrary.Groups)
             {
                 componentItem = new TreeViewItem();
                 componentItem.DataContext = componentGroup;

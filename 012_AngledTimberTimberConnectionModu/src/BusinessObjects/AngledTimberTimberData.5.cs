@@ -37,6 +37,22 @@ namespace AngledTimberTimberConnectionModule.BusinessObjects
         {
         }
 
+        /// <summary>
+        /// Two timber members meeting at an angle, each with its fastener geometry (the first one
+        /// leads), and the force pairs of the angled forces tabs: member 1, member 2 and the second
+        /// chord section of a continuous member.
+        /// </summary>
+        protected override void Initialize()
+        {
+            base.Initialize();
+            Elements.Add(new TimberElement("1"));
+            Elements.Add(new TimberElement("2"));
+            ConnectionGeometry.Add(new ConnectorGeometry("1") { MasterComponent = true });
+            ConnectionGeometry.Add(new ConnectorGeometry("2"));
+            Forces.NVForces.Add(new BaseConnectionModule.BusinessObjects.Forces.ForcesPair(1));
+            Forces.NVForces.Add(new BaseConnectionModule.BusinessObjects.Forces.ForcesPair(2));
+        }
+
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             base.GetObjectData(info, context);

@@ -2,6 +2,7 @@ using BaseConnectionModule;
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.DB;
 using DALite;
+using WoodConnections.Imaging;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,9 +16,9 @@ namespace WoodConnections.Controls.DBEditors
    /// <summary>
    /// Interaction logic for BoltsEditor.xaml
    /// </summary>
-   public partial class BoltsEditor : UserControl, IDbEditor
+   public partial class BoltsEditor : UserControl, ITSdUnitOfCommand
    {
-      BoltStorage boltstorage;
+      BoltStorage boltstorage = new BoltStorage();
       long MaxId = -1;
       Dictionary<string, BoltsClassControl> boltTypes;
       public BoltsEditor()
@@ -129,12 +130,12 @@ namespace WoodConnections.Controls.DBEditors
          }
          {
             SaveChanges.IsEnabled = db.USER_DEFINED;
-            SaveImage.Source = db.USER_DEFINED ? WoodConnections.Properties.Resources.xp_save16.bitmapTosource() : WoodConnections.Properties.Resources.xp_save16_gray.bitmapTosource();
+            SaveImage.Source = db.USER_DEFINED ? ImageSources.Save() : ImageSources.SaveAlternate();
             dg_Bolts.CanUserAddRows = dg_Bolts.CanUserDeleteRows = db.USER_DEFINED;
             Export.IsEnabled = db.USER_DEFINED;
-            ExportImage.Source = db.USER_DEFINED ? WoodConnections.Properties.Resources.xp_export16.bitmapTosource() : WoodConnections.Properties.Resources.xp_export16_gray.bitmapTosource();
+            ExportImage.Source = db.USER_DEFINED ? ImageSources.Export() : ImageSources.ExportAlternate();
             Import.IsEnabled = db.USER_DEFINED;
-            ImportImage.Source = db.USER_DEFINED ? WoodConnections.Properties.Resources.xp_import16.bitmapTosource() : WoodConnections.Properties.Resources.xp_import16_gray.bitmapTosource();
+            ImportImage.Source = db.USER_DEFINED ? ImageSources.Import() : ImageSources.ImportAlternate();
          }
       }
 

@@ -8,6 +8,7 @@ using DALite;
 using BaseConnectionModule;
 using BaseConnectionModule.DB;
 using WoodConnections.Resources;
+using WoodConnections.Imaging;
 using BaseConnectionModule.BusinessObjects;
 using CommonControls;
 namespace WoodConnections.Controls.DBEditors
@@ -15,7 +16,7 @@ namespace WoodConnections.Controls.DBEditors
 	/// <summary>
 	/// Interaction logic for NailsEditor.xaml
 	/// </summary>
-	public partial class NailsEditor : UserControl, IConnectorDBEditor
+	public partial class NailsEditor : UserControl, ITSdUnitOfCommand
 	{
 		#region Private Variables
 
@@ -23,7 +24,7 @@ namespace WoodConnections.Controls.DBEditors
 		/// Opened via StartTransaction on each database selection and ended by Commit on save or
 		/// UndoChanges when the editor is left, so all edits stay pending until one of those.
 		/// </summary>
-		private NailsStorage storage;
+		private NailsStorage storage = new NailsStorage();
 		#endregion
 
 		#region Service Methods
@@ -131,11 +132,11 @@ namespace WoodConnections.Controls.DBEditors
 				}
 
 				SaveChanges.IsEnabled = selectedDataBase.USER_DEFINED;
-				SaveImage.Source = selectedDataBase.USER_DEFINED ? EmbedPictures.EdytorTab.Save() : EmbedPictures.EdytorTab.SaveClosed();
+				SaveImage.Source = selectedDataBase.USER_DEFINED ? ImageSources.Save() : ImageSources.SaveAlternate();
 				Export.IsEnabled = selectedDataBase.USER_DEFINED;
-				ExportImage.Source = selectedDataBase.USER_DEFINED ? EmbedPictures.EdytorTab.ExportEnabled() : EmbedPictures.EdytorTab.ExportDisabled();
+				ExportImage.Source = selectedDataBase.USER_DEFINED ? ImageSources.Export() : ImageSources.ExportAlternate();
 				Import.IsEnabled = selectedDataBase.USER_DEFINED;
-				ImportImage.Source = selectedDataBase.USER_DEFINED ? EmbedPictures.EdytorTab.ImportEnabled() : EmbedPictures.EdytorTab.ImportDisabled();
+				ImportImage.Source = selectedDataBase.USER_DEFINED ? ImageSources.Import() : ImageSources.ImportAlternate();
 			}
 		}
 

@@ -4,8 +4,8 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
 using WoodConnections.Resources;
+using WoodConnections.Imaging;
 using DALite;
-using Timber_Connections_for_Revit._Resources.Classes;
 using BaseConnectionModule.Resources;
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule;
@@ -16,7 +16,7 @@ using BaseConnectionModule.DB;
 
 namespace WoodConnections.Controls.DBEditors
 {
-    public partial class SteelMaterialEditor : UserControl, IDatabaseEditor
+    public partial class SteelMaterialEditor : UserControl, ITSdUnitOfCommand
     {
         #region ====Data====
         MaterialStorage materialStorage = new MaterialStorage(); 
@@ -162,15 +162,15 @@ namespace WoodConnections.Controls.DBEditors
 
             SaveChanges.IsEnabled = currentDb.USER_DEFINED;
 
-            SaveImage.Source = currentDb.USER_DEFINED ? ImageUtils.SaveEnabledImage : ImageUtils.SaveDisabledImage;
+            SaveImage.Source = currentDb.USER_DEFINED ? ImageSources.Save() : ImageSources.SaveAlternate();
 
             Export.IsEnabled = currentDb.USER_DEFINED;
 
-            ExportImage.Source = currentDb.USER_DEFINED ? ImageUtils.ExportImage : ImageUtils.ExportInvalidateImage;
+            ExportImage.Source = currentDb.USER_DEFINED ? ImageSources.Export() : ImageSources.ExportAlternate();
 
             Import.IsEnabled = currentDb.USER_DEFINED;
 
-            ImportImage.Source = currentDb.USER_DEFINED ? ImageUtils.ImportImage : ImageUtils.ImportInvalidateImage;
+            ImportImage.Source = currentDb.USER_DEFINED ? ImageSources.Import() : ImageSources.ImportAlternate();
 
             dg.CanUserDeleteRows = dg.CanUserAddRows = currentDb.USER_DEFINED;
         } 

@@ -13,6 +13,7 @@ using BIMCommonUtils.Controls;
 using BIMCommonUtils.Validators;
 using BaseConnectionModule;
 using DALite;
+using WoodConnections.Imaging;
 using BaseConnectionModule.DB;
 using BaseConnectionModule.BusinessObjects;
 
@@ -25,7 +26,7 @@ namespace WoodConnections.Controls.DBEditors
     /// </summary>
     public partial class TimberPlatesMaterialEditor :
         UserControl,
-        IDbEditor
+        ITSdUnitOfCommand
     {
         /// <summary>
         /// Data access for the editor; created once in the constructor and reused for every
@@ -370,11 +371,11 @@ namespace WoodConnections.Controls.DBEditors
             }
 
             SaveChanges.IsEnabled = dataBase.USER_DEFINED;
-            SaveImage.Source = dataBase.USER_DEFINED ? Images.Image.GetCachedImage("save.png") : Images.Image.GetCachedImage("save_fade.png");
+            SaveImage.Source = dataBase.USER_DEFINED ? ImageSources.Save() : ImageSources.SaveAlternate();
             Export.IsEnabled = dataBase.USER_DEFINED;
-            ExportImage.Source = dataBase.USER_DEFINED ? Images.Image.GetCachedImage("export.png") : Images.Image.GetCachedImage("export_fade.png");
+            ExportImage.Source = dataBase.USER_DEFINED ? ImageSources.Export() : ImageSources.ExportAlternate();
             Import.IsEnabled = dataBase.USER_DEFINED;
-            ImportImage.Source = dataBase.USER_DEFINED ? Images.Image.GetCachedImage("import.png") : Images.Image.GetCachedImage("import_fade.png");
+            ImportImage.Source = dataBase.USER_DEFINED ? ImageSources.Import() : ImageSources.ImportAlternate();
         }
 
         #region DataGrid1 events

@@ -11,15 +11,14 @@ namespace WoodConnections.Controls.DBEditors
   using System.Windows.Media;
   using DALite;
   using WoodConnections.Resources;
+  using WoodConnections.Imaging;
   using BaseConnectionModule;
   using BaseConnectionModule.BusinessObjects;
   using BaseConnectionModule.DB;
-  using BaseConnectionModule.Interfaces;
   using BaseConnectionModule.Resources;
-  using BaseConnectionModule.VariableOutput;
   using BIMCommonUtils.Controls;
   using BIMCommonUtils.Validators;
-  public partial class WoodMaterialEditor : UserControl, IEditor
+  public partial class WoodMaterialEditor : UserControl, ITSdUnitOfCommand
   {
     private MaterialStorage storage = new MaterialStorage();
     public WoodMaterialEditor()
@@ -129,7 +128,7 @@ namespace WoodConnections.Controls.DBEditors
     {
       foreach (DataBase db in DbCombo.Items)
       {
-        if (db.DB_NAME == UserStrings.userDB)
+        if (db.DB_NAME == DataBaseLayouts.userDB)
         {
           db.DB_NAME = WoodConnections.Resources.Strings.userDB;
         }
@@ -169,11 +168,11 @@ namespace WoodConnections.Controls.DBEditors
           .ThenBy(m => m.WM_NAME.ToLower());
       dg.ItemsSource = withDb;
 
-      ImportImage.Source = db.USER_DEFINED ? ButtonImages.Import_16 : ButtonImages.Import_16Dark;
+      ImportImage.Source = db.USER_DEFINED ? ImageSources.Import() : ImageSources.ImportAlternate();
       Import.IsEnabled = db.USER_DEFINED;
-      ExportImage.Source = db.USER_DEFINED ? ButtonImages.Export_16 : ButtonImages.Export_16Dark;
+      ExportImage.Source = db.USER_DEFINED ? ImageSources.Export() : ImageSources.ExportAlternate();
       Export.IsEnabled = db.USER_DEFINED;
-      SaveImage.Source = db.USER_DEFINED ? ButtonImages.Save_16 : ButtonImages.Save_16Dark;
+      SaveImage.Source = db.USER_DEFINED ? ImageSources.Save() : ImageSources.SaveAlternate();
       SaveChanges.IsEnabled = db.USER_DEFINED;
       dg.CanUserDeleteRows = dg.CanUserAddRows = db.USER_DEFINED;
       WM_TypeCol.IsReadOnly = SecondNameCol.IsReadOnly = DescCol.IsReadOnly = !db.USER_DEFINED;

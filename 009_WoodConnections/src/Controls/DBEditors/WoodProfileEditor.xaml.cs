@@ -10,6 +10,7 @@ using DALite;
 using BIMCommonUtils.Validators;
 using BaseConnectionModule.BusinessObjects;
 using WoodConnections.Resources;
+using WoodConnections.Imaging;
 using BaseConnectionModule;
 using UnitNames = BaseConnectionModule.Resources.UnitNames;
 
@@ -18,7 +19,7 @@ namespace WoodConnections.Controls.DBEditors
 	/// <summary>
 	/// Interaction logic for WoodProfileEditor.xaml
 	/// </summary>
-	public partial class WoodProfileEditor : System.Windows.Controls.UserControl, IEditor
+	public partial class WoodProfileEditor : System.Windows.Controls.UserControl, ITSdUnitOfCommand
 	{
 		private ProfileStorage _db;
 		private Settings _settings = new Settings();
@@ -177,13 +178,13 @@ namespace WoodConnections.Controls.DBEditors
 			NameCol.IsReadOnly = HCol.IsReadOnly = BCol.IsReadOnly = !workDb.USER_DEFINED;
 
 			SaveChanges.IsEnabled = workDb.USER_DEFINED;
-			SaveImage.Source = workDb.USER_DEFINED ? EditorImages.GetSaveImage() : EditorImages.GetSaveDisabledImage();
+			SaveImage.Source = workDb.USER_DEFINED ? ImageSources.Save() : ImageSources.SaveAlternate();
 			dg.CanUserDeleteRows = dg.CanUserAddRows = workDb.USER_DEFINED;
 
 			Export.IsEnabled = workDb.USER_DEFINED;
-			ExportImage.Source = workDb.USER_DEFINED ? EditorImages.GetExportImage() : EditorImages.GetExportDisabledImage();
+			ExportImage.Source = workDb.USER_DEFINED ? ImageSources.Export() : ImageSources.ExportAlternate();
 			Import.IsEnabled = workDb.USER_DEFINED;
-			ImportImage.Source = workDb.USER_DEFINED ? EditorImages.GetImportImage() : EditorImages.GetImportDisabledImage();
+			ImportImage.Source = workDb.USER_DEFINED ? ImageSources.Import() : ImageSources.ImportAlternate();
 		}
 
 		#endregion

@@ -36,6 +36,18 @@ namespace AngledTimberTimberConnectionModule.BusinessObjects.Calculations
         }
 
         /// <summary>
+        /// Minimum spacings and distances of each member for the angle between the members, as
+        /// TimberTimberCalculations.SetMyMinMaxes works them out for a member fixed to another.
+        /// </summary>
+        public override void CalculateA(ConnectionData data)
+        {
+            var timber = new TimberTimberCalculations();
+            var general = data.GeneralElementInformation;
+            timber.SetMyMinMaxes(data.ConnectionGeometry[0], data.Forces, data.ConnectionType, general, data.Elements[0], data.Elements[1]);
+            timber.SetMyMinMaxes(data.ConnectionGeometry[1], data.Forces, data.ConnectionType, general, data.Elements[1], data.Elements[0]);
+        }
+
+        /// <summary>
         /// Sets the row-count ranges. N1 counts rows across the first member, N2 counts rows across
         /// the second, and N is their product. Every division by Math.Sin(ElementAngle) needs the
         /// angle strictly between 0 and π, because at 0 or π the sine is zero and the limits become

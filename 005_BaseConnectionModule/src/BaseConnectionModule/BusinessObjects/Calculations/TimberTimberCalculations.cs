@@ -121,7 +121,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
         /// <param name="elemGeo">Element geometrical properties.</param>
         /// <param name="myelement">Given myelement on one side the connection.</param>
         /// <param name="otherElement">Fixation.</param>
-        private void SetMyMinMaxes(ConnectorGeometry myGeom, InternalForces forceOfMember,
+        public void SetMyMinMaxes(ConnectorGeometry myGeom, InternalForces forceOfMember,
                                    ConnectorType connectorType, ElementGeneral elemGeo, Element myelement,
                                    Element otherElement)
         {

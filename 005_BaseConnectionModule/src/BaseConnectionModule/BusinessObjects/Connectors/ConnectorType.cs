@@ -153,6 +153,15 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
             }
         }
 
+        /// <summary>
+        /// The partial factor of the connection starts at 1.3 (EC5 table 2.3, connections).
+        /// </summary>
+        public override void SetDefaultValues()
+        {
+            base.SetDefaultValues();
+            Yms = 1.3;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void _locations_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
 

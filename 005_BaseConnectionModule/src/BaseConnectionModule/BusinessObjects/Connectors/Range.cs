@@ -21,9 +21,13 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
         {
         }
 
+        /// <summary>
+        /// A named range (a spacing or distance of a geometry) has no upper limit until one is set.
+        /// </summary>
         public Range(string rangeName)
         {
             _rangeName = rangeName;
+            _maxValue = double.MaxValue;
         }
 
         public Range(SerializationInfo info, StreamingContext context)
@@ -98,13 +102,14 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
         }
 
         /// <summary>
-        /// The value lies within [MinValue, MaxValue] (with the comparison tolerance).
+        /// The value lies within [MinValue, MaxValue] (with the comparison tolerance). A read-only
+        /// value (a spacing with a single row) is not checked.
         /// </summary>
         public bool IsValid
         {
             get
             {
-                if (DisableValidation)
+                if (DisableValidation || IsReadOnly)
                     return true;
                 return !ValueConversionUtils.ComplexLt(Value, MinValue) && !ValueConversionUtils.ComplexGt(Value, MaxValue);
             }

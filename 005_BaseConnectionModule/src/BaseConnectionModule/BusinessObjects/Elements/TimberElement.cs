@@ -162,7 +162,7 @@ namespace BaseConnectionModule.BusinessObjects.Elements
             if (woodUid != string.Empty)
                 _wood = new MaterialStorage().GetMaterial(woodUid);
             string profileUid = info.GetString("Profile");
-            if (true)
+            if (profileUid != string.Empty)
                 _profile = new ProfileStorage().GetProfile(profileUid);
             _w = info.GetDouble("W");
             _kh = info.GetDouble("Kh");
