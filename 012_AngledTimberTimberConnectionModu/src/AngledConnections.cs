@@ -53,10 +53,12 @@ namespace AngledTimberTimberConnectionModule
     {
         public AngledCircledConnection(ConnectionGroup group, Norm norm) : base(group, norm)
         {
+            AngleType = AngledTypeEnum.CIRCLED;
         }
 
         public AngledCircledConnection(SerializationInfo info, StreamingContext context) : base(info, context)
         {
+            AngleType = AngledTypeEnum.CIRCLED;
         }
     }
 
@@ -77,10 +79,12 @@ namespace AngledTimberTimberConnectionModule
 
         public AngledContinousConnection(ConnectionGroup group, Norm norm) : base(group, norm)
         {
+            AngleType = AngledTypeEnum.CONTINUOUS;
         }
 
         public AngledContinousConnection(SerializationInfo info, StreamingContext context) : base(info, context)
         {
+            AngleType = AngledTypeEnum.CONTINUOUS;
         }
 
         public override void SetImage(bool enabled)

@@ -9,7 +9,9 @@ using BaseConnectionModule.Enums;
 using BoltedConnectionModule.BusinessObjects;
 using BoltedConnectionModule.BusinessObjects.Calculations;
 using TrussConnectionModule.Enums;
+using AngledTimberTimberConnectionModule.BusinessObjects.Connectors;
 using AngledTimberTimberConnectionModule.Enums;
+using BoltedConnectionModule.BusinessObjects.Calculations.Angled;
 using Xunit;
 
 namespace WoodConnections.Tests
@@ -191,6 +193,35 @@ namespace WoodConnections.Tests
             Assert.Equal(8717.2, common.FvRk, 1);
             Assert.Equal(5000, common.Fd, 6);
             Assert.Equal(ConnectionResultEnum.VERIFIED, data.Results.Result);
+        }
+
+        // A circled angled joint: its bolts stand on a circle of radius R.
+        private class CircledAngledData : BoltedAngledTimberTimberData
+        {
+            public CircledAngledData() : base((BaseConnection)null) { }
+
+            public override AngledTypeEnum GetComponentType()
+            {
+                return AngledTypeEnum.CIRCLED;
+            }
+        }
+
+        [StorageFact]
+        public void CircledAngledJointPlacesItsBoltsOnTheCircle()
+        {
+            // Members 100x300 at 90 degrees, the default N = 5 bolts on a circle of radius 60 (it fits:
+            // <= (H - a4) / 2 of both members).
+            var data = new CircledAngledData();
+            data.Calculations = new BoltedAngledCircledTTCalculations();
+            data.GeneralElementInformation.ElementAngle = Math.PI / 2;
+            data.Elements[0].H = 300;
+            data.Elements[1].H = 300;
+            ((CircledConnectorGeometry)data.ConnectionGeometry[0]).R.Value = 60;
+            data.Forces.NForce = 10000;
+            data.Calculations.CalculateSteps(data);
+
+            Assert.Equal(5, data.ConnectionType.Locations.Count);
+            Assert.All(data.ConnectionType.Locations, l => Assert.Equal(60, Math.Sqrt(l.X * l.X + l.Z * l.Z), 6));
         }
 
         [StorageFact]

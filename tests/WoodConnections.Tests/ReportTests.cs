@@ -65,14 +65,17 @@ namespace WoodConnections.Tests
 
         /// <summary>
         /// The sections of the timber-to-timber note are named by hidden strings; the truss parsers
-        /// name theirs, so the verification sections go through a truss note. It binds no values
-        /// (only its sections are read here) and renders no picture.
+        /// name theirs, so the verification sections go through a truss note. It binds only the
+        /// member results (as BindParameters does) and renders no picture.
         /// </summary>
         class ThreeMemberTrussNote : Bolted3ElementsTrussParser
         {
             public ThreeMemberTrussNote(ConnectionData data, Stream template, string folder) : base(data, template, folder) { }
 
-            protected override void BindParametersThread(ConnectionData data, string languageCode) { }
+            protected override void BindParametersThread(ConnectionData data, string languageCode)
+            {
+                data.Results.Element1.PrepareReportParameters(this, null);
+            }
 
             protected override void PrepareImages(bool isShort, string languageCode) { }
         }
@@ -155,6 +158,20 @@ namespace WoodConnections.Tests
             Assert.DoesNotContain(exceeded, passingNote);
             Assert.Contains(exceeded, failingNote);
             Assert.DoesNotContain(sufficient, failingNote);
+        }
+
+        [StorageFact]
+        public void TrussNoteShowsTheTensionCheckOfEachMember()
+        {
+            var first = Calculated(20e3);
+            var second = Calculated(40e3);
+            string firstMember = Cell(first.Results.Element1.stretchCapacityResult.wStretch, new Settings().NoUnit);
+            string secondMember = Cell(second.Results.Element1.stretchCapacityResult.wStretch, new Settings().NoUnit);
+
+            string note = TrussNote(first, second);
+
+            Assert.Contains(firstMember, note);
+            Assert.Contains(secondMember, note);
         }
     }
 }

@@ -35,19 +35,28 @@ namespace AngledTimberTimberConnectionModule.BusinessObjects
 
         public AngledTimberTimberData(BaseConnection parentConnection) : base(parentConnection)
         {
+            OnParentConnectionChanged += SetSecondElementType;
         }
 
         /// <summary>
         /// Two timber members meeting at an angle, each with its fastener geometry (the first one
         /// leads), and the force pairs of the angled forces tabs: member 1, member 2 and the second
-        /// chord section of a continuous member.
+        /// chord section of a continuous member. A circled joint places its fasteners on a circle:
+        /// its own general element, connector data and leading geometry (radius R).
         /// </summary>
         protected override void Initialize()
         {
             base.Initialize();
             Elements.Add(new TimberElement("1"));
             Elements.Add(new TimberElement("2"));
-            ConnectionGeometry.Add(new ConnectorGeometry("1") { MasterComponent = true });
+            if (GetComponentType() == AngledTypeEnum.CIRCLED)
+            {
+                GeneralElementInformation = new CircledAngledElementGeneral();
+                ConnectionGeneral = new CircledConnectorGeneral();
+                ConnectionGeometry.Add(new Connectors.CircledConnectorGeometry("1") { MasterComponent = true });
+            }
+            else
+                ConnectionGeometry.Add(new ConnectorGeometry("1") { MasterComponent = true });
             ConnectionGeometry.Add(new ConnectorGeometry("2"));
             Forces.NVForces.Add(new BaseConnectionModule.BusinessObjects.Forces.ForcesPair(1));
             Forces.NVForces.Add(new BaseConnectionModule.BusinessObjects.Forces.ForcesPair(2));

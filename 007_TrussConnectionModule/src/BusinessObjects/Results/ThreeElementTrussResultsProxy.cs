@@ -41,7 +41,7 @@ namespace TrussConnectionModule.BusinessObjects.Results
 		}
 
 
-		public ThreeElementTrussResultsProxy()
+		public ThreeElementTrussResultsProxy() : base("Element 1")
 		{
 			this.componentResults1 = new List<ElementResults>();
 			this.componentResults2 = new List<ElementResults>();
