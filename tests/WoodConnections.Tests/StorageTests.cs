@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -106,6 +108,59 @@ namespace WoodConnections.Tests
                 storage.GetWoodMaterials((int)catalogue, false, true).Select(m => m.WM_SECOND_NAME));
             Assert.DoesNotContain("C20", storage.GetWoodMaterials((int)catalogue, false, false).Select(m => m.WM_SECOND_NAME));
             Assert.Equal("C24", storage.GetDefaultWoodMaterial(catalogue).WM_NAME);
+        }
+
+        [StorageFact]
+        public void ImportedUserProfileAndMaterialAreUpdatedByUidOnTheNextImport()
+        {
+            var package = new ExportImportPackage
+            {
+                WoodProfiles = Exported("WoodProfile", "WP_NAME", "75x225", "WP_NAME_REVIT", "75x225", "WP_NAME1", "75x225", "WP_NAME2", "75x225",
+                    "WP_B", 75.0, "WP_H", 225.0, "WP_UID", "{75x225-EXPORTED}"),
+                Materials = Exported("Materials", "WM_SECOND_NAME", "C18", "WM_DESCRIPTION", "", "WM_THERM", "C", "WM_DENSITY", 320.0,
+                    "WM_RE_AXTENS", 11e6, "WM_RE_TRCOMPR", 2.2e6, "WM_RE_SHEAR", 3.4e6, "WM_LVL_S", 0.0, "WM_UID", "{C18-EXPORTED}")
+            };
+            var types = new List<DataTypes> { DataTypes.WoodProfiles, DataTypes.Materials };
+            var profiles = new ProfileStorage();
+            var materials = new MaterialStorage();
+            Func<WoodProfile> profile = () => profiles.GetWoodProfiles((int)new Settings().WoodProfileDb.Value).ToList().Single(p => p.WP_NAME == "75x225");
+            Func<Material> material = () => materials.GetWoodMaterials((int)new Settings().WoodMaterialDb.Value).ToList().Single(m => m.WM_SECOND_NAME == "C18");
+
+            new ImportUtil().Import(types, package);
+            Assert.True(profile().USER_DEFINED);
+            Assert.NotEqual("{75x225-EXPORTED}", profile().WP_UID);
+            Assert.Equal("C18", material().WM_NAME);
+            // Exported again from this database, the rows carry their stored UIDs.
+            package.WoodProfiles.Tables[0].Rows[0]["WP_UID"] = profile().WP_UID;
+            package.WoodProfiles.Tables[0].Rows[0]["WP_B"] = 80.0;
+            package.Materials.Tables[0].Rows[0]["WM_UID"] = material().WM_UID;
+            new ImportUtil().Import(types, package);
+            new ImportUtil().Import(types, package);
+
+            Assert.Equal(80, profile().WP_B);
+            Assert.Equal(320, material().WM_DENSITY);
+            profiles.StartTransaction();
+            profiles.DeleteProfile(profile());
+            materials.DeleteMaterial(material());
+            profiles.Commit();
+        }
+
+        /// <summary>
+        /// A one-row package table as the database export writes it: the table and its columns
+        /// under the DBUpdater enum member names.
+        /// </summary>
+        private static DataSet Exported(string table, params object[] columnsAndValues)
+        {
+            var dataTable = new DataTable(table);
+            for (int i = 0; i < columnsAndValues.Length; i += 2)
+                dataTable.Columns.Add((string)columnsAndValues[i], columnsAndValues[i + 1].GetType());
+            DataRow row = dataTable.NewRow();
+            for (int i = 0; i < columnsAndValues.Length; i += 2)
+                row[(string)columnsAndValues[i]] = columnsAndValues[i + 1];
+            dataTable.Rows.Add(row);
+            var dataSet = new DataSet();
+            dataSet.Tables.Add(dataTable);
+            return dataSet;
         }
     }
 }

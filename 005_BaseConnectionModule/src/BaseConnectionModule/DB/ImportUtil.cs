@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Linq;
 using System.Linq;
+using BaseConnectionModule.Enums;
 using DALite;
 using DBUpdater;
 
@@ -357,6 +358,7 @@ namespace BaseConnectionModule.DB
                     else
                     {
                         pad = new BoltPad();
+                        pad.Bolt = addedBolt;
                         pad.USER_DEFINED = true;
                         pad.BP_TYP = (string)dataRow[((BoltsTableColumns)(BoltsTableColumns.BP_TYP)).ToString()];
                         pad.BP_OPIS = (string)dataRow[((BoltsTableColumns)(BoltsTableColumns.BP_OPIS)).ToString()];
@@ -370,16 +372,155 @@ namespace BaseConnectionModule.DB
             entities.SubmitChanges();
         }
 
+        /// <summary>
+        /// Wood profiles are matched by UID in the user profile catalogue.
+        /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ImportProfiles(DataSet d)
-        { }
+        {
+            var entities = GetEntities();
+            DataTable profilesDt = d.Tables[TableNames.WoodProfile.ToString()];
+            if (profilesDt == null)
+            {
+                return;
+            }
+            DataBase database = GetUserDatabase(DBTypesEnum.WOOD_PROFILES);
+            long profileId = ContextProvider.GetNextId(entities.WoodProfiles);
+            foreach (DataRow dataRow in profilesDt.Rows)
+            {
+                string uid = dataRow[WoodProfilesTableColumns.WP_UID.ToString()].ToString();
+                WoodProfile profile = database.WoodProfiles.FirstOrDefault(wp => wp.WP_UID == uid);
+                if (profile == null)
+                {
+                    profile = new WoodProfile();
+                    profile.WP_ID = profileId++;
+                    profile.WP_UID = Guid.NewGuid().ToString();
+                    database.WoodProfiles.Add(profile);
+                }
+                profile.USER_DEFINED = true;
+                profile.WP_NAME = dataRow[WoodProfilesTableColumns.WP_NAME.ToString()].ToString();
+                profile.WP_NAME_REVIT = dataRow[WoodProfilesTableColumns.WP_NAME_REVIT.ToString()].ToString();
+                profile.WP_NAME1 = dataRow[WoodProfilesTableColumns.WP_NAME1.ToString()].ToString();
+                profile.WP_NAME2 = dataRow[WoodProfilesTableColumns.WP_NAME2.ToString()].ToString();
+                profile.WP_B = (double)dataRow[WoodProfilesTableColumns.WP_B.ToString()];
+                profile.WP_H = (double)dataRow[WoodProfilesTableColumns.WP_H.ToString()];
+            }
+            entities.SubmitChanges();
+        }
 
+        /// <summary>
+        /// Wood materials are matched by UID in the user material catalogue. The package holds no
+        /// WM_NAME and no WM_TYPE: a new material is named after WM_SECOND_NAME and typed as wood,
+        /// as the material editor saves it.
+        /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ImportMaterials(DataSet d)
-        { }
+        {
+            var entities = GetEntities();
+            DataTable materialsDt = d.Tables[TableNames.Materials.ToString()];
+            if (materialsDt == null)
+            {
+                return;
+            }
+            DataBase database = GetUserDatabase(DBTypesEnum.WOOD_MATERIALS);
+            long materialId = ContextProvider.GetNextId(entities.Materials);
+            foreach (DataRow dataRow in materialsDt.Rows)
+            {
+                string uid = dataRow[MaterialsTableColumns.WM_UID.ToString()].ToString();
+                Material material = database.Materials.FirstOrDefault(wm => wm.WM_UID == uid);
+                if (material == null)
+                {
+                    material = new Material();
+                    material.WM_ID = materialId++;
+                    material.WM_UID = Guid.NewGuid().ToString();
+                    material.WM_TYPE = (long)MaterialEnum.DREWNO;
+                    database.Materials.Add(material);
+                }
+                material.USER_DEFINED = true;
+                material.WM_SECOND_NAME = dataRow[MaterialsTableColumns.WM_SECOND_NAME.ToString()].ToString();
+                material.WM_NAME = material.WM_SECOND_NAME;
+                material.WM_DESCRIPTION = dataRow[MaterialsTableColumns.WM_DESCRIPTION.ToString()].ToString();
+                material.WM_THERM = dataRow[MaterialsTableColumns.WM_THERM.ToString()].ToString();
+                material.WM_DENSITY = (double)dataRow[MaterialsTableColumns.WM_DENSITY.ToString()];
+                material.WM_RE_AXTENS = (double)dataRow[MaterialsTableColumns.WM_RE_AXTENS.ToString()];
+                material.WM_RE_TRCOMPR = (double)dataRow[MaterialsTableColumns.WM_RE_TRCOMPR.ToString()];
+                material.WM_RE_SHEAR = (double)dataRow[MaterialsTableColumns.WM_RE_SHEAR.ToString()];
+                material.WM_LVL_S = (double)dataRow[MaterialsTableColumns.WM_LVL_S.ToString()];
+            }
+            entities.SubmitChanges();
+        }
 
+        /// <summary>
+        /// Timber plate materials are matched by UID in the user catalogue, and their thicknesses by
+        /// UID among the thicknesses of their material, as bolts and their pads are.
+        /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ImportTimberPlateMaterials(DataSet d)
-        { }
+        {
+            var entities = GetEntities();
+            DataTable materialsDt = d.Tables[TableNames.TimberPlateMaterials.ToString()],
+                    thicknessDt = d.Tables[TableNames.TimberPlateThickness.ToString()];
+            if (materialsDt == null)
+            {
+                return;
+            }
+            // Materials are keyed by their PM_ID in the package, which thickness rows refer to.
+            var materials = new Dictionary<int, TimberPlateMaterial>();
+            DataBase database = GetUserDatabase(DBTypesEnum.TIMBER_PLATES);
+            long materialId = ContextProvider.GetNextId(entities.TimberPlateMaterials);
+            foreach (DataRow dataRow in materialsDt.Rows)
+            {
+                string uid = dataRow[TimberPlateTableColumns.PM_UID.ToString()].ToString();
+                TimberPlateMaterial material = database.TimberPlateMaterials.FirstOrDefault(pm => pm.PM_UID == uid);
+                if (material == null)
+                {
+                    material = new TimberPlateMaterial();
+                    material.PM_ID = materialId++;
+                    material.PM_UID = Guid.NewGuid().ToString();
+                    database.TimberPlateMaterials.Add(material);
+                }
+                material.USER_DEFINED = true;
+                material.PM_NAME = dataRow[TimberPlateTableColumns.PM_NAME.ToString()].ToString();
+                material.PM_CATEGORY = dataRow[TimberPlateTableColumns.PM_CATEGORY.ToString()].ToString();
+                material.PM_TYPE = dataRow[TimberPlateTableColumns.PM_TYPE.ToString()].ToString();
+                material.PM_CLASS = (int)dataRow[TimberPlateTableColumns.PM_CLASS.ToString()];
+                materials.Add((int)dataRow[TimberPlateTableColumns.PM_ID.ToString()], material);
+            }
+            // Materials are submitted before thicknesses are attached to them.
+            entities.SubmitChanges();
+            if (thicknessDt == null)
+            {
+                return;
+            }
+
+            long thicknessId = ContextProvider.GetNextId(entities.TimberPlateThicknesses);
+            foreach (KeyValuePair<int, TimberPlateMaterial> importedMaterial in materials)
+            {
+                TimberPlateMaterial material = importedMaterial.Value;
+                foreach (DataRow dataRow in thicknessDt.Rows)
+                {
+                    if ((int)dataRow[TimberPlateTableColumns.PT_PM_ID.ToString()] != importedMaterial.Key) continue;
+                    string uid = dataRow[TimberPlateTableColumns.PT_UID.ToString()].ToString();
+                    TimberPlateThickness thickness = material.TimberPlateThicknesses.FirstOrDefault(pt => pt.PT_UID == uid);
+                    if (thickness == null)
+                    {
+                        thickness = new TimberPlateThickness();
+                        thickness.PT_ID = thicknessId++;
+                        thickness.PT_UID = Guid.NewGuid().ToString();
+                        material.TimberPlateThicknesses.Add(thickness);
+                    }
+                    thickness.USER_DEFINED = true;
+                    thickness.PT_DESCRIPTION = dataRow[TimberPlateTableColumns.PT_DESCRIPTION.ToString()].ToString();
+                    thickness.PT_THICKNESS = (double)dataRow[TimberPlateTableColumns.PT_THICKNESS.ToString()];
+                    thickness.PT_NO_PLIES = (int)dataRow[TimberPlateTableColumns.PT_NO_PLIES.ToString()];
+                    thickness.PT_DENSITY = (double)dataRow[TimberPlateTableColumns.PT_DENSITY.ToString()];
+                    thickness.PT_FC90K = (double)dataRow[TimberPlateTableColumns.PT_FC90K.ToString()];
+                    thickness.PT_FT0K = (double)dataRow[TimberPlateTableColumns.PT_FT0K.ToString()];
+                    thickness.PT_FVK = (double)dataRow[TimberPlateTableColumns.PT_FVK.ToString()];
+                    thickness.PT_S = (double)dataRow[TimberPlateTableColumns.PT_S.ToString()];
+                }
+            }
+            entities.SubmitChanges();
+        }
     }
 }
