@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using System.IO;
 using BaseConnectionModule;
 using BaseConnectionModule.BusinessObjects;
@@ -32,20 +33,11 @@ namespace WoodConnections.Tests
         }
 
         /// <summary>
-        /// Moves the data folder to a temporary one holding a copy of the shipped database, unless
-        /// another test class has done so already.
+        /// The data folder holding a copy of the shipped database, as StorageTests sets it up.
         /// </summary>
         internal static void UseTestDatabase()
         {
-            if (Type.GetType("Mono.Runtime") == null)
-                return;
-            // Another test class may already have moved the data folder to a temporary one.
-            string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-            if (config != null && config.StartsWith(Path.GetTempPath()))
-                return;
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "wc-calc-" + Guid.NewGuid().ToString("N")));
-            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(CalculationTests).Assembly.Location), Storage.DBName),
-                Path.Combine(FileUtil.GetApplicationDataBasesFolder(), Storage.DBName));
+            RuntimeHelpers.RunClassConstructor(typeof(StorageTests).TypeHandle);
         }
 
         private static T Calculate<T>(T data, double n, double n1, double n2, Action<T> layout = null) where T : ConnectionData

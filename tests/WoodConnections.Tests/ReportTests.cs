@@ -27,11 +27,7 @@ namespace WoodConnections.Tests
     {
         static ReportTests()
         {
-            if (Type.GetType("Mono.Runtime") == null)
-                return;
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "wc-report-" + Guid.NewGuid().ToString("N")));
-            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(ReportTests).Assembly.Location), Storage.DBName),
-                Path.Combine(FileUtil.GetApplicationDataBasesFolder(), Storage.DBName));
+            CalculationTests.UseTestDatabase();
         }
 
         /// <summary>
