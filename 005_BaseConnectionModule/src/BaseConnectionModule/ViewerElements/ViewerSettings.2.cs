@@ -38,7 +38,7 @@ namespace BaseConnectionModule.ViewerElements
 
         public Pen PenThickLine { get { return new Pen(new SolidColorBrush(Colors.Black), 4 * PenThinThickness); } }
 
-        public Pen PenLine { get { return new Pen(new SolidColorBrush(Colors.Black), 3 * PenThinThickness); } }
+        public Pen PenLine { get { return PenNormalLine; } }
 
         public Pen penOutline { get { return PenLine; } }
 
@@ -46,7 +46,7 @@ namespace BaseConnectionModule.ViewerElements
 
         public Pen AxisAndLineArrowPen { get { return new Pen(new SolidColorBrush(Colors.Red), 3 * PenThinThickness); } }
 
-        public Pen PenHiddenLine { get { return DashedPen(PenThinThickness, DashStyles.Dash); } }
+        public Pen PenHiddenLine { get { return PenDashLine; } }
 
         public Pen hiddenLine { get { return PenHiddenLine; } }
 
