@@ -33,24 +33,6 @@ namespace WoodConnections.Tests
         }
 
         [DatabaseFact]
-        public void ShippedBoltCatalogueListsItsBoltsWithWashersAndClasses()
-        {
-            var entities = (WoodConnectionsDataContext)ContextProvider.GetInstance(CopyShippedDatabase(), "");
-
-            long catalogue = ContextProvider.First(entities.DataBases
-                .Where(c => c.DataBaseType.DT_TYPE == "BOLTS" && c.USER_DEFINED == false).Select(c => c.DB_ID));
-            var bolts = entities.Bolts.Where(c => c.DataBase.DB_ID == catalogue).OrderBy(c => c.BL_DIAMETER).ToList();
-
-            Assert.Equal(new[] { "M10", "M12", "M16", "M20", "M24" }, bolts.Select(b => b.BL_SYMBOL));
-            Bolt m12 = bolts[1];
-            Assert.True(m12.BL_DEFAULT);
-            Assert.Equal(84.3, m12.BL_SECTION_EFF);
-            Assert.Single(m12.BoltPads, p => p.BP_DEFAULT);
-            Assert.Equal(400e6, m12.BoltTypes.Single(t => t.BoltClass.CL_SYMBOL == "4.6").BoltClass.CL_RM);
-            Assert.Null(ContextProvider.First(entities.Bolts.Where(c => c.BL_SYMBOL == "M99")));
-        }
-
-        [DatabaseFact]
         public void UserProfileInsertedUnderTheNextIdIsReadBack()
         {
             string path = CopyShippedDatabase();

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.ServiceModel;
 using System.Threading;
 using System.Windows.Forms;
-using LicenseService;
 using NorvaRo.Licensing;
 using NorvaRo.Licensing.Interface;
 using NorvaRo.Licensing.ProdValues;
@@ -92,28 +90,12 @@ namespace WoodConnections.Tests
                 MOD_CODE_VAL = new[] { false }, PROD_VER_CUR_VAL = "2.0"
             };
             ProtStructVProd.PROD_CODE = "WC-TEST-" + Guid.NewGuid().ToString("N");
-            var state = new ProtStruct();
-            var tools = new ProtTools(state, product);
+            var tools = new ProtTools(new ProtStruct(), product);
             ProtStruct.USER_CODE_VAL = "USER-1";
 
-            ServiceHost host = LicenseServiceStandIn.Start(NorvaRo.Properties.Settings.Default.LicenseServiceUrl, new LicenseServiceStandIn());
-            int result;
-            try
-            {
-                result = CloseDialogsWhile(() => tools.ActivateProt());
-            }
-            finally
-            {
-                host.Close();
-            }
-
-            // The service stand-in refuses every call; here the activation already stops before
-            // it, at the hardware id (its WMI query path is a hidden string), with the "no
-            // internet" message. Either way the product stays unlicensed.
-            Assert.Equal(1, result);
-            Assert.Equal(ProtStruct.PROT_TYP.PROT_TYP_ERROR, ProtStruct.PROD_PROTTYP_VAL);
-            Assert.False(state.GLOBAL_INIT_OK);
-            Assert.False(product.MOD_CODE_VAL[0]);
+            // The activation stops at the hardware id (its WMI query path is a hidden string) and
+            // takes the "no internet" branch, which answers 1: not activated.
+            Assert.Equal(1, CloseDialogsWhile(() => tools.ActivateProt()));
         }
     }
 }

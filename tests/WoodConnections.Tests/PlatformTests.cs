@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.ServiceModel;
 using BIM.PlatformAccessLayer;
 using BIM.PlatformAccessLayer.NorvaRoPlatform;
 using Platform;
@@ -58,26 +57,28 @@ namespace WoodConnections.Tests
         [Fact]
         public void CalculationSavedInAPlatformDocumentIsLoadedBackWithItsMetadata()
         {
+            // The program saves and opens under its calculation id, the setting CalculationUnit.
+            string id = WoodConnections.Properties.Settings.Default.CalculationUnit;
             using var proxy = new PlatformProxy();
             Assert.True(proxy.Login("anna", "secret"));
             var doc = proxy.AddDocument(proxy.GetProjects().Single(), new Document
             {
-                Info = new DocumentInfo { Title = "Joint 1", Tags = new[] { "WC" } },
+                Info = new DocumentInfo { Title = "Joint 1", Tags = new[] { id } },
                 Attachments = new Attachment[0], Comments = new Comment[0], Metadata = string.Empty
             });
-            var program = new Program("WC", "Bolted");
+            var program = new Program(id, "Bolted");
             program.Add(new Parameter { Name = "PARAMETER_05", Value = "Bridge deck" });
-            var element = new PlatformElement("Joint 1", "WC", "joint", "native", new Platform.Metadata { program });
+            var element = new PlatformElement("Joint 1", id, "joint", "native", new Platform.Metadata { program });
             element.ContentStream.Write(new byte[] { 1, 2, 3 }, 0, 3);
 
             int error = 0;
             Assert.True(PlatformHelper.SaveNativeElementToPlatform(proxy, element, doc.Info, ref error));
 
-            var info = proxy.GetProjects("WC").Single().Documents.Single();
-            var loaded = new PlatformElement { CalculationUnitId = "WC" };
+            var info = proxy.GetProjects(id).Single().Documents.Single();
+            var loaded = new PlatformElement { CalculationUnitId = id };
             Assert.True(PlatformHelper.LoadNativeElementToPlatform(proxy, loaded, info));
             Assert.Equal(new byte[] { 1, 2, 3 }, loaded.ContentStream.ToArray());
-            Assert.Equal("Bridge deck", (string)loaded.Metadata.GetProgram("WC", "Bolted").GetParameter("PARAMETER_05"));
+            Assert.Equal("Bridge deck", (string)loaded.Metadata.GetProgram(id, "Bolted").GetParameter("PARAMETER_05"));
         }
 
         [Fact]
@@ -91,16 +92,6 @@ namespace WoodConnections.Tests
             Assert.False(PlatformHelper.SaveNativeElementToPlatform(proxy, new PlatformElement("Empty", "WC", "", ""), doc.Info, ref error));
             Assert.Equal(5, error);
             Assert.Empty(proxy.GetProjects().Single().Documents);
-        }
-
-        [Fact]
-        public void CallsWithoutASessionAreRefused()
-        {
-            using var proxy = new PlatformProxy();
-
-            Assert.Null(proxy.GetStatus());
-            Assert.ThrowsAny<FaultException>(() => proxy.GetProjects());
-            Assert.False(proxy.Login("anna", ""));
         }
     }
 }

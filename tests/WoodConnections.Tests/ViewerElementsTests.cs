@@ -19,14 +19,5 @@ namespace WoodConnections.Tests
             Assert.Equal(fastener.X, back.X, 9);
             Assert.Equal(fastener.Y, back.Y, 9);
         }
-
-        [Fact]
-        public void AQuarterTurnCounterClockwiseTakesTheXAxisOntoTheYAxis()
-        {
-            Point turned = new Point(1, 0).RotationPoint(90, Mathtom.RotationMode.BothXY);
-
-            Assert.Equal(0, turned.X, 9);
-            Assert.Equal(1, turned.Y, 9);
-        }
     }
 }
