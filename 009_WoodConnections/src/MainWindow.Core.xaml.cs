@@ -234,6 +234,8 @@ namespace WoodConnections
         private void OnDashboardNormChanged(object sender, Norm norm)
         {
             settings.SelectedNorm = norm;
+            int progress = 0;
+            ALKOCGPJCMGLCHIHLEHMNLHHOKALMFJGMFLD.Initialize(new CommandStart(norm, ref progress));
         }
 
         /// <summary>

@@ -57,11 +57,13 @@ namespace WoodConnections.Catalog
                 shape.Add(new ComponentDefinition(new BoltedTimberTimberConnection(norm), true, true));
                 shape.Add(new ComponentDefinition(new BoltedSteelTimberConnection(norm), true));
                 shape.Add(new ComponentDefinition(new BoltedDeckTimberConnection(norm), true));
-                shape.Add(new ComponentDefinition(new BoltedAngledTimberTimberConnection(norm), true));
-                shape.Add(new ComponentDefinition(new BoltedAngledContinousTimberTimberConnection(norm), true));
-                shape.Add(new ComponentDefinition(new BoltedAngledCircledTTConnection(norm), true));
-                shape.Add(new ComponentDefinition(new Bolted3ElementsTrussTTConnection(norm), true));
-                shape.Add(new ComponentDefinition(new Bolted4ElementsTrussTTConnection(norm), true));
+                // The angled and truss connections have a data object for PN-EN 1995-1-1 only: under
+                // any other norm they are listed as unavailable.
+                shape.Add(new ComponentDefinition(new BoltedAngledTimberTimberConnection(norm), norm == Norm.PNEN199511));
+                shape.Add(new ComponentDefinition(new BoltedAngledContinousTimberTimberConnection(norm), norm == Norm.PNEN199511));
+                shape.Add(new ComponentDefinition(new BoltedAngledCircledTTConnection(norm), norm == Norm.PNEN199511));
+                shape.Add(new ComponentDefinition(new Bolted3ElementsTrussTTConnection(norm), norm == Norm.PNEN199511));
+                shape.Add(new ComponentDefinition(new Bolted4ElementsTrussTTConnection(norm), norm == Norm.PNEN199511));
 
                 group.GroupShapes.Add(shape);
                 componentGroups.Add(group);

@@ -55,11 +55,13 @@ namespace WoodConnections.Controls
         }
 
         /// <summary>
-        /// Adds one group control per available group, in the order CommandStart lists them.
-        /// Calling this again adds the groups a second time.
+        /// Shows one group control per available group, in the order CommandStart lists them,
+        /// in place of the groups shown before.
         /// </summary>
         internal void Initialize(CommandStart commandStart)
         {
+            _connectionItems.Clear();
+            this.DASHBOARD.Children.Clear();
             foreach (var cg in commandStart.AvailableConnectionGroups)
             {
                 ConnectionGroupControl cItem = new ConnectionGroupControl();

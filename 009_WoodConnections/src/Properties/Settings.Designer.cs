@@ -75,7 +75,7 @@ namespace WoodConnections.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("WoodConnections")]
         public string CalculationUnit {
             get {
                 return ((string)(this["CalculationUnit"]));
