@@ -4,11 +4,13 @@ using System.IO;
 using BaseConnectionModule;
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.BusinessObjects.Calculations;
+using BaseConnectionModule.BusinessObjects.Elements;
 using BaseConnectionModule.BusinessObjects.Results;
 using BaseConnectionModule.DB;
 using BaseConnectionModule.Enums;
 using BoltedConnectionModule.BusinessObjects;
 using BoltedConnectionModule.BusinessObjects.Calculations;
+using BoltedConnectionModule.BusinessObjects.Connectors;
 using TrussConnectionModule.Enums;
 using AngledTimberTimberConnectionModule.BusinessObjects.Connectors;
 using AngledTimberTimberConnectionModule.Enums;
@@ -103,6 +105,30 @@ namespace WoodConnections.Tests
         }
 
         [StorageFact]
+        public void MemberOneShearCheckIsComputed()
+        {
+            // C30 side members 2 x 75x200 (member 1) around a C30 120x240, 2 x 3 bolts M16 5.6, a1 = 120, N = 40 kN:
+            // member 1's fv,d = kmod fv,k / gamma_M = 0.8 * 4.0 / 1.3 = 2.462 N/mm2, its net depth less Nr,max = 2 holes.
+            var data = new BoltedTimberTimberData((TimberTimberConnection)null);
+            data.Calculations = new BoltedTimberTimberCalculationsECx();
+            var bolts = new BoltStorage();
+            var bolt = (BoltedConnectorType)data.ConnectionType;
+            bolt.Bolt = bolts.GetBolt("{1ECA33B2-D1DF-4DB1-882C-403ECA42400A}");
+            bolt.BoltClass = bolts.GetBoltClass("{265F30DE-E294-4CED-AB33-83A2FE947260}");
+            foreach (TimberElement element in data.Elements)
+                element.Wood = new MaterialStorage().GetMaterial("{48663330-ED7B-4777-B1E9-6275D5E83A5B}");
+            data.Elements[0].B = 75;
+            data.Elements[0].L = 2;
+            data.Elements[1].B = 120;
+            data.Elements[1].H = 240;
+            var shear = Calculate(data, 40000, 2, 3, d => d.ConnectionGeometry[0].A1.Value = 120).Results.Element1.shearCapacityResult;
+
+            Assert.Equal(2.462, shear.Fvd / 1e6, 3);
+            Assert.Equal(2, shear.Nrmax, 6);
+            Assert.Equal(ConnectionResultEnum.VERIFIED, shear.Result);
+        }
+
+        [StorageFact]
         public void SteelTimberJointWithAThickPlate()
         {
             // Steel plate 15 >= d = 12 (thick, 8.2.3), C24 member t1 = 100, single shear, 2 x 2 bolts, a1 = 100:
@@ -187,6 +213,21 @@ namespace WoodConnections.Tests
             Assert.Equal(ConnectionResultEnum.VERIFIED, data.Results.Result);
         }
 
+        [StorageFact]
+        public void ContinuousAngledJointStressesTheChordWithItsOwnForce()
+        {
+            // A brace (member 1) of 8 kN on a continuous chord (member 2) of 35 kN on both sides (the data object
+            // is the angled one; its kind shapes only a circled joint): the chord's net section 100 (300 - 13) =
+            // 28 700 mm2 takes the larger chord force, sigma_t,0,d = 35 000 / 28 700 = 1.220 N/mm2.
+            var data = new SimpleAngledData();
+            data.Forces.NVForces[1].NForce = 35000;
+            data.Forces.NVForces[2].NForce = 35000;
+            Angled(data, new BoldedAngledContinuousTTCalculations(), 8000);
+
+            Assert.Equal(28700, data.Results.Element2.An, 6);
+            Assert.Equal(1.220, data.Results.Element2.stretchCapacityResult.Sigmat0d / 1e6, 3);
+        }
+
         // A circled angled joint: its bolts stand on a circle of radius R.
         private class CircledAngledData : BoltedAngledTimberTimberData
         {
@@ -217,6 +258,37 @@ namespace WoodConnections.Tests
         }
 
         [StorageFact]
+        public void CircledAngledJointCarriesASmallLoadAndFailsALargeOne()
+        {
+            // 6 bolts on R = 70 in members 100x400 at 90 degrees: Fv,Rd = 5364 N as in the angled joint above.
+            // Along the grain the circle's n = N = 6 bolts count (8.34), with a1 = 2R = 140 entered (the tabs'
+            // spacings are synchronised only behind the obfuscator's guard, so a1 would stay 0 here):
+            // nef = min(6, 6^0.9 (140 / 156)^0.25) = 4.88, Fv,Rd,H = nef / n Fv,Rd = 4365 N.
+            // 6 kN: Fd = 1000 N passes both; 36 kN: Fd = 6000 N fails both.
+            foreach (var n in new[] { 6000d, 36000d })
+            {
+                var data = new CircledAngledData();
+                data.Calculations = new BoltedAngledCircledTTCalculations();
+                data.GeneralElementInformation.ElementAngle = Math.PI / 2;
+                data.Elements[0].H = 400;
+                data.Elements[1].H = 400;
+                ((CircledConnectorGeometry)data.ConnectionGeometry[0]).R.Value = 70;
+                data.ConnectionGeneral.N.Value = 6;
+                data.ConnectionGeometry[0].A1.Value = 140;
+                data.Forces.NForce = n;
+                data.Forces.VzForce = 0;
+                data.Forces.MyForce = 0;
+                data.Calculations.CalculateSteps(data);
+                data.Calculations.ValidateGeometry(data);
+
+                Assert.Equal(4.882, data.Results.Common.nef, 3);
+                Assert.Equal(4364.7, data.Results.Common.FvRdH, 1);
+                Assert.Equal(n / 6, data.Results.Common.Fd, 6);
+                Assert.Equal(n < 10000 ? ConnectionResultEnum.VERIFIED : ConnectionResultEnum.NOT_VERIFIED, data.Results.Result);
+            }
+        }
+
+        [StorageFact]
         public void TrussNodeMemberWithoutAxialForceHasNoTensionCheck()
         {
             // The centre node of a three-member truss, as BoltedTrussTTData makes it: the second
@@ -228,6 +300,58 @@ namespace WoodConnections.Tests
             Assert.Equal(ConnectionResultEnum.NA, data.Results.Element2.stretchCapacityResult.Result);
             Assert.Equal(ConnectionResultEnum.VERIFIED, data.Results.Element1.stretchCapacityResult.Result);
             Assert.Equal(ConnectionResultEnum.VERIFIED, data.Results.Result);
+        }
+
+        // A side joint of a truss node, linked to the node's centre joint as BoltedTrussTTData links them: the
+        // diagonal (member 1) at 45 degrees on the chord (member 2), the centre's vertical at 90 degrees, C24 100x200,
+        // two bolts M12 a1 = 100 apart along the diagonal; the chord's loaded edge needs a4 >= (2 + 2 sin 45) d = 41
+        // (table 8.4): a4 = 48. Fv,Rk = 9213 N (mode f with fh,2,k = fh,0,k / (k90 sin^2 45 + cos^2 45) = 19.97
+        // N/mm2), Fv,Rd = 5670 N.
+        private static ConnectionData TrussSideJoint(Truss3BoltedAngledTimberTimberData center, Truss3BoltedAngledTimberTimberData side, Func<SideEnum, BaseCalculations> calculations, double n)
+        {
+            center.Calculations = calculations(SideEnum.CenterElement);
+            center.GeneralElementInformation.ElementAngle = Math.PI / 2;
+            side.Side = SideEnum.RightElement;
+            side.CenterElement = center;
+            side.Calculations = calculations(side.Side);
+            side.GeneralElementInformation.ElementAngle = Math.PI / 4;
+            return Calculate(side, n, 1, 2, d =>
+            {
+                d.ConnectionGeometry[0].A1.Value = 100;
+                d.ConnectionGeometry[1].A4.Value = 48;
+            });
+        }
+
+        [StorageFact]
+        public void ThreeMemberTrussNodeCarriesASmallLoadAndFailsALargeOne()
+        {
+            // N1 and N2 may reach 2 each, so N <= 4. 5 kN: Fd = 2500 N <= 5670 N; 50 kN: Fd = 25 000 N.
+            foreach (var n in new[] { 5000d, 50000d })
+            {
+                var data = TrussSideJoint(new Truss3BoltedAngledTimberTimberData(null), new Truss3BoltedAngledTimberTimberData(null), s => new InternalBolted3ElementsTrussTTCalculations(s), n);
+
+                Assert.Equal(4, data.ConnectionGeneral.N.MaxValue, 6);
+                Assert.Equal(ConnectionResultEnum.VERIFIED, data.Results.GeometryControl);
+                Assert.Equal(n < 10000 ? ConnectionResultEnum.VERIFIED : ConnectionResultEnum.NOT_VERIFIED, data.Results.Result);
+            }
+        }
+
+        [StorageFact]
+        public void FourMemberTrussNodeSplitsTheChordFromItsOwnAxis()
+        {
+            // A compressed diagonal, no shear. The bolts nearest the chord's edge stand z = 100 - 48 = 52 off the
+            // chord's axis: he = 100 + 52 = 152 < h = 200, F90,Rd = 0.8 * 14 * 100 sqrt(152 / (1 - 152 / 200)) / 1.3
+            // = 21 682 N (8.4). -5 kN passes, -50 kN fails on the bolts (Fd = 25 000 N > 5670 N).
+            foreach (var n in new[] { -5000d, -50000d })
+            {
+                var data = TrussSideJoint(new Truss4BoltedAngledTimberTimberData(null), new Truss4BoltedAngledTimberTimberData(null), s => new InternalBolted4ElementsTrussTTCalculations(s), n);
+                var crack = data.Results.Element2.crackCapacityResult;
+
+                Assert.Equal(152, crack.he, 6);
+                Assert.Equal(21681.6, crack.F90Rd, 1);
+                Assert.Equal(ConnectionResultEnum.VERIFIED, crack.Result);
+                Assert.Equal(n > -10000 ? ConnectionResultEnum.VERIFIED : ConnectionResultEnum.NOT_VERIFIED, data.Results.Result);
+            }
         }
 
         [StorageFact]

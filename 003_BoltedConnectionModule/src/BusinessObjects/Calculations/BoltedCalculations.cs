@@ -166,14 +166,16 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations {
                 return;
             }
 
-            ConnectorLocationsCollection connectorLocColl = (ConnectorLocationsCollection)data.ConnectionType.Locations;
+            // The connectors stand in the axes of member 1; turned by the angle between the members
+            // they stand in the axes of this member, so z is measured from its own axis.
+            ConnectorLocationsCollection connectorLocColl = ((ConnectorLocationsCollection)data.ConnectionType.Locations).RotateCoordinates(data.GeneralElementInformation.ElementAngle, 0, 0);
             // The sign of N selects which outermost active connector row is used. N = 0 has
             // already returned, so only a strictly positive N reaches the first branch.
             if (data.Forces.NForce >= 0) {
-                maxZ = connectorLocColl.GetMinActiveZ();
+                maxZ = connectorLocColl?.GetMinActiveZ();
             }
             else {
-                maxZ = connectorLocColl.GetMaxActiveZ();
+                maxZ = connectorLocColl?.GetMaxActiveZ();
             }
 
             // With no active connector the earlier results are left unchanged.

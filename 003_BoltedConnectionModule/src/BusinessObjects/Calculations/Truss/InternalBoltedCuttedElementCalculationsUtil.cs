@@ -336,6 +336,8 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations.Truss
 
             t = h1 / temp + 1d;
             data.ConnectionGeneral.N1.MaxValue = Math.Floor(t);
+            // N is the full grid, so its maximum is the product of the two row maxima.
+            data.ConnectionGeneral.N.MaxValue = data.ConnectionGeneral.N2.MaxValue * data.ConnectionGeneral.N1.MaxValue;
         }
 
         internal ConnectorLocationsCollection CalculateLocations(ConnectionData data)

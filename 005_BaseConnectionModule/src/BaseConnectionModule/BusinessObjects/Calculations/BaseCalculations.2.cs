@@ -84,18 +84,20 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
         
         protected virtual double CalculateFvRdHandNf( ConnectionData data )
         {
+            // n is the row's N2, or the N fasteners that a circled layout holds (it has no rows).
+            var n = data.ConnectionGeneral is CircledConnectorGeneral ? data.ConnectionGeneral.N.Value : data.ConnectionGeneral.N2.Value;
             // Effective count n^0.9 * (a1 / 13d)^0.25, e.g. n = 4, a1 = 130, d = 10 gives about
             // 3.48 * 1 = 3.48, capped at n below.
-            var a = Math.Pow( data.ConnectionGeneral.N2.Value, 0.9 )*Math.Pow( data.ConnectionGeometry[0].A1.Value/( 13*data.ConnectionType.D ), 0.25 );
+            var a = Math.Pow( n, 0.9 )*Math.Pow( data.ConnectionGeometry[0].A1.Value/( 13*data.ConnectionType.D ), 0.25 );
 
             // A single fastener along the row gets no reduction, so nef is 1.
-            if ( data.ConnectionGeneral.N2.Value == 1 )
+            if ( n == 1 )
                 data.Results.Common.nef = 1;
             else
-                data.Results.Common.nef = Math.Min( data.ConnectionGeneral.N2.Value, a );
+                data.Results.Common.nef = Math.Min( n, a );
 
             // Divided by n, so this is the design capacity per fastener reduced by nef / n.
-            return data.Results.Common.nef*data.Forces.KmodFactor*data.Results.Common.FvRk/( data.ConnectionGeneral.N2.Value*data.ConnectionType.Yms );
+            return data.Results.Common.nef*data.Forces.KmodFactor*data.Results.Common.FvRk/( n*data.ConnectionType.Yms );
         }
         
         

@@ -129,7 +129,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             // the result is marked NA.
             if (Math.Abs(GetSecondElementNForces(data)) > 0.0000001)
             {
-                el2Results.stretchCapacityResult.Sigmat0d = Math.Abs(data.Forces.NForce) / el2Results.An * Math.Pow(10, 6);
+                el2Results.stretchCapacityResult.Sigmat0d = Math.Abs(GetSecondElementNForces(data)) / el2Results.An * Math.Pow(10, 6);
             }
             else
             {

@@ -190,12 +190,12 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             // filled in.
             if (!ValueConversionUtils.ComplexGt(data.Forces.NForce, 0d))
                 element1Results.stretchCapacityResult.Result = ConnectionResultEnum.NA;
-            CalculateMaxSilaScinajacaWzlaczu(data, element1Results, "<unreadable>");
+            CalculateMaxSilaScinajacaWzlaczu(data, element1Results, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(636));
             var shearResult = element1Results.shearCapacityResult;
             // Shear stress uses the rectangular-section peak of 3V/(2A). Net height removes Nrmax
             // holes of D + 1 across the depth of every member.
             shearResult.Tcd = 3d * Math.Abs(shearResult.F1vVdmax) * Math.Pow(10d, 6d) / (2 * timberElement.L * timberElement.B * (timberElement.H - shearResult.Nrmax * (data.ConnectionType.D + 1d)));
-            shearResult.Tbd = 3d * Math.Abs(GetAppropriateVzForce(data, "<unreadable>")) * Math.Pow(10d, 6d) / (2 * timberElement.L * timberElement.B * timberElement.H);
+            shearResult.Tbd = 3d * Math.Abs(GetAppropriateVzForce(data, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(636))) * Math.Pow(10d, 6d) / (2 * timberElement.L * timberElement.B * timberElement.H);
             // The governing shear stress is the larger of the gross and net values.
             shearResult.Td = new double[] { shearResult.Tbd, shearResult.Tcd }.Max();
             shearResult.Fvd = data.Forces.KmodFactor * timberElement.Fvk / timberElement.Ym;
