@@ -80,19 +80,19 @@ namespace DALite
 			set { _DataBaseType.Entity = value; DB_DT_ID = value == null ? 0 : value.DT_ID; }
 		}
 
-		[Association(Storage = "_Bolts", ThisKey = "DB_ID", OtherKey = "BL_DB_ID")]
+		[Association(Name = "DataBase_Bolt", Storage = "_Bolts", ThisKey = "DB_ID", OtherKey = "BL_DB_ID")]
 		public EntitySet<Bolt> Bolts { get { return _Bolts; } set { _Bolts.Assign(value); } }
 
-		[Association(Storage = "_Materials", ThisKey = "DB_ID", OtherKey = "WM_DB_ID")]
+		[Association(Name = "DataBase_Material", Storage = "_Materials", ThisKey = "DB_ID", OtherKey = "WM_DB_ID")]
 		public EntitySet<Material> Materials { get { return _Materials; } set { _Materials.Assign(value); } }
 
-		[Association(Storage = "_WoodProfiles", ThisKey = "DB_ID", OtherKey = "WP_DB_ID")]
+		[Association(Name = "DataBase_WoodProfile", Storage = "_WoodProfiles", ThisKey = "DB_ID", OtherKey = "WP_DB_ID")]
 		public EntitySet<WoodProfile> WoodProfiles { get { return _WoodProfiles; } set { _WoodProfiles.Assign(value); } }
 
-		[Association(Storage = "_TimberPlateMaterials", ThisKey = "DB_ID", OtherKey = "PM_DB_ID")]
+		[Association(Name = "DataBase_TimberPlateMaterial", Storage = "_TimberPlateMaterials", ThisKey = "DB_ID", OtherKey = "PM_DB_ID")]
 		public EntitySet<TimberPlateMaterial> TimberPlateMaterials { get { return _TimberPlateMaterials; } set { _TimberPlateMaterials.Assign(value); } }
 
-		[Association(Storage = "_NailCategoryies", ThisKey = "DB_ID", OtherKey = "NG_DB_ID")]
+		[Association(Name = "DataBase_NailCategoryies", Storage = "_NailCategoryies", ThisKey = "DB_ID", OtherKey = "NG_DB_ID")]
 		public EntitySet<NailCategoryies> NailCategoryies { get { return _NailCategoryies; } set { _NailCategoryies.Assign(value); } }
 	}
 
@@ -118,17 +118,17 @@ namespace DALite
 		[Column] public bool USER_DEFINED { get; set; }
 		[Column] public long BL_DB_ID { get; set; }
 
-		[Association(Storage = "_DataBase", ThisKey = "BL_DB_ID", OtherKey = "DB_ID", IsForeignKey = true)]
+		[Association(Name = "DataBase_Bolt", Storage = "_DataBase", ThisKey = "BL_DB_ID", OtherKey = "DB_ID", IsForeignKey = true)]
 		public DataBase DataBase
 		{
 			get { return _DataBase.Entity; }
 			set { EntityLink.SetParent(ref _DataBase, value, this, p => p.Bolts); BL_DB_ID = value == null ? 0 : value.DB_ID; }
 		}
 
-		[Association(Storage = "_BoltPads", ThisKey = "BL_ID", OtherKey = "BP_BL_ID")]
+		[Association(Name = "Bolt_BoltPad", Storage = "_BoltPads", ThisKey = "BL_ID", OtherKey = "BP_BL_ID")]
 		public EntitySet<BoltPad> BoltPads { get { return _BoltPads; } set { _BoltPads.Assign(value); } }
 
-		[Association(Storage = "_BoltTypes", ThisKey = "BL_ID", OtherKey = "BT_BL_ID")]
+		[Association(Name = "Bolt_BoltType", Storage = "_BoltTypes", ThisKey = "BL_ID", OtherKey = "BT_BL_ID")]
 		public EntitySet<BoltType> BoltTypes { get { return _BoltTypes; } set { _BoltTypes.Assign(value); } }
 	}
 
@@ -146,7 +146,7 @@ namespace DALite
 		[Column] public bool USER_DEFINED { get; set; }
 		[Column] public long BP_BL_ID { get; set; }
 
-		[Association(Storage = "_Bolt", ThisKey = "BP_BL_ID", OtherKey = "BL_ID", IsForeignKey = true)]
+		[Association(Name = "Bolt_BoltPad", Storage = "_Bolt", ThisKey = "BP_BL_ID", OtherKey = "BL_ID", IsForeignKey = true)]
 		public Bolt Bolt
 		{
 			get { return _Bolt.Entity; }
@@ -178,7 +178,7 @@ namespace DALite
 		[Column] public long BT_BL_ID { get; set; }
 		[Column] public long BT_CL_ID { get; set; }
 
-		[Association(Storage = "_Bolt", ThisKey = "BT_BL_ID", OtherKey = "BL_ID", IsForeignKey = true)]
+		[Association(Name = "Bolt_BoltType", Storage = "_Bolt", ThisKey = "BT_BL_ID", OtherKey = "BL_ID", IsForeignKey = true)]
 		public Bolt Bolt
 		{
 			get { return _Bolt.Entity; }
@@ -219,7 +219,7 @@ namespace DALite
 		[Column] public bool USER_DEFINED { get; set; }
 		[Column] public long WM_DB_ID { get; set; }
 
-		[Association(Storage = "_DataBase", ThisKey = "WM_DB_ID", OtherKey = "DB_ID", IsForeignKey = true)]
+		[Association(Name = "DataBase_Material", Storage = "_DataBase", ThisKey = "WM_DB_ID", OtherKey = "DB_ID", IsForeignKey = true)]
 		public DataBase DataBase
 		{
 			get { return _DataBase.Entity; }
@@ -244,7 +244,7 @@ namespace DALite
 		[Column] public bool USER_DEFINED { get; set; }
 		[Column] public long WP_DB_ID { get; set; }
 
-		[Association(Storage = "_DataBase", ThisKey = "WP_DB_ID", OtherKey = "DB_ID", IsForeignKey = true)]
+		[Association(Name = "DataBase_WoodProfile", Storage = "_DataBase", ThisKey = "WP_DB_ID", OtherKey = "DB_ID", IsForeignKey = true)]
 		public DataBase DataBase
 		{
 			get { return _DataBase.Entity; }
@@ -282,14 +282,14 @@ namespace DALite
 		[Column] public bool USER_DEFINED { get; set; }
 		[Column] public long PM_DB_ID { get; set; }
 
-		[Association(Storage = "_DataBase", ThisKey = "PM_DB_ID", OtherKey = "DB_ID", IsForeignKey = true)]
+		[Association(Name = "DataBase_TimberPlateMaterial", Storage = "_DataBase", ThisKey = "PM_DB_ID", OtherKey = "DB_ID", IsForeignKey = true)]
 		public DataBase DataBase
 		{
 			get { return _DataBase.Entity; }
 			set { EntityLink.SetParent(ref _DataBase, value, this, p => p.TimberPlateMaterials); PM_DB_ID = value == null ? 0 : value.DB_ID; }
 		}
 
-		[Association(Storage = "_TimberPlateThicknesses", ThisKey = "PM_ID", OtherKey = "PT_PM_ID")]
+		[Association(Name = "TimberPlateMaterial_TimberPlateThickness", Storage = "_TimberPlateThicknesses", ThisKey = "PM_ID", OtherKey = "PT_PM_ID")]
 		public EntitySet<TimberPlateThickness> TimberPlateThicknesses { get { return _TimberPlateThicknesses; } set { _TimberPlateThicknesses.Assign(value); } }
 	}
 
@@ -312,7 +312,7 @@ namespace DALite
 		[Column] public bool USER_DEFINED { get; set; }
 		[Column] public long PT_PM_ID { get; set; }
 
-		[Association(Storage = "_TimberPlateMaterial", ThisKey = "PT_PM_ID", OtherKey = "PM_ID", IsForeignKey = true)]
+		[Association(Name = "TimberPlateMaterial_TimberPlateThickness", Storage = "_TimberPlateMaterial", ThisKey = "PT_PM_ID", OtherKey = "PM_ID", IsForeignKey = true)]
 		public TimberPlateMaterial TimberPlateMaterial
 		{
 			get { return _TimberPlateMaterial.Entity; }
@@ -321,7 +321,7 @@ namespace DALite
 	}
 
 	/// <summary>
-	/// Nail and screw ids are not given by the code that adds them: the database numbers them.
+	/// Nail and screw ids are given by the code that adds them, from ContextProvider.GetNextId.
 	/// </summary>
 	[Table(Name = "NailCategories")]
 	public partial class NailCategoryies
@@ -334,7 +334,7 @@ namespace DALite
 			_Nails = new EntitySet<Nail>(e => e.NailCategoryies = this, e => e.NailCategoryies = null);
 		}
 
-		[Column(IsPrimaryKey = true, IsDbGenerated = true)] public long NG_ID { get; set; }
+		[Column(IsPrimaryKey = true)] public long NG_ID { get; set; }
 		[Column] public string NG_NAME { get; set; }
 		[Column] public string NG_DESCRIPTION { get; set; }
 		[Column] public bool NG_DEFAULT { get; set; }
@@ -342,14 +342,14 @@ namespace DALite
 		[Column] public bool USER_DEFINED { get; set; }
 		[Column] public long NG_DB_ID { get; set; }
 
-		[Association(Storage = "_DataBase", ThisKey = "NG_DB_ID", OtherKey = "DB_ID", IsForeignKey = true)]
+		[Association(Name = "DataBase_NailCategoryies", Storage = "_DataBase", ThisKey = "NG_DB_ID", OtherKey = "DB_ID", IsForeignKey = true)]
 		public DataBase DataBase
 		{
 			get { return _DataBase.Entity; }
 			set { EntityLink.SetParent(ref _DataBase, value, this, p => p.NailCategoryies); NG_DB_ID = value == null ? 0 : value.DB_ID; }
 		}
 
-		[Association(Storage = "_Nails", ThisKey = "NG_ID", OtherKey = "NA_NG_ID")]
+		[Association(Name = "NailCategoryies_Nail", Storage = "_Nails", ThisKey = "NG_ID", OtherKey = "NA_NG_ID")]
 		public EntitySet<Nail> Nails { get { return _Nails; } set { _Nails.Assign(value); } }
 	}
 
@@ -358,7 +358,7 @@ namespace DALite
 	{
 		private EntityRef<NailCategoryies> _NailCategoryies;
 
-		[Column(IsPrimaryKey = true, IsDbGenerated = true)] public long NA_ID { get; set; }
+		[Column(IsPrimaryKey = true)] public long NA_ID { get; set; }
 		[Column] public string NA_OZNACZENIE { get; set; }
 		[Column] public double NA_SREDNICA { get; set; }
 		[Column] public double NA_DLUGOSC { get; set; }
@@ -368,7 +368,7 @@ namespace DALite
 		[Column] public bool USER_DEFINED { get; set; }
 		[Column] public long NA_NG_ID { get; set; }
 
-		[Association(Storage = "_NailCategoryies", ThisKey = "NA_NG_ID", OtherKey = "NG_ID", IsForeignKey = true)]
+		[Association(Name = "NailCategoryies_Nail", Storage = "_NailCategoryies", ThisKey = "NA_NG_ID", OtherKey = "NG_ID", IsForeignKey = true)]
 		public NailCategoryies NailCategoryies
 		{
 			get { return _NailCategoryies.Entity; }
@@ -387,7 +387,7 @@ namespace DALite
 			_Screws = new EntitySet<Screws>(e => e.ScrewCategories = this, e => e.ScrewCategories = null);
 		}
 
-		[Column(IsPrimaryKey = true, IsDbGenerated = true)] public long SG_ID { get; set; }
+		[Column(IsPrimaryKey = true)] public long SG_ID { get; set; }
 		[Column] public string SG_NAME { get; set; }
 		[Column] public string SG_DESCRIPTION { get; set; }
 		[Column] public bool SG_GWINT_NA_CALOSCI { get; set; }
@@ -396,14 +396,14 @@ namespace DALite
 		[Column] public bool USER_DEFINED { get; set; }
 		[Column] public long SG_DB_ID { get; set; }
 
-		[Association(Storage = "_DataBase", ThisKey = "SG_DB_ID", OtherKey = "DB_ID", IsForeignKey = true)]
+		[Association(Name = "DataBase_ScrewCategories", Storage = "_DataBase", ThisKey = "SG_DB_ID", OtherKey = "DB_ID", IsForeignKey = true)]
 		public DataBase DataBase
 		{
 			get { return _DataBase.Entity; }
 			set { _DataBase.Entity = value; SG_DB_ID = value == null ? 0 : value.DB_ID; }
 		}
 
-		[Association(Storage = "_Screws", ThisKey = "SG_ID", OtherKey = "SC_SG_ID")]
+		[Association(Name = "ScrewCategories_Screws", Storage = "_Screws", ThisKey = "SG_ID", OtherKey = "SC_SG_ID")]
 		public EntitySet<Screws> Screws { get { return _Screws; } set { _Screws.Assign(value); } }
 	}
 
@@ -412,7 +412,7 @@ namespace DALite
 	{
 		private EntityRef<ScrewCategories> _ScrewCategories;
 
-		[Column(IsPrimaryKey = true, IsDbGenerated = true)] public long SC_ID { get; set; }
+		[Column(IsPrimaryKey = true)] public long SC_ID { get; set; }
 		[Column] public string SC_OZNACZENIE { get; set; }
 		[Column] public double SC_SREDNICA { get; set; }
 		[Column] public double SC_DLUGOSC { get; set; }
@@ -423,7 +423,7 @@ namespace DALite
 		[Column] public bool USER_DEFINED { get; set; }
 		[Column] public long SC_SG_ID { get; set; }
 
-		[Association(Storage = "_ScrewCategories", ThisKey = "SC_SG_ID", OtherKey = "SG_ID", IsForeignKey = true)]
+		[Association(Name = "ScrewCategories_Screws", Storage = "_ScrewCategories", ThisKey = "SC_SG_ID", OtherKey = "SG_ID", IsForeignKey = true)]
 		public ScrewCategories ScrewCategories
 		{
 			get { return _ScrewCategories.Entity; }

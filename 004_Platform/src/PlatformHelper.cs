@@ -142,6 +142,7 @@ namespace Platform
             }
             if (resp != null)
             {
+              resp.Close();
               // add attachment to document
               doc = proxy.AddAttachment(doc, attachment);
               // New tags come first, then any old ones not already present. For example, new [a,b]
@@ -337,6 +338,7 @@ namespace Platform
 				// message below.
 				using (var fs = File.Open(path, FileMode.Open, FileAccess.Read))
 					resp = UploadBlob(sasUrl, fs);
+				resp.Close();
 			}
 			catch
 			{
@@ -413,7 +415,7 @@ namespace Platform
 				var sasUrl = proxy.GetSAS(attachment.ContentLink);
 				// Reads from the stream's current position in 2 MB blocks. Upload errors throw and
 				// lead to a null result.
-				UploadLargeBlob(sasUrl, content);
+				UploadLargeBlob(sasUrl, content).Close();
 				doc = proxy.AddAttachment(doc, attachment);
 				return attachment;
 			}

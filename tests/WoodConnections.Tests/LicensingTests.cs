@@ -29,7 +29,7 @@ namespace WoodConnections.Tests
             }
         }
 
-        private static T CloseDialogsWhile<T>(Func<T> call)
+        internal static T CloseDialogsWhile<T>(Func<T> call)
         {
             CultureInfo culture = Thread.CurrentThread.CurrentUICulture;
             var closer = new System.Windows.Forms.Timer { Interval = 300 };

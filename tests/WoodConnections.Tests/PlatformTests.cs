@@ -1,7 +1,9 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading.Tasks;
 using BIM.PlatformAccessLayer;
 using BIM.PlatformAccessLayer.NorvaRoPlatform;
 using Platform;
@@ -92,6 +94,28 @@ namespace WoodConnections.Tests
             Assert.False(PlatformHelper.SaveNativeElementToPlatform(proxy, new PlatformElement("Empty", "WC", "", ""), doc.Info, ref error));
             Assert.Equal(5, error);
             Assert.Empty(proxy.GetProjects().Single().Documents);
+        }
+
+        [Fact]
+        public void UploadsLeaveNoConnectionHeldForTheNextCall()
+        {
+            // The proxy's calls run on the thread that made it, here one that the test waits for.
+            var calls = Task.Run(() =>
+            {
+                using var proxy = new PlatformProxy();
+                proxy.Login("anna", "secret");
+                var doc = proxy.AddDocument(proxy.GetProjects().Single(), new Document { Info = new DocumentInfo { Title = "Joint 1", Tags = new string[0] } });
+                var element = new PlatformElement("Joint 1", "WC", "joint", "native", new Platform.Metadata());
+                element.ContentStream.Write(new byte[] { 1, 2, 3 }, 0, 3);
+                int error = 0;
+
+                // Two saves and two attachments: two connections to the host are allowed, so two
+                // held upload responses make the next call wait out its timeout.
+                return Enumerable.Range(0, 2).All(i => PlatformHelper.SaveNativeElementToPlatform(proxy, element, doc.Info, ref error)
+                    && PlatformHelper.AddAttachment(proxy, doc.Info, new MemoryStream(new byte[] { 4 }), "note", ".txt") != null);
+            });
+
+            Assert.True(calls.Wait(TimeSpan.FromSeconds(20)) && calls.Result);
         }
     }
 }

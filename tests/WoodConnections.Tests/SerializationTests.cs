@@ -76,5 +76,14 @@ namespace WoodConnections.Tests
             Assert.Null(read.Profile);
             Assert.Equal(90, read.B);
         }
+
+        [LicensingTests.DisplayFact]
+        public void FileDialogsOpenWithTheirFilters()
+        {
+            // The open dialog of a connection file and the save dialog of a database export,
+            // cancelled: no file is chosen.
+            Assert.Equal("", LicensingTests.CloseDialogsWhile(() => FileUtil.GetImportDestinationFilePath(FileUtil.ContentEnum.ConnectionFile)));
+            Assert.Equal("", LicensingTests.CloseDialogsWhile(() => FileUtil.GetExportDestinationFilePath(FileUtil.ContentEnum.ExportFile)));
+        }
     }
 }

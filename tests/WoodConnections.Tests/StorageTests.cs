@@ -162,5 +162,76 @@ namespace WoodConnections.Tests
             dataSet.Tables.Add(dataTable);
             return dataSet;
         }
+
+        [StorageFact]
+        public void UserSteelIsSavedAfterAUserTimberIsDeleted()
+        {
+            var storage = new MaterialStorage();
+            storage.StartTransaction();
+            ContextProvider.First(storage.GetMaterialDatabases(true).Where(d => d.USER_DEFINED)).Materials.Add(new Material
+                { WM_ID = storage.GetNextMaterialId(), WM_NAME = "C35", WM_SECOND_NAME = "C35", WM_TYPE = (long)MaterialEnum.DREWNO, WM_UID = "{C35}", USER_DEFINED = true });
+            storage.Commit();
+
+            storage.DeleteMaterial(storage.GetMaterial("{C35}"));
+            storage.Commit();
+            ContextProvider.First(storage.GetSteelMaterialDatabases(true).Where(d => d.USER_DEFINED)).Materials.Add(new Material
+                { WM_ID = storage.GetNextMaterialId(), WM_NAME = "S460M", WM_SECOND_NAME = "S460M", WM_TYPE = (long)MaterialEnum.STAL, WM_UID = "{S460M}", USER_DEFINED = true });
+            storage.Commit();
+
+            Assert.Null(storage.GetMaterial("{C35}"));
+            Assert.Equal("S460M", storage.GetMaterial("{S460M}").WM_NAME);
+        }
+
+        [StorageFact]
+        public void ImportedNailsAndScrewsAreListedUnderTheirCategories()
+        {
+            var package = new ExportImportPackage
+            {
+                Nails = Exported("NailCategories", "NG_ID", 1, "NG_UID", "{RING}", "NG_NAME", "ring nails", "NG_DESCRIPTION", ""),
+                Screws = Exported("ScrewCategories", "SG_ID", 1, "SG_UID", "{FULL}", "SG_NAME", "full thread", "SG_DESCRIPTION", "", "SG_GWINT_NA_CALOSCI", true)
+            };
+            package.Nails.Merge(Exported("Nails", "NA_NG_ID", 1, "NA_UID", "{4.0x60}", "NA_OZNACZENIE", "4.0x60", "NA_SREDNICA", 4.0, "NA_DLUGOSC", 60.0, "NA_SRED_GLOWKI", 8.0));
+            package.Screws.Merge(Exported("Screws", "SC_SG_ID", 1, "SC_UID", "{8x200}", "SC_OZNACZENIE", "8x200", "SC_SREDNICA", 8.0, "SC_DLUGOSC", 200.0,
+                "SC_SREDNICA_LBA", 5.8, "SC_SREDNICA_RDZENIA", 5.3));
+
+            new ImportUtil().Import(new List<DataTypes> { DataTypes.Nails, DataTypes.Screws }, package);
+
+            var nails = new NailsStorage();
+            var screws = new ScrewStorage();
+            Assert.Equal(new[] { "4.0x60" }, nails.GetNails(nails.GetNailCategories(0).AsEnumerable().Single(c => c.NG_NAME == "ring nails"), false, false).Select(n => n.NA_OZNACZENIE));
+            Assert.Equal(new[] { "8x200" }, screws.GetScrews(screws.GetScrewCategories(0).AsEnumerable().Single(c => c.SG_NAME == "full thread"), false, false).Select(s => s.SC_OZNACZENIE));
+        }
+
+        [StorageFact]
+        public void ReimportedBoltExportKeepsTheClassOfItsBolts()
+        {
+            DataSet bolts = Exported("BoltsClasses", "CL_ID", 5, "CL_SYMBOL", "6.8", "CL_RM", 600e6);
+            bolts.Merge(Exported("Bolts", "BL_ID", 1, "BL_UID", "{M30}", "BL_SYMBOL", "M30", "BL_DIAMETER", 30.0, "BL_SECTION_EFF", 561.0));
+            bolts.Merge(Exported("BoltsTypes", "BT_BL_ID", 1, "BT_CL_ID", 5));
+            bolts.Merge(Exported("BoltsPads", "BP_BL_ID", 1, "BP_UID", "{M30-A}", "BP_TYP", "A", "BP_OPIS", "", "BP_POLE", 5000.0));
+            var types = new List<DataTypes> { DataTypes.Bolts };
+            var storage = new BoltStorage();
+            Func<Bolt> bolt = () => storage.GetBolts(0, false, true).AsEnumerable().Single(b => b.BL_SYMBOL == "M30");
+
+            new ImportUtil().Import(types, new ExportImportPackage { Bolts = bolts });
+            // Exported again from this database: the bolt under its stored UID, and class 6.8
+            // under an id that the database's own classes (1-4 and the new one) share.
+            bolts.Tables["Bolts"].Rows[0]["BL_UID"] = bolt().BL_UID;
+            new ImportUtil().Import(types, new ExportImportPackage { Bolts = bolts });
+
+            Assert.Equal(new[] { "6.8" }, storage.GetBoltsClasses(bolt()).Select(c => c.CL_SYMBOL));
+        }
+
+        [StorageFact]
+        public void DeletingAProfileThatWasNeverSavedKeepsTheCatalogue()
+        {
+            var storage = new ProfileStorage();
+            storage.StartTransaction();
+
+            storage.DeleteProfile(storage.GetProfile(null));
+            storage.Commit();
+
+            Assert.Equal(8, storage.GetWoodProfiles((int)new Settings().WoodProfileDb.Value, false, false).Count());
+        }
     }
 }

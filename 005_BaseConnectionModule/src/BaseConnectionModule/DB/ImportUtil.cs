@@ -64,6 +64,7 @@ namespace BaseConnectionModule.DB
             // matched to categories by NA_NG_ID.
             var dictionary = new Dictionary<NailCategoryies, int>();
             DataBase database = GetUserDatabase(DBTypesEnum.NAILS);
+            long categoryId = ContextProvider.GetNextId(entities.NailCategoryies);
             foreach (DataRow dataRow in categoriesDt.Rows)
             {
                 // The (int) and (double) casts below unbox the cell values, so an empty (DBNull)
@@ -83,6 +84,7 @@ namespace BaseConnectionModule.DB
                 else
                 {
                     nailCategory = new NailCategoryies();
+                    nailCategory.NG_ID = categoryId++;
                     nailCategory.NG_NAME = dataRow[((NailsTableColumns)(NailsTableColumns.NG_NAME)).ToString()].ToString();
                     nailCategory.NG_DESCRIPTION = dataRow[((NailsTableColumns)(NailsTableColumns.NG_DESCRIPTION)).ToString()].ToString();
                     // A new record gets a fresh UID, not the one from the package, so importing
@@ -94,6 +96,7 @@ namespace BaseConnectionModule.DB
             }
             // Categories are submitted before nails are attached to them.
             entities.SubmitChanges();
+            long nailId = ContextProvider.GetNextId(entities.Nails);
             foreach (var onn in dictionary.Keys)
             {
                 // Every nail row is scanned once per category. For example, 5 categories and 200
@@ -124,6 +127,7 @@ namespace BaseConnectionModule.DB
                     else
                     {
                         nail = new Nail();
+                        nail.NA_ID = nailId++;
                         nail.USER_DEFINED = true;
                         nail.NA_OZNACZENIE = (string)dataRow[((NailsTableColumns)(NailsTableColumns.NA_OZNACZENIE)).ToString()];
                         nail.NA_DLUGOSC = (double)dataRow[((NailsTableColumns)(NailsTableColumns.NA_DLUGOSC)).ToString()];
@@ -152,6 +156,7 @@ namespace BaseConnectionModule.DB
             }
             var dictionary = new Dictionary<ScrewCategories, int>();
             DataBase database = GetUserDatabase(DBTypesEnum.SCREWS);
+            long categoryId = ContextProvider.GetNextId(entities.ScrewCategories);
             foreach (DataRow dataRow in categoriesDt.Rows)
             {
                 int screwCategoryId = (int)dataRow[ScrewsTableColumns.SG_ID.ToString()];
@@ -161,6 +166,7 @@ namespace BaseConnectionModule.DB
                 if (screwCategory == null)
                 {
                     screwCategory = new ScrewCategories();
+                    screwCategory.SG_ID = categoryId++;
                     screwCategory.SG_UID = Guid.NewGuid().ToString();
                     screwCategory.DataBase = database;
                     entities.ScrewCategories.InsertOnSubmit(screwCategory);
@@ -173,6 +179,7 @@ namespace BaseConnectionModule.DB
             }
             // Categories are submitted before screws are attached to them.
             entities.SubmitChanges();
+            long screwId = ContextProvider.GetNextId(entities.Screws);
             foreach (var category in dictionary.Keys)
             {
                 foreach (DataRow dataRow in screwsDt.Rows)
@@ -183,6 +190,7 @@ namespace BaseConnectionModule.DB
                     if (screw == null)
                     {
                         screw = new Screws();
+                        screw.SC_ID = screwId++;
                         screw.SC_UID = Guid.NewGuid().ToString();
                         category.Screws.Add(screw);
                     }
@@ -254,10 +262,11 @@ namespace BaseConnectionModule.DB
             }
 
             // Database classes are added under their own CL_ID, so type rows can refer to them
-            // directly.
+            // directly; an id that a package class already has stays with the package class.
             foreach (BoltClass boltClass in entities.BoltClasses)
             {
-                boltClassesFormerBd.Add((int)boltClass.CL_ID, boltClass);
+                if (!boltClassesFormerBd.ContainsKey((int)boltClass.CL_ID))
+                    boltClassesFormerBd.Add((int)boltClass.CL_ID, boltClass);
             }
 
             DataBase bd = GetUserDatabase(DBTypesEnum.BOLTS);

@@ -177,10 +177,11 @@ namespace BaseConnectionModule.DB
 				where (p.WP_UID == uid)
 				select p;
 
-			if (result.Count() == 0)
+			if (uid != null && result.Count() == 0)
 			{
-				// An unknown uid falls back to the default profile rather than returning nothing;
-				// -1 is passed so the catalog id is resolved by VerifyDataBaseId.
+				// An unknown uid falls back to the default profile rather than returning nothing
+				// (no uid, as of a row never saved, finds nothing); -1 is passed so the catalog id
+				// is resolved by VerifyDataBaseId.
 				return this.GetDefaultProfile(-1);
 			}
 
