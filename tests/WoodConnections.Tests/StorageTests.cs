@@ -206,20 +206,24 @@ namespace WoodConnections.Tests
         public void ReimportedBoltExportKeepsTheClassOfItsBolts()
         {
             DataSet bolts = Exported("BoltsClasses", "CL_ID", 5, "CL_SYMBOL", "6.8", "CL_RM", 600e6);
-            bolts.Merge(Exported("Bolts", "BL_ID", 1, "BL_UID", "{M30}", "BL_SYMBOL", "M30", "BL_DIAMETER", 30.0, "BL_SECTION_EFF", 561.0));
+            bolts.Merge(Exported("Bolts", "BL_ID", 1, "BL_UID", "{M18}", "BL_SYMBOL", "M18", "BL_DIAMETER", 18.0, "BL_SECTION_EFF", 192.0));
             bolts.Merge(Exported("BoltsTypes", "BT_BL_ID", 1, "BT_CL_ID", 5));
-            bolts.Merge(Exported("BoltsPads", "BP_BL_ID", 1, "BP_UID", "{M30-A}", "BP_TYP", "A", "BP_OPIS", "", "BP_POLE", 5000.0));
+            bolts.Merge(Exported("BoltsPads", "BP_BL_ID", 1, "BP_UID", "{M18-A}", "BP_TYP", "A", "BP_OPIS", "", "BP_POLE", 2200.0));
             var types = new List<DataTypes> { DataTypes.Bolts };
             var storage = new BoltStorage();
-            Func<Bolt> bolt = () => storage.GetBolts(0, false, true).AsEnumerable().Single(b => b.BL_SYMBOL == "M30");
+            Func<Bolt> bolt = () => storage.GetBolts(0, false, true).AsEnumerable().Single(b => b.BL_SYMBOL == "M18");
 
             new ImportUtil().Import(types, new ExportImportPackage { Bolts = bolts });
             // Exported again from this database: the bolt under its stored UID, and class 6.8
             // under an id that the database's own classes (1-4 and the new one) share.
+            // The washer is exported under its stored UID too, with a changed area.
             bolts.Tables["Bolts"].Rows[0]["BL_UID"] = bolt().BL_UID;
+            bolts.Tables["BoltsPads"].Rows[0]["BP_UID"] = storage.GetBoltPads(bolt()).Cast<BoltPad>().Single().BP_UID;
+            bolts.Tables["BoltsPads"].Rows[0]["BP_POLE"] = 2300.0;
             new ImportUtil().Import(types, new ExportImportPackage { Bolts = bolts });
 
             Assert.Equal(new[] { "6.8" }, storage.GetBoltsClasses(bolt()).Select(c => c.CL_SYMBOL));
+            Assert.Equal(new[] { 2300.0 }, storage.GetBoltPads(bolt()).Cast<BoltPad>().Select(p => p.BP_POLE));
         }
 
         [StorageFact]

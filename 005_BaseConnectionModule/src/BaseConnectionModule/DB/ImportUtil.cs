@@ -358,7 +358,7 @@ namespace BaseConnectionModule.DB
                     BoltPad pad;
                     if (existingPads.Count() > 0)
                     {
-                        pad = existingPads.First();
+                        pad = ContextProvider.First(existingPads);
                         pad.USER_DEFINED = true;
                         pad.BP_TYP = (string)dataRow[((BoltsTableColumns)(BoltsTableColumns.BP_TYP)).ToString()];
                         pad.BP_OPIS = (string)dataRow[((BoltsTableColumns)(BoltsTableColumns.BP_OPIS)).ToString()];
