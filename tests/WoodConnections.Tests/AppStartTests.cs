@@ -1,9 +1,12 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using BaseConnectionModule.DB;
 using DALite;
 using WoodConnections;
+using WoodConnections.BusinessObjects;
 using Xunit;
 
 namespace WoodConnections.Tests
@@ -73,6 +76,24 @@ namespace WoodConnections.Tests
             storage.StartTransaction();
             Assert.Empty(storage.GetBolts((int)userBolts.DB_ID, true, false).AsEnumerable());
             Assert.Null(storage.GetBolt("{M14}"));
+        }
+
+        [LicensingTests.DisplayFact]
+        public void HelpOpensTheCompiledHelpFileBesideTheProgram()
+        {
+            // The help viewer that Mono starts is a script that writes down the file it is given.
+            string viewer = Path.Combine(DataHome, "viewer.sh"), opened = Path.Combine(DataHome, "opened");
+            Directory.CreateDirectory(DataHome);
+            File.WriteAllText(viewer, "#!/bin/sh\nprintf %s \"$1\" > " + opened + ".part && mv " + opened + ".part " + opened + "\n");
+            Process.Start("chmod", "+x " + viewer).WaitForExit();
+            Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
+
+            HelpHelper.ShowHelp();
+
+            for (int i = 0; i < 100 && !File.Exists(opened); i++) Thread.Sleep(100);
+            string helpFile = File.ReadAllText(opened).Replace("mk:@MSITStore:", "");
+            Assert.Equal(Path.Combine(Path.GetDirectoryName(typeof(HelpHelper).Assembly.Location), "EC5.chm"), helpFile);
+            Assert.Equal("ITSF", new string(File.ReadAllBytes(helpFile).Take(4).Select(b => (char)b).ToArray()));
         }
     }
 }
