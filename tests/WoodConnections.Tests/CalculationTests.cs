@@ -242,19 +242,23 @@ namespace WoodConnections.Tests
         [StorageFact]
         public void CircledAngledJointPlacesItsBoltsOnTheCircle()
         {
-            // Members 100x300 at 90 degrees, the default N = 5 bolts on a circle of radius 60 (it fits:
-            // <= (H - a4) / 2 of both members).
-            var data = new CircledAngledData();
-            data.Calculations = new BoltedAngledCircledTTCalculations();
-            data.GeneralElementInformation.ElementAngle = Math.PI / 2;
-            data.Elements[0].H = 300;
-            data.Elements[1].H = 300;
-            ((CircledConnectorGeometry)data.ConnectionGeometry[0]).R.Value = 60;
-            data.Forces.NForce = 10000;
-            data.Calculations.CalculateSteps(data);
+            // Members 100x300 at 90 degrees, N = 5 bolts on a circle of radius 60 (it fits:
+            // <= (H - 2 a4) / 2 of both members, a4 = 84 here); a radius of 70 leaves no room.
+            foreach (var r in new[] { 60d, 70d })
+            {
+                var data = new CircledAngledData();
+                data.Calculations = new BoltedAngledCircledTTCalculations();
+                data.GeneralElementInformation.ElementAngle = Math.PI / 2;
+                data.Elements[0].H = 300;
+                data.Elements[1].H = 300;
+                ((CircledConnectorGeometry)data.ConnectionGeometry[0]).R.Value = r;
+                data.ConnectionGeneral.N.Value = 5;
+                data.Forces.NForce = 10000;
+                data.Calculations.CalculateSteps(data);
 
-            Assert.Equal(5, data.ConnectionType.Locations.Count);
-            Assert.All(data.ConnectionType.Locations, l => Assert.Equal(60, Math.Sqrt(l.X * l.X + l.Z * l.Z), 6));
+                Assert.Equal(r < 66 ? 5 : 0, data.ConnectionType.Locations.Count);
+                Assert.All(data.ConnectionType.Locations, l => Assert.Equal(r, Math.Sqrt(l.X * l.X + l.Z * l.Z), 6));
+            }
         }
 
         [StorageFact]

@@ -124,13 +124,13 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations.Angled
             var dh1 = data.Elements[1].H;
 
             #region Check radius
-            var insideDistanceFirst = dh0 - edgeDistanceFirst;
-            var insideDistanceSecond = dh1 - edgeDistanceSecond;
+            var insideDistanceFirst = dh0 - 2 * edgeDistanceFirst;
+            var insideDistanceSecond = dh1 - 2 * edgeDistanceSecond;
             var distanceAtMiddle = insideDistanceFirst < insideDistanceSecond
                                        ? insideDistanceFirst
                                        : insideDistanceSecond;
             distanceAtMiddle = distanceAtMiddle / 2;
-            // A radius larger than half the smallest inner depth (H minus A4) gives an empty
+            // A radius larger than half the smallest inner depth (H minus twice A4) gives an empty
             // result instead of bolts outside the member.
             if (radius > distanceAtMiddle)
             {
