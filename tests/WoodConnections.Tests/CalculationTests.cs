@@ -148,6 +148,40 @@ namespace WoodConnections.Tests
         }
 
         [StorageFact]
+        public void SteelTimberJointChecksItsPlateAndBlockShear()
+        {
+            // Plate 15x250 S235, 4 staggered bolts (3 x 3 grid), a1 = 200, a2 = 64, d0 = 14, N = 20 kN: the
+            // straight path deducts t npmax d0 = 15 * 2 * 14 = 420 mm2 (> 15 (3 * 14 - 2 * 100^2 / (4 * 64))), An = 3330 mm2;
+            // c / t = 250 / 15 = 16.7 < 72 eps: class 1. Block shear, mode (c): tef = t1 (sqrt(2 + 4 My / (fh d t1^2)) - 1)
+            // = 100 (sqrt(2 + 4 * 76 745 / (25.256 * 12 * 100^2)) - 1) = 44.96 mm.
+            // A plate 4x400 under N = -20 kN: c / t = 100, class 3 in bending (83 eps) and 4 in compression (42 eps).
+            foreach (var n in new[] { 20000d, -20000d })
+            {
+                var data = new BoltedSteelTimberData((SteelTimberConnection)null);
+                data.Calculations = new BoltedSteelTimberCalculations();
+                data.ConnectionGeneral.SetType = ConnectionSetTypeEnum.PRZESTAWIONY;
+                if (n < 0)
+                {
+                    data.Elements[0].B = 4;
+                    data.Elements[0].H = 400;
+                }
+                var plate = (SteelElementResults)Calculate(data, n, 3, 3, d => d.ConnectionGeometry[0].A1.Value = 200).Results.Element1;
+
+                if (n > 0)
+                {
+                    Assert.Equal(3330, plate.An, 6);
+                    Assert.Equal(1, plate.bendingCapacityResult.BendingClass);
+                    Assert.Equal(44.96, data.Results.Element2.blockShearCapacityResult.tef, 2);
+                }
+                else
+                {
+                    Assert.Equal(3, plate.bendingCapacityResult.BendingClass);
+                    Assert.Equal(4, plate.compressiveCapacityResult.CompressionClass);
+                }
+            }
+        }
+
+        [StorageFact]
         public void DeckTimberJointEmbedsTheBoltsInThePanel()
         {
             // OSB/3 15 mm on C24, single shear, 2 x 2 bolts: fh,1,k = 50 d^-0.6 t^0.2 = 19.35 N/mm2 (8.22),

@@ -357,7 +357,7 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
                 {
                     case ConnectionSetTypeEnum.PRZESTAWIONY:
                         {
-                            stretchResult.Ad1 = stretchResult.npmax * stretchResult.d0;
+                            stretchResult.Ad1 = element.B * stretchResult.npmax * stretchResult.d0;
                             stretchResult.s = data.ConnectionGeometry[0].A1.Value / 2.0;
 
                             int nbColumn = -1;
@@ -431,8 +431,8 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
         /// </summary>
         private int DetermineBendingClass(SteelElement steel)
         {
-            double epsilon = Math.Sqrt(235.0 / steel.fy);
-            double ratio = steel.B / steel.H;
+            double epsilon = Math.Sqrt(235.0 / (steel.fy * Math.Pow(10, -6)));
+            double ratio = steel.H / steel.B;
 
             if (ratio > 124.0 * epsilon)
                 return 4;
@@ -448,8 +448,8 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
         /// </summary>
         private int DetermineCompressionClass(SteelElement steel)
         {
-            double epsilon = Math.Sqrt(235.0 / steel.fy);
-            double ratio = steel.B / steel.H;
+            double epsilon = Math.Sqrt(235.0 / (steel.fy * Math.Pow(10, -6)));
+            double ratio = steel.H / steel.B;
 
             if (ratio > 42.0 * epsilon)
                 return 4;
@@ -485,12 +485,12 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations
             if (results.FvRka.HasValue)
                 blockShear.tef = 0.4 * timberElement.B;
             if (results.FvRkb.HasValue)
-                blockShear.tef = 1.4 * Math.Sqrt(results.MyRk / (data.ConnectionType.D * results.fh2k));
+                blockShear.tef = 1.4 * Math.Sqrt(results.MyRk * Math.Pow(10, 9) / (data.ConnectionType.D * results.fh2k));
             if (results.FvRkd.HasValue || results.FvRkh.HasValue)
-                blockShear.tef = 2.0 * Math.Sqrt(results.MyRk / (data.ConnectionType.D * results.fh2k));
+                blockShear.tef = 2.0 * Math.Sqrt(results.MyRk * Math.Pow(10, 9) / (data.ConnectionType.D * results.fh2k));
             if (results.FvRkc.HasValue || results.FvRkg.HasValue)
             {
-                var factor = results.MyRk / (data.ConnectionType.D * results.fh2k * Math.Pow(timberElement.B, 2));
+                var factor = 4.0 * results.MyRk * Math.Pow(10, 9) / (data.ConnectionType.D * results.fh2k * Math.Pow(timberElement.B, 2));
                 blockShear.tef = timberElement.B * (Math.Sqrt(2.0 + factor) - 1.0);
             }
 
