@@ -304,7 +304,7 @@ namespace BoltedConnectionModule.BusinessObjects.Calculations.Truss
             double s11 = geo.CalculateS11(temp_dnb01q_Alpha, temp_dnb01q_Beta);
 
             double temp = 0d;
-            if (ecen.A1.MinValue * Math.Sin(angle) >= ecen.A2.MinValue)
+            if (ec.A1.MinValue * Math.Sin(angle) >= ecen.A2.MinValue)
             {
                 temp = ec.A1.MinValue;
             }
