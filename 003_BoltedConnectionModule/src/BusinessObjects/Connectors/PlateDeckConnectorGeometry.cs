@@ -12,10 +12,6 @@ namespace BoltedConnectionModule.BusinessObjects.Connectors
 
 		#region A3
 
-		/// <summary>
-		/// Setting this raises a change notice for "A", not for its own name, so bindings to A32
-		/// itself are not told.
-		/// </summary>
 		public Range A32
 		{
 			get
@@ -26,7 +22,7 @@ namespace BoltedConnectionModule.BusinessObjects.Connectors
 			{
 				_a32 = value;
 
-				NotifyPropertyChanged("A");
+				NotifyPropertyChanged("A32");
 			}
 		}
 
@@ -39,8 +35,8 @@ namespace BoltedConnectionModule.BusinessObjects.Connectors
 			set
 			{
 				_a42 = value;
-				// Raises "B" rather than "A42".
-				NotifyPropertyChanged("B");
+				// Raises "A42".
+				NotifyPropertyChanged("A42");
 			}
 		}
 
