@@ -20,11 +20,11 @@ namespace BoltedConnectionModule.BusinessObjects.Elements
 
 
 		/// <summary>
-		/// Adds nothing to the info and does not call the base, so base state is not written on
-		/// serialization.
+		/// Adds nothing of its own to the info; base state is written by the base.
 		/// </summary>
 		public override void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
+			base.GetObjectData(info, context);
 		}
 
 		/// <summary>
