@@ -47,7 +47,7 @@ namespace BoltedConnectionModule.BusinessObjects.Results
 				parser["MyRk"] = UnitsHelper.GetDisplay(results.MyRk, S.TorqueUnit).ToString();
 				parser["F1axRk"] = UnitsHelper.GetDisplay(results.F1axRk, S.ForceUnit).ToString();
 				parser["F2axRk"] = UnitsHelper.GetDisplay(results.F2axRk, S.ForceUnit).ToString();
-				parser["Fc90k12Min"] = UnitsHelper.GetDisplay(Fc90k12Min, S.StressUnit).ToString();
+				parser["Fc90k12Min"] = UnitsHelper.GetDisplay(results.Fc90k12Min, S.StressUnit).ToString();
 			}
 		}
 
