@@ -20,8 +20,6 @@ namespace BoltedConnectionModule.BusinessObjects
         public Truss3BoltedAngledTimberTimberData(SerializationInfo info, StreamingContext context) : base(info, context)
         {
             Side = (SideEnum)info.GetValue(nameof(Side), typeof(SideEnum));
-
-            CenterElement = (BaseConnectionModule.BusinessObjects.ConnectionData)info.GetValue(nameof(CenterElement), typeof(BaseConnectionModule.BusinessObjects.ConnectionData));
         }
 
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
