@@ -214,7 +214,7 @@ namespace BoltedConnectionModule.Controls.Viewers
                         // All active bolts share one rotated Y, so there is a single row across
                         // E2: its edge distances become half the height and the spacings that need
                         // two rows are zeroed.
-                        if (newPoints.Min(p => p.Y) == newPoints.Max(p => p.Y))
+                        if (newPoints.Count > 0 && newPoints.Min(p => p.Y) == newPoints.Max(p => p.Y))
                         {
                             a42 = 0.5 * E2Height;
                             a31 = 0.5 * E2Height / Math.Sin(RotationInRad);
