@@ -389,12 +389,11 @@ namespace BoltedConnectionModule.Controls.Viewers
             double xs = Math.Max(E1Height, E2Height);
             xs = Math.Max(xs, E3Height);
             double minSin = Math.Min(Math.Sin(E1RotationInRad), Math.Sin(E2RotationInRad));
-            minSin = Math.Min(minSin, Math.Sin(E1RotationInRad - E2RotationInRad));
+            minSin = Math.Min(minSin, Math.Abs(Math.Sin(E1RotationInRad - E2RotationInRad)));
             // The drawing extent comes from the largest member height, widened by the sharpest
             // angle in the joint. For example, heights of 80 and angles of 0.7 and 1.4 rad give a
-            // smallest sine of sin(-0.7) ≈ -0.644 and an extent of 1.1 * 80 * (1.5 - 1.553) ≈
-            // -4.7. The sign of E1 - E2 therefore matters; when it is positive, as with 1.4 and
-            // 0.7, the extent is 1.1 * 80 * (1.5 + 1.553) ≈ 268.7.
+            // smallest sine of |sin(-0.7)| ≈ 0.644 and an extent of 1.1 * 80 * (1.5 + 1.553) ≈
+            // 268.7. The sign of E1 - E2 does not matter, so 1.4 and 0.7 give the same extent.
             xs = 1.1 * xs * (1.5 + 1 / minSin);
 
             // E1/E2 is drawn as continuous only for a single E12 member, or when there are two E12
