@@ -36,7 +36,13 @@ namespace Platform
         {
             // The reader must be on a Metadata start element, or this throws. The call moves the
             // reader to the first child.
+            bool isEmpty = reader.IsEmptyElement;
             reader.ReadStartElement("Metadata");
+            if (isEmpty)
+            {
+                return;
+            }
+
             // Reads consecutive Program elements only. Program.ReadXml must move the reader past
             // its own element, or this loop never ends. Any other element name ends the loop.
             while (reader.Name == "Program")

@@ -602,15 +602,15 @@ namespace Platform
 		/// <returns></returns>
 		internal static Metadata MergeMetadata(Metadata existing, Metadata source)
 		{
-			// Returns null when source is null and source when existing is null. Otherwise it
-			// returns existing, updated in place with the source parameters.
+			// Returns null when source is null and source when existing is null or empty.
+			// Otherwise it returns existing, updated in place with the source parameters.
 			Metadata mergedMetadata = null;
 
 			// we only want to merge two valid metadata objects
 			// otherwise we return with a null since things are going bad already
 			if (source != null)
 			{
-				if (existing == null)
+				if (existing == null || existing.Count == 0)
 					return source;
 
 				// for each program in one object

@@ -43,7 +43,13 @@ namespace Platform
             Name = reader.GetAttribute("Name");
             Module = reader.GetAttribute("Module");
 
+            bool isEmpty = reader.IsEmptyElement;
             reader.ReadStartElement("Program");
+            if (isEmpty)
+            {
+                return;
+            }
+
             // Reading continues while the current node is named Parameter. A parameter with an
             // empty name is read but dropped, and ReadEndElement then expects the Program end tag.
             while (reader.Name == "Parameter")

@@ -84,6 +84,21 @@ namespace WoodConnections.Tests
         }
 
         [Fact]
+        public void MetadataWithoutProgramsOrParametersIsReadBackAndSavedOverWithoutLoss()
+        {
+            // The app saves empty metadata; a later save with programs merges into it.
+            var stored = PlatformHelper.DeserializeMetadataObject(PlatformHelper.SerializeMetadataObject(new Platform.Metadata()));
+            Assert.NotNull(stored);
+            var program = new Program("WC", "Bolted");
+            program.Add(new Parameter { Name = "PARAMETER_05", Value = "Bridge deck" });
+            var merged = PlatformHelper.MergeMetadata(stored, new Platform.Metadata { new Program("Other", "Nailed"), program });
+
+            var loaded = PlatformHelper.DeserializeMetadataObject(PlatformHelper.SerializeMetadataObject(merged));
+            Assert.NotNull(loaded.GetProgram("Other", "Nailed"));
+            Assert.Equal("Bridge deck", (string)loaded.GetProgram("WC", "Bolted").GetParameter("PARAMETER_05"));
+        }
+
+        [Fact]
         public void SavingNothingIntoAnEmptyDocumentRemovesTheDocument()
         {
             using var proxy = new PlatformProxy();
