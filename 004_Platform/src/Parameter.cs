@@ -231,9 +231,9 @@ namespace Platform
 						
 					case ParameterType.Double:
 						Double doubleVal = 0;
-						// Invariant culture with NumberStyles.Number: "1,234.5" reads as 1234.5,
+						// Current culture with NumberStyles.Number, as the implicit operators use,
 						// and exponent forms fail to 0.
-						Double.TryParse(Value, NumberStyles.Number, CultureInfo.InvariantCulture, out doubleVal);
+						Double.TryParse(Value, NumberStyles.Number, CultureInfo.CurrentCulture, out doubleVal);
 						return doubleVal;
 						
 					// Unknown types fall through to the raw string.

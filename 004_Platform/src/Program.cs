@@ -159,10 +159,9 @@ namespace Platform
                     case Parameter.ParameterType.Double:
                         {
                             double v = 0;
-                            // Parsing uses the invariant culture with NumberStyles.Number, so
-                            // "1.5" reads as 1.5. A comma is taken as a thousands separator, so
-                            // "1,5" reads as 15.
-                            success = double.TryParse(prm.Value, NumberStyles.Number, CultureInfo.InvariantCulture, out v);
+                            // Parsing uses the current culture with NumberStyles.Number, as the
+                            // Parameter operators write and read the value.
+                            success = double.TryParse(prm.Value, NumberStyles.Number, CultureInfo.CurrentCulture, out v);
                             result = v;
                         }
                         break;
