@@ -72,7 +72,7 @@ namespace Platform.ViewModel
 
             if (selTags.Count() > 1)
             {
-                this.Projects.Clear();
+                this.Projects = new ObservableCollection<ProjectViewModel>();
 
                 // Fresh ProjectViewModel instances are built from InitProjects, so clearing their
                 // Documents never touches the InitProjects items.
@@ -91,7 +91,7 @@ namespace Platform.ViewModel
                 return;
             }
 
-            this.Projects.Clear();
+            this.Projects = new ObservableCollection<ProjectViewModel>();
 
             this.InitProjects.ToList().ForEach(p => this.Projects.Add(new ProjectViewModel(p.ProjectInfo, this)));
 
@@ -110,7 +110,7 @@ namespace Platform.ViewModel
             // was.
             query = this.InitProjects.Where(p => p.ProjectName.Contains(input));
 
-            this.Projects.Clear();
+            this.Projects = new ObservableCollection<ProjectViewModel>();
             query.ToList().ForEach(p => this.Projects.Add(new ProjectViewModel(p.ProjectInfo, this)));
         }
 
@@ -182,7 +182,7 @@ namespace Platform.ViewModel
             // Projects is rebuilt from the filtered query as new view models before the
             // document-level filters run. The author, tag and title steps then each narrow the
             // documents left by the previous step.
-            this.Projects.Clear();
+            this.Projects = new ObservableCollection<ProjectViewModel>();
 
             query.ToList()
                 .ForEach(p => this.Projects.Add(new ProjectViewModel(p.ProjectInfo, this)));
@@ -281,11 +281,13 @@ namespace Platform.ViewModel
         private void GetUserProjectsComplete(object sender, GetUserProjectsCompletedEventArgs e)
         {
             // On cancellation nothing is loaded, but the busy indicator is still cleared below.
-            if (!e.Cancelled)
+            if (!e.Cancelled && e.Error == null)
             {
                 ProjectOwners.Clear();
                 ProjectsNames.Clear();
                 TaskAuthors.Clear();
+                this.Projects = new ObservableCollection<ProjectViewModel>();
+                this.InitProjects.Clear();
 
                 List<string> tags = new List<string>();
                 List<string> projNames = new List<string>();
@@ -749,7 +751,7 @@ namespace Platform.ViewModel
                 {
                     // Documents are matched by reference to the same DocumentInfo object, not by
                     // ID.
-                    DocumentViewModel doc = this._projectsObservation.Select(proj => proj.Documents.FirstOrDefault(d => d.Info == info)).FirstOrDefault();
+                    DocumentViewModel doc = this._projectsObservation.SelectMany(proj => proj.Documents).FirstOrDefault(d => d.Info == info);
 
                     if (doc != null)
                     {
@@ -1111,8 +1113,8 @@ namespace Platform.ViewModel
             bool result = false;
             if (this.IsNetworkAvailable)
             {
-                // Starts as true so that an online call with no exception and a failed login still
-                // reports true. Only an exception or RemoveDocument itself can make it false.
+                // Starts as true. An exception, a failed login or RemoveDocument itself can make
+                // it false.
                 result = true;
                 this.IsBusyIndicatorActive = true;
                 // The busy indicator is set before this half-second pause on the worker thread.
@@ -1120,7 +1122,8 @@ namespace Platform.ViewModel
                 try
                 {
                     // A new PlatformProxy is created here instead of using the shared _proxy, and
-                    // it is logged in separately on this worker thread.
+                    // it is logged in separately on this worker thread: only calls made on the
+                    // thread that made the proxy carry its session cookie.
                     var proxy = new PlatformProxy();
                     if (LoginHelper.Login(proxy, this.ParentWindow))
                     {
@@ -1128,6 +1131,7 @@ namespace Platform.ViewModel
                     }
                     else
                     {
+                        result = false;
                         this._error = 4;
                     }
                 }
@@ -1138,12 +1142,12 @@ namespace Platform.ViewModel
                 finally
                 {
                     this.IsBusyIndicatorActive = false;
-                    this.Error();
+                    this.ParentWindow.Dispatcher.Invoke(new Action(() => this.Error()));
                 }
             }
             else
             {
-                this.Error(3);
+                this.ParentWindow.Dispatcher.Invoke(new Action(() => this.Error(3)));
             }
 
             return result;
