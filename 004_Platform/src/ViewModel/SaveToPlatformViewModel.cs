@@ -101,7 +101,7 @@ namespace Platform.ViewModel
 
         private void GetUserProjectsComplete(object sender, GetUserProjectsCompletedEventArgs e)
         {
-            if (!e.Cancelled)
+            if (!e.Cancelled && e.Error == null)
             {
                 var provider = new ResourceProvider();
                 var tagsList = new List<string>();
@@ -131,6 +131,7 @@ namespace Platform.ViewModel
                 if (_selectedProjectInfo != null)
                 {
                     _selectedProject = _selectedProjectInfo.Name;
+                    ProjectSelectionChanged(_selectedProjectInfo);
                 }
 
                 projectsNames.Sort();
@@ -355,9 +356,10 @@ namespace Platform.ViewModel
                 // untouched.
                 if (value != null)
                 {
-                    // The tag reset runs on a new thread. The change notification for
-                    // SelectedDocumentInfo is raised from that thread, not from this setter.
-                    var thread = new System.Threading.Thread(() =>
+                    // The tag reset is queued on the current dispatcher. The change notification for
+                    // SelectedDocumentInfo is raised from that queued work, not from this setter.
+                    var document = value;
+                    System.Windows.Threading.Dispatcher.CurrentDispatcher.BeginInvoke(new Action(() =>
                     {
                         // Clears all tags, re-selects the calculation tag, then selects the
                         // document's own tags that exist in AllTags.
@@ -372,7 +374,7 @@ namespace Platform.ViewModel
                             unremovableTag.IsSelected = true;
                         }
 
-                        foreach (var tag in _selectedDocumentInfo.Tags)
+                        foreach (var tag in document.Tags)
                         {
                             var tagName = tag;
                             var tagViewModel = AllTags.FirstOrDefault(t => t.TagName == tagName);
@@ -386,8 +388,7 @@ namespace Platform.ViewModel
                         CommandManager.InvalidateRequerySuggested();
 
                         OnPropertyChanged("SelectedDocumentInfo");
-                    });
-                    thread.Start();
+                    }));
                 }
             }
         }
