@@ -161,7 +161,7 @@ namespace Platform.ViewModel.TreeView
                     }
                     // Attachments whose IME contains "native" are not counted. For example, three
                     // attachments with one "native" give a count of 1.
-                    CountAttachments = Attachments.Where(a => !a.IME.Contains("native")).Count();
+                    CountAttachments = Attachments.Where(a => a.IME == null || !a.IME.Contains("native")).Count();
                     
                     if(_doc.Comments != null && Comments.Count() == 0)
                     {
