@@ -42,6 +42,7 @@ namespace Platform.Views.Dialogs
                 ErrorInfoTextBlock.Visibility = Visibility.Visible;
                 return;
             }
+            NewName = newNameTextBox.Text;
             // Setting DialogResult closes the modal dialog and makes ShowDialog return true.
             DialogResult = true;
         }
