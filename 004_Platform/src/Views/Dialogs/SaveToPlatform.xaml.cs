@@ -45,7 +45,7 @@ namespace Platform.Views.Dialogs
 
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-			string tempStr = ProjectFilterComboBox.SelectedValue.ToString();
+			string tempStr = ProjectFilterComboBox.SelectedValue?.ToString();
 			var selectedTags = ProjectsDataSource.SelectedTags;
         }
 
