@@ -58,7 +58,7 @@ namespace Platform.Views.Dialogs
 
 		private void Button_Click(object sender, RoutedEventArgs e)
 		{
-			var val = ProjectFilterComboBox.SelectedValue.ToString();
+			var val = ProjectFilterComboBox.SelectedValue != null ? ProjectFilterComboBox.SelectedValue.ToString() : null;
 			var tagget = ViewModel.ProjectsDataSource.SelectedTags;
 
 		}
