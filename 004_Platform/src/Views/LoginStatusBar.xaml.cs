@@ -38,7 +38,7 @@ namespace Platform.Views
                 {
                     // The token must contain '=': part 0 becomes the cookie name and part 1 its
                     // value. A token without '=' throws here.
-                    string[] authenticatedToken = proxy.GetToken().Split(new Char[]{'='});
+                    string[] authenticatedToken = proxy.GetToken().Split(new Char[]{'='}, 2);
                     var naviagateUri = this.hl_accountSettings.NavigateUri;
                     string navigateUrl = naviagateUri.ToString();
                     bool isSettedTockent = InternetSetCookie(navigateUrl.Replace(naviagateUri.PathAndQuery, string.Empty), authenticatedToken[0], authenticatedToken[1]);

@@ -136,10 +136,9 @@ namespace Platform.Views.Dialogs
 			if (model != null)
 			{
 				var token = model.GetProxy().GetToken();
-				// The token is split on '='. Only the text between the first and second '='
-				// becomes the cookie value, and a token with no '=' throws
-				// IndexOutOfRangeException.
-				var tcToken = token.Split('=');
+				// The token is split at its first '='; the rest becomes the cookie value, and a
+				// token with no '=' throws IndexOutOfRangeException.
+				var tcToken = token.Split(new Char[]{'='}, 2);
 
 				//We take uri from hyperlink
 				var hyperlink = (this.hl_userAccount as Hyperlink);
