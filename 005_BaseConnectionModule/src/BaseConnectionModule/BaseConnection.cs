@@ -778,7 +778,12 @@ namespace BaseConnectionModule
             // overlap on one instance would share both fields.
             _isShort = isShort;
             //Threads to generate images
-            System.Threading.Thread t = new System.Threading.Thread(GetReportViewerImageName);
+            Exception workerError = null;
+            System.Threading.Thread t = new System.Threading.Thread(() =>
+            {
+                try { GetReportViewerImageName(); }
+                catch (Exception ex) { workerError = ex; }
+            });
             // The thread's culture and UI culture are set before Start, so the resources and
             // number formats used while building the image follow languageCode rather than the
             // calling thread. An unknown languageCode makes the CultureInfo constructor throw
@@ -787,9 +792,11 @@ namespace BaseConnectionModule
             t.CurrentUICulture = new System.Globalization.CultureInfo(languageCode);
             t.Start();
             // Join blocks the caller until the image is produced, so _imageName is read only after
-            // the worker has written it. An exception on the worker thread is not caught here and
-            // does not reach this caller.
+            // the worker has written it. An exception on the worker thread is captured there and
+            // rethrown to this caller after Join.
             t.Join();
+            if (workerError != null)
+                throw workerError;
             return _imageName;
         }
 
