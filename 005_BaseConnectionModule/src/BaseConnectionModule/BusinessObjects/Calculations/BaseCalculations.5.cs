@@ -117,7 +117,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             }
 
             if (sframes < 0)
-                LCc = LCc + 2 * System.Math.PI;
+                sframes = sframes + 2 * System.Math.PI;
 
             MathT.MathT.Distance(thisBoltPosition);
 
