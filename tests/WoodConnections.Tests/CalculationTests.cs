@@ -248,6 +248,25 @@ namespace WoodConnections.Tests
         }
 
         [StorageFact]
+        public void AngledJointEndDistanceFollowsTheAngleOfTheForceToTheGrain()
+        {
+            // Table 8.4, d = 12: tension at 120 degrees and compression at 60 degrees (force at 240 degrees)
+            // load no end: a3,c = (1 + 6 |sin|) d = 74.35, not a3,t = max(7 d, 80) = 84.
+            foreach (var load in new[] { Tuple.Create(10000d, 2 * Math.PI / 3), Tuple.Create(-10000d, Math.PI / 3) })
+            {
+                var data = new SimpleAngledData();
+                data.Calculations = new BoldedAngledTTCalculations();
+                data.GeneralElementInformation.ElementAngle = load.Item2;
+                data.Forces.NForce = load.Item1;
+                data.Forces.VzForce = 0;
+                data.Forces.MyForce = 0;
+                data.Calculations.CalculateA(data);
+
+                Assert.Equal(74.354, data.ConnectionGeometry[0].A3.MinValue, 3);
+            }
+        }
+
+        [StorageFact]
         public void ContinuousAngledJointStressesTheChordWithItsOwnForce()
         {
             // A brace (member 1) of 8 kN on a continuous chord (member 2) of 35 kN on both sides (the data object

@@ -139,8 +139,8 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
                 vals0.a1 = (4 + 3 * System.Math.Abs(System.Math.Cos(elemGeo.ElementAngle))) * connectorType.D;
                 vals0.a2 = 4 * connectorType.D;
 
-                if ((forceOfMember.NForce > 0 && (elemGeo.ElementAngle >= 0 || elemGeo.ElementAngle <= System.Math.PI / 2)) ||
-                    (forceOfMember.NForce < 0 && (elemGeo.ElementAngle >= System.Math.PI / 2 || elemGeo.ElementAngle <= System.Math.PI)))
+                if ((forceOfMember.NForce > 0 && (elemGeo.ElementAngle >= 0 && elemGeo.ElementAngle <= System.Math.PI / 2)) ||
+                    (forceOfMember.NForce < 0 && (elemGeo.ElementAngle >= System.Math.PI / 2 && elemGeo.ElementAngle <= System.Math.PI)))
                 {
                     // The loaded end distance is 7d, with a floor of 80. Example: d = 10 gives 70,
                     // which is raised to 80.
@@ -151,8 +151,8 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
                     }
                 }
 
-                if ((forceOfMember.NForce > 0 && (elemGeo.ElementAngle > System.Math.PI / 2 || elemGeo.ElementAngle <= 5 * System.Math.PI / 6)) ||
-                    (forceOfMember.NForce < 0 && (elemGeo.ElementAngle < System.Math.PI / 6 || elemGeo.ElementAngle <= System.Math.PI / 2)))
+                if ((forceOfMember.NForce > 0 && (elemGeo.ElementAngle > System.Math.PI / 2 && elemGeo.ElementAngle <= 5 * System.Math.PI / 6)) ||
+                    (forceOfMember.NForce < 0 && (elemGeo.ElementAngle >= System.Math.PI / 6 && elemGeo.ElementAngle < System.Math.PI / 2)))
                 {
                     // The unloaded end distance is (1 + 6|sin|)d, with a floor of 4d. Example: at
                     // π/2, d = 12 gives 84. At angle 0 it gives d, which is raised to 48.
@@ -163,8 +163,8 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
                     }
                 }
 
-                if ((forceOfMember.NForce > 0 && (elemGeo.ElementAngle > 5 * System.Math.PI / 6 || elemGeo.ElementAngle <= System.Math.PI)) ||
-                    (forceOfMember.NForce < 0 && (elemGeo.ElementAngle > 0 || elemGeo.ElementAngle <= 5 * System.Math.PI / 6)))
+                if ((forceOfMember.NForce > 0 && (elemGeo.ElementAngle > 5 * System.Math.PI / 6 && elemGeo.ElementAngle <= System.Math.PI)) ||
+                    (forceOfMember.NForce < 0 && (elemGeo.ElementAngle >= 0 && elemGeo.ElementAngle < System.Math.PI / 6)))
                 {
                     vals0.a3c = 4 * connectorType.D;
                 }
