@@ -155,7 +155,7 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
                 _T1 = value;
                 NotifyPropertyChanged("T1");
                 // Assigning T1 always marks it modified, even when it is set to null or to the
-                // value it already holds. SetDefaultValues therefore leaves T1Modified true.
+                // value it already holds. SetDefaultValues clears T1Modified again afterwards.
                 _T1Modified = true;
             }
         }
@@ -174,7 +174,7 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
                 _T2 = value;
                 NotifyPropertyChanged("T2");
                 // Assigning T2 always marks it modified, even when it is set to null or to the
-                // value it already holds. SetDefaultValues therefore leaves T2Modified true.
+                // value it already holds. SetDefaultValues clears T2Modified again afterwards.
                 _T2Modified = true;
             }
         }
@@ -302,7 +302,7 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
         #region SET DEFAUL VALUES
         /// <summary>
         /// Base defaults are applied first, then the work type and both tolerances. Assigning T1
-        /// and T2 here raises PropertyChanged and sets both modified flags.
+        /// and T2 here raises PropertyChanged; both modified flags are then cleared.
         /// </summary>
         public override void SetDefaultValues() {
 
@@ -310,6 +310,8 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
             WorkType = BaseConnectionModule.Enums.ConnectorWorkTypeEnum.DWUCIETE;
             T1 = 63.0;
             T2 = 63.0;
+            T1Modified = false;
+            T2Modified = false;
         }
         #endregion SET DEFAUL VALUES
 
