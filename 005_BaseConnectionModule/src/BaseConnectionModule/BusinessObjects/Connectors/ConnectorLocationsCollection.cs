@@ -160,7 +160,7 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
                     where loc.IsActive
                     select loc
                 )
-                select loc.Column;
+                select loc.Row;
             return ints.Max();
         }
 
