@@ -244,8 +244,9 @@ namespace BaseConnectionModule.BusinessObjects.Elements
 
             W = 1d;
 
-            // The setters of Profile and Wood also add this handler back. On repeated calls to
-            // this method, CalculateValues can therefore be subscribed more than once.
+            // The setters of Profile and Wood also add this handler back, so it is removed first
+            // to keep CalculateValues subscribed only once.
+            OnValueChanged -= CalculateValues;
             OnValueChanged += CalculateValues;
         }
 
