@@ -80,10 +80,11 @@ namespace WoodConnections.Tests
         [LicensingTests.DisplayFact]
         public void FileDialogsOpenWithTheirFilters()
         {
-            // The open dialog of a connection file and the save dialog of a database export,
-            // cancelled: no file is chosen.
+            // The open dialog of a connection file and the save dialogs of a database export and
+            // of a report, cancelled: no file is chosen.
             Assert.Equal("", LicensingTests.CloseDialogsWhile(() => FileUtil.GetImportDestinationFilePath(FileUtil.ContentEnum.ConnectionFile)));
             Assert.Equal("", LicensingTests.CloseDialogsWhile(() => FileUtil.GetExportDestinationFilePath(FileUtil.ContentEnum.ExportFile)));
+            Assert.Equal("", LicensingTests.CloseDialogsWhile(() => FileUtil.GetReportDestinationFilePath()));
         }
     }
 }

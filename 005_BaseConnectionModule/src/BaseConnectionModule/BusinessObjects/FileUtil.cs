@@ -162,11 +162,10 @@ namespace BaseConnectionModule.BusinessObjects
             }
             // Replaces the bare base name set earlier with the numbered suggestion.
             dialog.FileName = reportFileName + (indexZ + 1).ToString();
-            // On cancel, the suggested name is returned without the extension being added, so
-            // callers get a name back even when the user declined.
+            // On cancel, an empty string is returned so callers can tell that the user declined.
             if (dialog.ShowDialog() != DialogResult.OK)
             {
-                return dialog.FileName;
+                return String.Empty;
             }
             // Adds the extension only when the name lacks it, so a name that already ends with it
             // is not doubled.
@@ -218,7 +217,7 @@ namespace BaseConnectionModule.BusinessObjects
                     break;
                 case ContentEnum.ReportFile:
                     path = GetApplicationDocumentsFolder(BaseConnectionModule.Resources.CommonStrings.ApplicationFolder);
-                    dialog.Filter = string.Concat(BaseConnectionModule.Resources.CommonStrings.ReportFileEx, "", ReportFileExtension);
+                    dialog.Filter = BaseConnectionModule.Resources.CommonStrings.ReportWindowFilter;
                     break;
                 case ContentEnum.ConnectionFile:
                     path = GetApplicationDocumentsFolder(BaseConnectionModule.Resources.CommonStrings.ApplicationFolder);
