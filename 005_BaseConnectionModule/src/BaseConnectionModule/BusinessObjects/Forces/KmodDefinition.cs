@@ -41,7 +41,7 @@ namespace BaseConnectionModule.BusinessObjects.Forces
 
         /// <summary>
         /// Stored as a plain int rather than an enum. The same number is written to the report as
-        /// text and also passed through LoadConverter.
+        /// text.
         /// </summary>
         public int KlasaUzytkowaniaKonstrukcji
         {
@@ -82,13 +82,12 @@ namespace BaseConnectionModule.BusinessObjects.Forces
         /// </summary>
         public void PrepareReportParameters(IParserParameters parser, string paramer)
         {
-            // The service class number goes into the report as is, and is also mapped to the Kh
-            // entry below.
+            // The service class number goes into the report as is.
             parser[CommonProperties.KlasaUzytkowaniaKonstrukcji] = KlasaUzytkowaniaKonstrukcji.ToString();
-            // LoadConverter turns the service class number into the text shown under the Kh key.
+            // LoadConverter turns the load duration class into the text shown under the Kh key.
             // The null parameter and culture arguments are passed straight through to the
             // converter.
-            parser[CommonProperties.Kh] = new LoadConverter().Convert(KlasaUzytkowaniaKonstrukcji, typeof(string), null, null).ToString();
+            parser[CommonProperties.Kh] = new LoadConverter().Convert(KlasaTrwaniaObciazenia, typeof(string), null, null).ToString();
             // double.ToString uses the current culture, so the decimal separator in the report
             // follows the machine's settings.
             parser[CommonProperties.KmodFactor] = KmodFactor.ToString();
