@@ -58,8 +58,8 @@ namespace BaseConnectionModule.CommonControls
             if (string.IsNullOrEmpty(path))
                 return;
 
-            // Only a path ending exactly in ".xml" is saved; any other extension does nothing.
-            if (System.IO.Path.GetExtension(path) == ".xml")
+            // Only a path ending exactly in ".rtf" is saved; any other extension does nothing.
+            if (System.IO.Path.GetExtension(path) == ".rtf")
             {
                 // The saved file is regenerated from the connection rather than taken from the
                 // displayed document, so ShowReport must have set currentConnection first.
