@@ -28,10 +28,12 @@ namespace BaseConnectionModule.CommonControls.ResultsControls.Components
 					}
                     // The member index is placed into the localized title format.
                     NosnoscNaZginanieTitle.Text = string.Format(BaseConnectionModule.Resources.ResultsVerificationForm.NosnoscNaZginanie, results.Index);
-                    // A result of NA means the check does not apply, so the panel is hidden. No
-                    // branch here sets it back to visible.
+                    // A result of NA means the check does not apply, so the panel is hidden. Any
+                    // other result shows it again.
                     if (results.bendingCapacityResult.Result == Enums.ConnectionResultEnum.NA)
                         this.MAINPANEL.Visibility = System.Windows.Visibility.Collapsed;
+                    else
+                        this.MAINPANEL.Visibility = System.Windows.Visibility.Visible;
 
                 };
             }

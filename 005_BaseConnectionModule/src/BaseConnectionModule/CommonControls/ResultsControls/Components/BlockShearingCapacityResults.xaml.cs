@@ -22,8 +22,8 @@ namespace BaseConnectionModule.CommonControls.ResultsControls.Components
         }
 
         /// <summary>
-        /// Runs on every DataContext change. Visibility is only ever set to Collapsed here, so the
-        /// panel stays hidden once a null or not-applicable element has been shown.
+        /// Runs on every DataContext change. A null or not-applicable element hides the panel and
+        /// an applicable one shows it again.
         /// </summary>
         private void OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
@@ -47,6 +47,10 @@ namespace BaseConnectionModule.CommonControls.ResultsControls.Components
             if (elementResults.blockShearCapacityResult.Result == ConnectionResultEnum.NA)
             {
                 MAINPANEL.Visibility = Visibility.Collapsed;
+            }
+            else
+            {
+                MAINPANEL.Visibility = Visibility.Visible;
             }
         }
     }

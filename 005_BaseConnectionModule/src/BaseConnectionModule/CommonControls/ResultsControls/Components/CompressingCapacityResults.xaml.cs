@@ -31,6 +31,10 @@ namespace BaseConnectionModule.CommonControls.ResultsControls.Components
             {
                 this.MAINPANEL.Visibility = Visibility.Collapsed;
             }
+            else
+            {
+                this.MAINPANEL.Visibility = Visibility.Visible;
+            }
         }
     }
 }

@@ -33,10 +33,14 @@ namespace BaseConnectionModule.CommonControls.ResultsControls.Components
             this.NosnoscNaPekanieTitle.Text = string.Format(ResultsVerificationForm.NosnoscNaPekanieTitle, result.Index);
 
             // The title is filled before this check, so it is set even when the details are then
-            // hidden. This handler only ever collapses MAINPANEL and never sets it visible.
+            // hidden. Any other result shows MAINPANEL again.
             if (result.crackCapacityResult.Result == ConnectionResultEnum.NA)
             {
                 this.MAINPANEL.Visibility = Visibility.Collapsed;
+            }
+            else
+            {
+                this.MAINPANEL.Visibility = Visibility.Visible;
             }
         }
     }

@@ -41,11 +41,15 @@ namespace BaseConnectionModule.CommonControls.ResultsControls.Components
             this.TdTitle.BottomText = string.Format(ResultsVerificationForm.maxNaprezenieScinajaceIndex, result.Index);
             this.FvdTitle.BottomText = string.Format(ResultsVerificationForm.wytrzymDrewnaNaScinanieIndex, result.Index);
 
-            // This hides an already-filled panel for NA. Nothing here sets MAINPANEL visible again
-            // for a later result.
+            // This hides an already-filled panel for NA and shows it again for a later result
+            // that applies.
             if (result.shearCapacityResult.Result == ConnectionResultEnum.NA)
             {
                 this.MAINPANEL.Visibility = Visibility.Collapsed;
+            }
+            else
+            {
+                this.MAINPANEL.Visibility = Visibility.Visible;
             }
         }
     }
