@@ -34,11 +34,14 @@ namespace BaseConnectionModule.CommonControls.ResultsControls.Components
                 NosnoscNaScinanieTitle.Text = string.Format(ResultsVerificationForm.NosnoscNaScinanie, elementResults.Index);
                 NettoLabel.Text = ResultsVerificationForm.AnettoDesc;
                 NettoLabelLrg.Text = ResultsVerificationForm.AnettoDescLrg;
-                // Nothing ever sets Visible again, so once collapsed the panel stays hidden even
-                // if a later DataContext does apply.
+                // The panel is shown again whenever a later DataContext applies.
                 if (elementResults.steelShearCapacityResult.Result == ConnectionResultEnum.NA)
                 {
                     MAINPANEL.Visibility = Visibility.Collapsed;
+                }
+                else
+                {
+                    MAINPANEL.Visibility = Visibility.Visible;
                 }
             }
             else
