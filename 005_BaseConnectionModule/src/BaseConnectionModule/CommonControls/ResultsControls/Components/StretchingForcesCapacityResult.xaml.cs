@@ -35,12 +35,15 @@ namespace BaseConnectionModule.CommonControls.ResultsControls.Components
                     NettoLabel1.Text = string.Format(BaseConnectionModule.Resources.ResultsVerificationForm.poleNetto, e.Index);
                     NettoLabel1Lrg.Text = string.Format(BaseConnectionModule.Resources.ResultsVerificationForm.poleNettoLrg, e.Index);
                     NosnoscNaRozciaganieTitle.Text = string.Format(BaseConnectionModule.Resources.ResultsVerificationForm.NosnoscNaRozciaganie, e.Index);
-                    // A Collapsed panel is never set back to Visible here, so once a check returns
-                    // NA (or the context is not SteelElementResults) the panel stays hidden even
-                    // if a later DataContext applies.
+                    // The panel is hidden when the check returns NA (or the context is not
+                    // SteelElementResults) and shown again when a later DataContext applies.
                     if (e.stretchForcesCapacityResult.Result == ConnectionResultEnum.NA)
                     {
                         MAINPANEL.Visibility = System.Windows.Visibility.Collapsed;
+                    }
+                    else
+                    {
+                        MAINPANEL.Visibility = System.Windows.Visibility.Visible;
                     }
                 }
                 else
