@@ -197,7 +197,7 @@ namespace BaseConnectionModule.CommonControls
         private void ComboBox01_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             //コンボボックス以外でこのイベントが呼ばれた場合何もしない
-            var cb = (ComboBox)e.Source;
+            var cb = e.Source as ComboBox;
             if (cb == null) return;
 
             int selectedIndex = ((ComboBox)e.Source).SelectedIndex;
