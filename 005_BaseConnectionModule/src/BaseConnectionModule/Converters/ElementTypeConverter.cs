@@ -64,10 +64,9 @@ namespace BaseConnectionModule.Converters
             }
             else
             {
-                // CIAGLY is returned only when the text equals ConnectionResultVERIFIED, not
-                // ElementTypeCIAGLY, so the text produced by Convert for CIAGLY round-trips to
-                // CIAGLY only if those two resources hold the same string.
-                if (value.ToString() == CommonStrings.ConnectionResultVERIFIED)
+                // CIAGLY is returned only when the text equals ElementTypeCIAGLY, so the text
+                // produced by Convert for CIAGLY round-trips to CIAGLY.
+                if (value.ToString() == CommonStrings.ElementTypeCIAGLY)
                 {
                     result = ElementTypeEnum.CIAGLY;
                 }
