@@ -76,7 +76,7 @@ namespace BaseConnectionModule.DB
             }
             catch (Exception)
             {
-
+                throw;
             }
             return res;
         }
@@ -102,7 +102,7 @@ namespace BaseConnectionModule.DB
             }
             catch (Exception)
             {
-
+                throw;
             }
             return res;
         }
@@ -137,7 +137,7 @@ namespace BaseConnectionModule.DB
             }
             catch (Exception)
             {
-
+                throw;
             }
             return res;
         }

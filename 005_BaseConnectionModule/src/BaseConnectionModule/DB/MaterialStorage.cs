@@ -132,14 +132,13 @@ namespace BaseConnectionModule.DB
                                             .OrderBy(p => p.USER_DEFINED)
                                             .ThenBy(p => p.WM_SECOND_NAME.ToLower());
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
 
             return materials;
         }
 
         /// <summary>
-        /// Builds the same filtered and sorted query as GetMaterials, with the same null result on
-        /// failure.
+        /// Builds the same filtered and sorted query as GetMaterials.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private IQueryable<Material> GetMaterialsQueryable(long dbId, bool transaction, bool addUserDef, MaterialEnum materialType)
@@ -175,7 +174,7 @@ namespace BaseConnectionModule.DB
                                             .OrderBy(p => p.USER_DEFINED)
                                             .ThenBy(p => p.WM_SECOND_NAME.ToLower());
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
 
             return materials;
         }

@@ -140,10 +140,11 @@ namespace BaseConnectionModule.DB
             }
             catch (Exception)
             {
+                throw;
             }
 
-            // If an exception is raised while the query is built, null is returned instead, so
-            // callers must handle null. The query itself runs later, during enumeration, outside
+            // If an exception is raised while the query is built, it is passed on to the caller.
+            // The query itself runs later, during enumeration, outside
             // this try block.
             return lst;
         }
@@ -198,6 +199,7 @@ namespace BaseConnectionModule.DB
             }
             catch (Exception)
             {
+                throw;
             }
 
             return lst;

@@ -153,9 +153,9 @@ namespace BaseConnectionModule.DB
 			
 			catch (Exception)
 			{
+				throw;
 			}
 
-			// Stays null if building the query threw, so callers must handle a null result.
 			return result;
 		}
 

@@ -100,6 +100,7 @@ namespace BaseConnectionModule.DB
             }
             catch (Exception)
             {
+                throw;
             }
             return result;
         }
@@ -148,6 +149,7 @@ namespace BaseConnectionModule.DB
             }
             catch (Exception)
             {
+                throw;
             }
             return result;
         }

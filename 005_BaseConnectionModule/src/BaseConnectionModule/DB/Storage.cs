@@ -141,9 +141,7 @@ namespace BaseConnectionModule.DB
                 }
             }
             catch (Exception)
-            { }
-            // Returns null when building the query throws, so callers must check for null as well
-            // as for an empty result.
+            { throw; }
             return result;
 
 

@@ -101,8 +101,7 @@ namespace BaseConnectionModule.DB
         {
             IQueryable<TimberPlateMaterial> materials = null;
 
-            // Any exception is swallowed and the method returns null, so callers must handle a
-            // null result rather than an empty query.
+            // Any exception is passed on to the caller.
             try
             {
                 WoodConnectionsDataContext entities = null;
@@ -156,6 +155,7 @@ namespace BaseConnectionModule.DB
             }
             catch
             {
+                throw;
             }
 
             return materials;
@@ -171,7 +171,7 @@ namespace BaseConnectionModule.DB
         {
             IQueryable<TimberPlateThickness> thicknesses = null;
 
-            // As with materials, a failure leaves the result null instead of raising.
+            // As with materials, a failure is passed on to the caller.
             try
             {
                 WoodConnectionsDataContext entities = null;
@@ -213,6 +213,7 @@ namespace BaseConnectionModule.DB
             }
             catch
             {
+                throw;
             }
 
             return thicknesses;
