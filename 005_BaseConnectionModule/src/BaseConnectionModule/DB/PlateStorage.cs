@@ -49,8 +49,8 @@ namespace BaseConnectionModule.DB
         /// </summary>
         IQueryable<Plate> GetPlates(bool getSteelPlates)
         {
-            // Stays null if getting the context or building the query throws, because the catch
-            // block swallows the exception.
+            // Stays null if getting the context or building the query throws; the catch
+            // block passes the exception on to the caller.
             IQueryable<Plate> results = null;
             WoodConnectionsDataContext context = null;
             try
@@ -62,6 +62,7 @@ namespace BaseConnectionModule.DB
             }
             catch (Exception)
             {
+                throw;
             }
             return results;
         }
