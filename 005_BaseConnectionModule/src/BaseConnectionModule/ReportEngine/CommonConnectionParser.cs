@@ -1,6 +1,10 @@
+using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
 using BIMCommonUtils.Converters.Units;
 using BaseConnectionModule.BusinessObjects;
 using BaseConnectionModule.BusinessObjects.Connectors;
@@ -125,8 +129,14 @@ namespace BaseConnectionModule.ReportEngine
             {
                 return;
             }
-            elementGetable.GetViewConnection();
+            FrameworkElement view = elementGetable.GetViewConnection() as FrameworkElement;
             Image image = new Image();
+            if (view != null && view.ActualWidth > 0d && view.ActualHeight > 0d)
+            {
+                RenderTargetBitmap bitmap = new RenderTargetBitmap((int)Math.Ceiling(view.ActualWidth), (int)Math.Ceiling(view.ActualHeight), 96d, 96d, PixelFormats.Pbgra32);
+                bitmap.Render(view);
+                image.Source = bitmap;
+            }
             SetImage("VerificationStates", image, 60d);
         }
 		
