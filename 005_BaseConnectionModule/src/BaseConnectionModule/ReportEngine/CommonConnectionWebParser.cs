@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Threading;
 using System.Windows;
@@ -60,13 +61,18 @@ namespace BaseConnectionModule.ReportEngine
 		/// set before Start.
 		/// </summary>
 		protected virtual void BindParametersThread(ConnectionData data, string languageCode){
-			Thread thread = new Thread(BindParameters);
+			ExceptionDispatchInfo bindError = null;
+			Thread thread = new Thread(() => { try { BindParameters(); } catch (Exception ex) { bindError = ExceptionDispatchInfo.Capture(ex); } });
 			thread.CurrentCulture = new CultureInfo(languageCode);
 			thread.CurrentUICulture = new CultureInfo(languageCode);
 			_threadConnectionData = data;
 			_threadLanguageCode = languageCode;
 			thread.Start();
 			thread.Join();
+			if (bindError != null)
+			{
+				bindError.Throw();
+			}
 		}
 		
 		/// <summary>
