@@ -114,7 +114,7 @@ namespace BaseConnectionModule.ReportEngine
             // Every layer is shifted by the margin as one unit, so heading, footer and background
             // move together with the content.
             pageVisual.Transform = new TranslateTransform(margin.Width, margin.Height);
-            return new DocumentPage(pageVisual);
+            return new DocumentPage(pageVisual, pageSize, Translate(page.BleedBox), Translate(page.ContentBox));
         }
         public override bool IsPageCountValid
         {
