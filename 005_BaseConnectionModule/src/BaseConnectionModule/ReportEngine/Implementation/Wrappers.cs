@@ -45,7 +45,7 @@ namespace BaseConnectionModule.ReportEngine.Implementation
             if (Image == null)
                 return;
 
-            if (Container != null)
+            if (Container == null)
             {
                 Paragraph p = GetParagraph(MarkerRun);
                 if (p != null && RemoveMarkerRun())
