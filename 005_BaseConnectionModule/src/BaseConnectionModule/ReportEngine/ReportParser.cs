@@ -35,8 +35,8 @@ namespace BaseConnectionModule.ReportEngine
         /// </summary>
         internal Dictionary<string, List<MarkedParagraph>> markerTags = new Dictionary<string, List<MarkedParagraph>>();
         /// <summary>
-        /// Keyed by image tag text; CollectImageTag uses Add, so a second run with the same tag
-        /// throws out of CollectImageTag.
+        /// Keyed by image tag text; a repeated tag is skipped in CollectImageTag, so only the
+        /// first run is kept.
         /// </summary>
         internal Dictionary<string, UIElementInline> UIElements = new Dictionary<string, UIElementInline>();
         /// <summary>
@@ -179,7 +179,8 @@ namespace BaseConnectionModule.ReportEngine
 
             foreach (Match m in matches)
             {
-                UIElements.Add(m.Value, new UIElementInline(runWithImage));
+                if (!UIElements.ContainsKey(m.Value))
+                    UIElements.Add(m.Value, new UIElementInline(runWithImage));
             }
         }
 
@@ -390,10 +391,11 @@ namespace BaseConnectionModule.ReportEngine
                                 c.Background = Brushes.LightGray;
                             }
 
-                            // Assignment, not OR: only the last block of the cell decides whether
-                            // the cell is dropped.
+                            // Reset for each cell; any matching block of the cell causes the
+                            // cell to be dropped.
+                            needToRemove = false;
                             foreach (Block b in c.Blocks)
-                                needToRemove = Analize(b, filters);
+                                needToRemove |= Analize(b, filters);
 
                             if (needToRemove)
                                 cellsRemovingList.Add(c);
