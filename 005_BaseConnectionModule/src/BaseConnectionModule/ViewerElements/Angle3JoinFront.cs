@@ -246,11 +246,10 @@ namespace BaseConnectionModule.ViewerElements
             this.Visuals.Add(modelView.CreateDescriptionView(new Point(-e1HeightForDrawing / 2.0 - 60.0, 88.0), 108, ViewerString.Opis_A));
 
             // 6. Wymiary pomocnicze złączy
-            if (visibleDimensionForConnectors && drawConnector != Entity.DrawConnectorEnum.None && connectorPoints != null && connectorPoints.Count > 0)
+            if (visibleDimensionForConnectors && drawConnector != Entity.DrawConnectorEnum.None && connectorPoints != null && connectorPoints.Count >= 6)
             {
                 // The connector branch reads indices 0, 1, 3, 4 and 5, so it needs at least six
-                // points; the Count > 0 check alone lets a shorter list throw
-                // ArgumentOutOfRangeException.
+                // points.
                 double extension = 20;
                 double firstRowY = connectorPoints[0].Y;
                 // The code assumes a fixed layout of connectorPoints. Points 0 and 1 give the two

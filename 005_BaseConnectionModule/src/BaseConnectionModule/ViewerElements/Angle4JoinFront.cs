@@ -257,12 +257,11 @@ namespace BaseConnectionModule.ViewerElements
             if (this.visibleDimensionForConnectors == true
                 && this.drawConnector != Entity.DrawConnectorEnum.None
                 && this.connectorPoints != null
-                && this.connectorPoints.Count > 0)
+                && this.connectorPoints.Count >= 9)
             {
                 double connectorDimensionOffset = 20;
                 // Indexing reaches connectorPoints[8], so this block needs at least nine connector
-                // points; the Count > 0 test alone does not guarantee that and a shorter list
-                // throws ArgumentOutOfRangeException.
+                // points.
                 double point2Y = this.connectorPoints[2].Y;
                 double point3Y = this.connectorPoints[3].Y;
                 double lowerY = 10;
