@@ -315,7 +315,12 @@ namespace BaseConnectionModule.ViewerElements
                     A42TEXT = FormatLength(this.a42, settings);
                     A12TEXT = FormatLength(this.a12, settings);
                     A11TEXT = FormatLength(this.a11, settings);
+                    A21TEXT = FormatLength(this.a21, settings);
                     A22TEXT = FormatLength(this.a22, settings);
+                    A13TEXT = A11TEXT;
+                    A23TEXT = A21TEXT;
+                    A33TEXT = A31TEXT;
+                    A43TEXT = A41TEXT;
                 }
 
                 // A negative offset places the text on the opposite side of the dimension line.
