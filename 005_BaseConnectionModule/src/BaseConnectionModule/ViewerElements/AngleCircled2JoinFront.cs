@@ -301,10 +301,12 @@ namespace BaseConnectionModule.ViewerElements
                 Point bluelinePoint1, bluelinePoint2;
                 bluelinePoint1 = new Point(-_e1HeightScl / 2, _minimumAreaLocationZScl);
                 bluelinePoint1 = Mathtom.RotationPoint(bluelinePoint1, _rotationInDegree, Mathtom.RotationMode.BothXY);
+                _rotationPoint(ref bluelinePoint1);
                 bluelinePoint2 = new Point(_e1HeightScl / 2, _minimumAreaLocationZScl);
-                // Unlike the other points, the minimum-area line ends are not passed through
-                // _rotationPoint, so they stay in the frame before the quarter turn.
+                // Like the other points, the minimum-area line ends are passed through
+                // _rotationPoint, so they follow the quarter turn.
                 bluelinePoint2 = Mathtom.RotationPoint(bluelinePoint2, _rotationInDegree, Mathtom.RotationMode.BothXY);
+                _rotationPoint(ref bluelinePoint2);
                 Visuals.Add(m.CreateBlueLine(bluelinePoint1, bluelinePoint2));
             }
             #endregion
