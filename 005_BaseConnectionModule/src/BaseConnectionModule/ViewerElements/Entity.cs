@@ -91,11 +91,13 @@ namespace BaseConnectionModule.ViewerElements
                 }
                 if (emptyFigure)
                 {
-                    descendantBounds = GetFirstBounds();
+                    descendantBounds = ReferenceEquals(drawingVisual, Visuals[0]) ? GetFirstBounds() : drawingVisual.DescendantBounds;
                     emptyFigure = false;
-                    continue;
                 }
-                descendantBounds = drawingVisual.DescendantBounds;
+                else
+                {
+                    descendantBounds = drawingVisual.DescendantBounds;
+                }
                 if(descendantBounds.Left < xmin)
                 {
                     xmin = descendantBounds.Left;
@@ -113,7 +115,7 @@ namespace BaseConnectionModule.ViewerElements
                     ymax = descendantBounds.Bottom;
                 }
             }
-            // The extremes keep their starting values when no child past the first was measured.
+            // The extremes keep their starting values when no child was measured.
             if(xmin == double.MaxValue)
             {
                 return new Rect(0, 0, 0, 0); 
