@@ -118,7 +118,7 @@ namespace BaseConnectionModule.ViewerElements
 
                 if (isDownCut)
                 {
-                    Point point1 = new Point(0, insertPoint.Y);
+                    Point point1 = new Point(0, 0);
                     Point point2 = new Point(0, height);
                     Point point3 = new Point(width, height);
                     Point point4 = new Point(width, 0);
