@@ -37,11 +37,11 @@ namespace BaseConnectionModule.ViewerElements
                 // with the tilt. With e2Height = 200 and 30 degrees, theta2 is 120 degrees and E.X
                 // ≈ 100 / 0.866 ≈ 115.5.
                 Point E = new Point(e2Height / 2 / Math.Sin(theta2InRad), 0);
-                Point F = new Point(e1Height / 2 / Math.Cos(theta1InRad), 0);
-                // If both angles give equal sines, the denominator is zero and k becomes infinite
-                // or NaN, not an exception, and so do A and B.
-                double k = Math.Sin(theta2InRad) / (Math.Sin(theta1InRad) - Math.Sin(theta2InRad));
-                Point A = new Point(F.X + k * (E.X + F.X), k * (E.X + F.X) * Math.Sin(theta1InRad));
+                Point F = new Point(e1Height / 2 / Math.Sin(theta1InRad), 0);
+                // If both angles are equal, the denominator is zero and k becomes infinite or NaN,
+                // not an exception, and so do A and B.
+                double k = Math.Sin(theta2InRad) * Math.Cos(theta1InRad) / Math.Sin(theta1InRad - theta2InRad);
+                Point A = new Point(F.X + k * (E.X + F.X), Math.Tan(theta1InRad) * k * (E.X + F.X));
                 Point B = new Point(F.X + k * (-E.X + F.X), Math.Tan(theta1InRad) * k * (-E.X + F.X));
 
                 Point C3 = new Point(e2Height / 2, e3Height);
