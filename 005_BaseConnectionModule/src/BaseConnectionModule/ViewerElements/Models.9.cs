@@ -31,9 +31,9 @@ namespace BaseConnectionModule.ViewerElements
                 double d = 0.25 * diameter;
                 drawingContext.PushTransform(new TranslateTransform(insertPoint.X, insertPoint.Y));
 
-                // The ellipse radius is the full diameter, so the circle is twice the size that r
-                // alone would suggest; the axis lines use r and end 4 units beyond it.
-                drawingContext.DrawEllipse(null, viewerSettings.PenNormalLine, new Point(), diameter, diameter);
+                // The ellipse radius is r, so the circle spans the diameter; the axis lines use r
+                // and end 4 units beyond it.
+                drawingContext.DrawEllipse(null, viewerSettings.PenNormalLine, new Point(), r, r);
                 drawingContext.DrawLine(viewerSettings.penOutline,
                 new Point(-r - d, r + d),
                 new Point(r + d, -r - d));
@@ -288,7 +288,7 @@ namespace BaseConnectionModule.ViewerElements
                     {
                         drawingContext.DrawText(text, new Point());
                         sizeText = new Size(text.Width, text.Height);
-                        int k = isSuperscript ? 1 : -1;
+                        int k = isSuperscript ? -1 : 1;
                         // Index offset is 40% of the main text height: for a 20-unit line, +8 when
                         // k is 1 and -8 when k is -1. In WPF y grows downward, so a positive
                         // offset moves the index down.
