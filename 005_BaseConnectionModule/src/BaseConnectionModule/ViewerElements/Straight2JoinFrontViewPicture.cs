@@ -156,7 +156,7 @@ namespace BaseConnectionModule.ViewerElements
             // In this branch only the overlap and the two heights are drawn, with their measured
             // values. The other branch draws all five dimensions and passes text keys in place of
             // numbers.
-            if (_visibleDimensionAsSymbol)
+            if (!_visibleDimensionAsSymbol)
             {
                 Settings settings = new Settings();
 				string dimText;
@@ -199,7 +199,8 @@ namespace BaseConnectionModule.ViewerElements
             Visuals.Add(model.CreateRefText("Label.E2", new Point(topRightE1AtE2.X + 5, topRightE1AtE2.Y - 5), new Point(topRightE1.X + 30, topRightE1.Y + 40), 60));
 
             // Min area
-            Visuals.Add(model.CreateDescriptionView(new Point(middleLeftE1.X - 30, middleLeftE1.Y), _e1HeightForModel / 2 + 30, "Label.MinA"));
+            if (_visibleMinimumArea)
+                Visuals.Add(model.CreateDescriptionView(new Point(_minimumAreaLocationX, middleLeftE1.Y), _e1HeightForModel / 2 + 30, "Label.MinA"));
 
             // Connectors
             if (_drawConnector != Entity.DrawConnectorEnum.None && _connectorPoints != null)
