@@ -22,10 +22,10 @@ public abstract class ResultDescription : System.Exception
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static int GetObjectResult()
     {
-        // Needs at least one instance created first; with zero the array is empty and index 0
-        // throws.
+        // With zero instances created the array is empty and slot 0 is left unset.
         ResultCounterFlags = new int[_counter];
-        ResultCounterFlags[0] = _counter;
+        if (_counter > 0)
+            ResultCounterFlags[0] = _counter;
 
         if (_counter > 1)
         {
