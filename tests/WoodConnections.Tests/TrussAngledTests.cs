@@ -50,6 +50,18 @@ namespace WoodConnections.Tests
         }
 
         [Fact]
+        public void DiagonalBandIsSampledAcrossItsOwnWidth()
+        {
+            var geometry = new FourElementsTrussGeometryUtil();
+            var data = Node(Math.PI / 4);
+
+            // Sampled in steps of one across the diagonal's band (|y| <= 100/2 - 20), the largest S
+            // is the one that the sampling by A23 finds at the band's lower edge.
+            Assert.Equal(236.274, geometry.CalculateS11Urojone(data), 3);
+            Assert.Equal(geometry.CalculateS11(data), geometry.CalculateS11Urojone(data), 9);
+        }
+
+        [Fact]
         public void FourMemberNodeDiagonalOnTheRightIsMirroredOntoTheLeftGeometry()
         {
             var left = Node(Math.PI / 4);

@@ -227,9 +227,9 @@ namespace TrussConnectionModule.BusinessObjects.Calculations
             double delta = 1;
             for (double y = (data.A43); y < (data.E4Height - data.A43); y += delta)
             {
-                // The loop variable is scaled by A43 and subtracted from E3Height, so the sampled
-                // heights fall in steps of A43 rather than one.
-                double yarg = data.E3Height - y * data.A43;
+                // The loop variable is subtracted from half of E3Height, so the sampled heights
+                // start A43 below the top edge and fall in steps of one.
+                double yarg = data.E3Height / 2 - y;
                 rResults.Add(this.CalculateS(yarg, data));
             }
             return rResults.ToArray();
