@@ -53,6 +53,8 @@ namespace WoodConnections.Tests
         public void DiagonalBandIsSampledAcrossItsOwnWidth()
         {
             var geometry = new FourElementsTrussGeometryUtil();
+            // Called before any point is read, R2 is still the band's whole width 60 / sin 45.
+            Assert.Equal(84.853, Node(Math.PI / 4).Equation_R2(), 3);
             var data = Node(Math.PI / 4);
 
             // Sampled in steps of one across the diagonal's band (|y| <= 100/2 - 20), the largest S

@@ -316,12 +316,14 @@ namespace TrussConnectionModule.BusinessObjects.Calculations
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double Equation_R2()
         {
+            EnsureUpdated();
             double y = (this.e3Height - 2 * this.a43) / Math.Sin((this.e3RotInRadChanged));
             return y;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double Equation_R3(double y)//upper horizontal line
         {
+            EnsureUpdated();
             double x = (y - this.a44B) / Tan(this.e2RotInRadChanged) + this.pointB3.X;
             return x;
         }
@@ -329,6 +331,7 @@ namespace TrussConnectionModule.BusinessObjects.Calculations
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double Equation_1S(double x)//(for the diagonal line going downwards)
         {
+            EnsureUpdated();
             double y = x * (1 / Tan(-this.e3RotInRadChanged) - 1 / Tan(this.e2RotInRadChanged - this.e3RotInRadChanged)) +
                 (this.e4Height - this.a44) / Sin(this.e3RotInRadChanged) - 0.5 * this.e2Height / Sin(this.e2RotInRadChanged - this.e3RotInRadChanged) - this.a33;
             return y;
@@ -337,6 +340,7 @@ namespace TrussConnectionModule.BusinessObjects.Calculations
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double Equation_2S(double x)//for the line that connect pG3 to point2
         {
+            EnsureUpdated();
             double y = (this.e4Height - this.a44 - this.a44B) / Math.Sin((this.e3RotInRadChanged));
             return y;
         }
