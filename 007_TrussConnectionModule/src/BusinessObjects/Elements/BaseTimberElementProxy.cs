@@ -183,16 +183,15 @@ namespace TrussConnectionModule.BusinessObjects.Elements
 			if (_elementIndex == "n")
 			{
 				int num = 1;
-				// The strength and factor values come from the proxy getters, which read the first
-				// member. So every numbered entry shows the first member's values, and only the
-				// timber class is read from each member.
+				// The strength and factor values and the timber class are read from each member.
 				foreach (Element element in _elemements)
 				{
-					parser["ftim_" + num.ToString() + "_"] = UnitsHelper.GetDisplay(Ftk, S.StressUnit);
-					parser["EC5_ftim_fc90k_" + num.ToString() + "_"] = UnitsHelper.GetDisplay(Fc90k, S.StressUnit);
-					parser["fv_c_" + num.ToString() + "_"] = UnitsHelper.GetDisplay(Fvk, S.StressUnit);
-					parser["dl_" + num.ToString() + "_"] = UnitsHelper.GetDisplay(LVLS, S.NoUnit);
-					parser["h_" + num.ToString() + "_"] = UnitsHelper.GetDisplay(Ym, S.NoUnit);
+					BaseTimberElement timberElement = (BaseTimberElement)element;
+					parser["ftim_" + num.ToString() + "_"] = UnitsHelper.GetDisplay(timberElement.Ftk, S.StressUnit);
+					parser["EC5_ftim_fc90k_" + num.ToString() + "_"] = UnitsHelper.GetDisplay(timberElement.Fc90k, S.StressUnit);
+					parser["fv_c_" + num.ToString() + "_"] = UnitsHelper.GetDisplay(timberElement.Fvk, S.StressUnit);
+					parser["dl_" + num.ToString() + "_"] = UnitsHelper.GetDisplay(timberElement.LVLS, S.NoUnit);
+					parser["h_" + num.ToString() + "_"] = UnitsHelper.GetDisplay(timberElement.Ym, S.NoUnit);
 					parser["drzewo_" + num.ToString() + "_"] = element.KlasaDrewna;
 					num++;
 				}
