@@ -70,12 +70,15 @@ namespace TrussConnectionModule.BusinessObjects.Results
                 i++;
             } 
 
-            // Runs after the loop, so these fixed member-4 keys replace any member-4 values the
-            // loop wrote when componentResults1 has four or more items.
-            parser["Member" + "4" + "Stretch_Capacity"] = UnitsHelper.GetDisplay(Element4Results.stretchCapacityResult.Sigmat0d, ((Settings)S).StressUnit);
-            parser["member" + "4" + "AN"] = UnitsHelper.GetDisplay(Element4Results.An, ((Settings)S).ElementSectionAreaUnit);
-            parser["member" + "4" + "w_stretch"] = UnitsHelper.GetDisplay(Element4Results.stretchCapacityResult.wStretch, ((Settings)S).NoUnit);
-            parser["member" + "4" + "ft"] = UnitsHelper.GetDisplay(Element4Results.stretchCapacityResult.ft0d, ((Settings)S).StressUnit);
+            // Runs after the loop, so when a fourth-member result exists these fixed member-4 keys
+            // replace any member-4 values the loop wrote when componentResults1 has four or more items.
+            if (Element4Results != null)
+            {
+                parser["Member" + "4" + "Stretch_Capacity"] = UnitsHelper.GetDisplay(Element4Results.stretchCapacityResult.Sigmat0d, ((Settings)S).StressUnit);
+                parser["member" + "4" + "AN"] = UnitsHelper.GetDisplay(Element4Results.An, ((Settings)S).ElementSectionAreaUnit);
+                parser["member" + "4" + "w_stretch"] = UnitsHelper.GetDisplay(Element4Results.stretchCapacityResult.wStretch, ((Settings)S).NoUnit);
+                parser["member" + "4" + "ft"] = UnitsHelper.GetDisplay(Element4Results.stretchCapacityResult.ft0d, ((Settings)S).StressUnit);
+            }
 
         }
     }
