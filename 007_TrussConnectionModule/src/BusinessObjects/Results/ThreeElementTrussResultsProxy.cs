@@ -111,9 +111,9 @@ namespace TrussConnectionModule.BusinessObjects.Results
 			}
 
 			
-			// Element3Results is null when componentResults2 is empty, so this call requires at
-			// least one entry there.
-			double element3Result = Element3Results.GetWspolczynnikWytezenia();
+			// Element3Results is null when componentResults2 is empty, so the third member then
+			// contributes nothing.
+			double element3Result = Element3Results != null ? Element3Results.GetWspolczynnikWytezenia() : Double.MinValue;
 
 			if (max < element3Result) max = element3Result;
 
@@ -162,6 +162,8 @@ namespace TrussConnectionModule.BusinessObjects.Results
 
 			// The third member's keys are fixed to 3, which assumes componentResults1 holds
 			// exactly two entries; more would overwrite these keys.
+			if (Element3Results != null)
+			{
 			parser["An" + 3.ToString()] = UnitsHelper.GetDisplay
 			(
 				Element3Results.An,
@@ -185,6 +187,7 @@ namespace TrussConnectionModule.BusinessObjects.Results
 				Element3Results.stretchCapacityResult.wStretch,
 				this.S.NoUnit
 			);
+			}
 		}
 	}
 }
