@@ -403,8 +403,10 @@ namespace CommunicationComponents
             {
                 // The casts need URL and Frame to be strings or null, and StatusCode to be a boxed
                 // int. Any other runtime type throws InvalidCastException inside the COM callback.
-                // Cancel is copied into the args by value.
-                _browser.OnNavigateError(new WebBrowserNavigateErrorEventArgs((string)URL, (string)Frame, (int)StatusCode, Cancel));
+                // Cancel is copied into the args by value, and the handlers' final value is copied back.
+                WebBrowserNavigateErrorEventArgs e = new WebBrowserNavigateErrorEventArgs((string)URL, (string)Frame, (int)StatusCode, Cancel);
+                _browser.OnNavigateError(e);
+                Cancel = e.Cancel;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
