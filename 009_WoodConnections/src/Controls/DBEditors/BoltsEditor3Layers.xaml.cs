@@ -442,7 +442,7 @@ namespace WoodConnections.Controls.DBEditors
 
 		private void dg_BoltsPads_PreviewKeyDown(object sender, KeyEventArgs e)
 		{
-			if (e.Key != Key.Delete)
+			if (e.Key != Key.Delete || e.OriginalSource is TextBox)
 				return;
 
 			DALite.DataBase selectedDB = DbCombo.SelectedItem as DALite.DataBase;
@@ -462,7 +462,7 @@ namespace WoodConnections.Controls.DBEditors
 
 		private void dg_Bolts_PreviewKeyDown(object sender, KeyEventArgs e)
 		{
-			if (e.Key != Key.Delete)
+			if (e.Key != Key.Delete || e.OriginalSource is TextBox)
 				return;
 
 			DALite.DataBase selectedDB = DbCombo.SelectedItem as DALite.DataBase;
