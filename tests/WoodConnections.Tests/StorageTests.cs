@@ -203,6 +203,20 @@ namespace WoodConnections.Tests
         }
 
         [StorageFact]
+        public void LeavingTheScrewEditorUndoesTheUnsavedEditsOfACategory()
+        {
+            var storage = new ScrewStorage();
+            ScrewCategories category = storage.GetDefaultScrewCategories(0);
+            category.SG_NAME = "edited";
+            category.Screws.Single(s => s.SC_DEFAULT).SC_OZNACZENIE = "edited";
+
+            storage.UndoChanges(category);
+
+            Assert.Equal("Wood screws", category.SG_NAME);
+            Assert.Equal("6x100", category.Screws.Single(s => s.SC_DEFAULT).SC_OZNACZENIE);
+        }
+
+        [StorageFact]
         public void ReimportedBoltExportKeepsTheClassOfItsBolts()
         {
             DataSet bolts = Exported("BoltsClasses", "CL_ID", 5, "CL_SYMBOL", "6.8", "CL_RM", 600e6);

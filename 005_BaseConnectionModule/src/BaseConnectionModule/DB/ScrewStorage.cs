@@ -177,17 +177,17 @@ namespace BaseConnectionModule.DB
         /// W celu przywrócenia poprzedniego stanu obiektów należy użyć Refresh().
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void UndoChanges(NailCategoryies screwCategories)
+        public void UndoChanges(ScrewCategories screwCategories)
         {
             WoodConnectionsDataContext additionsEntities = this.GetEntities();
 
-            // A category with NG_ID 0 has not been stored yet, so there is no row to reload it
+            // A category with SG_ID 0 has not been stored yet, so there is no row to reload it
             // from and nothing is refreshed.
-            if (screwCategories.NG_ID == 0)
+            if (screwCategories.SG_ID == 0)
                 return;
 
             //cofnięcie zmian w zmiennej children
-            additionsEntities.Refresh(RefreshMode.OverwriteCurrentValues, screwCategories.Nails);
+            additionsEntities.Refresh(RefreshMode.OverwriteCurrentValues, screwCategories.Screws);
 
             //cofnięci zmian w zmiennej screwCategories
             additionsEntities.Refresh(RefreshMode.OverwriteCurrentValues, screwCategories);

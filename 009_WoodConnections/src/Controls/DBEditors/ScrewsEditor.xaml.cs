@@ -296,7 +296,7 @@ namespace WoodConnections.Controls.DBEditors {
         /// </summary>
         public bool UnSelected() {
             foreach (object item in dg_ScrewCategories.Items) {
-                NailCategoryies category = item as NailCategoryies;
+                ScrewCategories category = item as ScrewCategories;
                 if (category == null)
                     continue;
 
