@@ -32,7 +32,7 @@ namespace WoodConnections.Controls.DBEditors
 
             dg.PreviewKeyDown += new KeyEventHandler((sender, args) =>
                 {
-                    if (DbCombo.SelectedItem != null && dg.SelectedItems != null && args.Key == Key.Delete)
+                    if (DbCombo.SelectedItem != null && dg.SelectedItems != null && args.Key == Key.Delete && !(args.OriginalSource is TextBox))
                     {
                         DataBase currDb = DbCombo.SelectedItem as DataBase;
 

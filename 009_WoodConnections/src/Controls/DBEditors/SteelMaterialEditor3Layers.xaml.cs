@@ -61,7 +61,7 @@ namespace WoodConnections.Controls.DBEditors
 		{
 			// A deletion is only recorded here, and only for a user-defined database. The material
 			// is removed from storage on Save, so switching databases first discards the deletion.
-			if (e.Key == Key.Delete)
+			if (e.Key == Key.Delete && !(e.OriginalSource is TextBox))
 				if (DbCombo.SelectedItem is DataBase db && db.USER_DEFINED)
 				{
 					foreach (var it in dg.SelectedItems)
