@@ -196,7 +196,7 @@ namespace WoodConnections.Controls.DBEditors
         {
             long id = _storage.GetNextThicknessId();
             long materialId = _storage.GetNextPlateMaterialId();
-            foreach (object item in dg_PM.Items)
+            foreach (object item in dg_PM.Items.Cast<object>().ToList())
             {
                 TimberPlateMaterial material = item as TimberPlateMaterial;
                 if (material == null)
