@@ -126,7 +126,7 @@ namespace WoodConnections.Controls.DBEditors
             if (dataBase == null)
                 return;
 
-            if (e.Key == Key.Delete && dataBase.USER_DEFINED)
+            if (e.Key == Key.Delete && !(e.OriginalSource is TextBox) && dataBase.USER_DEFINED)
             {
                 foreach (object item in dg_PM.SelectedItems)
                 {
@@ -142,7 +142,7 @@ namespace WoodConnections.Controls.DBEditors
             if (dataBase == null)
                 return;
 
-            if (e.Key == Key.Delete && dataBase.USER_DEFINED)
+            if (e.Key == Key.Delete && !(e.OriginalSource is TextBox) && dataBase.USER_DEFINED)
             {
                 foreach (object item in dg_PT.SelectedItems)
                 {

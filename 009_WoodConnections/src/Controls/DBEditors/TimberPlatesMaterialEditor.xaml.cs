@@ -96,7 +96,7 @@ namespace WoodConnections.Controls.DBEditors
 			// only for user-defined databases, because system databases cannot be edited.
 			DataBase Db = DbCombo.SelectedItem as DataBase;
 
-			if (e.Key == Key.Delete && 
+			if (e.Key == Key.Delete && !isCellEditing(e.OriginalSource) &&
 				Db != null && Db.USER_DEFINED)
 				foreach (object item in dg_PT.SelectedItems)
  				{
@@ -112,7 +112,7 @@ namespace WoodConnections.Controls.DBEditors
 			// save.
 			DataBase Db = DbCombo.SelectedItem as DataBase;
 
-			if (e.Key == Key.Delete &&
+			if (e.Key == Key.Delete && !isCellEditing(e.OriginalSource) &&
 				Db != null && Db.USER_DEFINED)
 				foreach (object item in dg_PM.SelectedItems)
 				{
@@ -120,6 +120,15 @@ namespace WoodConnections.Controls.DBEditors
 					if (itemProxy != null)
 						deletedPlates.Add(itemProxy);
 				}
+		}
+
+		private static bool isCellEditing(object source)
+		{
+			DependencyObject d = source as DependencyObject;
+			while (d != null && !(d is DataGridCell))
+				d = (d is Visual) ? VisualTreeHelper.GetParent(d) : null;
+			DataGridCell cell = d as DataGridCell;
+			return cell != null && cell.IsEditing;
 		}
 
 		#region Validation
