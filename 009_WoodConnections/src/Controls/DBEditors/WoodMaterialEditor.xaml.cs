@@ -45,7 +45,7 @@ namespace WoodConnections.Controls.DBEditors
       dg.SelectionChanged += (e, a) => a.Handled = true;
       dg.PreviewKeyDown += (KeyEventHandler)((e, args) =>
       {
-        if (args.Key == Key.Delete)
+        if (args.Key == Key.Delete && !(args.OriginalSource is TextBox))
         {
           var db = DbCombo.SelectedItem as DataBase;
           if (db == null) return;

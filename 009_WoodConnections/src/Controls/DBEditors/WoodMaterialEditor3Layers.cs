@@ -57,6 +57,11 @@ namespace WoodConnections.Controls.DBEditors {
             if(e.Key != Key.Delete)
                 return;
 
+            // The grid only removes rows when no cell is being edited; inside an editor the key
+            // erases text instead.
+            if(!ApplicationCommands.Delete.CanExecute(null, dg))
+                return;
+
             // Deletions are only recorded for user-defined databases, the same condition under
             // which the grid allows deleting rows.
             DataBase dataBase = DbCombo.SelectedItem as DataBase;
