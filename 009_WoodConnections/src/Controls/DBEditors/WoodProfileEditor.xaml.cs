@@ -91,7 +91,7 @@ namespace WoodConnections.Controls.DBEditors
 
 			// Deleting works only in user-defined databases, matching the read-only columns set
 			// for the others on selection change.
-			if (e.Key == Key.Delete && _db != null && _db.USER_DEFINED)
+			if (e.Key == Key.Delete && !(e.OriginalSource is TextBox) && _db != null && _db.USER_DEFINED)
 			{
 				foreach (var _item in dg.SelectedItems)
 					this._db.DeleteProfile((_item as WoodProfile));

@@ -97,7 +97,7 @@ namespace WoodConnections.Controls.DBEditors
 			// from storage until Save.
 			dg.PreviewKeyDown += (e, a) =>
 			{
-				if (a.Key != Key.Delete) return;
+				if (a.Key != Key.Delete || a.OriginalSource is TextBox) return;
 
 				DataBase currentDb = DbCombo.SelectedItem as DataBase;
 				// Rows are never queued for deletion from a catalogue that is not user-defined.
