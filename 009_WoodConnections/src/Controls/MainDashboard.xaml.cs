@@ -132,7 +132,7 @@ namespace WoodConnections.Controls
                     }
                     // The component node is expanded only after its shape node, so the selected
                     // item ends up visible.
-                    if (found) tvI.IsExpanded = true;
+                    if (found) { tvI.IsExpanded = true; break; }
                 }
                 if (found) break;
             }
