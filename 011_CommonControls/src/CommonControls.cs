@@ -53,6 +53,9 @@ namespace CommonControls
 
             public TextBoxForms()
             {
+                formsHost = new System.Windows.Forms.Integration.WindowsFormsHost();
+                formsHost.Child = _InerrText;
+                this.Content = formsHost;
             }
 
             public string InerrText
