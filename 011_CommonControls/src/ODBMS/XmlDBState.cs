@@ -31,7 +31,7 @@ namespace CommonControls.ODBMS
         public static void OpenDatabase(string path)
         {
             Path = path;
-            if (File.Exists(path))
+            if (File.Exists(path) && new FileInfo(path).Length > 0)
             {
                 Database.Load(path);
             }
