@@ -55,9 +55,10 @@ namespace AngledTimberTimberConnectionModule.BusinessObjects
             base.GeneralElementInformation_PropertyChanged(sender, e);
             switch (e.PropertyName)
             {
-                // Only a change of main element breadth triggers forces and geometry recalculation
-                // here. Other properties get only the base handling.
+                // Only a change of main element breadth or element angle triggers forces and geometry
+                // recalculation here. Other properties get only the base handling.
                 case (CommonStrings.MainElementBreadth):
+                case (nameof(AngledElementGeneral.ElementAngle)):
                     {
                         AngledCalculations.CalculateForces(this);
                         AngledCalculations.CalculateGeometry(this);
