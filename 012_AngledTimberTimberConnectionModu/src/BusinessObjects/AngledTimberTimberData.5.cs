@@ -144,12 +144,11 @@ namespace AngledTimberTimberConnectionModule.BusinessObjects
 
             if (propertyName == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(858))
             {
-                // The count is clamped to at least one, so at most one fastener still subtracts
-                // one spacing and the divisor in the inverse formula is never zero.
+                // The count is clamped at zero, so a single fastener subtracts no spacing.
                 double n2 = ConnectionGeneral.N2.Value - 1.0;
-                if (n2 < 1.0)
+                if (n2 < 0.0)
                 {
-                    n2 = 1.0;
+                    n2 = 0.0;
                 }
                 // Member height over sin(angle) gives the length across the joint; after the
                 // spacings, the rest is split between two end distances. For example, H=200, angle
@@ -160,9 +159,9 @@ namespace AngledTimberTimberConnectionModule.BusinessObjects
             if (propertyName == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(866))
             {
                 double n1 = ConnectionGeneral.N1.Value - 1.0;
-                if (n1 < 1.0)
+                if (n1 < 0.0)
                 {
-                    n1 = 1.0;
+                    n1 = 0.0;
                 }
                 // Same split as A3 across the first member's height, with no angle term.
                 connectorGeometry.A4.Value = (base.Elements[0].H - n1 * connectorGeometry.A2.Value) / 2.0;

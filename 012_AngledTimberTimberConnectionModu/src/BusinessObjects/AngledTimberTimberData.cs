@@ -143,10 +143,10 @@ namespace AngledTimberTimberConnectionModule.BusinessObjects
             if (propertyName == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(202))
             {
                 secondAngledOffset = ConnectionGeneral.N2.Value - 1.0;
-                // The multiplier is floored at 1 so a single connector (N2 = 1) or a count below 1
-                // still subtracts one pitch instead of none or a negative amount.
-                if (secondAngledOffset < 1.0)
-                    secondAngledOffset = 1.0;
+                // The multiplier is floored at 0 so a single connector (N2 = 1) subtracts no pitch
+                // and a count below 1 does not subtract a negative amount.
+                if (secondAngledOffset < 0.0)
+                    secondAngledOffset = 0.0;
                 // Distance across the second member along the first member's axis is H /
                 // sin(angle); it holds (count - 1) pitches A1 plus two edge distances A3, so A3 =
                 // (H / sin - (N2 - 1) * A1) / 2. Example: H = 200, angle = 90°, N2 = 3, A1 = 60
@@ -158,8 +158,8 @@ namespace AngledTimberTimberConnectionModule.BusinessObjects
             if (propertyName == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(210))
             {
                 inflateOffset = ConnectionGeneral.N1.Value - 1.0;
-                if (inflateOffset < 1.0)
-                    inflateOffset = 1.0;
+                if (inflateOffset < 0.0)
+                    inflateOffset = 0.0;
                 // The first member is not cut at an angle, so its full height H holds (N1 - 1)
                 // pitches A2 plus two edge distances A4. Example: H = 240, N1 = 4, A2 = 60 gives
                 // A4 = (240 - 180) / 2 = 30.
