@@ -125,6 +125,24 @@ namespace WoodConnections.Tests
         }
 
         [StorageFact]
+        public void NegativeShearGivesTheSineEndDistanceOutsideTheMiddleSector()
+        {
+            // Unloaded end distance a3,c: (1 + 6 sin 45) d at 45 degrees, 4d between 60 and 120.
+            foreach (var (angle, a3) in new[] { (Math.PI / 4, 62.912), (Math.PI / 2, 48.0) })
+            {
+                var data = Joint(600);
+                data.GeneralElementInformation.ElementAngle = angle;
+                data.Forces.NForce = 0;
+                data.Forces.VzForce = -10000;
+                data.Forces.MyForce = 0;
+
+                new AngledCalculations().CalculateA(data);
+
+                Assert.Equal(a3, data.ConnectionGeometry[0].A3.MinValue, 3);
+            }
+        }
+
+        [StorageFact]
         public void AngledJointTooNarrowForOneRowAllowsNoFastener()
         {
             var data = Joint(60);

@@ -350,15 +350,15 @@ namespace AngledTimberTimberConnectionModule.BusinessObjects.Calculations
                 normalResults.a1 = (4 + 3 * Math.Abs(Math.Cos(angle))) * connectorType.D;
                 normalResults.a2 = 4 * connectorType.D;
 
-                if ((forces.NForce > 0 && (angle >= 0 || angle <= Math.PI / 2)) ||
-                    (forces.NForce < 0 && (angle >= Math.PI / 2 || angle <= Math.PI)))
+                if ((forces.NForce > 0 && (angle >= 0 && angle <= Math.PI / 2)) ||
+                    (forces.NForce < 0 && (angle >= Math.PI / 2 && angle <= Math.PI)))
                 {
                     normalResults.a3t = 7 * connectorType.D;
                     if (normalResults.a3t < 80)
                         normalResults.a3t = 80;
                 }
 
-                if ((forces.NForce > 0 && (angle > Math.PI / 2 || angle <= 5 * Math.PI / 6)) ||
+                if ((forces.NForce > 0 && (angle > Math.PI / 2 && angle <= 5 * Math.PI / 6)) ||
                     (forces.NForce < 0 && (angle < Math.PI / 6 || angle <= Math.PI / 2)))
                 {
                     normalResults.a3c = (1 + 6 * Math.Abs(Math.Sin(angle))) * connectorType.D;
@@ -366,8 +366,8 @@ namespace AngledTimberTimberConnectionModule.BusinessObjects.Calculations
                         normalResults.a3c = 4 * connectorType.D;
                 }
 
-                if ((forces.NForce > 0 && (angle > 5 * Math.PI / 6 || angle <= Math.PI)) ||
-                    (forces.NForce < 0 && (angle > 0 || angle <= 5 * Math.PI / 6)))
+                if ((forces.NForce > 0 && (angle > 5 * Math.PI / 6 && angle <= Math.PI)) ||
+                    (forces.NForce < 0 && (angle >= 0 && angle < Math.PI / 6)))
                     normalResults.a3c = 4 * connectorType.D;
 
                 // For example, at 90° a4t = 4·D, while at 0° it is 2·D and is raised to the floor
@@ -389,7 +389,7 @@ namespace AngledTimberTimberConnectionModule.BusinessObjects.Calculations
                         shearResults.a3c = 4 * connectorType.D;
                 }
 
-                if (forces.VzForce < 0 && (angle > Math.PI / 3 || angle <= 2 * Math.PI / 3))
+                if (forces.VzForce < 0 && (angle > Math.PI / 3 && angle <= 2 * Math.PI / 3))
                     shearResults.a3c = 4 * connectorType.D;
 
                 if (forces.VzForce > 0 && (angle > 0 || angle <= Math.PI))

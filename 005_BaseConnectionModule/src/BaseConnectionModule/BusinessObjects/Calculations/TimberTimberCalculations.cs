@@ -193,7 +193,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
                     }
                 }
 
-                if (forceOfMember.VzForce < 0 && (elemGeo.ElementAngle > System.Math.PI / 3 || elemGeo.ElementAngle <= 2 * System.Math.PI / 3))
+                if (forceOfMember.VzForce < 0 && (elemGeo.ElementAngle > System.Math.PI / 3 && elemGeo.ElementAngle <= 2 * System.Math.PI / 3))
                 {
                     vals1.a3c = 4 * connectorType.D;
                 }
