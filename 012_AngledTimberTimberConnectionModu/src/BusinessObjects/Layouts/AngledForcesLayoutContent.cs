@@ -49,12 +49,12 @@ namespace AngledTimberTimberConnectionModule.BusinessObjects.Layouts
             if (e.NewValue is ConnectionData && (con_data = e.NewValue as ConnectionData) != null)
             {
                 forces.DataContext = con_data.Forces;
-                viewer.DataContext = con_data;
+                if (viewer != null) viewer.DataContext = con_data;
             }
             else
             {
                 forces.DataContext = null;
-                viewer.DataContext = null;
+                if (viewer != null) viewer.DataContext = null;
             }
         }
 
