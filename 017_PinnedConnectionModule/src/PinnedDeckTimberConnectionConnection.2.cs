@@ -37,9 +37,9 @@ namespace PinnedConnectionModule
 
         /// <summary>
         /// The design code is passed straight to the base class, and the group is always
-        /// ConnectionGroup.Undefined. Only the norm varies between instances of this type.
+        /// ConnectionGroup.Pinned. Only the norm varies between instances of this type.
         /// </summary>
-        public PinnedDeckTimberConnectionConnection(BaseConnectionModule.BusinessObjects.Norm norm) : base(ConnectionGroup.Undefined, norm)
+        public PinnedDeckTimberConnectionConnection(BaseConnectionModule.BusinessObjects.Norm norm) : base(ConnectionGroup.Pinned, norm)
         {
         }
     }
