@@ -94,43 +94,43 @@ namespace BaseConnectionModule.ViewerElements
                 // When e3 is in front, the e1 and e2 segments it covers are drawn with PenRebar,
                 // and with PenLine otherwise.
                 if (isInFrontE3)
-                    pen = OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenRebar;
+                    pen = viewerSettings.PenRebar;
                 else
-                    pen = OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenLine;
+                    pen = viewerSettings.PenLine;
 
                 // Every point below is drawn relative to insertPoint. The matching Pop must come
                 // before Close.
                 ctx.PushTransform(new TranslateTransform(insertPoint.X, insertPoint.Y));
 
                 #region rotatedAngleObject
-                ctx.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenRebar, MovePoint(D4), MovePoint(C4));
-                ctx.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenLine, MovePoint(D4), MovePoint(D1));
+                ctx.DrawLine(viewerSettings.PenRebar, MovePoint(D4), MovePoint(C4));
+                ctx.DrawLine(viewerSettings.PenLine, MovePoint(D4), MovePoint(D1));
                 ctx.DrawLine(pen, MovePoint(D1), MovePoint(B5));
-                ctx.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenLine, MovePoint(C4), MovePoint(C2));
+                ctx.DrawLine(viewerSettings.PenLine, MovePoint(C4), MovePoint(C2));
                 ctx.DrawLine(pen, MovePoint(C2), MovePoint(E4));
-                ctx.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenSymetryLine, MovePoint(D5), MovePoint(C7));
+                ctx.DrawLine(viewerSettings.PenSymetryLine, MovePoint(D5), MovePoint(C7));
 
-                ctx.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenRebar, MovePoint(B3), Mathtom.SignY(A3));
-                ctx.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenLine, MovePoint(B3), MovePoint(A1));
+                ctx.DrawLine(viewerSettings.PenRebar, MovePoint(B3), Mathtom.SignY(A3));
+                ctx.DrawLine(viewerSettings.PenLine, MovePoint(B3), MovePoint(A1));
                 ctx.DrawLine(pen, MovePoint(A1), MovePoint(A));
-                ctx.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenLine, MovePoint(A3), MovePoint(C3));
+                ctx.DrawLine(viewerSettings.PenLine, MovePoint(A3), MovePoint(C3));
                 ctx.DrawLine(pen, MovePoint(C3), MovePoint(B1));
-                ctx.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenSymetryLine, Mathtom.SignY(A4), MovePoint(C7));
+                ctx.DrawLine(viewerSettings.PenSymetryLine, Mathtom.SignY(A4), MovePoint(C7));
                 #endregion
 
                 #region E3Object
                 if (isInFrontE3)
                 {
-                    ctx.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenLine, MovePoint(D1), Mathtom.SignY(J1));
+                    ctx.DrawLine(viewerSettings.PenLine, MovePoint(D1), Mathtom.SignY(J1));
                 }
                 else
                 {
-                    ctx.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenRebar, MovePoint(D1), MovePoint(J1));
+                    ctx.DrawLine(viewerSettings.PenRebar, MovePoint(D1), MovePoint(J1));
                     if (A1.Y == H2.Y)
-                        ctx.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenLine, Mathtom.SignY(C2), MovePoint(A1));
-                    ctx.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenLine, Mathtom.SignY(C3), MovePoint(J1));
+                        ctx.DrawLine(viewerSettings.PenLine, Mathtom.SignY(C2), MovePoint(A1));
+                    ctx.DrawLine(viewerSettings.PenLine, Mathtom.SignY(C3), MovePoint(J1));
                 }
-                ctx.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenRebar, MovePoint(F2), MovePoint(J1));
+                ctx.DrawLine(viewerSettings.PenRebar, MovePoint(F2), MovePoint(J1));
 
                 if (isContinuousE3)
                 {
@@ -141,18 +141,18 @@ namespace BaseConnectionModule.ViewerElements
                     deltaX -= e1Height / 2;
                     H2.X = H2.X - deltaX;
                     G3.X = G3.X - deltaX;
-                    ctx.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenRebar, MovePoint(G3), MovePoint(H2));
-                    ctx.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenSymetryLine, MovePoint(G1), MovePoint(F1));
-                    ctx.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenLine, MovePoint(G3), MovePoint(F2));
-                    ctx.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenLine, MovePoint(H2), MovePoint(D1));
+                    ctx.DrawLine(viewerSettings.PenRebar, MovePoint(G3), MovePoint(H2));
+                    ctx.DrawLine(viewerSettings.PenSymetryLine, MovePoint(G1), MovePoint(F1));
+                    ctx.DrawLine(viewerSettings.PenLine, MovePoint(G3), MovePoint(F2));
+                    ctx.DrawLine(viewerSettings.PenLine, MovePoint(H2), MovePoint(D1));
                 }
                 else
                 {
                     // Without continuation, e3 starts at B5, so its left edge, base and center
                     // line begin at e1's lower left corner.
-                    ctx.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenLine, MovePoint(D1), MovePoint(B5));
-                    ctx.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenSymetryLine, MovePoint(new Point(B5.X, G1.Y)), MovePoint(F1));
-                    ctx.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenLine, MovePoint(B5), MovePoint(F2));
+                    ctx.DrawLine(viewerSettings.PenLine, MovePoint(D1), MovePoint(B5));
+                    ctx.DrawLine(viewerSettings.PenSymetryLine, MovePoint(new Point(B5.X, G1.Y)), MovePoint(F1));
+                    ctx.DrawLine(viewerSettings.PenLine, MovePoint(B5), MovePoint(F2));
                 }
                 #endregion
 

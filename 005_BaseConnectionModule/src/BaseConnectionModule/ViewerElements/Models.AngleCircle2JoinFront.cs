@@ -47,37 +47,37 @@ namespace BaseConnectionModule.ViewerElements
                 // the joint and the stub to the left are drawn here.
                 if (isContinuousE2)
                 {
-                    dC.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.normalLine, p8.SignY(), p2.SignY());
+                    dC.DrawLine(viewerSettings.normalLine, p8.SignY(), p2.SignY());
                     // When member 2 is in front, it hides member 1's edge inside the joint.
-                    if (isInFront2) dC.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.hiddenLine, p1.SignY(), p8.SignY());
-                    else dC.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.normalLine, p1.SignY(), p8.SignY());
+                    if (isInFront2) dC.DrawLine(viewerSettings.hiddenLine, p1.SignY(), p8.SignY());
+                    else dC.DrawLine(viewerSettings.normalLine, p1.SignY(), p8.SignY());
                     // The stub ends half a member-1 width beyond the leftmost of p1 and p8.
                     // Example: p1.X=p8.X=-100 with e1Height=200 gives x=-200.
                     double x = (p1.X < p8.X) ? p1.X : p8.X; x -= e1Height / 2;
-                    dC.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.normalLine, new Point(x, p8.Y).SignY(), p8.SignY());
-                    dC.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.normalLine, new Point(x, p1.Y).SignY(), p1.SignY());
+                    dC.DrawLine(viewerSettings.normalLine, new Point(x, p8.Y).SignY(), p8.SignY());
+                    dC.DrawLine(viewerSettings.normalLine, new Point(x, p1.Y).SignY(), p1.SignY());
                     // A dashed line closes the open end of the stub.
-                    dC.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenDashLine, new Point(x, p8.Y).SignY(), new Point(x, p1.Y).SignY());
-                    dC.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.centerLine, new Point(x, p11.Y).SignY(), p11.SignY());
+                    dC.DrawLine(viewerSettings.PenDashLine, new Point(x, p8.Y).SignY(), new Point(x, p1.Y).SignY());
+                    dC.DrawLine(viewerSettings.centerLine, new Point(x, p11.Y).SignY(), p11.SignY());
                 }
                 else
                 {
                     // Without continuation, member 1's full left edge is visible.
-                    dC.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.normalLine, p1.SignY(), p2.SignY());
+                    dC.DrawLine(viewerSettings.normalLine, p1.SignY(), p2.SignY());
                 }
-                dC.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.normalLine, p7.SignY(), p4.SignY());
-                if (isInFront2) dC.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.hiddenLine, p7.SignY(), p3.SignY());
-                else dC.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.normalLine, p7.SignY(), p3.SignY());
-                dC.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.normalLine, p1.SignY(), p3.SignY());
-                dC.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.centerLine, p5.SignY(), p6.SignY());
-                dC.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.hiddenLine, p2.SignY(), p4.SignY());
+                dC.DrawLine(viewerSettings.normalLine, p7.SignY(), p4.SignY());
+                if (isInFront2) dC.DrawLine(viewerSettings.hiddenLine, p7.SignY(), p3.SignY());
+                else dC.DrawLine(viewerSettings.normalLine, p7.SignY(), p3.SignY());
+                dC.DrawLine(viewerSettings.normalLine, p1.SignY(), p3.SignY());
+                dC.DrawLine(viewerSettings.centerLine, p5.SignY(), p6.SignY());
+                dC.DrawLine(viewerSettings.hiddenLine, p2.SignY(), p4.SignY());
                 // Member 2's edge across member 1 is visible only when member 2 is in front.
-                if (isInFront2) dC.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.normalLine, p7.SignY(), p8.SignY());
-                else dC.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.hiddenLine, p7.SignY(), p8.SignY());
-                dC.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.normalLine, p9.SignY(), p7.SignY());
-                dC.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.normalLine, p3.SignY(), p10.SignY());
-                dC.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.hiddenLine, p10.SignY(), p9.SignY());
-                dC.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.centerLine, p11.SignY(), p12.SignY());
+                if (isInFront2) dC.DrawLine(viewerSettings.normalLine, p7.SignY(), p8.SignY());
+                else dC.DrawLine(viewerSettings.hiddenLine, p7.SignY(), p8.SignY());
+                dC.DrawLine(viewerSettings.normalLine, p9.SignY(), p7.SignY());
+                dC.DrawLine(viewerSettings.normalLine, p3.SignY(), p10.SignY());
+                dC.DrawLine(viewerSettings.hiddenLine, p10.SignY(), p9.SignY());
+                dC.DrawLine(viewerSettings.centerLine, p11.SignY(), p12.SignY());
                 dC.Pop();
             }
             finally { if (dC != null) dC.Close(); }

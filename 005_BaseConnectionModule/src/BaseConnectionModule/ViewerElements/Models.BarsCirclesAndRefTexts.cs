@@ -35,7 +35,7 @@ namespace BaseConnectionModule.ViewerElements
                     // degrees and radius 10 the end is (0, -10).
                     endArcPoint = new Point(radiusArc * Math.Cos(rad), -radiusArc * Math.Sin(rad));
                 }
-                labelOffset = OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.AutoDimIndent;
+                labelOffset = viewerSettings.AutoDimIndent;
 
                 drawingVisual = new DrawingVisual();
                 drawingContext = drawingVisual.RenderOpen();
@@ -58,14 +58,14 @@ namespace BaseConnectionModule.ViewerElements
                 figureArc.Segments.Add(arcPath);
                 geomArc.Figures.Add(figureArc);
 
-                drawingContext.DrawGeometry(null, OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, geomArc);
+                drawingContext.DrawGeometry(null, viewerSettings.PenThinLine, geomArc);
                 // The extension line runs from the centre past the arc by labelOffset, so it
                 // sticks out beyond the arc.
-                drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, new Point(0, 0), new Point(radiusArc + labelOffset, 0));
+                drawingContext.DrawLine(viewerSettings.PenThinLine, new Point(0, 0), new Point(radiusArc + labelOffset, 0));
                 // These two strokes form the tick at the arc start, leaning toward negative Y in
                 // the local frame, which is the side the arc sweeps into.
-                drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, new Point(radiusArc, 0), new Point(radiusArc - OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.ArrowLength, -OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextSize));
-                drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, new Point(radiusArc, 0), new Point(radiusArc + OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.ArrowLength, -OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextSize));
+                drawingContext.DrawLine(viewerSettings.PenThinLine, new Point(radiusArc, 0), new Point(radiusArc - viewerSettings.ArrowLength, -viewerSettings.TextSize));
+                drawingContext.DrawLine(viewerSettings.PenThinLine, new Point(radiusArc, 0), new Point(radiusArc + viewerSettings.ArrowLength, -viewerSettings.TextSize));
                 drawingContext.Pop();
 
                 TransformGroup transformGroupCenter = new TransformGroup();
@@ -74,11 +74,11 @@ namespace BaseConnectionModule.ViewerElements
                 transformGroupCenter.Children.Add(new RotateTransform(-startAngleInDegrees - angleInDegrees));
                 transformGroupCenter.Children.Add(new TranslateTransform(centerArcPoint.X, centerArcPoint.Y));
                 drawingContext.PushTransform(transformGroupCenter);
-                drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, new Point(0, 0), new Point(radiusArc + labelOffset, 0));
+                drawingContext.DrawLine(viewerSettings.PenThinLine, new Point(0, 0), new Point(radiusArc + labelOffset, 0));
                 // Here the tick uses positive Y, mirroring the start tick so both lean inward over
                 // the arc.
-                drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, new Point(radiusArc, 0), new Point(radiusArc - OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.ArrowLength, OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextSize));
-                drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, new Point(radiusArc, 0), new Point(radiusArc + OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.ArrowLength, OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextSize));
+                drawingContext.DrawLine(viewerSettings.PenThinLine, new Point(radiusArc, 0), new Point(radiusArc - viewerSettings.ArrowLength, viewerSettings.TextSize));
+                drawingContext.DrawLine(viewerSettings.PenThinLine, new Point(radiusArc, 0), new Point(radiusArc + viewerSettings.ArrowLength, viewerSettings.TextSize));
                 drawingContext.Pop();
 
                 Size textSize;
@@ -132,7 +132,7 @@ namespace BaseConnectionModule.ViewerElements
                 drawingContext.PushTransform(transformGroup);
                 // The rectangle's corner, not its centre, sits on insertPoint, and rotation pivots
                 // about that corner.
-                drawingContext.DrawRectangle(null, OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThickLine, new Rect(new Point(), new Size(width, height)));
+                drawingContext.DrawRectangle(null, viewerSettings.PenThickLine, new Rect(new Point(), new Size(width, height)));
                 drawingContext.Pop();
             }
             finally
@@ -155,11 +155,11 @@ namespace BaseConnectionModule.ViewerElements
                 drawingContext = drawingVisual.RenderOpen();
                 if (isDashLine == false)
                 {
-                    drawingContext.DrawEllipse(null, OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThickLine, insertPoint, radius, radius);
+                    drawingContext.DrawEllipse(null, viewerSettings.PenThickLine, insertPoint, radius, radius);
                 }
                 else
                 {
-                    drawingContext.DrawEllipse(null, OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenDashLine, insertPoint, radius, radius);
+                    drawingContext.DrawEllipse(null, viewerSettings.PenDashLine, insertPoint, radius, radius);
                 }
             }
             finally
@@ -188,8 +188,8 @@ namespace BaseConnectionModule.ViewerElements
                 Point endtext = new Point(insertPoint.X + length, insertPoint.Y);
                 // The radius is twice AnchorSize, so AnchorSize is half the anchor's radius, not
                 // its diameter.
-                drawingContext.DrawEllipse(null, OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThickLine, insertPoint, OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.AnchorSize * 2, OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.AnchorSize * 2);
-                drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, insertPoint, endtext);
+                drawingContext.DrawEllipse(null, viewerSettings.PenThickLine, insertPoint, viewerSettings.AnchorSize * 2, viewerSettings.AnchorSize * 2);
+                drawingContext.DrawLine(viewerSettings.PenThinLine, insertPoint, endtext);
                 // An empty label still gets its anchor and line.
                 if (!refText.Equals(String.Empty))
                 {
@@ -198,7 +198,7 @@ namespace BaseConnectionModule.ViewerElements
                      System.Globalization.CultureInfo.CurrentCulture,
                      FlowDirection.LeftToRight,
                      new Typeface(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(50262)),
-                     OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextSize,
+                     viewerSettings.TextSize,
                      ViewerSettings.TextBrush);
 
                     // Text sits at the line end and aligns toward the anchor: right-aligned for a
@@ -206,7 +206,7 @@ namespace BaseConnectionModule.ViewerElements
                     textString.TextAlignment = length > 0 ? TextAlignment.Right : TextAlignment.Left;
 
                     // Places the text baseline TextOffset above the line.
-                    drawingContext.DrawText(textString, new Point(endtext.X, endtext.Y - OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextOffset - textString.Height));
+                    drawingContext.DrawText(textString, new Point(endtext.X, endtext.Y - viewerSettings.TextOffset - textString.Height));
                 }
             }
             finally
@@ -240,11 +240,11 @@ namespace BaseConnectionModule.ViewerElements
                 Point endtext = new Point(labelPoint.X + length, labelPoint.Y);
 
                 //krujocek
-                drawingContext.DrawEllipse(null, OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThickLine, insertPoint, OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.AnchorSize * 2, OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.AnchorSize * 2);
+                drawingContext.DrawEllipse(null, viewerSettings.PenThickLine, insertPoint, viewerSettings.AnchorSize * 2, viewerSettings.AnchorSize * 2);
 
                 //liniia v storonu
-                drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, insertPoint, labelPoint);
-                drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, labelPoint, endtext);
+                drawingContext.DrawLine(viewerSettings.PenThinLine, insertPoint, labelPoint);
+                drawingContext.DrawLine(viewerSettings.PenThinLine, labelPoint, endtext);
 
                 //text
                 if (!refText.Equals(String.Empty))
@@ -254,12 +254,12 @@ namespace BaseConnectionModule.ViewerElements
                      System.Globalization.CultureInfo.CurrentCulture,
                      FlowDirection.LeftToRight,
                      new Typeface(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(50276)),
-                     OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.HeadTextSize,
+                     viewerSettings.HeadTextSize,
                      ViewerSettings.TextBrush);
 
                     textString.TextAlignment = length > 0 ? TextAlignment.Right : TextAlignment.Left;
 
-                    drawingContext.DrawText(textString, new Point(endtext.X, endtext.Y - OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextOffset - textString.Height));
+                    drawingContext.DrawText(textString, new Point(endtext.X, endtext.Y - viewerSettings.TextOffset - textString.Height));
                 }
             }
             finally

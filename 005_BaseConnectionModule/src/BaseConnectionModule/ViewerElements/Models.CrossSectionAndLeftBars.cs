@@ -29,15 +29,15 @@ namespace BaseConnectionModule.ViewerElements
 
                 // The circle radius is twice polyLineLineLength, so the marker scales with that
                 // setting.
-                drawingContext.DrawEllipse(null, this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, insertPoint1, this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.polyLineLineLength * 2, this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.polyLineLineLength * 2);
-                drawingContext.DrawLine(this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, insertPoint1, labelPoint);
-                drawingContext.DrawEllipse(null, this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, insertPoint2, this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.polyLineLineLength * 2, this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.polyLineLineLength * 2);
-                drawingContext.DrawLine(this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, insertPoint2, labelPoint);
-                drawingContext.DrawLine(this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, labelPoint, point1);
+                drawingContext.DrawEllipse(null, this.viewerSettings.PenNormalLine, insertPoint1, this.viewerSettings.polyLineLineLength * 2, this.viewerSettings.polyLineLineLength * 2);
+                drawingContext.DrawLine(this.viewerSettings.PenThinLine, insertPoint1, labelPoint);
+                drawingContext.DrawEllipse(null, this.viewerSettings.PenNormalLine, insertPoint2, this.viewerSettings.polyLineLineLength * 2, this.viewerSettings.polyLineLineLength * 2);
+                drawingContext.DrawLine(this.viewerSettings.PenThinLine, insertPoint2, labelPoint);
+                drawingContext.DrawLine(this.viewerSettings.PenThinLine, labelPoint, point1);
 
                 if (refText != string.Empty)
                 {
-                    FormattedText formattedText = new FormattedText(refText, System.Globalization.CultureInfo.CurrentCulture, FlowDirection.LeftToRight, new Typeface("Arial"), this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextSize, ViewerSettings.TextBrush);
+                    FormattedText formattedText = new FormattedText(refText, System.Globalization.CultureInfo.CurrentCulture, FlowDirection.LeftToRight, new Typeface("Arial"), this.viewerSettings.TextSize, ViewerSettings.TextBrush);
 
                     // With Right alignment the text ends at point1, and with Left it starts there.
                     // Either way the text sits above the shoulder instead of beyond its end.
@@ -45,7 +45,7 @@ namespace BaseConnectionModule.ViewerElements
 
                     // The text is lifted by TextSize plus its own height, which leaves a gap of
                     // one text size between the shoulder and the bottom of the text.
-                    drawingContext.DrawText(formattedText, new Point(point1.X, point1.Y - this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextSize - formattedText.Height));
+                    drawingContext.DrawText(formattedText, new Point(point1.X, point1.Y - this.viewerSettings.TextSize - formattedText.Height));
                 }
             }
 
@@ -62,7 +62,7 @@ namespace BaseConnectionModule.ViewerElements
             // The rotation sign is flipped together with Y so that the turn keeps its direction on
             // the flipped axis.
             rotationInDegrees *= ViewerSettings.convertRealToScreenDirection;
-            _ = this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.DimOffsetSupportLine;
+            _ = this.viewerSettings.DimOffsetSupportLine;
 
             DrawingVisual drawingVisual = new DrawingVisual();
 
@@ -73,11 +73,11 @@ namespace BaseConnectionModule.ViewerElements
 
                 if (isHatchMirror)
                 {
-                    geometryDrawing = new GeometryDrawing(null, this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, new LineGeometry(new Point(hatchWidth, 0), new Point(0, hatchWidth)));
+                    geometryDrawing = new GeometryDrawing(null, this.viewerSettings.PenThinLine, new LineGeometry(new Point(hatchWidth, 0), new Point(0, hatchWidth)));
                 }
                 else
                 {
-                    geometryDrawing = new GeometryDrawing(null, this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, new LineGeometry(new Point(0, 0), new Point(hatchWidth, hatchWidth)));
+                    geometryDrawing = new GeometryDrawing(null, this.viewerSettings.PenThinLine, new LineGeometry(new Point(0, 0), new Point(hatchWidth, hatchWidth)));
                 }
 
                 DrawingBrush drawingBrush = new DrawingBrush(geometryDrawing);
@@ -94,7 +94,7 @@ namespace BaseConnectionModule.ViewerElements
                 transformGroup.Children.Add(new TranslateTransform(insertPoint.X, insertPoint.Y));
 
                 drawingContext.PushTransform(transformGroup);
-                drawingContext.DrawRectangle(drawingBrush, this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, new Rect(new Point(default, default), new Size(width, height)));
+                drawingContext.DrawRectangle(drawingBrush, this.viewerSettings.PenNormalLine, new Rect(new Point(default, default), new Size(width, height)));
                 drawingContext.Pop();
             }
 
@@ -106,7 +106,7 @@ namespace BaseConnectionModule.ViewerElements
         /// </summary>
         public System.Windows.Media.DrawingVisual CreateLeftBarSimple(double width, double height, double offsetHeight, System.Windows.Point insertPoint, bool isDownCut)
         {
-            _ = this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.DimOffsetSupportLine;
+            _ = this.viewerSettings.DimOffsetSupportLine;
 
             DrawingVisual drawingVisual = new DrawingVisual();
 
@@ -124,16 +124,16 @@ namespace BaseConnectionModule.ViewerElements
                     Point point4 = new Point(width, 0);
 
                     // The thin bottom edge marks where the bar is cut.
-                    drawingContext.DrawLine(this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, point2, point3);
-                    drawingContext.DrawLine(this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, point3, point4);
-                    drawingContext.DrawLine(this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, point4, point1);
-                    drawingContext.DrawLine(this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, point1, point2);
+                    drawingContext.DrawLine(this.viewerSettings.PenThinLine, point2, point3);
+                    drawingContext.DrawLine(this.viewerSettings.PenNormalLine, point3, point4);
+                    drawingContext.DrawLine(this.viewerSettings.PenNormalLine, point4, point1);
+                    drawingContext.DrawLine(this.viewerSettings.PenNormalLine, point1, point2);
                 }
                 else
                 {
                     Point rectOrigin = new Point();
                     Size rectSize = new Size(width, height);
-                    drawingContext.DrawRectangle(null, this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, new Rect(rectOrigin, rectSize));
+                    drawingContext.DrawRectangle(null, this.viewerSettings.PenNormalLine, new Rect(rectOrigin, rectSize));
                 }
             }
 
@@ -143,7 +143,7 @@ namespace BaseConnectionModule.ViewerElements
         public System.Windows.Media.DrawingVisual CreateLeftBar(double width, double height, double cutOutLength, System.Windows.Point insertPoint)
         {
             insertPoint.Y *= ViewerSettings.convertRealToScreenDirection;
-            _ = this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.DimOffsetSupportLine;
+            _ = this.viewerSettings.DimOffsetSupportLine;
 
             DrawingVisual drawingVisual = new DrawingVisual();
 
@@ -154,16 +154,16 @@ namespace BaseConnectionModule.ViewerElements
                 // rectangle is drawn, centred vertically on insertPoint.
                 if (cutOutLength > (height / 2))
                 {
-                    drawingContext.DrawLine(this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, new Point(insertPoint.X, insertPoint.Y - cutOutLength), new Point(insertPoint.X, insertPoint.Y + (height / 2)));
-                    drawingContext.DrawLine(this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, new Point(insertPoint.X + width, insertPoint.Y - cutOutLength), new Point(insertPoint.X + width, insertPoint.Y + (height / 2)));
-                    drawingContext.DrawLine(this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, new Point(insertPoint.X, insertPoint.Y + (height / 2)), new Point(insertPoint.X + width, insertPoint.Y + (height / 2)));
-                    drawingContext.DrawLine(this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, new Point(insertPoint.X, insertPoint.Y - cutOutLength), new Point(insertPoint.X + width, insertPoint.Y - cutOutLength));
+                    drawingContext.DrawLine(this.viewerSettings.PenNormalLine, new Point(insertPoint.X, insertPoint.Y - cutOutLength), new Point(insertPoint.X, insertPoint.Y + (height / 2)));
+                    drawingContext.DrawLine(this.viewerSettings.PenNormalLine, new Point(insertPoint.X + width, insertPoint.Y - cutOutLength), new Point(insertPoint.X + width, insertPoint.Y + (height / 2)));
+                    drawingContext.DrawLine(this.viewerSettings.PenNormalLine, new Point(insertPoint.X, insertPoint.Y + (height / 2)), new Point(insertPoint.X + width, insertPoint.Y + (height / 2)));
+                    drawingContext.DrawLine(this.viewerSettings.PenThinLine, new Point(insertPoint.X, insertPoint.Y - cutOutLength), new Point(insertPoint.X + width, insertPoint.Y - cutOutLength));
                 }
                 else
                 {
                     Point rectangleOrigin = new Point(insertPoint.X, insertPoint.Y - (height / 2));
                     Size rectangleSize = new Size(width, height);
-                    drawingContext.DrawRectangle(null, this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, new Rect(rectangleOrigin, rectangleSize));
+                    drawingContext.DrawRectangle(null, this.viewerSettings.PenNormalLine, new Rect(rectangleOrigin, rectangleSize));
                 }
             }
 
@@ -185,9 +185,9 @@ namespace BaseConnectionModule.ViewerElements
             {
                 // The line is symmetric about the origin, so the rotation below turns it about its
                 // midpoint.
-                drawingContext.DrawLine(this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, new Point(-lineLength / 2, default), new Point(lineLength / 2, default));
+                drawingContext.DrawLine(this.viewerSettings.PenBoldLine, new Point(-lineLength / 2, default), new Point(lineLength / 2, default));
 
-                FormattedText formattedText = new FormattedText(text, System.Globalization.CultureInfo.CurrentCulture, FlowDirection.LeftToRight, new Typeface("Arial"), this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextSize, ViewerSettings.TextBrush);
+                FormattedText formattedText = new FormattedText(text, System.Globalization.CultureInfo.CurrentCulture, FlowDirection.LeftToRight, new Typeface("Arial"), this.viewerSettings.TextSize, ViewerSettings.TextBrush);
                 formattedText.TextAlignment = TextAlignment.Center;
 
                 if (isTextMirror)
@@ -196,12 +196,12 @@ namespace BaseConnectionModule.ViewerElements
                     // line and upside down. This keeps it readable when the section is viewed from
                     // the other side.
                     drawingContext.PushTransform(new RotateTransform(180));
-                    drawingContext.DrawText(formattedText, new Point(default, this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextSize));
+                    drawingContext.DrawText(formattedText, new Point(default, this.viewerSettings.TextSize));
                     drawingContext.Pop();
                 }
                 else
                 {
-                    drawingContext.DrawText(formattedText, new Point(default, this.OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextSize));
+                    drawingContext.DrawText(formattedText, new Point(default, this.viewerSettings.TextSize));
                 }
             }
 

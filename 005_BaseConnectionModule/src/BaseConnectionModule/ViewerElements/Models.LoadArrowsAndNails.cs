@@ -32,11 +32,11 @@ namespace BaseConnectionModule.ViewerElements
                 transformGroup.Children.Add(new TranslateTransform(insertPoint.X, insertPoint.Y));
                 drawingContext.PushTransform(transformGroup);
 
-                drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.AxisAndLineArrowPen, new Point(), new Point(lengthArrow, 0));
-                drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.AxisAndLineArrowPen, new Point(lengthArrow, 0),
-                     new Point(lengthArrow - OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.LoadArrowEdgeLength, OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.LoadArrowHeight));
-                drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.AxisAndLineArrowPen, new Point(lengthArrow, 0),
-                    new Point(lengthArrow - OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.LoadArrowEdgeLength, -OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.LoadArrowHeight));
+                drawingContext.DrawLine(viewerSettings.AxisAndLineArrowPen, new Point(), new Point(lengthArrow, 0));
+                drawingContext.DrawLine(viewerSettings.AxisAndLineArrowPen, new Point(lengthArrow, 0),
+                     new Point(lengthArrow - viewerSettings.LoadArrowEdgeLength, viewerSettings.LoadArrowHeight));
+                drawingContext.DrawLine(viewerSettings.AxisAndLineArrowPen, new Point(lengthArrow, 0),
+                    new Point(lengthArrow - viewerSettings.LoadArrowEdgeLength, -viewerSettings.LoadArrowHeight));
 
                 sizeTextBlock = new();
 
@@ -56,7 +56,7 @@ namespace BaseConnectionModule.ViewerElements
                 // visual.
                 if (isDescriptionRotaton)
                 {
-                    drawingVisualForText.Transform = new TranslateTransform(lengthArrow, -OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextOffsetHeight - sizeTextBlock.Height);
+                    drawingVisualForText.Transform = new TranslateTransform(lengthArrow, -viewerSettings.TextOffsetHeight - sizeTextBlock.Height);
                     drawingContext.Pop();
                 }
                 else
@@ -73,7 +73,7 @@ namespace BaseConnectionModule.ViewerElements
                     // The cosine scales the gap so a horizontal arrow gets the full
                     // TextOffsetHeight and a vertical one gets none. Example: at 60 degrees the
                     // gap is 0.5*TextOffsetHeight plus the text height.
-                    double offsetForText = koef * (Math.Abs(Math.Cos(rotationAngleInDegres * Math.PI / 180)) * OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextOffsetHeight + sizeTextBlock.Height);
+                    double offsetForText = koef * (Math.Abs(Math.Cos(rotationAngleInDegres * Math.PI / 180)) * viewerSettings.TextOffsetHeight + sizeTextBlock.Height);
                     drawingVisualForText.Transform = new TranslateTransform(pointText.X - sizeTextBlock.Width / 2, pointText.Y - offsetForText);
                 }
 
@@ -129,7 +129,7 @@ namespace BaseConnectionModule.ViewerElements
                 pathFigure.Segments.Add(arc);
                 pathGeometry.Figures.Add(pathFigure);
 
-                drawingContext.DrawGeometry(null, OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.AxisAndLineArrowPen, pathGeometry);
+                drawingContext.DrawGeometry(null, viewerSettings.AxisAndLineArrowPen, pathGeometry);
 
                 TransformGroup transformGroup = new();
 
@@ -138,7 +138,7 @@ namespace BaseConnectionModule.ViewerElements
                 // Angle in degrees subtended by an arc of length LoadArrowEdgeLength on this
                 // radius, so the arrowhead is turned to follow the curve. Example: edge 10, radius
                 // 50 gives 180*10/(100*pi), about 5.7 degrees.
-                double RotationAngle = 180 * OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.LoadArrowEdgeLength / (radiusArc * 2 * Math.PI);
+                double RotationAngle = 180 * viewerSettings.LoadArrowEdgeLength / (radiusArc * 2 * Math.PI);
 
                 // The head is drawn at (radiusArc, 0) pointing along -Y, then rotated onto the
                 // arc. Clockwise puts it at the end of the arc, flipped 180 degrees;
@@ -159,16 +159,16 @@ namespace BaseConnectionModule.ViewerElements
 
                 drawingContext.PushTransform(transformGroup);
 
-                drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.AxisAndLineArrowPen, new Point(radiusArc, 0),
-                    new Point(radiusArc - OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.LoadArrowHeight, -OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.LoadArrowEdgeLength));
-                drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.AxisAndLineArrowPen, new Point(radiusArc, 0),
-                    new Point(radiusArc + OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.LoadArrowHeight, -OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.LoadArrowEdgeLength));
+                drawingContext.DrawLine(viewerSettings.AxisAndLineArrowPen, new Point(radiusArc, 0),
+                    new Point(radiusArc - viewerSettings.LoadArrowHeight, -viewerSettings.LoadArrowEdgeLength));
+                drawingContext.DrawLine(viewerSettings.AxisAndLineArrowPen, new Point(radiusArc, 0),
+                    new Point(radiusArc + viewerSettings.LoadArrowHeight, -viewerSettings.LoadArrowEdgeLength));
 
                 // The transform is popped before text is placed, so text offsets are in plain
                 // screen coordinates and the text is not rotated.
                 drawingContext.Pop();
 
-                double textOffsetHeigh = OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.MomentTextOffset;
+                double textOffsetHeigh = viewerSettings.MomentTextOffset;
                 sizeTextBlock = new();
 
                 if (text == "M")
@@ -183,7 +183,7 @@ namespace BaseConnectionModule.ViewerElements
                 if (isClockwise)// направления вращения по часовой стрелке, конечные точки дуги несколько отличаются
                 {
                     drawingVisualForText.Transform = new TranslateTransform(endPointArc.X,
-                        endPointArc.Y - textOffsetHeigh - OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextOffsetHeight - sizeTextBlock.Height);
+                        endPointArc.Y - textOffsetHeigh - viewerSettings.TextOffsetHeight - sizeTextBlock.Height);
                 }
                 else if (startAngleInDegrees > -90 && startAngleInDegrees < 90)
                 {
@@ -218,9 +218,9 @@ namespace BaseConnectionModule.ViewerElements
             {
                 double radius = diameter / 2;
                 drawingContext.PushTransform(new TranslateTransform(insertPoint.X, insertPoint.Y));
-                drawingContext.DrawEllipse(null, OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.AxisAndLineArrowPen, new Point(), radius, radius);
-                drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenSymetryLine, new Point(-radius - 4, 0), new Point(radius + 4, 0));
-                drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenSymetryLine, new Point(0, -radius - 4), new Point(0, radius + 4));
+                drawingContext.DrawEllipse(null, viewerSettings.AxisAndLineArrowPen, new Point(), radius, radius);
+                drawingContext.DrawLine(viewerSettings.PenSymetryLine, new Point(-radius - 4, 0), new Point(radius + 4, 0));
+                drawingContext.DrawLine(viewerSettings.PenSymetryLine, new Point(0, -radius - 4), new Point(0, radius + 4));
                 drawingContext.Pop();
             }
             finally
@@ -267,9 +267,9 @@ namespace BaseConnectionModule.ViewerElements
                 pathFigure.IsClosed = true;
                 pathGeometry.Figures.Add(pathFigure);
 
-                drawingContext.DrawGeometry(BrushButonUp, OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.AxisAndLineArrowPen, pathGeometry);
+                drawingContext.DrawGeometry(BrushButonUp, viewerSettings.AxisAndLineArrowPen, pathGeometry);
 
-                drawingContext.DrawRectangle(BrushButonUp, OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.AxisAndLineArrowPen,
+                drawingContext.DrawRectangle(BrushButonUp, viewerSettings.AxisAndLineArrowPen,
                     new Rect(new Point(headLength, shankHalfHeight), new Point(tipStart, -shankHalfHeight)));
 
                 pathGeometry = new PathGeometry();
@@ -281,12 +281,12 @@ namespace BaseConnectionModule.ViewerElements
                 pathFigure.IsClosed = true;
                 pathGeometry.Figures.Add(pathFigure);
 
-                drawingContext.DrawGeometry(BrushButonUp, OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.AxisAndLineArrowPen, pathGeometry);
+                drawingContext.DrawGeometry(BrushButonUp, viewerSettings.AxisAndLineArrowPen, pathGeometry);
 
                 // The axis line is measured from the head start and spans length plus 4. It stops
                 // short of tipEnd by headLength minus 4, so it reaches past the tip only when
                 // headLength is under 4.
-                drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenSymetryLine, new Point(-4, 0), new Point(length + 4, 0));
+                drawingContext.DrawLine(viewerSettings.PenSymetryLine, new Point(-4, 0), new Point(length + 4, 0));
 
                 drawingContext.Pop();
             }

@@ -86,10 +86,10 @@ namespace BaseConnectionModule.ViewerElements
                     {
                         #region E1 In Front
 
-                        drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, Mathtom.SignY(insertBelow_Start), Mathtom.SignY(insertBelow_Middle));
-                        drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalDashedLine, Mathtom.SignY(insertBelow_Middle), Mathtom.SignY(insert_Middle));
-                        drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, Mathtom.SignY(insert_Middle), Mathtom.SignY(insertTop_Start));
-                        drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, Mathtom.SignY(insertTop_Start), Mathtom.SignY(insertBelow_Start));
+                        drawingContext.DrawLine(viewerSettings.PenNormalLine, Mathtom.SignY(insertBelow_Start), Mathtom.SignY(insertBelow_Middle));
+                        drawingContext.DrawLine(viewerSettings.PenNormalDashedLine, Mathtom.SignY(insertBelow_Middle), Mathtom.SignY(insert_Middle));
+                        drawingContext.DrawLine(viewerSettings.PenNormalLine, Mathtom.SignY(insert_Middle), Mathtom.SignY(insertTop_Start));
+                        drawingContext.DrawLine(viewerSettings.PenNormalLine, Mathtom.SignY(insertTop_Start), Mathtom.SignY(insertBelow_Start));
 
                         #endregion
                     }
@@ -97,29 +97,29 @@ namespace BaseConnectionModule.ViewerElements
                     {
                         #region E1 Back
 
-                        drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalDashedLine, Mathtom.SignY(insertBelow_Start), Mathtom.SignY(insertBelow_Middle));
-                        drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, Mathtom.SignY(insertBelow_Middle), Mathtom.SignY(insert_Middle));
-                        drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalDashedLine, Mathtom.SignY(insert_Middle), Mathtom.SignY(insertTop_Start));
-                        drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalDashedLine, Mathtom.SignY(insertTop_Start), Mathtom.SignY(insertBelow_Start));
+                        drawingContext.DrawLine(viewerSettings.PenNormalDashedLine, Mathtom.SignY(insertBelow_Start), Mathtom.SignY(insertBelow_Middle));
+                        drawingContext.DrawLine(viewerSettings.PenNormalLine, Mathtom.SignY(insertBelow_Middle), Mathtom.SignY(insert_Middle));
+                        drawingContext.DrawLine(viewerSettings.PenNormalDashedLine, Mathtom.SignY(insert_Middle), Mathtom.SignY(insertTop_Start));
+                        drawingContext.DrawLine(viewerSettings.PenNormalDashedLine, Mathtom.SignY(insertTop_Start), Mathtom.SignY(insertBelow_Start));
 
                         #endregion
                     }
 
                     // Element 2's top and bottom edges beyond the overlap are never covered and
                     // are always solid.
-                    drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, Mathtom.SignY(insertBelow_Middle), Mathtom.SignY(insertBelow_End));
-                    drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, Mathtom.SignY(insert_End), Mathtom.SignY(insert_Middle));
+                    drawingContext.DrawLine(viewerSettings.PenNormalLine, Mathtom.SignY(insertBelow_Middle), Mathtom.SignY(insertBelow_End));
+                    drawingContext.DrawLine(viewerSettings.PenNormalLine, Mathtom.SignY(insert_End), Mathtom.SignY(insert_Middle));
 
-                    drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, Mathtom.SignY(startPoint), Mathtom.SignY(middlePoint));
+                    drawingContext.DrawLine(viewerSettings.PenNormalLine, Mathtom.SignY(startPoint), Mathtom.SignY(middlePoint));
                     // Element 1's right end is split at element 2's edges; the part between them
                     // is drawn by the front/back branch above.
-                    drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, Mathtom.SignY(middlePoint), Mathtom.SignY(insertBelow_Middle));
-                    drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, Mathtom.SignY(insert_Middle), Mathtom.SignY(e1Top_MiddlePoint));
-                    drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, Mathtom.SignY(e1Top_MiddlePoint), Mathtom.SignY(e1_TopStart));
+                    drawingContext.DrawLine(viewerSettings.PenNormalLine, Mathtom.SignY(middlePoint), Mathtom.SignY(insertBelow_Middle));
+                    drawingContext.DrawLine(viewerSettings.PenNormalLine, Mathtom.SignY(insert_Middle), Mathtom.SignY(e1Top_MiddlePoint));
+                    drawingContext.DrawLine(viewerSettings.PenNormalLine, Mathtom.SignY(e1Top_MiddlePoint), Mathtom.SignY(e1_TopStart));
 
                     // The vertical axis line is drawn at x = 0 over the taller member's full
                     // height, element 1 in this branch.
-                    drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenHiddenLine, Mathtom.SignY(e1Below_Axis), Mathtom.SignY(e1Top_Axis));
+                    drawingContext.DrawLine(viewerSettings.PenHiddenLine, Mathtom.SignY(e1Below_Axis), Mathtom.SignY(e1Top_Axis));
                 }
                 else
                 {
@@ -130,10 +130,10 @@ namespace BaseConnectionModule.ViewerElements
                     {
                         #region E1 In Front
 
-                        drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, Mathtom.SignY(e1Top_InsertStart), Mathtom.SignY(e1Below_InsertStart));
-                        drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalDashedLine, Mathtom.SignY(e1Top_InsertStart), Mathtom.SignY(e1Top_MiddlePoint));
-                        drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalDashedLine, Mathtom.SignY(e1Below_InsertStart), Mathtom.SignY(middlePoint));
-                        drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalDashedLine, Mathtom.SignY(middlePoint), Mathtom.SignY(e1Top_MiddlePoint));
+                        drawingContext.DrawLine(viewerSettings.PenNormalLine, Mathtom.SignY(e1Top_InsertStart), Mathtom.SignY(e1Below_InsertStart));
+                        drawingContext.DrawLine(viewerSettings.PenNormalDashedLine, Mathtom.SignY(e1Top_InsertStart), Mathtom.SignY(e1Top_MiddlePoint));
+                        drawingContext.DrawLine(viewerSettings.PenNormalDashedLine, Mathtom.SignY(e1Below_InsertStart), Mathtom.SignY(middlePoint));
+                        drawingContext.DrawLine(viewerSettings.PenNormalDashedLine, Mathtom.SignY(middlePoint), Mathtom.SignY(e1Top_MiddlePoint));
 
                         #endregion
                     }
@@ -141,29 +141,29 @@ namespace BaseConnectionModule.ViewerElements
                     {
                         #region E1 Back
 
-                        drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalDashedLine, Mathtom.SignY(e1Top_InsertStart), Mathtom.SignY(e1Below_InsertStart));
-                        drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, Mathtom.SignY(e1Top_InsertStart), Mathtom.SignY(e1Top_MiddlePoint));
-                        drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, Mathtom.SignY(e1Below_InsertStart), Mathtom.SignY(middlePoint));
-                        drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, Mathtom.SignY(middlePoint), Mathtom.SignY(e1Top_MiddlePoint));
+                        drawingContext.DrawLine(viewerSettings.PenNormalDashedLine, Mathtom.SignY(e1Top_InsertStart), Mathtom.SignY(e1Below_InsertStart));
+                        drawingContext.DrawLine(viewerSettings.PenNormalLine, Mathtom.SignY(e1Top_InsertStart), Mathtom.SignY(e1Top_MiddlePoint));
+                        drawingContext.DrawLine(viewerSettings.PenNormalLine, Mathtom.SignY(e1Below_InsertStart), Mathtom.SignY(middlePoint));
+                        drawingContext.DrawLine(viewerSettings.PenNormalLine, Mathtom.SignY(middlePoint), Mathtom.SignY(e1Top_MiddlePoint));
 
                         #endregion
                     }
 
-                    drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, Mathtom.SignY(insertTop_Start), Mathtom.SignY(insert_End));
-                    drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, Mathtom.SignY(insertBelow_Start), Mathtom.SignY(insertBelow_End));
+                    drawingContext.DrawLine(viewerSettings.PenNormalLine, Mathtom.SignY(insertTop_Start), Mathtom.SignY(insert_End));
+                    drawingContext.DrawLine(viewerSettings.PenNormalLine, Mathtom.SignY(insertBelow_Start), Mathtom.SignY(insertBelow_End));
                     // Short vertical segments close element 2's left end above and below element
                     // 1. When the heights are equal they have zero length.
-                    drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, Mathtom.SignY(insertTop_Start), Mathtom.SignY(e1Top_InsertStart));
-                    drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, Mathtom.SignY(insertBelow_Start), Mathtom.SignY(e1Below_InsertStart));
+                    drawingContext.DrawLine(viewerSettings.PenNormalLine, Mathtom.SignY(insertTop_Start), Mathtom.SignY(e1Top_InsertStart));
+                    drawingContext.DrawLine(viewerSettings.PenNormalLine, Mathtom.SignY(insertBelow_Start), Mathtom.SignY(e1Below_InsertStart));
 
                     // Element 1's edges outside the overlap, from its far end to x_Start, are
                     // never covered and are always solid.
-                    drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, Mathtom.SignY(e1_TopStart), Mathtom.SignY(e1Top_InsertStart));
-                    drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, Mathtom.SignY(startPoint), Mathtom.SignY(e1Below_InsertStart));
+                    drawingContext.DrawLine(viewerSettings.PenNormalLine, Mathtom.SignY(e1_TopStart), Mathtom.SignY(e1Top_InsertStart));
+                    drawingContext.DrawLine(viewerSettings.PenNormalLine, Mathtom.SignY(startPoint), Mathtom.SignY(e1Below_InsertStart));
 
                     // The vertical axis line spans element 2's height, the taller member in this
                     // branch.
-                    drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenHiddenLine, Mathtom.SignY(insertTop_Axis), Mathtom.SignY(insertBelow_Axis));
+                    drawingContext.DrawLine(viewerSettings.PenHiddenLine, Mathtom.SignY(insertTop_Axis), Mathtom.SignY(insertBelow_Axis));
                 }
 
                 #region Dimensions
@@ -174,7 +174,7 @@ namespace BaseConnectionModule.ViewerElements
 
                 // The horizontal axis runs at y = 0 from element 1's far end to element 2's far
                 // end and spans both members.
-                drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenHiddenLine, Mathtom.SignY(e1_AxisStart), Mathtom.SignY(axis_End));
+                drawingContext.DrawLine(viewerSettings.PenHiddenLine, Mathtom.SignY(e1_AxisStart), Mathtom.SignY(axis_End));
 
                 // This transform is pushed after all drawing calls and before Close, with no
                 // further drawing after it.

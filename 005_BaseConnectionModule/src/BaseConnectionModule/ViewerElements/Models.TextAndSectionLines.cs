@@ -24,7 +24,7 @@ namespace BaseConnectionModule.ViewerElements
             try
             {
                 double step = 0;
-                double maxHeight = OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextSize;
+                double maxHeight = viewerSettings.TextSize;
                 // Index parts are shifted by 40 % of the text size. With TextSize 10, lower parts
                 // sit at y 4 and upper parts at y -4.
                 double lowerIndexOffset = 0.4 * maxHeight;
@@ -47,7 +47,7 @@ namespace BaseConnectionModule.ViewerElements
                             {
                                 string subStr = textSplitByIndex[i].Remove(0, 1);
 
-                                var formatedTextSubStr = OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextNormalFormatted(subStr);
+                                var formatedTextSubStr = viewerSettings.TextNormalFormatted(subStr);
 
                                 drawingContext.DrawText(formatedTextSubStr, new Point(sizeText.Width, step));
                                 // Parts are laid out left to right. The running width is the x
@@ -60,8 +60,8 @@ namespace BaseConnectionModule.ViewerElements
                             else if (textSplitByIndex[i].StartsWith("<lower-index>"))
                             {
                                 string indexText = textSplitByIndex[i].Remove(0, 1);
-                                FormattedText formatedTextIndex = OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextNormalFormatted(indexText);
-                                drawingContext.DrawText(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextNormalFormatted(indexText), new Point(sizeText.Width, lowerIndexOffset));
+                                FormattedText formatedTextIndex = viewerSettings.TextNormalFormatted(indexText);
+                                drawingContext.DrawText(viewerSettings.TextNormalFormatted(indexText), new Point(sizeText.Width, lowerIndexOffset));
                                 sizeText.Width += formatedTextIndex.Width;
 
                                 // A lower part extends the height to TextSize plus its offset.
@@ -72,10 +72,10 @@ namespace BaseConnectionModule.ViewerElements
                             else if (textSplitByIndex[i].StartsWith("<upper-index>"))
                             {
                                 string indexText = textSplitByIndex[i].Remove(0, 1);
-                                FormattedText formatedTextIndex = OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextNormalFormatted(indexText);
+                                FormattedText formatedTextIndex = viewerSettings.TextNormalFormatted(indexText);
                                 // Upper parts start one unit further right than their width count,
                                 // so the reported width does not include that unit.
-                                drawingContext.DrawText(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextNormalFormatted(indexText), new Point(sizeText.Width + 1, upperIndexOffset));
+                                drawingContext.DrawText(viewerSettings.TextNormalFormatted(indexText), new Point(sizeText.Width + 1, upperIndexOffset));
                                 sizeText.Width += formatedTextIndex.Width;
 
                                 // The upper offset is negative, so this gives 0.6 × TextSize. It
@@ -87,7 +87,7 @@ namespace BaseConnectionModule.ViewerElements
                     }
                     else
                     {
-                        var formatedTextWhole = OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextNormalFormatted(formatedText);
+                        var formatedTextWhole = viewerSettings.TextNormalFormatted(formatedText);
                         drawingContext.DrawText(formatedTextWhole, new Point(0, step));
                         sizeText.Width = formatedTextWhole.Width;
                         sizeText.Height = formatedTextWhole.Height;
@@ -122,7 +122,7 @@ namespace BaseConnectionModule.ViewerElements
             {
                 // The clone is changed instead of the shared pen, so other users of PenDashLine
                 // keep their brush.
-                Pen blueDashedLine = OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenDashLine.Clone();
+                Pen blueDashedLine = viewerSettings.PenDashLine.Clone();
                 blueDashedLine.Brush = new SolidColorBrush(ViewerSettings.connectionColorBlue);
 
                 drawingContext.DrawLine(blueDashedLine, fromPoint, toPoint);
@@ -156,11 +156,11 @@ namespace BaseConnectionModule.ViewerElements
             Point P6 = new Point(arrowX, bottomY);
 
             // Each point passes through Mathtom.SignY before it is drawn.
-            drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, Mathtom.SignY(P1), Mathtom.SignY(P2));
-            drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, Mathtom.SignY(P2), Mathtom.SignY(P3));
-            drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, Mathtom.SignY(P3), Mathtom.SignY(P4));
-            drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, Mathtom.SignY(P4), Mathtom.SignY(P5));
-            drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, Mathtom.SignY(P5), Mathtom.SignY(P6));
+            drawingContext.DrawLine(viewerSettings.PenThinLine, Mathtom.SignY(P1), Mathtom.SignY(P2));
+            drawingContext.DrawLine(viewerSettings.PenThinLine, Mathtom.SignY(P2), Mathtom.SignY(P3));
+            drawingContext.DrawLine(viewerSettings.PenThinLine, Mathtom.SignY(P3), Mathtom.SignY(P4));
+            drawingContext.DrawLine(viewerSettings.PenThinLine, Mathtom.SignY(P4), Mathtom.SignY(P5));
+            drawingContext.DrawLine(viewerSettings.PenThinLine, Mathtom.SignY(P5), Mathtom.SignY(P6));
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace BaseConnectionModule.ViewerElements
 				insertPoint.Y *= ViewerSettings.convertRealToScreenDirection;
 
 				// создаем текст
-				var formText = OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextNormalFormatted(text);
+				var formText = viewerSettings.TextNormalFormatted(text);
 
 				// точка расположения текста
 				double xPointText = insertPoint.X - 4 - formText.Width;
@@ -42,16 +42,16 @@ namespace BaseConnectionModule.ViewerElements
 				drawingContext.DrawText(formText, new Point(xPointText, insertPoint.Y + offsetLine - formText.Height - 4));
 
 				// линия идет вверх
-				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, new Point(insertPoint.X, insertPoint.Y - offsetLine), new Point(insertPoint.X, insertPoint.Y - offsetLine + formText.Height + 4));
+				drawingContext.DrawLine(viewerSettings.PenThinLine, new Point(insertPoint.X, insertPoint.Y - offsetLine), new Point(insertPoint.X, insertPoint.Y - offsetLine + formText.Height + 4));
 
 				// линия идет вниз
-				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, new Point(insertPoint.X, insertPoint.Y + offsetLine), new Point(insertPoint.X, insertPoint.Y + offsetLine - formText.Height - 4));
+				drawingContext.DrawLine(viewerSettings.PenThinLine, new Point(insertPoint.X, insertPoint.Y + offsetLine), new Point(insertPoint.X, insertPoint.Y + offsetLine - formText.Height - 4));
 
 				// рисуем линию под верхним текстом
-				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, new Point(insertPoint.X - formText.Width - 6, insertPoint.Y - offsetLine + 2), new Point(insertPoint.X, insertPoint.Y - offsetLine + 2));
+				drawingContext.DrawLine(viewerSettings.PenThinLine, new Point(insertPoint.X - formText.Width - 6, insertPoint.Y - offsetLine + 2), new Point(insertPoint.X, insertPoint.Y - offsetLine + 2));
 
 				// рисуем линию над нижним текстом
-				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, new Point(insertPoint.X - formText.Width - 6, insertPoint.Y + offsetLine - 2), new Point(insertPoint.X, insertPoint.Y + offsetLine - 2));
+				drawingContext.DrawLine(viewerSettings.PenThinLine, new Point(insertPoint.X - formText.Width - 6, insertPoint.Y + offsetLine - 2), new Point(insertPoint.X, insertPoint.Y + offsetLine - 2));
 			}
 			finally
 			{
@@ -88,17 +88,17 @@ namespace BaseConnectionModule.ViewerElements
 					CultureInfo.CurrentCulture,
 					FlowDirection.LeftToRight,
 					new Typeface(ViewerSettings.DimTypeface.FontFamily.Source),
-					OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.ElementSize,
+					viewerSettings.ElementSize,
 					ViewerSettings.TextBrush);
 
 				// выравнивание по тексту
 				formText.TextAlignment = TextAlignment.Center;
 
 				// рисуем текст
-				drawingContext.DrawText(formText, new Point(insertPoint.X, insertPoint.Y - formText.Height - OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.TextOffsetHeight));
+				drawingContext.DrawText(formText, new Point(insertPoint.X, insertPoint.Y - formText.Height - viewerSettings.TextOffsetHeight));
 
 				// рисуем линию ориентации текста
-				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, new Point(insertPoint.X - formText.Width, insertPoint.Y), new Point(insertPoint.X + formText.Width, insertPoint.Y));
+				drawingContext.DrawLine(viewerSettings.PenThinLine, new Point(insertPoint.X - formText.Width, insertPoint.Y), new Point(insertPoint.X + formText.Width, insertPoint.Y));
 			}
 			finally
 			{
@@ -204,14 +204,14 @@ namespace BaseConnectionModule.ViewerElements
 				{
 					// For a continuous bar 2, the left face of bar 1 is drawn only from the upper
 					// joint corner to its end.
-					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, lt1.SignY(), Mathtom.SignY(lt1end));
+					drawingContext.DrawLine(viewerSettings.PenBoldLine, lt1.SignY(), Mathtom.SignY(lt1end));
 
 					// When bar 2 is in front, the left face of bar 1 is drawn through the joint at
 					// lt1. Otherwise the SignY form of lb1 is used.
 					if (isInFront2)
-						drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, lb1.SignY(), lt1.SignY());
+						drawingContext.DrawLine(viewerSettings.PenBoldLine, lb1.SignY(), lt1.SignY());
 					else
-						drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, Mathtom.SignY(lb1), lt1.SignY());
+						drawingContext.DrawLine(viewerSettings.PenBoldLine, Mathtom.SignY(lb1), lt1.SignY());
 
 					// продолжение стержня 2 за стержень 1
 					lb1x = Math.Min(lb1.X, lt1.X);
@@ -219,51 +219,51 @@ namespace BaseConnectionModule.ViewerElements
 
 					// The upper edge, lower edge and end cap of the continuation of bar 2 to the
 					// left of bar 1.
-					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, new Point(lb1x, lt1.Y).SignY(), lt1.SignY());
-					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, new Point(lb1x, lb1.Y).SignY(), lb1.SignY());
-					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, new Point(lb1x, lt1.Y).SignY(), new Point(lb1x, lb1.Y).SignY());
+					drawingContext.DrawLine(viewerSettings.PenBoldLine, new Point(lb1x, lt1.Y).SignY(), lt1.SignY());
+					drawingContext.DrawLine(viewerSettings.PenBoldLine, new Point(lb1x, lb1.Y).SignY(), lb1.SignY());
+					drawingContext.DrawLine(viewerSettings.PenBoldLine, new Point(lb1x, lt1.Y).SignY(), new Point(lb1x, lb1.Y).SignY());
 
 					// удлиненная ось стержня 2
-					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, Mathtom.SignY(new Point(lb1x, axis2Start.Y)), axis2Start.SignY());
+					drawingContext.DrawLine(viewerSettings.PenThinLine, Mathtom.SignY(new Point(lb1x, axis2Start.Y)), axis2Start.SignY());
 				}
 				else
-					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, lb1.SignY(), lt1end.SignY());
+					drawingContext.DrawLine(viewerSettings.PenNormalLine, lb1.SignY(), lt1end.SignY());
 
 				// правая линяя стержня 1
-				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, rt1.SignY(), rt1end.SignY());
+				drawingContext.DrawLine(viewerSettings.PenBoldLine, rt1.SignY(), rt1end.SignY());
 
 				// если второй на переднем плане, грань видна
 				if (isInFront2)
-					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, rt1.SignY(), rb1.SignY());
+					drawingContext.DrawLine(viewerSettings.PenBoldLine, rt1.SignY(), rb1.SignY());
 				else
-					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, rt1.SignY(), rb1.SignY());
+					drawingContext.DrawLine(viewerSettings.PenNormalLine, rt1.SignY(), rb1.SignY());
 
 				// нижняя линяя стержня 1
-				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, lb1.SignY(), rb1.SignY());
+				drawingContext.DrawLine(viewerSettings.PenBoldLine, lb1.SignY(), rb1.SignY());
 
 				// ось стержня 1
-				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, axis1Start.SignY(), axis1End.SignY());
+				drawingContext.DrawLine(viewerSettings.PenThinLine, axis1Start.SignY(), axis1End.SignY());
 
 				// торец стержня 1
-				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, lt1end.SignY(), rt1end.SignY());
+				drawingContext.DrawLine(viewerSettings.PenBoldLine, lt1end.SignY(), rt1end.SignY());
 
 				// верхняя линия стыка
 				if (isInFront2)
-					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, rt1.SignY(), lt1.SignY());
+					drawingContext.DrawLine(viewerSettings.PenBoldLine, rt1.SignY(), lt1.SignY());
 				else
-					drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, rt1.SignY(), Mathtom.SignY(lt1));
+					drawingContext.DrawLine(viewerSettings.PenBoldLine, rt1.SignY(), Mathtom.SignY(lt1));
 
 				// верхняя линяя стержня 2
-				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, rt2.SignY(), rt1.SignY());
+				drawingContext.DrawLine(viewerSettings.PenBoldLine, rt2.SignY(), rt1.SignY());
 
 				// нижняя линяя стержня 2
-				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenNormalLine, rb1.SignY(), rb2.SignY());
+				drawingContext.DrawLine(viewerSettings.PenNormalLine, rb1.SignY(), rb2.SignY());
 
 				// торец стержня 2
-				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenBoldLine, rb2.SignY(), rt2.SignY());
+				drawingContext.DrawLine(viewerSettings.PenBoldLine, rb2.SignY(), rt2.SignY());
 
 				// ось стержня 2
-				drawingContext.DrawLine(OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO.PenThinLine, axis2Start.SignY(), axis2End.SignY());
+				drawingContext.DrawLine(viewerSettings.PenThinLine, axis2Start.SignY(), axis2End.SignY());
 
 				// Pop removes the translation pushed above. It runs only if no drawing call
 				// throws. Close in the finally block still runs either way.

@@ -14,7 +14,6 @@ namespace BaseConnectionModule.ViewerElements
 		/// Настройки просмотра модели.
 		/// </summary>
 		private ViewerSettings modelViewerDescription;
-		private ViewerSettings OONGLEBGBAMJPLEDLNLDJOCDGOIIBKJLOKPO { get { return modelViewerDescription; } }
 
 
 		/// <summary>
