@@ -42,17 +42,17 @@ namespace WoodConnections
                         BinaryFormatter formatter = new BinaryFormatter();
                         BaseConnection connection = formatter.Deserialize(element.ContentStream) as BaseConnection;
 
-                        if (LJPALKFLNAHBABPEOFNGCHHGLNDDCHOODNEH.Contains(connection))
+                        if (openConnections.Contains(connection))
                         {
-                            LJPALKFLNAHBABPEOFNGCHHGLNDDCHOODNEH[LJPALKFLNAHBABPEOFNGCHHGLNDDCHOODNEH.IndexOf(connection)] = connection;
+                            openConnections[openConnections.IndexOf(connection)] = connection;
                         }
                         else
                         {
-                            LJPALKFLNAHBABPEOFNGCHHGLNDDCHOODNEH.Add(connection);
+                            openConnections.Add(connection);
                         }
 
                         new SelectedDashboardItemEventArgs(connection);
-                        ALKOCGPJCMGLCHIHLEHMNLHHOKALMFJGMFLD.SelectItem(connection);
+                        dashboard.SelectItem(connection);
 
                         connection.InitializeData();
 
@@ -138,7 +138,7 @@ namespace WoodConnections
 
             try
             {
-                CIBDBGGECILHBMJBHKHGHMDFKCBMBKDPBFJL = path;
+                currentFilePath = path;
                 LoadFileToSchema(path);
 
                 FileStream stream = new FileStream(path, FileMode.Create);
@@ -165,16 +165,16 @@ namespace WoodConnections
         void UpdateLogger()
         {
             // Set list to logger.
-            this.loggerControl.SetLogger(DDAJBADPKCPFBOJFKPJMAMBBLEHGGDCFGKEF.GetAllItems());
+            this.loggerControl.SetLogger(sessionLog.GetAllItems());
         }
 
         void ShowLogger()
         {
             LoggerControl logger = new LoggerControl();
 
-            if (DDAJBADPKCPFBOJFKPJMAMBBLEHGGDCFGKEF.ItemsCount > 0)
+            if (sessionLog.ItemsCount > 0)
             {
-                logger.SetLogger(DDAJBADPKCPFBOJFKPJMAMBBLEHGGDCFGKEF.GetAllItems());
+                logger.SetLogger(sessionLog.GetAllItems());
                 Window window = logger.GetLoggerWindow(Strings.LogTitle);
                 window.ShowDialog();
             }

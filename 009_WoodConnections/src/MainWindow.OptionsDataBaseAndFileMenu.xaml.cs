@@ -193,17 +193,17 @@ namespace WoodConnections
 				var fileName = FileUtil.GetImportDestinationFilePath(ContentEnum.ConnectionFile);
 				if (!string.IsNullOrEmpty(fileName))
 				{
-					CIBDBGGECILHBMJBHKHGHMDFKCBMBKDPBFJL = (fileName);
+					currentFilePath = (fileName);
 					LoadFileToSchema(fileName);
 					fs = new System.IO.FileStream(fileName, System.IO.FileMode.Open);
 					var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 					var newBC = formatter.Deserialize(fs) as BaseConnection;
-	                if (LJPALKFLNAHBABPEOFNGCHHGLNDDCHOODNEH.Contains(newBC))
-		                LJPALKFLNAHBABPEOFNGCHHGLNDDCHOODNEH[LJPALKFLNAHBABPEOFNGCHHGLNDDCHOODNEH.IndexOf(newBC)] = (newBC);
+	                if (openConnections.Contains(newBC))
+		                openConnections[openConnections.IndexOf(newBC)] = (newBC);
 		            else	                
-                        LJPALKFLNAHBABPEOFNGCHHGLNDDCHOODNEH.Add(newBC);
+                        openConnections.Add(newBC);
 	                new SelectedDashboardItemEventArgs(newBC);
-					ALKOCGPJCMGLCHIHLEHMNLHHOKALMFJGMFLD.SelectItem(newBC);
+					dashboard.SelectItem(newBC);
 					newBC.InitializeData();
 					BIMCommonUtils.SideMenu.SideMenu.SelectItem(newBC.ConnectionParametersGroup.GetFirstElement());
 					var newSelectedMenuItem = new SelectedMenuItemEventArgs(SelectionTypes.Elements);
@@ -226,12 +226,12 @@ namespace WoodConnections
 			System.IO.FileStream fs = null;
 			var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 
-			if (string.IsNullOrEmpty(CIBDBGGECILHBMJBHKHGHMDFKCBMBKDPBFJL))
+			if (string.IsNullOrEmpty(currentFilePath))
 			{
 				SaveFile_Click(null, null);
 				return;
 			}
-			fs = new System.IO.FileStream(CIBDBGGECILHBMJBHKHGHMDFKCBMBKDPBFJL, System.IO.FileMode.Create);
+			fs = new System.IO.FileStream(currentFilePath, System.IO.FileMode.Create);
 			formatter.Serialize(fs, CurrentSelectedConnection);
 			fs.Close();
 		}

@@ -33,15 +33,15 @@ namespace WoodConnections
             {
                 case SelectionTypes.Settings:
                     {
-                        this.MainControler.Children.Add(this.KNODMEFPIDLLPKPCIBPFJOAJFFHKPFAFGCPN);
-                        this.KNODMEFPIDLLPKPCIBPFJOAJFFHKPFAFGCPN.RefreshSettings();
+                        this.MainControler.Children.Add(this.settingsLayout);
+                        this.settingsLayout.RefreshSettings();
                         break;
                     }
 
                 case SelectionTypes.Database:
                     {
-                        this.MainControler.Children.Add(this.HDKAIFBIDMGDGMGBLPPDKOBGOELHOHPPALAB);
-                        this.HDKAIFBIDMGDGMGBLPPDKOBGOELHOHPPALAB.RefreshDatabases();
+                        this.MainControler.Children.Add(this.databaseLayout);
+                        this.databaseLayout.RefreshDatabases();
                         break;
                     }
 
@@ -49,12 +49,12 @@ namespace WoodConnections
                     {
                         // Libraries shows the same database layout without reloading its
                         // databases.
-                        this.MainControler.Children.Add(this.HDKAIFBIDMGDGMGBLPPDKOBGOELHOHPPALAB);
+                        this.MainControler.Children.Add(this.databaseLayout);
                         break;
                     }
 
                 case SelectionTypes.Home:
-                    this.MainControler.Children.Add(this.ALKOCGPJCMGLCHIHLEHMNLHHOKALMFJGMFLD);
+                    this.MainControler.Children.Add(this.dashboard);
                     break;
 
                 case SelectionTypes.LoadParameters:
@@ -104,11 +104,11 @@ namespace WoodConnections
 
                         // The calculation above runs first so the report is loaded from freshly
                         // calculated results; the report then opens on its first page.
-                        this.NMIBONEFOOHPEDGMLILMFJCMBGEHIPCNLIKI.LoadBookmarkWithCurrentConnection(
+                        this.reportLayout.LoadBookmarkWithCurrentConnection(
                             this.CurrentSelectedConnection, noteLanguage, false);
-                        this.NMIBONEFOOHPEDGMLILMFJCMBGEHIPCNLIKI.ShowPage(0);
+                        this.reportLayout.ShowPage(0);
 
-                        this.MainControler.Children.Add(this.NMIBONEFOOHPEDGMLILMFJCMBGEHIPCNLIKI);
+                        this.MainControler.Children.Add(this.reportLayout);
                         break;
                     }
             }
@@ -191,21 +191,21 @@ namespace WoodConnections
         /// </summary>
         private void InitializeLayouts()
         {
-            this.KNODMEFPIDLLPKPCIBPFJOAJFFHKPFAFGCPN = new SettingsLayout();
+            this.settingsLayout = new SettingsLayout();
 
-            this.ALKOCGPJCMGLCHIHLEHMNLHHOKALMFJGMFLD = new NewMainDashboard();
-            this.ALKOCGPJCMGLCHIHLEHMNLHHOKALMFJGMFLD.DashboardItemSelected += this.OnDashboardItemSelected;
-            this.ALKOCGPJCMGLCHIHLEHMNLHHOKALMFJGMFLD.NormChanged += this.OnDashboardNormChanged;
+            this.dashboard = new NewMainDashboard();
+            this.dashboard.DashboardItemSelected += this.OnDashboardItemSelected;
+            this.dashboard.NormChanged += this.OnDashboardNormChanged;
 
             Settings newSettings = new Settings();
             // Called directly once so the dashboard shows the norm group of a fresh Settings
             // before any NormChanged event is raised; this needs the norm groups loaded first.
             this.OnDashboardNormChanged(null, newSettings.Norm);
 
-            this.HDKAIFBIDMGDGMGBLPPDKOBGOELHOHPPALAB = new DatabaseLayout();
-            this.HDKAIFBIDMGDGMGBLPPDKOBGOELHOHPPALAB.LoadSettings(this.ApplicationSettings);
+            this.databaseLayout = new DatabaseLayout();
+            this.databaseLayout.LoadSettings(this.ApplicationSettings);
 
-            this.NMIBONEFOOHPEDGMLILMFJCMBGEHIPCNLIKI = new ReportLayout();
+            this.reportLayout = new ReportLayout();
             this.ShowLogo();
         }
 
@@ -218,9 +218,9 @@ namespace WoodConnections
         {
             // First() throws if no loaded norm group matches the norm, so AddNormGroups must have
             // added a group for every norm the dashboard can raise before this handler runs.
-            this.ALKOCGPJCMGLCHIHLEHMNLHHOKALMFJGMFLD.UpdateCodeCheckUserControlWithNormGroup(
+            this.dashboard.UpdateCodeCheckUserControlWithNormGroup(
                 this.KIPAFBPHMNOKFIKOLIFPCIDGGDFENNKFDKBN.Where(normGroup => normGroup.Norm == norm).First());
-            this.ALKOCGPJCMGLCHIHLEHMNLHHOKALMFJGMFLD.Refresh();
+            this.dashboard.Refresh();
         }
 
         /// <summary>
@@ -240,15 +240,15 @@ namespace WoodConnections
                         // A connection that is already open is reused by its index instead of
                         // being added a second time; a new one is appended and becomes the last
                         // index.
-                        if (this.LJPALKFLNAHBABPEOFNGCHHGLNDDCHOODNEH.Contains(e.SelectedConnection))
+                        if (this.openConnections.Contains(e.SelectedConnection))
                         {
-                            this.FJNKCNCMBICPDDFHECHILHBBDGGLJIBCEBEA =
-                                this.LJPALKFLNAHBABPEOFNGCHHGLNDDCHOODNEH.IndexOf(e.SelectedConnection);
+                            this.currentConnectionIndex =
+                                this.openConnections.IndexOf(e.SelectedConnection);
                         }
                         else
                         {
-                            this.LJPALKFLNAHBABPEOFNGCHHGLNDDCHOODNEH.Add(e.SelectedConnection);
-                            this.FJNKCNCMBICPDDFHECHILHBBDGGLJIBCEBEA = this.LJPALKFLNAHBABPEOFNGCHHGLNDDCHOODNEH.Count - 1;
+                            this.openConnections.Add(e.SelectedConnection);
+                            this.currentConnectionIndex = this.openConnections.Count - 1;
                         }
 
                         // Unsubscribing before subscribing keeps a single handler when a

@@ -45,23 +45,23 @@ namespace WoodConnections
         /// <summary>
         /// The connections opened in this session.
         /// </summary>
-        private readonly List<BaseConnection> LJPALKFLNAHBABPEOFNGCHHGLNDDCHOODNEH = new List<BaseConnection>();
+        private readonly List<BaseConnection> openConnections = new List<BaseConnection>();
 
         /// <summary>
         /// Index of the current connection in that list (-1: none).
         /// </summary>
-        private int FJNKCNCMBICPDDFHECHILHBBDGGLJIBCEBEA = -1;
+        private int currentConnectionIndex = -1;
 
         /// <summary>
         /// The file the current connection was opened from or saved to.
         /// </summary>
-        private string CIBDBGGECILHBMJBHKHGHMDFKCBMBKDPBFJL;
+        private string currentFilePath;
 
-        private NewMainDashboard ALKOCGPJCMGLCHIHLEHMNLHHOKALMFJGMFLD;
-        private DatabaseLayout HDKAIFBIDMGDGMGBLPPDKOBGOELHOHPPALAB;
-        private Controls.SettingsLayout KNODMEFPIDLLPKPCIBPFJOAJFFHKPFAFGCPN;
-        private ReportLayout NMIBONEFOOHPEDGMLILMFJCMBGEHIPCNLIKI;
-        private readonly Logger DDAJBADPKCPFBOJFKPJMAMBBLEHGGDCFGKEF = new Logger();
+        private NewMainDashboard dashboard;
+        private DatabaseLayout databaseLayout;
+        private Controls.SettingsLayout settingsLayout;
+        private ReportLayout reportLayout;
+        private readonly Logger sessionLog = new Logger();
 
         /// <summary>
         /// The settings of the connections (resource "Configurations").
@@ -100,8 +100,8 @@ namespace WoodConnections
         {
             get
             {
-                int index = FJNKCNCMBICPDDFHECHILHBBDGGLJIBCEBEA;
-                return index >= 0 && index < LJPALKFLNAHBABPEOFNGCHHGLNDDCHOODNEH.Count ? LJPALKFLNAHBABPEOFNGCHHGLNDDCHOODNEH[index] : null;
+                int index = currentConnectionIndex;
+                return index >= 0 && index < openConnections.Count ? openConnections[index] : null;
             }
         }
 
@@ -142,9 +142,9 @@ namespace WoodConnections
             ShowProgress(100);
 
             splash.Close(TimeSpan.FromTicks(5000000));
-            if (ALKOCGPJCMGLCHIHLEHMNLHHOKALMFJGMFLD != null)
+            if (dashboard != null)
             {
-                ALKOCGPJCMGLCHIHLEHMNLHHOKALMFJGMFLD.SelectDefaultItem();
+                dashboard.SelectDefaultItem();
                 sideMenu1_SelectedMenuItem(this, new SelectedMenuItemEventArgs(SelectionTypes.ConnectionTypes));
             }
         }
@@ -215,27 +215,27 @@ namespace WoodConnections
         /// </summary>
         private void InitializeLayouts(ref int progress)
         {
-            KNODMEFPIDLLPKPCIBPFJOAJFFHKPFAFGCPN = new Controls.SettingsLayout();
-            KNODMEFPIDLLPKPCIBPFJOAJFFHKPFAFGCPN.DataContext = settings;
+            settingsLayout = new Controls.SettingsLayout();
+            settingsLayout.DataContext = settings;
 
-            ALKOCGPJCMGLCHIHLEHMNLHHOKALMFJGMFLD = new NewMainDashboard();
-            ALKOCGPJCMGLCHIHLEHMNLHHOKALMFJGMFLD.CMBNormName.ItemsSource = Enum.GetValues(typeof(Norm));
-            ALKOCGPJCMGLCHIHLEHMNLHHOKALMFJGMFLD.CMBNormName.SelectedItem = settings.SelectedNorm;
-            ALKOCGPJCMGLCHIHLEHMNLHHOKALMFJGMFLD.OnSelectionChanged += OnDashboardItemSelected;
-            ALKOCGPJCMGLCHIHLEHMNLHHOKALMFJGMFLD.OnNormChanged += OnDashboardNormChanged;
-            ALKOCGPJCMGLCHIHLEHMNLHHOKALMFJGMFLD.Initialize(new CommandStart(settings.SelectedNorm, ref progress));
+            dashboard = new NewMainDashboard();
+            dashboard.CMBNormName.ItemsSource = Enum.GetValues(typeof(Norm));
+            dashboard.CMBNormName.SelectedItem = settings.SelectedNorm;
+            dashboard.OnSelectionChanged += OnDashboardItemSelected;
+            dashboard.OnNormChanged += OnDashboardNormChanged;
+            dashboard.Initialize(new CommandStart(settings.SelectedNorm, ref progress));
 
-            HDKAIFBIDMGDGMGBLPPDKOBGOELHOHPPALAB = new DatabaseLayout();
-            HDKAIFBIDMGDGMGBLPPDKOBGOELHOHPPALAB.SetConfigurationContext(settings);
+            databaseLayout = new DatabaseLayout();
+            databaseLayout.SetConfigurationContext(settings);
 
-            NMIBONEFOOHPEDGMLILMFJCMBGEHIPCNLIKI = new ReportLayout();
+            reportLayout = new ReportLayout();
         }
 
         private void OnDashboardNormChanged(object sender, Norm norm)
         {
             settings.SelectedNorm = norm;
             int progress = 0;
-            ALKOCGPJCMGLCHIHLEHMNLHHOKALMFJGMFLD.Initialize(new CommandStart(norm, ref progress));
+            dashboard.Initialize(new CommandStart(norm, ref progress));
         }
 
         /// <summary>
@@ -252,13 +252,13 @@ namespace WoodConnections
             try
             {
                 Cursor = Cursors.Wait;
-                int index = LJPALKFLNAHBABPEOFNGCHHGLNDDCHOODNEH.IndexOf(connection);
+                int index = openConnections.IndexOf(connection);
                 if (index < 0)
                 {
-                    LJPALKFLNAHBABPEOFNGCHHGLNDDCHOODNEH.Add(connection);
-                    index = LJPALKFLNAHBABPEOFNGCHHGLNDDCHOODNEH.Count - 1;
+                    openConnections.Add(connection);
+                    index = openConnections.Count - 1;
                 }
-                FJNKCNCMBICPDDFHECHILHBBDGGLJIBCEBEA = index;
+                currentConnectionIndex = index;
 
                 // Unsubscribing first keeps one handler when a connection is chosen again.
                 connection.OnMenuItemSelected -= sideMenu1_SelectedMenuItem;
@@ -289,15 +289,15 @@ namespace WoodConnections
             switch (e.CurrentSelection)
             {
                 case SelectionTypes.Settings:
-                    MainControler.Children.Add(KNODMEFPIDLLPKPCIBPFJOAJFFHKPFAFGCPN);
-                    KNODMEFPIDLLPKPCIBPFJOAJFFHKPFAFGCPN.FillCombos();
+                    MainControler.Children.Add(settingsLayout);
+                    settingsLayout.FillCombos();
                     break;
                 case SelectionTypes.DataBase:
-                    MainControler.Children.Add(HDKAIFBIDMGDGMGBLPPDKOBGOELHOHPPALAB);
-                    HDKAIFBIDMGDGMGBLPPDKOBGOELHOHPPALAB.Refresh();
+                    MainControler.Children.Add(databaseLayout);
+                    databaseLayout.Refresh();
                     break;
                 case SelectionTypes.ConnectionTypes:
-                    MainControler.Children.Add(ALKOCGPJCMGLCHIHLEHMNLHHOKALMFJGMFLD);
+                    MainControler.Children.Add(dashboard);
                     break;
                 case SelectionTypes.Elements:
                     MainControler.Children.Add(connection.ElementsControl);
@@ -323,9 +323,9 @@ namespace WoodConnections
                     {
                         language = Strings.DefaultLanguage;
                     }
-                    NMIBONEFOOHPEDGMLILMFJCMBGEHIPCNLIKI.SetReport(connection, language, false);
-                    NMIBONEFOOHPEDGMLILMFJCMBGEHIPCNLIKI.SelectReportLayoutTab(0);
-                    MainControler.Children.Add(NMIBONEFOOHPEDGMLILMFJCMBGEHIPCNLIKI);
+                    reportLayout.SetReport(connection, language, false);
+                    reportLayout.SelectReportLayoutTab(0);
+                    MainControler.Children.Add(reportLayout);
                     break;
             }
 
