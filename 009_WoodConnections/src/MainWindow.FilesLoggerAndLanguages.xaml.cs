@@ -101,7 +101,7 @@ namespace WoodConnections
 
                     if (element.Name != null)
                     {
-                        LoadFileToSchema(element.Name);
+                        ShowFileInTitle(element.Name);
                     }
                 }
 
@@ -139,7 +139,7 @@ namespace WoodConnections
             try
             {
                 currentFilePath = path;
-                LoadFileToSchema(path);
+                ShowFileInTitle(path);
 
                 FileStream stream = new FileStream(path, FileMode.Create);
                 BinaryFormatter formatter = new BinaryFormatter();

@@ -22,11 +22,11 @@ namespace WoodConnections
 	{
 		#region Data-bound methods
 
-		private void SelectComboBox(string e, int id)
+		private void SelectComboBox(string resourceKey, int id)
 		{
-			var bb = TryFindResource(e) as ObjectDataProvider;
-			if (bb.MethodParameters.Count > 0)
-				bb.MethodParameters[0] = id;
+			var provider = TryFindResource(resourceKey) as ObjectDataProvider;
+			if (provider.MethodParameters.Count > 0)
+				provider.MethodParameters[0] = id;
 		}
 
 		private void SelectMenuItem(string element, ItemCollection collection)
@@ -157,10 +157,10 @@ namespace WoodConnections
 		{
 			try
 			{
-				var xyz = "";
-				xyz = args.Name.Substring(0, args.Name.IndexOf(',')) + ".dll";
-				if (System.IO.File.Exists(xyz))
-					return System.Reflection.Assembly.LoadFrom(xyz);
+				var fileName = "";
+				fileName = args.Name.Substring(0, args.Name.IndexOf(',')) + ".dll";
+				if (System.IO.File.Exists(fileName))
+					return System.Reflection.Assembly.LoadFrom(fileName);
 			}
 			catch (System.Exception)
 			{
@@ -171,13 +171,13 @@ namespace WoodConnections
 		/// <summary>
 		///     Shows the path of the given file in the window title.
 		/// </summary>
-		/// <param name="e">The file path.</param>
-		private void LoadFileToSchema(string e)
+		/// <param name="filePath">The file path.</param>
+		private void ShowFileInTitle(string filePath)
 		{
 			var info = new System.Text.StringBuilder(CommonStrings.ApplicationName);
-			if (!string.IsNullOrEmpty(e))
+			if (!string.IsNullOrEmpty(filePath))
 			{
-				var tempFileInfo = new System.IO.FileInfo(e);
+				var tempFileInfo = new System.IO.FileInfo(filePath);
 
 				/** tempFileInfo.FullName adding to see file path  **/
 				info.Append(" \r\n\r\n").Append(tempFileInfo.FullName);
@@ -194,7 +194,7 @@ namespace WoodConnections
 				if (!string.IsNullOrEmpty(fileName))
 				{
 					currentFilePath = (fileName);
-					LoadFileToSchema(fileName);
+					ShowFileInTitle(fileName);
 					fs = new System.IO.FileStream(fileName, System.IO.FileMode.Open);
 					var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 					var newBC = formatter.Deserialize(fs) as BaseConnection;
