@@ -120,15 +120,15 @@ namespace BoltedConnectionModule
             // placeholder with the language code, so one embedded report exists per language.
             var webReportLocation = shortVersion ? Resources.Strings.Truss4ElementsWebReportNameShort : Resources.Strings.Truss4ElementsWebReportName;
             string report = string.Empty;
-            webReportLocation = string.Format((string)webReportLocation, languageCode);
-            Stream resStream = BIMCommonUtils.Utils.GetResourceStream(System.Reflection.Assembly.GetExecutingAssembly(), (string)webReportLocation);
+            webReportLocation = string.Format(webReportLocation, languageCode);
+            Stream resStream = BIMCommonUtils.Utils.GetResourceStream(System.Reflection.Assembly.GetExecutingAssembly(), webReportLocation);
             try
             {
                 // A missing embedded report is reported through Utils.ReportFileMissing and an
                 // empty string is returned instead of throwing.
                 if (resStream == null)
                 {
-                    Utils.ReportFileMissing((string)webReportLocation);
+                    Utils.ReportFileMissing(webReportLocation);
                 }
                 else
                 {

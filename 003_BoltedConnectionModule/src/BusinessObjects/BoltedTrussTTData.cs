@@ -50,7 +50,7 @@ namespace BoltedConnectionModule.BusinessObjects
             // Returns null when the calculations object is not a
             // Bolted3ElementsTrussTTCalculations.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return (object)calculations as BoltedConnectionModule.BusinessObjects.Calculations.Bolted3ElementsTrussTTCalculations; }
+            get { return calculations as BoltedConnectionModule.BusinessObjects.Calculations.Bolted3ElementsTrussTTCalculations; }
         }
 
         /// <summary>

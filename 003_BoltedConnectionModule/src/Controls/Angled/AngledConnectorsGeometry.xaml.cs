@@ -20,7 +20,7 @@ namespace BoltedConnectionModule.Controls.Angled
       // Only the follower index needs setting here, since the master index keeps the int default
       // of 0.
       this.slaveGeometryIndex = 1;
-      AngledConnectorsGeometry.PrepareInstance((object) this);
+      AngledConnectorsGeometry.PrepareInstance(this);
       this.InitializeComponent();
       this.DataContextChanged += new DependencyPropertyChangedEventHandler(this.OnDataContextChanged);
     }
@@ -73,19 +73,19 @@ namespace BoltedConnectionModule.Controls.Angled
       if (data == null)
       {
         // Clearing all three keeps the editors from holding geometry of a previous connection.
-        this.MasterGeometry.DataContext = (object) null;
-        this.SlaveGeometry.DataContext = (object) null;
-        this.SlaveContGeometry.DataContext = (object) null;
+        this.MasterGeometry.DataContext = null;
+        this.SlaveGeometry.DataContext = null;
+        this.SlaveContGeometry.DataContext = null;
       }
       else
       {
         // The indexes are read only here, so changing MasterGeometryIndex or SlaveGeometryIndex
         // takes effect on the next DataContext change, not at once.
-        this.MasterGeometry.DataContext = (object) data.ConnectionGeometry[this.MasterGeometryIndex];
-        this.SlaveGeometry.DataContext = (object) data.ConnectionGeometry[this.SlaveGeometryIndex];
+        this.MasterGeometry.DataContext = data.ConnectionGeometry[this.MasterGeometryIndex];
+        this.SlaveGeometry.DataContext = data.ConnectionGeometry[this.SlaveGeometryIndex];
         // Both follower editors share one geometry entry, so whichever one is visible shows the
         // same data.
-        this.SlaveContGeometry.DataContext = (object) data.ConnectionGeometry[this.SlaveGeometryIndex];
+        this.SlaveContGeometry.DataContext = data.ConnectionGeometry[this.SlaveGeometryIndex];
       }
     }
 

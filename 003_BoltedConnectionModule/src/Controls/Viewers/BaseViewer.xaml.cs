@@ -638,7 +638,7 @@ namespace BoltedConnectionModule.Controls.Viewers
                 double fullHeight = FindMinBetween(FrontView.GetBounds(), LeftView.GetBounds());
                 // Example: usable height 400 and combined view height 200 at Scale 1 give a factor
                 // of 2. The height is measured after UpData so the bounds match the current Scale.
-                factor *= Math.Abs((double)(thisSize.Height / fullHeight));
+                factor *= Math.Abs(thisSize.Height / fullHeight);
                 Scale = factor;
                 UpData();
 

@@ -40,7 +40,7 @@ namespace TrussConnectionModule.BusinessObjects.Calculations
         /// <returns></returns>
         public bool IsConnectorArea(TrussGeometryUtilDataObject data)
         {
-            return data.pD3.Y < data.pG3.Y ? (bool)true: (bool)false;
+            return data.pD3.Y < data.pG3.Y;
         }
         #region Calculates the vertical shears in the tension Rjs urojone
         /// <summary>

@@ -166,7 +166,7 @@ namespace AngledTimberTimberConnectionModule.BusinessObjects.Layouts
             // A length change on one member updates the comparison value of the other member's
             // length check, so each check always compares against the other member's current
             // length.
-            if ((string) element.ElementIndex ==
+            if (element.ElementIndex ==
                 BaseConnectionModuleSetupFunctions.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(456))
                 element2Form.LValidator.ValueToCompare = element.L;
             else

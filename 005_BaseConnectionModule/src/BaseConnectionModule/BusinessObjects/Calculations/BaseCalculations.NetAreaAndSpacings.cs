@@ -130,7 +130,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             double toleranceForHole;
             // The matching tolerance passed to GetHoleDepth is one tenth of the diameter; for
             // example, a 20 diameter gives 2.
-            toleranceForHole = (double)(connectorDiameter / 10);
+            toleranceForHole = connectorDiameter / 10;
             double yAxisForNet1;
             double aNettoL = MaxHolesWidth(colConnGroupLocation, connectorDiameter, toleranceForHole, out yAxisForNet1);
             minimumAreaLocation = yAxisForNet1;
@@ -255,7 +255,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             // candidate is null, the existing MinValue is kept.
             Nullable<double> maximum = GetMaxValue(results);
             if (maximum.HasValue)
-                commonGeometry.A1.MinValue = (double)maximum.Value;
+                commonGeometry.A1.MinValue = maximum.Value;
 
             results = new List<double?>();
             results.Add(b.a2);
@@ -263,7 +263,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             results.Add(d.a2);
             maximum = GetMaxValue(results);
             if (maximum.HasValue)
-                commonGeometry.A2.MinValue = (double)maximum.Value;
+                commonGeometry.A2.MinValue = maximum.Value;
 
             results = new List<double?>();
             results.Add(b.a3t);
@@ -274,7 +274,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             results.Add(d.a3c);
             maximum = GetMaxValue(results);
             if (maximum.HasValue)
-                commonGeometry.A3.MinValue = (double)maximum.Value;
+                commonGeometry.A3.MinValue = maximum.Value;
 
             results = new List<double?>();
             results.Add(b.a4t);
@@ -286,7 +286,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             results.Add(d.a4c);
             maximum = GetMaxValue(results);
             if (maximum.HasValue)
-                commonGeometry.A4.MinValue = (double)maximum.Value;
+                commonGeometry.A4.MinValue = maximum.Value;
 
             results = new List<double?>();
             results.Add(b.a32t);
@@ -297,7 +297,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             results.Add(d.a32c);
             maximum = GetMaxValue(results);
             if (maximum.HasValue)
-                commonGeometry.A32.MinValue = (double)maximum.Value;
+                commonGeometry.A32.MinValue = maximum.Value;
 
             results = new List<double?>();
             results.Add(b.a42t);
@@ -308,7 +308,7 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             results.Add(d.a42c);
             maximum = GetMaxValue(results);
             if (maximum.HasValue)
-                commonGeometry.A42.MinValue = (double)maximum.Value;
+                commonGeometry.A42.MinValue = maximum.Value;
         }
     }
 }

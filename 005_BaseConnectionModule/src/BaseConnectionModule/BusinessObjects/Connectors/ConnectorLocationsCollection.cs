@@ -126,7 +126,7 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
         {
             IEnumerable<ConnectorLocation> enumerable =
                 from loc in this
-                where ValueConversionUtils.ComplexEq((double)rowId, (double)loc.Row) && loc.IsActive
+                where ValueConversionUtils.ComplexEq(rowId, loc.Row) && loc.IsActive
                 select loc;
             return enumerable.Count();
         }
@@ -136,7 +136,7 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
         {
             IEnumerable<ConnectorLocation> enumerable =
                 from loc in this
-                where ValueConversionUtils.ComplexEq((double)colId, (double)loc.Column) && loc.IsActive
+                where ValueConversionUtils.ComplexEq(colId, loc.Column) && loc.IsActive
                 select loc;
             return enumerable.Count();
         }

@@ -148,7 +148,7 @@ namespace BaseConnectionModule.BusinessObjects.Elements
 			MaterialStorage storage = new MaterialStorage();
 			// Setting the material first fills the name, fu and fy from the default grade for the
 			// configured steel database.
-			SteelMaterial = (DALite.Material)storage.GetDefaultSteelMaterial((int)S.SteelMaterialDb.Value);
+			SteelMaterial = storage.GetDefaultSteelMaterial((int)S.SteelMaterialDb.Value);
 			B = 15d;
 			H = 250d;
 			// Ym2 is reported with no unit, as a plain factor.
