@@ -69,8 +69,8 @@ namespace BaseConnectionModule.DB
             {
                 // The (int) and (double) casts below unbox the cell values, so an empty (DBNull)
                 // cell or a different numeric type throws InvalidCastException.
-                int nailCategoryId = (int)dataRow[((NailsTableColumns)(NailsTableColumns.NG_ID)).ToString()];
-                string nailCategoriesUid = dataRow[((NailsTableColumns)(NailsTableColumns.NG_UID)).ToString()].ToString();
+                int nailCategoryId = (int)dataRow[NailsTableColumns.NG_ID.ToString()];
+                string nailCategoriesUid = dataRow[NailsTableColumns.NG_UID.ToString()].ToString();
                 NailCategoryies nailCategory;
                 var existingNailCategories =
                     database.NailCategoryies.Where(nk => nk.NG_UID == nailCategoriesUid);
@@ -78,15 +78,15 @@ namespace BaseConnectionModule.DB
                 if (existingNailCategories.Count() > 0)
                 {
                     nailCategory = existingNailCategories.First();
-                    nailCategory.NG_NAME = dataRow[((NailsTableColumns)(NailsTableColumns.NG_NAME)).ToString()].ToString();
-                    nailCategory.NG_DESCRIPTION = dataRow[((NailsTableColumns)(NailsTableColumns.NG_DESCRIPTION)).ToString()].ToString();
+                    nailCategory.NG_NAME = dataRow[NailsTableColumns.NG_NAME.ToString()].ToString();
+                    nailCategory.NG_DESCRIPTION = dataRow[NailsTableColumns.NG_DESCRIPTION.ToString()].ToString();
                 }
                 else
                 {
                     nailCategory = new NailCategoryies();
                     nailCategory.NG_ID = categoryId++;
-                    nailCategory.NG_NAME = dataRow[((NailsTableColumns)(NailsTableColumns.NG_NAME)).ToString()].ToString();
-                    nailCategory.NG_DESCRIPTION = dataRow[((NailsTableColumns)(NailsTableColumns.NG_DESCRIPTION)).ToString()].ToString();
+                    nailCategory.NG_NAME = dataRow[NailsTableColumns.NG_NAME.ToString()].ToString();
+                    nailCategory.NG_DESCRIPTION = dataRow[NailsTableColumns.NG_DESCRIPTION.ToString()].ToString();
                     // A new record gets a fresh UID, not the one from the package, so importing
                     // the same row again will not find this record by UID.
                     nailCategory.NG_UID = Guid.NewGuid().ToString();
@@ -104,10 +104,10 @@ namespace BaseConnectionModule.DB
                 // never imported.
                 foreach (DataRow dataRow in nailsDt.Rows)
                 {
-                    var catId = (int)dataRow[((NailsTableColumns)(NailsTableColumns.NA_NG_ID)).ToString()];
+                    var catId = (int)dataRow[NailsTableColumns.NA_NG_ID.ToString()];
                     if (dictionary[onn] != catId) continue;
                     onn.Nails.Load();
-                    string uid = dataRow[((NailsTableColumns)NailsTableColumns.NA_UID).ToString()].ToString();
+                    string uid = dataRow[NailsTableColumns.NA_UID.ToString()].ToString();
                     // Nails are matched by UID only among the nails of this category. The same UID
                     // under another category does not match, so that nail is added here as a new
                     // one.
@@ -119,20 +119,20 @@ namespace BaseConnectionModule.DB
                         // Every imported nail is marked as user defined, whether it was updated or
                         // added.
                         nail.USER_DEFINED = true;
-                        nail.NA_OZNACZENIE = (string)dataRow[((NailsTableColumns)(NailsTableColumns.NA_OZNACZENIE)).ToString()];
-                        nail.NA_DLUGOSC = (double)dataRow[((NailsTableColumns)(NailsTableColumns.NA_DLUGOSC)).ToString()];
-                        nail.NA_SREDNICA = (double)dataRow[((NailsTableColumns)(NailsTableColumns.NA_SREDNICA)).ToString()];
-                        nail.NA_SRED_GLOWKI = (double)dataRow[((NailsTableColumns)(NailsTableColumns.NA_SRED_GLOWKI)).ToString()];
+                        nail.NA_OZNACZENIE = (string)dataRow[NailsTableColumns.NA_OZNACZENIE.ToString()];
+                        nail.NA_DLUGOSC = (double)dataRow[NailsTableColumns.NA_DLUGOSC.ToString()];
+                        nail.NA_SREDNICA = (double)dataRow[NailsTableColumns.NA_SREDNICA.ToString()];
+                        nail.NA_SRED_GLOWKI = (double)dataRow[NailsTableColumns.NA_SRED_GLOWKI.ToString()];
                     }
                     else
                     {
                         nail = new Nail();
                         nail.NA_ID = nailId++;
                         nail.USER_DEFINED = true;
-                        nail.NA_OZNACZENIE = (string)dataRow[((NailsTableColumns)(NailsTableColumns.NA_OZNACZENIE)).ToString()];
-                        nail.NA_DLUGOSC = (double)dataRow[((NailsTableColumns)(NailsTableColumns.NA_DLUGOSC)).ToString()];
-                        nail.NA_SREDNICA = (double)dataRow[((NailsTableColumns)(NailsTableColumns.NA_SREDNICA)).ToString()];
-                        nail.NA_SRED_GLOWKI = (double)dataRow[((NailsTableColumns)(NailsTableColumns.NA_SRED_GLOWKI)).ToString()];
+                        nail.NA_OZNACZENIE = (string)dataRow[NailsTableColumns.NA_OZNACZENIE.ToString()];
+                        nail.NA_DLUGOSC = (double)dataRow[NailsTableColumns.NA_DLUGOSC.ToString()];
+                        nail.NA_SREDNICA = (double)dataRow[NailsTableColumns.NA_SREDNICA.ToString()];
+                        nail.NA_SRED_GLOWKI = (double)dataRow[NailsTableColumns.NA_SRED_GLOWKI.ToString()];
                         nail.NA_UID = Guid.NewGuid().ToString();
                         onn.Nails.Add(nail);
                     }
@@ -235,8 +235,8 @@ namespace BaseConnectionModule.DB
             {
                 foreach (DataRow dataRow in classesDt.Rows)
                 {
-                    int klasaOryginId = (int)dataRow[((BoltsTableColumns)(BoltsTableColumns.CL_ID)).ToString()];
-                    string symbol = dataRow[((BoltsTableColumns)(BoltsTableColumns.CL_SYMBOL)).ToString()].ToString();
+                    int klasaOryginId = (int)dataRow[BoltsTableColumns.CL_ID.ToString()];
+                    string symbol = dataRow[BoltsTableColumns.CL_SYMBOL.ToString()].ToString();
                     var classesWithSymbol = existingClasses.Where(kl => kl.CL_SYMBOL == symbol);
 
                     // An existing class is reused only when exactly one class has this symbol.
@@ -254,7 +254,7 @@ namespace BaseConnectionModule.DB
                         bklass.CL_SYMBOL = symbol;
                         bklass.CL_UID = Guid.NewGuid().ToString();
                         bklass.CL_ID = klasaId++;
-                        bklass.CL_RM = (double)dataRow[((BoltsTableColumns)(BoltsTableColumns.CL_RM)).ToString()];
+                        bklass.CL_RM = (double)dataRow[BoltsTableColumns.CL_RM.ToString()];
                         entities.BoltClasses.InsertOnSubmit(bklass);
                         boltClassesFormerBd.Add(klasaOryginId, bklass);
                     }
@@ -273,7 +273,7 @@ namespace BaseConnectionModule.DB
             foreach (DataRow dataRow in boltsDt.Rows)
             {
                 Bolt existing;
-                string uid = dataRow[((BoltsTableColumns)(BoltsTableColumns.BL_UID)).ToString()].ToString();
+                string uid = dataRow[BoltsTableColumns.BL_UID.ToString()].ToString();
                 // Bolts are matched by UID in the user database. The BL_ID from the package is
                 // used only as a key in the bolts dictionary.
                 var existingBolts =
@@ -281,17 +281,17 @@ namespace BaseConnectionModule.DB
                 if (existingBolts.Count() > 0)
                 {
                     existing = existingBolts.First();
-                    existing.BL_SYMBOL = dataRow[((BoltsTableColumns)(BoltsTableColumns.BL_SYMBOL)).ToString()].ToString();
-                    existing.BL_DIAMETER = (double)dataRow[((BoltsTableColumns)(BoltsTableColumns.BL_DIAMETER)).ToString()];
-                    existing.BL_SECTION_EFF = (double)dataRow[((BoltsTableColumns)(BoltsTableColumns.BL_SECTION_EFF)).ToString()];
+                    existing.BL_SYMBOL = dataRow[BoltsTableColumns.BL_SYMBOL.ToString()].ToString();
+                    existing.BL_DIAMETER = (double)dataRow[BoltsTableColumns.BL_DIAMETER.ToString()];
+                    existing.BL_SECTION_EFF = (double)dataRow[BoltsTableColumns.BL_SECTION_EFF.ToString()];
                     existing.USER_DEFINED = true;
                 }
                 else
                 {
                     existing = new Bolt();
-                    existing.BL_SYMBOL = dataRow[((BoltsTableColumns)(BoltsTableColumns.BL_SYMBOL)).ToString()].ToString();
-                    existing.BL_DIAMETER = (double)dataRow[((BoltsTableColumns)(BoltsTableColumns.BL_DIAMETER)).ToString()];
-                    existing.BL_SECTION_EFF = (double)dataRow[((BoltsTableColumns)(BoltsTableColumns.BL_SECTION_EFF)).ToString()];
+                    existing.BL_SYMBOL = dataRow[BoltsTableColumns.BL_SYMBOL.ToString()].ToString();
+                    existing.BL_DIAMETER = (double)dataRow[BoltsTableColumns.BL_DIAMETER.ToString()];
+                    existing.BL_SECTION_EFF = (double)dataRow[BoltsTableColumns.BL_SECTION_EFF.ToString()];
                     existing.BL_ID = boltId++;
                     existing.USER_DEFINED = true;
                     existing.BL_UID = Guid.NewGuid().ToString();
@@ -299,7 +299,7 @@ namespace BaseConnectionModule.DB
                 }
                 // The bolt is keyed by its BL_ID in the package, so type rows and pad rows can
                 // find it.
-                bolts.Add((int)dataRow[((BoltsTableColumns)(BoltsTableColumns.BL_ID)).ToString()], existing);
+                bolts.Add((int)dataRow[BoltsTableColumns.BL_ID.ToString()], existing);
 
                 // All types of this bolt are deleted and then rebuilt from the type rows. A new
                 // bolt has none yet, because its id was just assigned.
@@ -315,8 +315,8 @@ namespace BaseConnectionModule.DB
 
             foreach (DataRow dataRow in typesDt.Rows)
             {
-                int oryginBoltId = (int)dataRow[((BoltsTableColumns)(BoltsTableColumns.BT_BL_ID)).ToString()];
-                int oryginClassId = (int)dataRow[((BoltsTableColumns)(BoltsTableColumns.BT_CL_ID)).ToString()];
+                int oryginBoltId = (int)dataRow[BoltsTableColumns.BT_BL_ID.ToString()];
+                int oryginClassId = (int)dataRow[BoltsTableColumns.BT_CL_ID.ToString()];
                 Bolt addedBolt = bolts.ContainsKey(oryginBoltId) ? bolts[oryginBoltId] : null;
                 BoltClass @class = boltClassesFormerBd.ContainsKey(oryginClassId) ? boltClassesFormerBd[oryginClassId] : null;
                 // A type row that refers to a bolt not in this package, or to an unknown class, is
@@ -347,9 +347,9 @@ namespace BaseConnectionModule.DB
                 Bolt addedBolt = importedBolt.Value;
                 foreach (DataRow dataRow in padsDt.Rows)
                 {
-                    int oryginBoltId = (int)dataRow[((BoltsTableColumns)(BoltsTableColumns.BP_BL_ID)).ToString()];
+                    int oryginBoltId = (int)dataRow[BoltsTableColumns.BP_BL_ID.ToString()];
                     if (oryginBoltId != importedBolt.Key) continue;
-                    string uid = dataRow[((BoltsTableColumns)(BoltsTableColumns.BP_UID)).ToString()].ToString();
+                    string uid = dataRow[BoltsTableColumns.BP_UID.ToString()].ToString();
                     // A pad matches only when both its UID and its bolt match. The same UID on
                     // another bolt gives a new pad.
                     var existingPads = entities.BoltPads.Where(
@@ -360,18 +360,18 @@ namespace BaseConnectionModule.DB
                     {
                         pad = ContextProvider.First(existingPads);
                         pad.USER_DEFINED = true;
-                        pad.BP_TYP = (string)dataRow[((BoltsTableColumns)(BoltsTableColumns.BP_TYP)).ToString()];
-                        pad.BP_OPIS = (string)dataRow[((BoltsTableColumns)(BoltsTableColumns.BP_OPIS)).ToString()];
-                        pad.BP_POLE = (double)dataRow[((BoltsTableColumns)(BoltsTableColumns.BP_POLE)).ToString()];
+                        pad.BP_TYP = (string)dataRow[BoltsTableColumns.BP_TYP.ToString()];
+                        pad.BP_OPIS = (string)dataRow[BoltsTableColumns.BP_OPIS.ToString()];
+                        pad.BP_POLE = (double)dataRow[BoltsTableColumns.BP_POLE.ToString()];
                     }
                     else
                     {
                         pad = new BoltPad();
                         pad.Bolt = addedBolt;
                         pad.USER_DEFINED = true;
-                        pad.BP_TYP = (string)dataRow[((BoltsTableColumns)(BoltsTableColumns.BP_TYP)).ToString()];
-                        pad.BP_OPIS = (string)dataRow[((BoltsTableColumns)(BoltsTableColumns.BP_OPIS)).ToString()];
-                        pad.BP_POLE = (double)dataRow[((BoltsTableColumns)(BoltsTableColumns.BP_POLE)).ToString()];
+                        pad.BP_TYP = (string)dataRow[BoltsTableColumns.BP_TYP.ToString()];
+                        pad.BP_OPIS = (string)dataRow[BoltsTableColumns.BP_OPIS.ToString()];
+                        pad.BP_POLE = (double)dataRow[BoltsTableColumns.BP_POLE.ToString()];
                         pad.BP_UID = Guid.NewGuid().ToString();
                         pad.BP_ID = boltPadId++;
                         entities.BoltPads.InsertOnSubmit(pad);
