@@ -59,8 +59,7 @@ namespace BoltedConnectionModule
         /// </summary>
         protected override BaseCalculations CreateCalculationObject()
         {
-            Bolted3ElementsTrussTTCalculations calculations = new Bolted3ElementsTrussTTCalculations();
-            return calculations;
+            return new Bolted3ElementsTrussTTCalculations();
         }
        
         public override void SetConnectionType()

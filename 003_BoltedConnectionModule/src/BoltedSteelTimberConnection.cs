@@ -48,8 +48,7 @@ namespace BoltedConnectionModule
             get
             {
                 // Returns null rather than throwing when Data was created as some other type.
-                BoltedSteelTimberData data = this.Data as BoltedSteelTimberData;
-                return data;
+                return this.Data as BoltedSteelTimberData;
             }
         }
         // Summary:

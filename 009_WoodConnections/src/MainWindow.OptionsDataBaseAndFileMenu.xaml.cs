@@ -157,8 +157,7 @@ namespace WoodConnections
 		{
 			try
 			{
-				var fileName = "";
-				fileName = args.Name.Substring(0, args.Name.IndexOf(',')) + ".dll";
+				string fileName = args.Name.Substring(0, args.Name.IndexOf(',')) + ".dll";
 				if (System.IO.File.Exists(fileName))
 					return System.Reflection.Assembly.LoadFrom(fileName);
 			}

@@ -99,8 +99,7 @@ namespace BoltedConnectionModule.BusinessObjects
             base.GeneralElementInformation_PropertyChanged(sender, e);
 
             var boltedCalculations = this.calculations as BoltedTimberTimberCalculations;
-            string flag = e.PropertyName as string;
-            switch (flag)
+            switch (e.PropertyName)
             {
                 case "SpecificModulus":
                 case "ElementAngle":

@@ -160,8 +160,7 @@ namespace CommunicationComponents
             // Characters outside ASCII are replaced during conversion, so such input does not
             // round-trip.
             byte[] toEncodeAsBytes = ASCIIEncoding.ASCII.GetBytes(toEncode);
-            string returnValue = Convert.ToBase64String(toEncodeAsBytes);
-            return returnValue;
+            return Convert.ToBase64String(toEncodeAsBytes);
         }
 
 

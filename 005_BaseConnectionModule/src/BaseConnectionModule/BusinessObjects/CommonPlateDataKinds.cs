@@ -103,9 +103,7 @@ namespace BaseConnectionModule.BusinessObjects
         /// <returns></returns>
         public override ConnectorLocationsInputData GetConnectorLocationsData()
         {
-            var data = base.GetConnectorLocationsData();
-
-            return data;
+            return base.GetConnectorLocationsData();
         }
     }
 

@@ -69,8 +69,7 @@ namespace BaseConnectionModule.DB
         protected WoodConnectionsDataContext GetEntities(bool forceNewEntitiesForTransaction)
         {
             String entityPath = Path.Combine(FileUtil.GetApplicationDataBasesFolder(), DBName);
-            WoodConnectionsDataContext entities = ContextProvider.GetInstance(entityPath, "") as WoodConnectionsDataContext;
-            return entities;
+            return ContextProvider.GetInstance(entityPath, "") as WoodConnectionsDataContext;
         }
 
         public void CommitChanged()

@@ -122,8 +122,7 @@ namespace BaseConnectionModule.ViewerElements
         {
             get
             {
-                Pen pen = new Pen(new SolidColorBrush(Colors.Black), PenThinThickness);
-                return pen;
+                return new Pen(new SolidColorBrush(Colors.Black), PenThinThickness);
             }
         }
 

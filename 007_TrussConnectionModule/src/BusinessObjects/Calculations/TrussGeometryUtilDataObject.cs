@@ -309,8 +309,7 @@ namespace TrussConnectionModule.BusinessObjects.Calculations
             // Horizontal gap between the e3 and e2 edges at height y, measured from the gap
             // between pA3 and pB3 at y = a44B.
             double x = (1 / Tan(this.e3RotInRadChanged) - 1 / Tan(this.e2RotInRadChanged)) * (y - this.a44B);
-            double result = x + this.pointA3.X - this.pointB3.X;
-            return result;
+            return x + this.pointA3.X - this.pointB3.X;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

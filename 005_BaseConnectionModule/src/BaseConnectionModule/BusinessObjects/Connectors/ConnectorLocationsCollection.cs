@@ -398,7 +398,6 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
             }
 
             int count = 0;
-            double num3 = Constants.DoublePrecissionDeltaInDoubleComparsion;
             List<KeyValuePair<int, Point>> list =
                 dictionary.OrderBy((KeyValuePair<int, Point> n) => n.Value.Y)
                     .ToList<KeyValuePair<int, Point>>();
@@ -408,7 +407,7 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
             // 1e-9, 50 gives rows 0, 0, 1.
             foreach (KeyValuePair<int, Point> keyValuePair in list)
             {
-                if (keyValuePair.Value.Y > num2 + num3)
+                if (keyValuePair.Value.Y > num2 + Constants.DoublePrecissionDeltaInDoubleComparsion)
                 {
                     count++;
                     num2 = keyValuePair.Value.Y;
@@ -424,7 +423,7 @@ namespace BaseConnectionModule.BusinessObjects.Connectors
             // Columns are numbered the same way from ascending rotated X.
             foreach (KeyValuePair<int, Point> keyValuePair2 in list)
             {
-                if (keyValuePair2.Value.X > num2 + num3)
+                if (keyValuePair2.Value.X > num2 + Constants.DoublePrecissionDeltaInDoubleComparsion)
                 {
                     count++;
                     num2 = keyValuePair2.Value.X;

@@ -106,8 +106,7 @@ namespace BaseConnectionModule.BusinessObjects.Results
         {
             get
             {
-                double wsp = GetWspolczynnikWytezenia();
-                return wsp;
+                return GetWspolczynnikWytezenia();
             }
             // The assigned value is discarded. Assigning only raises the change notification, and
             // readers get a fresh value from GetWspolczynnikWytezenia.

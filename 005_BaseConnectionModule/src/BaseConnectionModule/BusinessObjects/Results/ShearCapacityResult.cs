@@ -216,8 +216,7 @@ namespace BaseConnectionModule.BusinessObjects.Results
                  // Td / Fvd is taken as an absolute value, so a negative shear force gives the
                  // same ratio as a positive one. Example: Td = -40000 N with Fvd = 80000 N gives
                  // 0.5. The ratio is computed on each read and is not stored.
-                 double ret = ValidateValue(Math.Abs(Td / Fvd));
-                 return ret;
+                 return ValidateValue(Math.Abs(Td / Fvd));
             }
         }
         #endregion  //wShear
