@@ -1,4 +1,4 @@
-// Stands in for the maker's updates web page that 008 UpdatesHelper.CheckIfNewVersionIsAvailable
+// Stands in for the maker's updates web page that CommunicationComponents' UpdatesHelper.CheckIfNewVersionIsAvailable
 // reads (an HTTP GET of the UpdatesAddress setting, with the running version in "ver" and the
 // language in "lang"). It serves on 127.0.0.1, on a free port given by Address.
 using System;

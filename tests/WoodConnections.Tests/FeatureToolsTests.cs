@@ -6,7 +6,7 @@ using Xunit;
 namespace WoodConnections.Tests
 {
     /// <summary>
-    /// The licence wrapper of 005 (FeatureTools.ProcessControl) over the LM-X client stand-in, which has
+    /// The licence wrapper of BaseConnectionModule (FeatureTools.ProcessControl) over the LM-X client stand-in, which has
     /// no licence: the checks refuse.
     /// </summary>
     public class FeatureToolsTests

@@ -20,7 +20,7 @@ using Xunit;
 namespace WoodConnections.Tests
 {
     /// <summary>
-    /// The web calculation notes, filled from the templates embedded in 003.
+    /// The web calculation notes, filled from the templates embedded in BoltedConnectionModule.
     /// </summary>
     [Collection("Database")]
     public class ReportTests

@@ -10,8 +10,8 @@ using Xunit;
 
 namespace WoodConnections.Tests
 {
-    // 007's node geometry as 003's cut-element calculations read it (A, B, the R sections, the
-    // connector area, Yn11), and 012's fastener-count and spacing rules of an angled joint.
+    // TrussConnectionModule's node geometry as BoltedConnectionModule's cut-element calculations read it (A, B, the R sections, the
+    // connector area, Yn11), and AngledTimberTimberConnectionModule's fastener-count and spacing rules of an angled joint.
     [Collection("Database")]
     public class TrussAngledTests
     {
