@@ -161,9 +161,8 @@ namespace BoltedConnectionModule
                 viewer.VisibleDimensionAsSymbol = false;
                 viewer.VisibleDimensionForConnectors = true;               
 
-                // Connectors are not drawn in the report image, while their dimensions stay
-                // visible.
-                viewer.DrawConnector = DrawConnectorEnum.None;
+                // The bolts are drawn in the report image together with their dimensions.
+                viewer.DrawConnector = DrawConnectorEnum.Bolt;
 
                 // The viewer logic is attached last and takes the viewer itself, so the visibility
                 // and connector settings above are already in place when it is constructed.
