@@ -31,12 +31,11 @@ namespace BoltedConnectionModule.BusinessObjects
         }
 
         /// <summary>
-        ///  0 - Angled1, 1 - Angled 2
+        /// The joint of a three-member truss node; the Truss4 subclass returns Truss4.
         /// </summary>
         public override AngledTimberTimberConnectionModule.Enums.AngledTypeEnum GetComponentType()
         {
-            // Always Angled1 for this class; the Truss4 subclass returns Angled2.
-            return AngledTimberTimberConnectionModule.Enums.AngledTypeEnum.Angled1;
+            return AngledTimberTimberConnectionModule.Enums.AngledTypeEnum.Truss3;
         }
 
         protected override void Results_OnResultElementModified(object sender, string propertyName)

@@ -23,12 +23,11 @@ namespace BoltedConnectionModule.BusinessObjects
         }
 
         /// <summary>
-        ///  0 - Angled1, 1 - Angled 2
+        /// The joint of a four-member truss node.
         /// </summary>
         public override AngledTimberTimberConnectionModule.Enums.AngledTypeEnum GetComponentType()
         {
-            // Always Angled2, unlike Truss3's Angled1.
-            return AngledTimberTimberConnectionModule.Enums.AngledTypeEnum.Angled2;
+            return AngledTimberTimberConnectionModule.Enums.AngledTypeEnum.Truss4;
         }
 
         /// <summary>
