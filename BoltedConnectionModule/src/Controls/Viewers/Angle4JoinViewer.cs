@@ -263,8 +263,10 @@ namespace BoltedConnectionModule.Controls.Viewers {
             // refresh draws the views.
             if (!(ActualHeight > 0) || !(ActualWidth > 0)) { return; }
 
+            // Equal rotations, as with the defaults, make members parallel, so the joint is not
+            // drawn.
             if (E1RotationInRad == E2RotationInRad || E1RotationInRad == E3RotationInRad || E2RotationInRad == E3RotationInRad) {
-                throw new NotImplementedException();
+                return;
             }
 
             #region Air
