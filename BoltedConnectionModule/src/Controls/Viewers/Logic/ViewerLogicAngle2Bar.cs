@@ -171,11 +171,10 @@ namespace BoltedConnectionModule.Controls.Viewers.Logic
 			
 			if (dataContext.GeneralElementInformation is AngledTimberTimberConnectionModule.BusinessObjects.Elements.AngledElementGeneral)
 			{
-				// The empty path binds the element information object itself, so the converter
-				// receives that object as its value.
+				// The converter turns the second element's type into the continuity flag.
 				this.bindingProperty((AngledTimberTimberConnectionModule.BusinessObjects.Elements.AngledElementGeneral)dataContext.GeneralElementInformation, new ElementTypeEnumConverter(),
 					Angle2JoinViewer.IsContinuousE2Property,
-					"");
+					"SecondElementType");
 			}
 			
 			// Timber-timber results are bound through their own type; any other non-null results
