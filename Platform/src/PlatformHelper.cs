@@ -148,6 +148,7 @@ namespace Platform
               // New tags come first, then any old ones not already present. For example, new [a,b]
               // and old [b,c] give [a,b,c].
               doc.Info.Tags = newDocTags.Distinct().Union(existingDocTags).ToArray();
+              proxy.UpdateDocument(doc);
             }
 
             // saving metadata

@@ -74,9 +74,12 @@ namespace WoodConnections.Tests
             element.ContentStream.Write(new byte[] { 1, 2, 3 }, 0, 3);
 
             int error = 0;
-            Assert.True(PlatformHelper.SaveNativeElementToPlatform(proxy, element, doc.Info, ref error));
+            // Saved with other tags, the document keeps the tag it had beside them.
+            var saveInfo = new DocumentInfo { ID = doc.Info.ID, Title = "Joint 1", Tags = new[] { "bolts" } };
+            Assert.True(PlatformHelper.SaveNativeElementToPlatform(proxy, element, saveInfo, ref error));
 
             var info = proxy.GetProjects(id).Single().Documents.Single();
+            Assert.Equal(new[] { "bolts", id }, proxy.GetDocument(info).Info.Tags);
             var loaded = new PlatformElement { CalculationUnitId = id };
             Assert.True(PlatformHelper.LoadNativeElementToPlatform(proxy, loaded, info));
             Assert.Equal(new byte[] { 1, 2, 3 }, loaded.ContentStream.ToArray());
