@@ -17,11 +17,10 @@ namespace BaseConnectionModule.CommonControls.ForcesControls {
 
             MyDefinition.OnValueChanged += handler;
 
-            // Forwards the inner control's change notice under the same property name, but always
-            // reports 0, so listeners must read the value through the binding.
+            // Forwards the inner control's change notice with its property name and value.
             void handler(string propertyName, double propertyValue) {
                 if (OnValueChanged != null) {
-                    OnValueChanged(propertyName, 0);
+                    OnValueChanged(propertyName, propertyValue);
                 }
             }
 
