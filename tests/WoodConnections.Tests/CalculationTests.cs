@@ -423,5 +423,13 @@ namespace WoodConnections.Tests
             Assert.Equal(ConnectionResultEnum.NOT_VERIFIED, data.Results.GeometryControl);
             Assert.Equal(ConnectionResultEnum.NOT_VERIFIED, data.Results.Result);
         }
+
+        [Fact]
+        public void ValuesMatchOnlyWithinThePrecision()
+        {
+            Assert.True(BaseConnectionModule.MathT.Helper.compareDouble(10, 10.05, 0.1));
+            Assert.False(BaseConnectionModule.MathT.Helper.compareDouble(10, 20, 0.1));
+            Assert.False(BaseConnectionModule.MathT.Helper.compareDouble(20, 10, 0.1));
+        }
     }
 }

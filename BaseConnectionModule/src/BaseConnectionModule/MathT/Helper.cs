@@ -6,8 +6,8 @@ namespace BaseConnectionModule.MathT
     public class Helper
     {
         /// <summary>
-        /// Returns true when valueA + precision &gt; valueB, or else when valueA - precision &lt;
-        /// valueB.
+        /// Returns true when valueA + precision &gt; valueB and valueA - precision &lt; valueB,
+        /// that is when the two values differ by less than the precision.
         /// </summary>
         public static bool compareDouble(double valueA, double valueB, double precision)
         {
@@ -21,9 +21,9 @@ namespace BaseConnectionModule.MathT
                 result = false;
             }
 
-            if (valueA - precision < valueB && result == false)
+            if (valueA - precision >= valueB && result == true)
             {
-                result = true;
+                result = false;
             }
 
             return result;
