@@ -20,6 +20,9 @@ namespace BaseConnectionModule.ViewerElements
             //Retrieve the DrawingContext in order to create new drawing content.
             using (DrawingContext drawingContext = drawingVisual.RenderOpen())
             {
+                // Everything below is drawn relative to the insert point.
+                drawingContext.PushTransform(new TranslateTransform(insertPoint.X, insertPoint.Y));
+
                 // The g_ copies hold the same values as the parameters. All geometry below is
                 // based on them.
                 double g_e1Length = e1Length;
@@ -176,9 +179,7 @@ namespace BaseConnectionModule.ViewerElements
                 // end and spans both members.
                 drawingContext.DrawLine(viewerSettings.PenHiddenLine, Mathtom.SignY(e1_AxisStart), Mathtom.SignY(axis_End));
 
-                // This transform is pushed after all drawing calls and before Close, with no
-                // further drawing after it.
-                drawingContext.PushTransform(new TranslateTransform(insertPoint.X, insertPoint.Y));
+                drawingContext.Pop();
                 #endregion
 
                 drawingContext.Close();
