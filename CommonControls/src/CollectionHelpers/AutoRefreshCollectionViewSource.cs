@@ -95,15 +95,15 @@ namespace CommonControls.CollectionHelpers
         object sender,
         NotifyCollectionChangedEventArgs e)
         {
-            // Only Add and Remove change which items are watched; other actions leave the handlers
-            // as they are.
-            if (e.Action == NotifyCollectionChangedAction.Add)
+            // Add, Remove and Replace change which items are watched; a replaced item is released
+            // and its replacement watched. Other actions leave the handlers as they are.
+            if (e.Action == NotifyCollectionChangedAction.Add || e.Action == NotifyCollectionChangedAction.Replace)
             {
                 UpdateForItemChanges(
                 e.NewItems,
                 false);
             }
-            else if (e.Action == NotifyCollectionChangedAction.Remove)
+            if (e.Action == NotifyCollectionChangedAction.Remove || e.Action == NotifyCollectionChangedAction.Replace)
             {
                 UpdateForItemChanges(
                 e.OldItems,
