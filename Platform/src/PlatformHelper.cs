@@ -83,26 +83,6 @@ namespace Platform
             // The native attachment is keyed by this tag, e.g. unit "C1" gives "native/C1".
             // Loading looks it up the same way.
             var imeTag = "native/" + attTitle;
-            // if native data is not already in the document, we have to create an attachment for both the data and the metadata
-            if (doc.Attachments != null && doc.Attachments.Length > 0)
-            {
-              // removing old attachment
-              foreach (var att in doc.Attachments.Where(att => att.IME == imeTag))
-              {
-                try
-                {
-                  // The returned document's attachments replace the local ones, so later checks
-                  // see the removal. The loop keeps enumerating the array it started with.
-                  var newDoc = proxy.RemoveAttachment(doc, att);
-                  if (newDoc != null)
-                  {
-                    doc.Attachments = newDoc.Attachments;
-                  }
-                }
-                catch { }
-              }
-            }
-
             var attachment = proxy.IniitializeAttachment();
             // The title falls back to the unit id when the element has no name.
             attachment.Title = element.Name ?? element.CalculationUnitId;
@@ -143,6 +123,26 @@ namespace Platform
             if (resp != null)
             {
               resp.Close();
+              // The old native attachment is removed only once the new data is uploaded.
+              // if native data is not already in the document, we have to create an attachment for both the data and the metadata
+              if (doc.Attachments != null && doc.Attachments.Length > 0)
+              {
+                // removing old attachment
+                foreach (var att in doc.Attachments.Where(att => att.IME == imeTag))
+                {
+                  try
+                  {
+                    // The returned document's attachments replace the local ones, so later checks
+                    // see the removal. The loop keeps enumerating the array it started with.
+                    var newDoc = proxy.RemoveAttachment(doc, att);
+                    if (newDoc != null)
+                    {
+                      doc.Attachments = newDoc.Attachments;
+                    }
+                  }
+                  catch { }
+                }
+              }
               // add attachment to document
               doc = proxy.AddAttachment(doc, attachment);
               // New tags come first, then any old ones not already present. For example, new [a,b]
@@ -458,7 +458,11 @@ namespace Platform
 					{
 						if (fileStream.CanWrite)
 						{
-							DownloadBlob(sasUrl, fileStream);
+							// A failed download gives no file to open.
+							if (!DownloadBlob(sasUrl, fileStream))
+							{
+								return null;
+							}
 						}
 						else
 						{
@@ -604,7 +608,7 @@ namespace Platform
 		internal static Metadata MergeMetadata(Metadata existing, Metadata source)
 		{
 			// Returns null when source is null and source when existing is null or empty.
-			// Otherwise it returns existing, updated in place with the source parameters.
+			// Otherwise it returns existing, updated in place with the source programs and parameters.
 			Metadata mergedMetadata = null;
 
 			// we only want to merge two valid metadata objects
@@ -620,8 +624,8 @@ namespace Platform
 					// we get its matching program from the other object
 					// if the other object contains such program
 					Program existingProgram = existing.GetProgram(program);
-					// Only programs already in existing receive source parameters. A source
-					// program with no match is not copied into the result.
+					// Programs already in existing receive source parameters. A source program
+					// with no match is added to the result.
 					if (existingProgram != null)
 					{
 						// for each parameter in the "source" object's program
@@ -631,10 +635,10 @@ namespace Platform
 							existingProgram.Merge(parameter);
 						}
 					}
-
-					// no need to explicitly add new programs
-					// since "existing" object's program matching "source" object's program are
-					// maintained in the set of programs
+					else
+					{
+						existing.Add(program);
+					}
 				}
 
 				// The caller's existing object is changed and returned.

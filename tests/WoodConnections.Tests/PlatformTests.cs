@@ -84,6 +84,12 @@ namespace WoodConnections.Tests
             Assert.True(PlatformHelper.LoadNativeElementToPlatform(proxy, loaded, info));
             Assert.Equal(new byte[] { 1, 2, 3 }, loaded.ContentStream.ToArray());
             Assert.Equal("Bridge deck", (string)loaded.Metadata.GetProgram(id, "Bolted").GetParameter("PARAMETER_05"));
+
+            // A save with nothing to upload keeps the data saved before.
+            PlatformHelper.SaveNativeElementToPlatform(proxy, new PlatformElement("Joint 1", id, "joint", "native", new Platform.Metadata()), saveInfo, ref error);
+            loaded = new PlatformElement { CalculationUnitId = id };
+            Assert.True(PlatformHelper.LoadNativeElementToPlatform(proxy, loaded, info));
+            Assert.Equal(new byte[] { 1, 2, 3 }, loaded.ContentStream.ToArray());
         }
 
         [Fact]
@@ -99,6 +105,8 @@ namespace WoodConnections.Tests
             var loaded = PlatformHelper.DeserializeMetadataObject(PlatformHelper.SerializeMetadataObject(merged));
             Assert.NotNull(loaded.GetProgram("Other", "Nailed"));
             Assert.Equal("Bridge deck", (string)loaded.GetProgram("WC", "Bolted").GetParameter("PARAMETER_05"));
+            // A program the stored metadata lacks is added to it.
+            Assert.NotNull(PlatformHelper.MergeMetadata(loaded, new Platform.Metadata { new Program("Third", "Screwed") }).GetProgram("Third", "Screwed"));
         }
 
         [Fact]
