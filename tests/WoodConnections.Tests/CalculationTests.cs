@@ -177,6 +177,11 @@ namespace WoodConnections.Tests
                 {
                     Assert.Equal(3, plate.bendingCapacityResult.BendingClass);
                     Assert.Equal(4, plate.compressiveCapacityResult.CompressionClass);
+
+                    // A negative moment twice the plate's capacity fails its bending check.
+                    data.Forces.MyForce = -2 * plate.bendingCapacityResult.McRd;
+                    data.Calculations.CalculateSteps(data);
+                    Assert.Equal(ConnectionResultEnum.NOT_VERIFIED, ((SteelElementResults)data.Results.Element1).bendingCapacityResult.Result);
                 }
             }
         }
@@ -422,6 +427,13 @@ namespace WoodConnections.Tests
 
             Assert.Equal(ConnectionResultEnum.NOT_VERIFIED, data.Results.GeometryControl);
             Assert.Equal(ConnectionResultEnum.NOT_VERIFIED, data.Results.Result);
+
+            // A lap shorter than its two end distances holds no row of bolts.
+            data = TimberTimber(20000);
+            ((StraightElementGeneral)data.GeneralElementInformation).Lz = 100;
+            data.Calculations.CalculateN(data);
+
+            Assert.Equal(0, data.ConnectionGeneral.N2.MaxValue);
         }
 
         [Fact]

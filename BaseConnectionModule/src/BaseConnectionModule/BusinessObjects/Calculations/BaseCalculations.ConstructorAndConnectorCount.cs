@@ -126,11 +126,12 @@ namespace BaseConnectionModule.BusinessObjects.Calculations
             {
                 data.ConnectionGeneral.N2.MaxValue = 0;
             }
-
-            // Even when the span is negative and was clamped to zero, this still yields a maximum
-            // of one row. Example: Lz 500, A3 80, A32 80, A1 60 gives 340 / 60 = 5.67, so the
-            // maximum is 6 rows.
-            data.ConnectionGeneral.N2.MaxValue = Math.Floor(data.ConnectionGeneral.N2.MaxValue) + 1;
+            else
+            {
+                // Example: Lz 500, A3 80, A32 80, A1 60 gives 340 / 60 = 5.67, so the maximum is
+                // 6 rows.
+                data.ConnectionGeneral.N2.MaxValue = Math.Floor(data.ConnectionGeneral.N2.MaxValue) + 1;
+            }
 
             data.ConnectionGeneral.N.MaxValue = data.ConnectionGeneral.N1.MaxValue * data.ConnectionGeneral.N2.MaxValue;
         }

@@ -161,9 +161,9 @@ namespace BaseConnectionModule.BusinessObjects.Results
         /// </summary>
         protected override void VerifyResult()
         {
-            // There are only two outcomes: VERIFIED when ComplexLt holds for My against McRd,
+            // There are only two outcomes: VERIFIED when ComplexLt holds for |My| against McRd,
             // otherwise NOT_VERIFIED.
-            Result = ValueConversionUtils.ComplexLt(My, McRd) ? ConnectionResultEnum.VERIFIED : ConnectionResultEnum.NOT_VERIFIED;
+            Result = ValueConversionUtils.ComplexLt(Math.Abs(My), McRd) ? ConnectionResultEnum.VERIFIED : ConnectionResultEnum.NOT_VERIFIED;
         }
     }
 }
