@@ -128,12 +128,8 @@ namespace WoodConnections.Tests
 
             new ImportUtil().Import(types, package);
             Assert.True(profile().USER_DEFINED);
-            Assert.NotEqual("{75x225-EXPORTED}", profile().WP_UID);
             Assert.Equal("C18", material().WM_NAME);
-            // Exported again from this database, the rows carry their stored UIDs.
-            package.WoodProfiles.Tables[0].Rows[0]["WP_UID"] = profile().WP_UID;
             package.WoodProfiles.Tables[0].Rows[0]["WP_B"] = 80.0;
-            package.Materials.Tables[0].Rows[0]["WM_UID"] = material().WM_UID;
             new ImportUtil().Import(types, package);
             new ImportUtil().Import(types, package);
 
@@ -194,6 +190,8 @@ namespace WoodConnections.Tests
             package.Screws.Merge(Exported("Screws", "SC_SG_ID", 1, "SC_UID", "{8x200}", "SC_OZNACZENIE", "8x200", "SC_SREDNICA", 8.0, "SC_DLUGOSC", 200.0,
                 "SC_SREDNICA_LBA", 5.8, "SC_SREDNICA_RDZENIA", 5.3));
 
+            // Imported twice, the package's categories and fasteners are found again by their UIDs.
+            new ImportUtil().Import(new List<DataTypes> { DataTypes.Nails, DataTypes.Screws }, package);
             new ImportUtil().Import(new List<DataTypes> { DataTypes.Nails, DataTypes.Screws }, package);
 
             var nails = new NailsStorage();
@@ -228,11 +226,9 @@ namespace WoodConnections.Tests
             Func<Bolt> bolt = () => storage.GetBolts(0, false, true).AsEnumerable().Single(b => b.BL_SYMBOL == "M18");
 
             new ImportUtil().Import(types, new ExportImportPackage { Bolts = bolts });
-            // Exported again from this database: the bolt under its stored UID, and class 6.8
-            // under an id that the database's own classes (1-4 and the new one) share.
-            // The washer is exported under its stored UID too, with a changed area.
-            bolts.Tables["Bolts"].Rows[0]["BL_UID"] = bolt().BL_UID;
-            bolts.Tables["BoltsPads"].Rows[0]["BP_UID"] = storage.GetBoltPads(bolt()).Cast<BoltPad>().Single().BP_UID;
+            // Imported again, the bolt and its washer, with a changed area, are found by their
+            // UIDs, and class 6.8 stands under an id that the database's own classes (1-4 and
+            // the new one) share.
             bolts.Tables["BoltsPads"].Rows[0]["BP_POLE"] = 2300.0;
             new ImportUtil().Import(types, new ExportImportPackage { Bolts = bolts });
 

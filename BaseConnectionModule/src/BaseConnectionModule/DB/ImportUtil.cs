@@ -87,9 +87,9 @@ namespace BaseConnectionModule.DB
                     nailCategory.NG_ID = categoryId++;
                     nailCategory.NG_NAME = dataRow[NailsTableColumns.NG_NAME.ToString()].ToString();
                     nailCategory.NG_DESCRIPTION = dataRow[NailsTableColumns.NG_DESCRIPTION.ToString()].ToString();
-                    // A new record gets a fresh UID, not the one from the package, so importing
-                    // the same row again will not find this record by UID.
-                    nailCategory.NG_UID = Guid.NewGuid().ToString();
+                    // A new record keeps the UID from the package, so importing the same row again
+                    // finds this record by UID.
+                    nailCategory.NG_UID = nailCategoriesUid;
                     database.NailCategoryies.Add(nailCategory);
                 }
                 dictionary.Add(nailCategory, nailCategoryId);
@@ -133,7 +133,7 @@ namespace BaseConnectionModule.DB
                         nail.NA_DLUGOSC = (double)dataRow[NailsTableColumns.NA_DLUGOSC.ToString()];
                         nail.NA_SREDNICA = (double)dataRow[NailsTableColumns.NA_SREDNICA.ToString()];
                         nail.NA_SRED_GLOWKI = (double)dataRow[NailsTableColumns.NA_SRED_GLOWKI.ToString()];
-                        nail.NA_UID = Guid.NewGuid().ToString();
+                        nail.NA_UID = uid;
                         onn.Nails.Add(nail);
                     }
                 }
@@ -167,7 +167,7 @@ namespace BaseConnectionModule.DB
                 {
                     screwCategory = new ScrewCategories();
                     screwCategory.SG_ID = categoryId++;
-                    screwCategory.SG_UID = Guid.NewGuid().ToString();
+                    screwCategory.SG_UID = screwCategoryUid;
                     screwCategory.DataBase = database;
                     entities.ScrewCategories.InsertOnSubmit(screwCategory);
                 }
@@ -191,7 +191,7 @@ namespace BaseConnectionModule.DB
                     {
                         screw = new Screws();
                         screw.SC_ID = screwId++;
-                        screw.SC_UID = Guid.NewGuid().ToString();
+                        screw.SC_UID = uid;
                         category.Screws.Add(screw);
                     }
                     screw.USER_DEFINED = true;
@@ -294,7 +294,7 @@ namespace BaseConnectionModule.DB
                     existing.BL_SECTION_EFF = (double)dataRow[BoltsTableColumns.BL_SECTION_EFF.ToString()];
                     existing.BL_ID = boltId++;
                     existing.USER_DEFINED = true;
-                    existing.BL_UID = Guid.NewGuid().ToString();
+                    existing.BL_UID = uid;
                     bd.Bolts.Add(existing);
                 }
                 // The bolt is keyed by its BL_ID in the package, so type rows and pad rows can
@@ -372,7 +372,7 @@ namespace BaseConnectionModule.DB
                         pad.BP_TYP = (string)dataRow[BoltsTableColumns.BP_TYP.ToString()];
                         pad.BP_OPIS = (string)dataRow[BoltsTableColumns.BP_OPIS.ToString()];
                         pad.BP_POLE = (double)dataRow[BoltsTableColumns.BP_POLE.ToString()];
-                        pad.BP_UID = Guid.NewGuid().ToString();
+                        pad.BP_UID = uid;
                         pad.BP_ID = boltPadId++;
                         entities.BoltPads.InsertOnSubmit(pad);
                     }
@@ -403,7 +403,7 @@ namespace BaseConnectionModule.DB
                 {
                     profile = new WoodProfile();
                     profile.WP_ID = profileId++;
-                    profile.WP_UID = Guid.NewGuid().ToString();
+                    profile.WP_UID = uid;
                     database.WoodProfiles.Add(profile);
                 }
                 profile.USER_DEFINED = true;
@@ -441,7 +441,7 @@ namespace BaseConnectionModule.DB
                 {
                     material = new Material();
                     material.WM_ID = materialId++;
-                    material.WM_UID = Guid.NewGuid().ToString();
+                    material.WM_UID = uid;
                     material.WM_TYPE = (long)MaterialEnum.DREWNO;
                     database.Materials.Add(material);
                 }
@@ -485,7 +485,7 @@ namespace BaseConnectionModule.DB
                 {
                     material = new TimberPlateMaterial();
                     material.PM_ID = materialId++;
-                    material.PM_UID = Guid.NewGuid().ToString();
+                    material.PM_UID = uid;
                     database.TimberPlateMaterials.Add(material);
                 }
                 material.USER_DEFINED = true;
@@ -515,7 +515,7 @@ namespace BaseConnectionModule.DB
                     {
                         thickness = new TimberPlateThickness();
                         thickness.PT_ID = thicknessId++;
-                        thickness.PT_UID = Guid.NewGuid().ToString();
+                        thickness.PT_UID = uid;
                         material.TimberPlateThicknesses.Add(thickness);
                     }
                     thickness.USER_DEFINED = true;
