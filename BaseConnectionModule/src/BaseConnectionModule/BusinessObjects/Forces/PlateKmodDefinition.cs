@@ -36,12 +36,13 @@ namespace BaseConnectionModule.BusinessObjects.Forces
         #region Overrides of KmodDefinition
 
         /// <summary>
-        /// Adds no entries of its own, so the stored data holds only what the base class writes.
+        /// Adds the plate material and plate type to what the base class writes.
         /// </summary>
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             base.GetObjectData(info, context);
-            
+            info.AddValue(CommonProperties.Material, Material);
+            info.AddValue(CommonProperties.Typ, Typ);
         }
         #endregion
 
@@ -57,6 +58,8 @@ namespace BaseConnectionModule.BusinessObjects.Forces
         public PlateKmodDefinition(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
+            material = (TimberMaterialEnum)info.GetValue(CommonProperties.Material, typeof(TimberMaterialEnum));
+            typ = (TimberPlatesTypesEnum)info.GetValue(CommonProperties.Typ, typeof(TimberPlatesTypesEnum));
         }
     }
 
