@@ -16,12 +16,12 @@ namespace BaseConnectionModule.ViewerElements
         }
         protected VisualCollection Visuals;
         /// <summary>
-        /// The base class has no outer rectangle: it always returns null and ignores any value set.
+        /// The outer rectangle that the entity sets when it draws; null until then.
         /// </summary>
         public virtual RectEntity ExternalRectEntity
         {
-            get { return null; }
-            set { }
+            get;
+            set;
         }
 
         //这里只修改尺寸标注的格式，图形大小由各个标准包自己实现
