@@ -203,9 +203,10 @@ namespace CommunicationComponents
                         // not the working directory.
                         string fileUri = Path.Combine(Path.GetDirectoryName(ccAssembly), this.ResolveCommunicationSettings().OfflineContactFile);
 
-                        // Comparing with the failed URL stops a failing offline page from being
-                        // reloaded endlessly; a second failure falls through to the message box.
-                        if (!fileUri.ToLower().Equals(e.Url.ToLower()) && File.Exists(fileUri))
+                        // Comparing with the failed URL's path, without its query, stops a failing
+                        // offline page from being reloaded endlessly; a second failure falls through
+                        // to the message box.
+                        if (!fileUri.ToLower().Equals(new Uri(e.Url).LocalPath.ToLower()) && File.Exists(fileUri))
                         {
                             // The random Qs value keeps the browser from serving a cached copy of
                             // the offline page.
