@@ -176,13 +176,13 @@ namespace CommonControls.ScriptEngine
             var cr = provider.CompileAssemblyFromDom(oParam,
                                                      new[] { compileUnit });
 
-            if (cr.Errors.Count > 0)
+            if (cr.Errors.HasErrors)
             {
                 var lcErrorMsg = string.Empty;
                 foreach (CompilerError ce in cr.Errors)
                 {
                     // Errors are joined one per line as "line: message", e.g. "7: ; expected".
-                    // Warnings are counted in Errors too, so any warning also aborts the compile.
+                    // Warnings stand in Errors too and are listed beside the errors.
                     if (lcErrorMsg != string.Empty)
                         lcErrorMsg += "\r\n";
                     lcErrorMsg += ce.Line.ToString() +
