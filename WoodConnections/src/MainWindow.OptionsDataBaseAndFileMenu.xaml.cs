@@ -192,8 +192,6 @@ namespace WoodConnections
 				var fileName = FileUtil.GetImportDestinationFilePath(ContentEnum.ConnectionFile);
 				if (!string.IsNullOrEmpty(fileName))
 				{
-					currentFilePath = (fileName);
-					ShowFileInTitle(fileName);
 					fs = new System.IO.FileStream(fileName, System.IO.FileMode.Open);
 					var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 					var newBC = formatter.Deserialize(fs) as BaseConnection;
@@ -204,6 +202,8 @@ namespace WoodConnections
 	                new SelectedDashboardItemEventArgs(newBC);
 					dashboard.SelectItem(newBC);
 					newBC.InitializeData();
+					currentFilePath = (fileName);
+					ShowFileInTitle(fileName);
 					BIMCommonUtils.SideMenu.SideMenu.SelectItem(newBC.ConnectionParametersGroup.GetFirstElement());
 					var newSelectedMenuItem = new SelectedMenuItemEventArgs(SelectionTypes.Elements);
 					sideMenu1_SelectedMenuItem(sideMenu1, newSelectedMenuItem);
