@@ -392,7 +392,7 @@ namespace AngledTimberTimberConnectionModule.BusinessObjects.Calculations
                 if (forces.VzForce < 0 && (angle > Math.PI / 3 && angle <= 2 * Math.PI / 3))
                     shearResults.a3c = 4 * connectorType.D;
 
-                if (forces.VzForce > 0 && (angle > 0 || angle <= Math.PI))
+                if (forces.VzForce > 0 && (angle > 0 && angle <= Math.PI))
                 {
                     shearResults.a3t = 7 * connectorType.D;
                     if (shearResults.a3t < 80)
