@@ -49,7 +49,7 @@ namespace BoltedConnectionModule.BusinessObjects
                 CircledConnectorGeneral joint = ConnectionGeneral as CircledConnectorGeneral;
                 CircledConnectorGeometry geometry = ConnectionGeometry[0] as CircledConnectorGeometry;
 
-                // A perpendicular joint always needs at least two bolts.
+                // A circled joint always needs at least two bolts.
                 joint.N.MinValue = 2;
                 // The bound is R·π / (2·D); e.g. R = 100, D = 12 gives 314.16 / 24 ≈ 13.09.
                 joint.N.MaxValue = ((geometry.R.Value * Math.PI) / (2 * ConnectionType.D));

@@ -448,8 +448,8 @@ namespace BoltedConnectionModule.Controls.Viewers
             BaseViewer controlView = (BaseViewer)a;
             Point pt = c.GetPosition(controlView);
 
-            // The render transforms are set from the scale before ScaleIsChangeCorrectLocalizate
-            // changes it. The views therefore show the new scale only on the next wheel or reset.
+            // scaleInc or scaleDec above has already moved the scale, so the render transforms
+            // take the new one; ScaleIsChangeCorrectLocalizate then moves only the pan.
             LeftView.RenderTransform = new ScaleTransform(transformView.ScaleActual, transformView.ScaleActual);
             FrontView.RenderTransform = new ScaleTransform(transformView.ScaleActual, transformView.ScaleActual);
 
